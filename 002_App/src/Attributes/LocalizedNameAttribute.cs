@@ -1,0 +1,32 @@
+using System;
+
+namespace App.Attributes
+{
+    /// <summary>
+    /// Allowed on one element at most and inherited by derived classes, because AttributeUsage
+    /// defaults apply.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Enum | AttributeTargets.Interface | AttributeTargets.Delegate)]
+    internal class LocalizedNameAttribute : Attribute
+    {
+        private string cf;
+        
+        public LocalizedNameAttribute(string propertyName)
+        {
+            cf = propertyName;
+        }
+    }
+
+    /// <summary>
+    /// No AttributeUsage is given, so this can be applied to any kind of element.
+    /// </summary>
+    internal class HelpKeyAttribute : Attribute
+    {
+        private string ch;
+
+        public HelpKeyAttribute(string propertyName)
+        {
+            ch = propertyName;
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using App;
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace App.Location
+{
+  internal class ConfigFileStore : y
+  {
+    private static readonly string ConfigTypeKey;
+
+    internal static readonly string ConfigSourceKey;
+
+    private ConnectionTypes.ConfigData config;
+
+    internal ConnectionTypes.ConfigData Config
+    {
+      get
+      {
+        return this.config;
+      }
+      set
+      {
+        this.config = value;
+      }
+    }
+
+    /// <summary>
+    /// Any failure while choosing the config type falls back to the second factory. The chosen
+    /// config always passes through the same final call before it is returned.
+    /// </summary>
+    private ConnectionTypes.ConfigData DefaultConfig
+    {
+      get
+      {
+        ConnectionTypes.ConfigData configData;
+        try
+        {
+          string text = this.jT(ConfigFileStore.ConfigTypeKey, (string)StringTable.fbx());
+          // The type text is compared ignoring case under the current culture, and any other value
+          // selects the second factory.
+          configData = (string.Equals((string)StringTable.fby(), text, StringComparison.CurrentCultureIgnoreCase) ? ConnectionTypes.ConfigData.__n6cf5f9027676ce1c6f72e0f1() : ConnectionTypes.ConfigData.__nb7cce6ff55fa5103f66201f9());
+        }
+        catch
+        {
+          configData = ConnectionTypes.ConfigData.__nb7cce6ff55fa5103f66201f9();
+        }
+        return configData.__nac91266e3c4488ccf9dfbf28();
+      }
+    }
+
+    internal string ConfigPath
+    {
+      get
+      {
+        return this.jT(ConfigSourceKey, (string)StringTable.fbw());
+      }
+      set
+      {
+        this.ju(ConfigSourceKey, value);
+      }
+    }
+
+    /// <summary>
+    /// A missing file and a file that fails to load both leave Config set to DefaultConfig, so
+    /// Config is never left unset by this call.
+    /// </summary>
+    internal void LoadConfig(string path)
+    {
+      // File.Exists returns false for null, empty or inaccessible paths, so those paths take the
+      // default branch instead of throwing.
+      bool flag = File.Exists(path);
+      if (flag)
+      {
+        try
+        {
+          this.Config = ConnectionTypes.ConfigData.__n23ac726812f80adf2e0c511a(path);
+        }
+        catch
+        {
+          this.Config = this.DefaultConfig;
+        }
+      }
+      else
+      {
+        this.Config = this.DefaultConfig;
+      }
+    }
+
+    internal IList<x> BuildItems()
+    {
+      return new List<x>
+      {
+        new x
+        {
+          BZa = ConfigSourceKey,
+          cZa = (() => this.ConfigPath),
+          cZA = delegate(string value)
+          {
+            this.ConfigPath = value;
+          }
+        }
+      };
+    }
+
+    internal ConfigFileStore(Android.Content.ISharedPreferences preferences) : base(preferences)
+    {
+    }
+
+    static ConfigFileStore()
+    {
+      ConfigFileStore.ConfigTypeKey = (string)StringTable.fbu();
+      ConfigFileStore.ConfigSourceKey = (string)StringTable.fbv();
+    }
+  }
+}

@@ -1,0 +1,710 @@
+using App;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Threading;
+
+namespace App.Location
+{
+  internal class PreferenceStore : y
+  {
+    internal static readonly string ModeKey;
+
+    internal static readonly string ProtocolKey;
+
+    private static readonly string ProxyTypeKey;
+
+    internal static readonly string AutoConnectKey;
+
+    internal static readonly string AddressKey;
+
+    internal static readonly string PortKey;
+
+    internal static readonly string LocationKey;
+
+    internal static readonly string AutoUpdateKey;
+
+    internal static readonly string LegacyKey;
+
+    internal static readonly string NotifyKey;
+
+    internal static readonly string RetryCountKey;
+
+    internal static readonly string SecureKey;
+
+    internal static readonly string HiddenKey;
+
+    internal static readonly string ModeTypeKey;
+
+    internal static readonly string MeteredKey;
+
+    internal static readonly string LastSsidKey;
+
+    private static readonly string FlagKey;
+
+    private EventHandler<t> modeChanged;
+
+    private EventHandler<S> typeChanged;
+
+    internal static readonly string ThemeKey;
+
+    internal static readonly string SyncKey;
+
+    internal static readonly string TimeoutKey;
+
+    internal static readonly string BackupKey;
+
+    internal static readonly string DebugKey;
+
+    internal static readonly string OffsetKey;
+
+    internal static readonly string CacheKey;
+
+    internal static readonly string ProfileKey;
+
+    internal static readonly string RememberKey;
+
+    internal static readonly string AuthUserKey;
+
+    internal static readonly string AuthModeKey;
+
+    internal static readonly string ReconnectKey;
+
+    internal static readonly string LastUsbProductKey;
+
+    private static readonly string ExperimentalKey;
+
+    /// <summary>
+    /// The add and remove accessors retry a compare-exchange until no other thread has swapped the
+    /// delegate in between, so concurrent subscribes and unsubscribes never lose a handler.
+    /// </summary>
+    internal event EventHandler<t> ModeChanged
+    {
+      add
+      {
+        EventHandler<t> eventHandler = this.modeChanged;
+        EventHandler<t> eventHandler2;
+        do
+        {
+          eventHandler2 = eventHandler;
+          EventHandler<t> eventHandler3 = (EventHandler<t>)Delegate.Combine(eventHandler2, value);
+          // If the field changed after it was read, the returned value differs from eventHandler2,
+          // and the loop rebuilds the combined delegate from that newer value.
+          eventHandler = Interlocked.CompareExchange<EventHandler<t>>(ref this.modeChanged, eventHandler3, eventHandler2);
+        }
+        while (eventHandler != eventHandler2);
+      }
+
+      remove
+      {
+        EventHandler<t> eventHandler = this.modeChanged;
+        EventHandler<t> eventHandler2;
+        do
+        {
+          eventHandler2 = eventHandler;
+          EventHandler<t> eventHandler3 = (EventHandler<t>)Delegate.Remove(eventHandler2, value);
+          eventHandler = Interlocked.CompareExchange<EventHandler<t>>(ref this.modeChanged, eventHandler3, eventHandler2);
+        }
+        while (eventHandler != eventHandler2);
+      }
+    }
+
+    /// <summary>
+    /// The handler is copied to a local first, so an unsubscribe racing with this call cannot turn
+    /// the field null between the check and the invoke.
+    /// </summary>
+    protected void OnModeChanged(t args)
+    {
+      EventHandler<t> eventHandler = this.modeChanged;
+      if (eventHandler != null)
+      {
+        eventHandler(this, args);
+      }
+    }
+
+    /// <summary>
+    /// This uses the same lock-free subscription pattern as ModeChanged.
+    /// </summary>
+    internal event EventHandler<S> TypeChanged
+    {
+      add
+      {
+        EventHandler<S> eventHandler = this.typeChanged;
+        EventHandler<S> eventHandler2;
+        do
+        {
+          eventHandler2 = eventHandler;
+          EventHandler<S> eventHandler3 = (EventHandler<S>)Delegate.Combine(eventHandler2, value);
+          eventHandler = Interlocked.CompareExchange<EventHandler<S>>(ref this.typeChanged, eventHandler3, eventHandler2);
+        }
+        while (eventHandler != eventHandler2);
+      }
+
+      remove
+      {
+        EventHandler<S> eventHandler = this.typeChanged;
+        EventHandler<S> eventHandler2;
+        do
+        {
+          eventHandler2 = eventHandler;
+          EventHandler<S> eventHandler3 = (EventHandler<S>)Delegate.Remove(eventHandler2, value);
+          eventHandler = Interlocked.CompareExchange<EventHandler<S>>(ref this.typeChanged, eventHandler3, eventHandler2);
+        }
+        while (eventHandler != eventHandler2);
+      }
+    }
+
+    /// <summary>
+    /// This reads the handler once, for the same reason as OnModeChanged.
+    /// </summary>
+    protected void OnTypeChanged(S s)
+    {
+      EventHandler<S> eventHandler = this.typeChanged;
+      if (eventHandler != null)
+      {
+        eventHandler(this, s);
+      }
+    }
+
+    internal bool IsModeValid
+    {
+      get
+      {
+        string text = this.jT(ModeKey, ConnectionTypes.ConnectionMode.Bluetooth.ToString());
+        return !Enum.IsDefined(typeof(ConnectionTypes.ConnectionMode), text);
+      }
+    }
+
+    internal ConnectionTypes.ConnectionMode Mode
+    {
+      get
+      {
+        ConnectionTypes.ConnectionMode connectionMode;
+        // Parsing ignores case, and text that fails to parse falls back to Bluetooth, so a damaged
+        // value never throws here.
+        bool flag = !Enum.TryParse<ConnectionTypes.ConnectionMode>(this.jT(ModeKey, ConnectionTypes.ConnectionMode.Bluetooth.ToString()), true, out connectionMode);
+        if (flag)
+        {
+          connectionMode = ConnectionTypes.ConnectionMode.Bluetooth;
+        }
+        return connectionMode;
+      }
+      set
+      {
+        ConnectionTypes.ConnectionMode connectionMode;
+        // Undefined numeric values, such as a cast integer, are ignored without writing anything
+        // or raising the event.
+        bool flag = !Enum.IsDefined(typeof(ConnectionTypes.ConnectionMode), value);
+        if (!flag)
+        {
+          // The old mode is captured before the write so the comparison below sees the previous
+          // stored value rather than the new one.
+          connectionMode = this.Mode;
+          this.ju(ModeKey, value.ToString());
+          // The value is written even when it is unchanged, but ModeChanged fires only on a real
+          // change.
+          bool flag2 = connectionMode != value;
+          if (flag2)
+          {
+            this.OnModeChanged(new t(value));
+          }
+        }
+      }
+    }
+
+    internal ConnectionTypes.IpEndpoint Endpoint
+    {
+      get
+      {
+        // One default endpoint supplies the fallback for both address and port, so a bad address
+        // does not discard a good port, or the reverse.
+        ConnectionTypes.IpEndpoint defaultEndpoint = ConnectionTypes.IpEndpoint.__n2e8f6c832179130dcb9c9ee0();
+        string text = this.jT(AddressKey, defaultEndpoint.__nbc4693762cf32154d9d115e7().ToString());
+        IPAddress ipaddress;
+        // Text that is not a valid IP address falls back to the default address.
+        bool flag = !IPAddress.TryParse(text, out ipaddress);
+        if (flag)
+        {
+          ipaddress = defaultEndpoint.__nbc4693762cf32154d9d115e7();
+        }
+        string text2 = this.jT(PortKey, defaultEndpoint.__nf1dc2d5dc7b5bc869cf555f3().ToString());
+        int num;
+        bool flag2 = !int.TryParse(text2, out num);
+        if (flag2)
+        {
+          num = defaultEndpoint.__nf1dc2d5dc7b5bc869cf555f3();
+        }
+        else
+        {
+          // Ports outside 1..65535 fall back to the default. For example, "0" and "70000" both
+          // parse as integers but are replaced.
+          bool flag3 = num <= 0 || num > 65535;
+          if (flag3)
+          {
+            num = defaultEndpoint.__nf1dc2d5dc7b5bc869cf555f3();
+          }
+        }
+        return new ConnectionTypes.IpEndpoint(ipaddress, num);
+      }
+      // Address and port are written as two separate entries, so a reader running between the two
+      // writes can see a new address with the old port.
+      set
+      {
+        this.ju(AddressKey, value.__nbc4693762cf32154d9d115e7().ToString());
+        this.ju(PortKey, value.__nf1dc2d5dc7b5bc869cf555f3().ToString());
+      }
+    }
+
+    internal global::Dialogs.LocationKind Location
+    {
+      get
+      {
+        global::Dialogs.LocationKind kind = global::Dialogs.LocationCatalog.cZa;
+        // If parsing fails, TryParse sets kind to the enum's zero value rather than keeping cZa.
+        // The parse is also case-sensitive, unlike Mode.
+        Enum.TryParse<global::Dialogs.LocationKind>(this.jT(LocationKey, kind.ToString()), out kind);
+        return kind;
+      }
+      set
+      {
+        // Only values contained in LS() are stored, and any other value is dropped without notice.
+        bool flag = global::Dialogs.LocationCatalog.LS().Contains(value);
+        if (flag)
+        {
+          this.ju(LocationKey, value.ToString());
+        }
+      }
+    }
+
+    public string LastSSID
+    {
+      get
+      {
+        // An empty string means no network has been stored.
+        return this.jT(LastSsidKey, string.Empty);
+      }
+      set
+      {
+        this.ju(LastSsidKey, value);
+      }
+    }
+
+    internal __n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb Protocol
+    {
+      get
+      {
+        string text = this.jT(ProtocolKey, __n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb.Auto.ToString());
+        // Enum.Parse throws if the stored text is not a defined name, so this key must hold text
+        // written by the setter.
+        return (__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb)Enum.Parse(typeof(__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb), text);
+      }
+      set
+      {
+        this.ju(ProtocolKey, value.ToString());
+      }
+    }
+
+    internal __n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb ProxyType
+    {
+      get
+      {
+        // This is stored as an integer, unlike Protocol, which shares its enum type but is stored
+        // as text. The default is the enum's zero value.
+        return (__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb)this.jU(PreferenceStore.ProxyTypeKey, 0);
+      }
+      set
+      {
+        this.jv(PreferenceStore.ProxyTypeKey, (int)value);
+      }
+    }
+
+    internal bool AutoConnect
+    {
+      get
+      {
+        return this.jV(AutoConnectKey, true);
+      }
+      set
+      {
+        this.jw(AutoConnectKey, value);
+      }
+    }
+
+    internal bool AutoUpdate
+    {
+      get
+      {
+        return this.jV(AutoUpdateKey, true);
+      }
+      set
+      {
+        this.jw(AutoUpdateKey, value);
+      }
+    }
+
+    internal int RetryCount
+    {
+      get
+      {
+        string text = this.jT(RetryCountKey, (string)StringTable.ReadText128Len2());
+        int num = 0;
+        // Unparseable text leaves num at 0, because TryParse writes 0 on failure.
+        int.TryParse(text, out num);
+        return num;
+      }
+      set
+      {
+        this.ju(RetryCountKey, value.ToString());
+      }
+    }
+
+    internal T ModeValue
+    {
+      get
+      {
+        string text = this.jT(ModeTypeKey, T.Manual.ToString());
+        // Enum.Parse throws on text that is not a defined name of T. Manual is used only when the
+        // key is absent.
+        return (T)Enum.Parse(typeof(T), text);
+      }
+      set
+      {
+        // The getter runs first, so an unparseable stored value throws here before anything is
+        // written.
+        bool flag = this.ModeValue != value;
+        if (flag)
+        {
+          this.ju(ModeTypeKey, value.ToString());
+          this.OnTypeChanged(new S(value));
+        }
+      }
+    }
+
+    internal bool Notify
+    {
+      get
+      {
+        return this.jV(NotifyKey, false);
+      }
+      set
+      {
+        this.jw(NotifyKey, value);
+      }
+    }
+
+    internal bool Secure
+    {
+      get
+      {
+        return this.jV(SecureKey, false);
+      }
+      set
+      {
+        this.jw(SecureKey, value);
+      }
+    }
+
+    internal bool Hidden
+    {
+      get
+      {
+        return this.jV(HiddenKey, false);
+      }
+      set
+      {
+        this.jw(HiddenKey, value);
+      }
+    }
+
+    internal bool Metered
+    {
+      get
+      {
+        return this.jV(MeteredKey, false);
+      }
+      set
+      {
+        this.jw(MeteredKey, value);
+      }
+    }
+
+    internal bool Flag
+    {
+      get
+      {
+        return this.jV(FlagKey, false);
+      }
+      set
+      {
+        this.jw(FlagKey, value);
+      }
+    }
+
+    /// <summary>
+    /// This lists each setting as a key with a getter and setter for backup and restore. The order
+    /// decides restore order, so Mode is set and may raise ModeChanged before later entries are
+    /// applied.
+    /// </summary>
+    internal IList<x> BuildItems()
+    {
+      return new List<x>
+      {
+        new x
+        {
+          BZa = LastSsidKey,
+          cZa = (() => this.LastSSID),
+          cZA = delegate(string value)
+          {
+            this.LastSSID = value;
+          }
+        },
+        new w<ConnectionTypes.ConnectionMode>(ModeKey, () => this.Mode, delegate(ConnectionTypes.ConnectionMode value)
+        {
+          this.Mode = value;
+        }),
+        new x
+        {
+          BZa = AddressKey,
+          cZa = (() => this.jT(AddressKey, ConnectionTypes.IpEndpoint.__n2e8f6c832179130dcb9c9ee0().__nbc4693762cf32154d9d115e7().ToString())),
+          cZA = delegate(string value)
+          {
+            this.ju(AddressKey, value);
+          }
+        },
+        new x
+        {
+          BZa = PortKey,
+          cZa = (() => this.jT(PortKey, ConnectionTypes.IpEndpoint.__n2e8f6c832179130dcb9c9ee0().__nf1dc2d5dc7b5bc869cf555f3().ToString())),
+          cZA = delegate(string value)
+          {
+            this.ju(PortKey, value);
+          }
+        },
+        new w<global::Dialogs.LocationKind>(LocationKey, () => this.Location, delegate(global::Dialogs.LocationKind value)
+        {
+          this.Location = value;
+        }),
+        new w<__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb>(ProtocolKey, () => this.Protocol, delegate(__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb value)
+        {
+          this.Protocol = value;
+        }),
+        new w<__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb>(PreferenceStore.ProxyTypeKey, () => this.ProxyType, delegate(__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb value)
+        {
+          this.ProxyType = value;
+        }),
+        new V(AutoConnectKey, () => this.AutoConnect, delegate(bool value)
+        {
+          this.AutoConnect = value;
+        }),
+        new V(AutoUpdateKey, () => this.AutoUpdate, delegate(bool value)
+        {
+          this.AutoUpdate = value;
+        }),
+        new W(RetryCountKey, () => this.RetryCount, delegate(int value)
+        {
+          this.RetryCount = value;
+        }),
+        new w<T>(ModeTypeKey, () => this.ModeValue, delegate(T value)
+        {
+          this.ModeValue = value;
+        }),
+        new V(NotifyKey, () => this.Notify, delegate(bool value)
+        {
+          this.Notify = value;
+        }),
+        new V(SecureKey, () => this.Secure, delegate(bool value)
+        {
+          this.Secure = value;
+        }),
+        new V(HiddenKey, () => this.Hidden, delegate(bool value)
+        {
+          this.Hidden = value;
+        }),
+        new V(MeteredKey, () => this.Metered, delegate(bool value)
+        {
+          this.Metered = value;
+        })
+      }.Concat(this.BuildProfileItems()).ToList<x>();
+    }
+
+    internal PreferenceStore(Android.Content.ISharedPreferences preferences) : base(preferences)
+    {
+    }
+
+    /// <summary>
+    /// This is rebuilt on every read from the stored profile text plus the separate Remember and
+    /// Reconnect flags, so changing the returned object does not persist anything.
+    /// </summary>
+    internal ConnectionTypes.ProfileSettings Profile
+    {
+      get
+      {
+        string text = this.jT(ProfileKey, ConnectionTypes.ProfileSettings.__n2e8f6c832179130dcb9c9ee0().__n18f657a9f17f39ee0cf74c66());
+        ConnectionTypes.ProfileSettings profileSettings = new ConnectionTypes.ProfileSettings(text);
+        profileSettings.__na33f12d249f1bf9439c84c3b(this.Remember);
+        profileSettings.__n3195afabd25d8683cef8ce3e(this.Reconnect);
+        return profileSettings;
+      }
+    }
+
+    internal bool Remember
+    {
+      get
+      {
+        return this.jV(RememberKey, false);
+      }
+      set
+      {
+        this.jw(RememberKey, value);
+      }
+    }
+
+    internal bool Reconnect
+    {
+      get
+      {
+        return this.jV(ReconnectKey, false);
+      }
+      set
+      {
+        this.jw(ReconnectKey, value);
+      }
+    }
+
+    internal __n421dd6c30feb9149b349ae67.__n67df21b268fabeed13b2f2e4 Auth
+    {
+      get
+      {
+        // The default mode is replaced only when parsing succeeds.
+        ConnectionTypes.AuthMode authMode = ConnectionTypes.AuthMode.__n9e52cd92026db42f1deabe7f();
+        string text = this.jT(AuthModeKey, authMode.ToString());
+        ConnectionTypes.AuthMode parsedMode = null;
+        bool flag = ConnectionTypes.AuthMode.__n9e36f98015dc923353b2729b(text, ref parsedMode);
+        if (flag)
+        {
+          authMode = parsedMode;
+        }
+        return new __n421dd6c30feb9149b349ae67.__n67df21b268fabeed13b2f2e4(authMode, this.jT(AuthUserKey, ConnectionTypes.AuthDefaults.__n9011d0a95f31372a374d2349));
+      }
+    }
+
+    public int LastUsbProductId
+    {
+      get
+      {
+        // -1 means no USB device has been stored.
+        return this.jU(LastUsbProductKey, -1);
+      }
+      set
+      {
+        this.jv(LastUsbProductKey, value);
+      }
+    }
+
+    internal bool Experimental
+    {
+      get
+      {
+        return this.jV(PreferenceStore.ExperimentalKey, false);
+      }
+      set
+      {
+        this.jw(PreferenceStore.ExperimentalKey, value);
+      }
+    }
+
+    /// <summary>
+    /// The text is stored as given. It is parsed only when Profile is read.
+    /// </summary>
+    internal void ApplyProfile(string profile)
+    {
+      this.ju(ProfileKey, profile);
+    }
+
+    private IList<x> BuildProfileItems()
+    {
+      return new List<x>
+      {
+        new x
+        {
+          BZa = ProfileKey,
+          cZa = (() => this.jT(ProfileKey, ConnectionTypes.ProfileSettings.__n2e8f6c832179130dcb9c9ee0().__n18f657a9f17f39ee0cf74c66())),
+          cZA = delegate(string value)
+          {
+            this.ju(ProfileKey, value);
+          }
+        },
+        new V(RememberKey, () => this.Remember, delegate(bool value)
+        {
+          this.Remember = value;
+        }),
+        new V(ReconnectKey, () => this.Reconnect, delegate(bool value)
+        {
+          this.Reconnect = value;
+        }),
+        new x
+        {
+          BZa = PreferenceStore.AuthModeKey,
+          cZa = (() => this.jT(PreferenceStore.AuthModeKey, ConnectionTypes.AuthMode.__n9e52cd92026db42f1deabe7f().ToString())),
+          cZA = delegate(string value)
+          {
+            this.ju(PreferenceStore.AuthModeKey, value);
+          }
+        },
+        new x
+        {
+          BZa = PreferenceStore.AuthUserKey,
+          cZa = (() => this.jT(PreferenceStore.AuthUserKey, ConnectionTypes.AuthDefaults.__n9011d0a95f31372a374d2349)),
+          cZA = delegate(string value)
+          {
+            this.ju(PreferenceStore.AuthUserKey, value);
+          }
+        },
+        new W(PreferenceStore.LastUsbProductKey, () => this.LastUsbProductId, delegate(int value)
+        {
+          this.LastUsbProductId = value;
+        })
+      };
+    }
+
+    /// <summary>
+    /// Every key name comes from StringTable when the type is first used, and the instance members
+    /// depend on these being set before any read.
+    /// </summary>
+    static PreferenceStore()
+    {
+      PreferenceStore.ModeKey = (string)StringTable.fbz();
+      PreferenceStore.ProtocolKey = (string)StringTable.fca();
+      PreferenceStore.ProxyTypeKey = (string)StringTable.fcb();
+      PreferenceStore.AutoConnectKey = (string)StringTable.fcc();
+      PreferenceStore.AddressKey = (string)StringTable.fcd();
+      PreferenceStore.PortKey = (string)StringTable.fce();
+      PreferenceStore.LocationKey = (string)StringTable.fcf();
+      PreferenceStore.AutoUpdateKey = (string)StringTable.fcg();
+      PreferenceStore.LegacyKey = (string)StringTable.fch();
+      PreferenceStore.NotifyKey = (string)StringTable.fci();
+      PreferenceStore.RetryCountKey = (string)StringTable.fcj();
+      PreferenceStore.SecureKey = (string)StringTable.fck();
+      PreferenceStore.HiddenKey = (string)StringTable.fcl();
+      PreferenceStore.ModeTypeKey = (string)StringTable.ReadText22558Len58();
+      PreferenceStore.MeteredKey = (string)StringTable.fcm();
+      PreferenceStore.LastSsidKey = (string)StringTable.fcn();
+      PreferenceStore.FlagKey = (string)StringTable.fco();
+      PreferenceStore.ThemeKey = (string)StringTable.fcp();
+      PreferenceStore.SyncKey = (string)StringTable.fcq();
+      PreferenceStore.TimeoutKey = (string)StringTable.fcr();
+      PreferenceStore.BackupKey = (string)StringTable.fcs();
+      PreferenceStore.DebugKey = (string)StringTable.fct();
+      PreferenceStore.OffsetKey = (string)StringTable.fcu();
+      PreferenceStore.CacheKey = (string)StringTable.fcv();
+      PreferenceStore.ProfileKey = (string)StringTable.fcw();
+      PreferenceStore.RememberKey = (string)StringTable.fcx();
+      PreferenceStore.AuthUserKey = (string)StringTable.fcy();
+      PreferenceStore.AuthModeKey = (string)StringTable.fcz();
+      PreferenceStore.ReconnectKey = (string)StringTable.fda();
+      PreferenceStore.LastUsbProductKey = (string)StringTable.fdb();
+      PreferenceStore.ExperimentalKey = (string)StringTable.ReadText39724Len118();
+    }
+  }
+}

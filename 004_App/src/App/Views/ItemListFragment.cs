@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+
+namespace App.Views
+{
+	[ComponentName("mlf")]
+	internal class ItemListFragment
+		: WelmeBex.Mobile.Applications.BaseListFragment
+	{
+		private class ItemArrayAdapter
+			: Android.Widget.ArrayAdapter<Protocol.ListEntry>
+		{
+			private IList<Protocol.ListEntry> items;
+
+			internal ItemArrayAdapter(Android.Content.Context context, int textViewResourceId, IList<Protocol.ListEntry> objects)
+				: base(context, textViewResourceId, objects)
+			{
+				items = objects;
+			}
+
+			public override Android.Views.View GetView(int position, Android.Views.View convertView, Android.Views.ViewGroup parent)
+			{
+				View view = convertView;
+
+				// An out-of-range position returns convertView unchanged, which can be null.
+				if (position >= 0 && position < items.Count)
+				{
+					// A recycled view is reused as it is; a fresh layout is inflated only when
+					// there is none to reuse.
+					if (view is null)
+						view = ((Android.Views.LayoutInflater)this.Context.GetSystemService((string)StringTable.TextAt44522Len30())).Inflate(2131427458, null);
+
+					var entry = items[position];
+
+					// A null entry or a layout without the text view keeps whatever text the
+					// recycled view already showed.
+					if (entry != null)
+					{
+						TextView textView = view.FindViewById<TextView>(2131230949);
+						if (textView != null)
+							textView.Text = entry.GetDisplayText();
+					}
+				}
+
+				return view;
+			}
+		}
+	}
+}

@@ -1,0 +1,486 @@
+using System;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using WelmeBex.Mobile.Applications;
+using WelmeBex.Mobile.Applications.Components;
+using WelmeBex.Resources.General;
+using ListFragment = AndroidX.Fragment.App.ListFragment;
+using App.Dialogs.Adapters;
+using App.Location;
+using ConnectionTypes;
+using Dialogs;
+using __n4a64a107f0cb32536e5bce6c;
+using __n4d7b3ef7300acf70c892d832;
+
+namespace App.Views
+{
+    [global::c.ComponentNameAttribute("trf")]
+    partial class MetricListFragment : ListFragment, View.IOnClickListener
+    {
+        #region Private Members
+
+        private bool pendingReset;
+        #endregion
+
+        public MetricListFragment()
+        {
+            // Limits reloads caused by settings changes; a burst of change events within the
+            // limiter's window triggers one refresh.
+            this.a = new RateLimiter(1000);
+        }
+
+        #region Public Methods
+
+        /// <summary>
+        /// OnCreateView
+        /// </summary>
+        /// 
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            var con = Activity;
+
+            try
+            {
+                View view = inflater.Inflate(2131427587, container, false);
+
+
+                var vin = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
+                if (vin != null)
+                {
+                        // If vin is null no adapter is set and the list shows empty.
+                        var vTrips = new System.Collections.Generic.List<object>();
+
+                        // Each trip meter yields four rows in order: header with reset button,
+                        // distance, fuel, economy. The adapter relies on this grouping, so trip
+                        // i's header is at position i * 4.
+                        for (int i = 0; i < vin.__nb2da282964c8c06e793aab9a().__nb001b6942c406b45d05afd5c().__nb001b6942c406b45d05afd5c().Count; i++)
+                        {
+                        var meter = vin.__nb2da282964c8c06e793aab9a().__nb001b6942c406b45d05afd5c().__nb001b6942c406b45d05afd5c()[i];
+
+                        // The index is zero-based here and shown one-based in the row title.
+                        vTrips.Add(new TripMeterRowItem(con, this, meter, i));
+                        vTrips.Add(new DirectMetricProvider(con, meter, MetricKind.Distance));
+                        vTrips.Add(new DirectMetricProvider(con, meter, MetricKind.Fuel));
+                        vTrips.Add(new DirectMetricProvider(con, meter, MetricKind.FuelEconomy));
+
+                    }
+
+                    //Add Totals
+                    vTrips.Add(new TotalRowItem(con, this, vin));
+                    vTrips.Add(new StoredMetricProvider(con, vin, MetricKind.Distance));
+                    vTrips.Add(new StoredMetricProvider(con, vin, MetricKind.Fuel));
+                    vTrips.Add(new StoredMetricProvider(con, vin, MetricKind.FuelEconomy));
+
+                    var adapter = new ConfigurableDetailAdapter(con, 2131427496, vTrips);
+                    adapter.OverrideTextSize(16);
+                    adapter.OverrideWeight(1, 1);
+
+                    ListAdapter = adapter;
+                }
+
+                return view;
+
+
+            }
+            catch (Exception ex)
+            {
+                AppBootstrap.ErrorReporter.jO(con, ex);
+            }
+
+            // Reached only after the error is reported; returning null leaves the fragment without
+            // a view.
+            return null;
+
+
+            
+        }
+
+        public override void OnStart()
+        {
+            try
+            {
+                base.OnStart();
+                AppBootstrap.Session.__nc6716e576458b0cbe37f01e5(this.OnSettingsChanged);
+            }
+            catch (Exception ex)
+            {
+                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+            }
+        }
+
+        public override void OnStop()
+        {
+            try
+            {
+                // Unsubscribes the handler added in OnStart so a stopped fragment no longer
+                // reloads its list when settings change.
+                AppBootstrap.Session.__n50a689771de2ba69da6d7690(this.OnSettingsChanged);
+                
+                // A reset only changes the meters in memory; the save runs here, once per visible
+                // session, so several resets before leaving cost one background write. If the
+                // fragment stops before a reset is confirmed, nothing is saved.
+                if (pendingReset)
+                {
+                    BackgroundRunner.Ll(() => DescriptorCatalog.__n66fd38b68c378aad34644217(AppBootstrap.Engine.__nce7e445306329e40294bef5d().__nb2da282964c8c06e793aab9a()));
+                }
+            }
+            catch (Exception ex)
+            {
+                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+            }
+            finally
+            {
+                // base.OnStop runs in finally so the lifecycle call still reaches the base class
+                // when unsubscribing or scheduling the save throws.
+                base.OnStop();
+            }
+        }
+
+        private void ReloadData()
+        {
+            // The notify runs through BackgroundRunner with the activity, since adapter changes
+            // must happen on the UI thread and callers such as settings events may not be on it.
+            BackgroundRunner.LM(Activity, () => this.NotifyAdapterChanged());
+        }
+
+        private void NotifyAdapterChanged()
+        {
+            // The adapter is read again at call time because the reload runs later and the list
+            // may have no adapter.
+            var adapter = ListAdapter;
+            if (adapter != null)
+            {
+                ((ArrayAdapter)adapter).NotifyDataSetChanged();
+            }
+        }
+
+        #endregion
+
+        #region Callback Methods
+
+        private void OnSettingsChanged(object sender, ChangeEventArgs e)
+        {
+            try
+            {
+                // Events rejected by the limiter are dropped, not queued, so the last change in a
+                // burst may not cause its own reload.
+                if (this.a.__n75d2f6c955c9cf70a02da88f())
+                {
+                    this.ReloadData();
+                }
+            }
+            catch (Exception ex)
+            {
+                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+            }
+        }
+        #endregion
+
+        #region For Meter Buttons
+        public void OnClick(View v)
+        {
+            try
+            {
+                if (v is Button)
+                {
+                    Button b = (Button)v;
+                    MetricSource meter = null;
+                    Vehicle2 vehicle = null;
+
+                    // The tag's wrapper type tells which button was pressed: a trip row carries
+                    // its meter, the totals row carries the vehicle.
+                    if (b.Tag is JavaObjectWrapper<MetricSource>)
+                    {
+                        meter = ((JavaObjectWrapper<MetricSource>)b.Tag).Value;
+                    }
+                    else if (b.Tag is JavaObjectWrapper<Vehicle2>)
+                    {
+                        vehicle = ((JavaObjectWrapper<Vehicle2>)b.Tag).Value;
+                    }
+
+                    DialogHelper.ShowYesNoDialog(Activity, Strings.ConfirmResetTripMeterText, Strings.ConfirmResetTripMeterTitle,
+                            delegate (object sender, DialogClickEventArgs e)
+                            {
+                                try
+                                {
+                                    if (e.Which == (int)DialogButtonType.Positive)
+                                    {
+                                        // If the tag matched neither type, both are null and
+                                        // nothing is reset, yet the list is still marked dirty and
+                                        // reloaded.
+                                        if (meter != null)
+                                        {
+                                            meter.__n10e19bdcdff47e4b5d26a738();
+                                        }
+                                        else if (vehicle != null)
+                                        {
+                                            vehicle.__nb2da282964c8c06e793aab9a().__n67b5a8b100c84dc993a764d0();
+                                        }
+
+                                        //trip reset, mark as dirty
+                                        pendingReset = true;
+
+                                        
+                                        ReloadData();
+                                    }
+                                }
+                                catch (Exception ex)
+                                {
+                                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                                }
+                            }
+                    );
+                }
+            }
+            catch (Exception ex)
+            {
+                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+            }
+        }
+
+        #endregion
+        internal enum MetricKind
+        {
+            Distance = 0,
+            Fuel = 1,
+            FuelEconomy = 2
+        }
+
+        /// <summary>
+        /// A row that computes its value each time it is displayed, so a reload shows current
+        /// numbers without rebuilding the list.
+        /// </summary>
+        internal abstract class MetricProviderBase : DetailItem
+        {
+            private readonly MetricKind kind;
+
+            internal MetricProviderBase(Context context, MetricKind kind)
+                : base(MetricProviderBase.GetLabel(context, kind), string.Empty)
+            {
+                this.kind = kind;
+            }
+
+            internal override string cZA
+            {
+                get
+                {
+                    // The text is rebuilt on every read; the value given to the setter is stored
+                    // in the base but never shown by this getter.
+                    return WindowHelper.PrefixForRtl(this.FormatValue());
+                }
+                set
+                {
+                    base.cZA = value;
+                }
+            }
+
+            protected abstract double CalculateValue(MetricKind kind);
+
+            private string FormatValue()
+            {
+                // Reads the user's unit setting on every format, so a change of units appears
+                // after the next reload.
+                var nn = AppBootstrap.Database.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52();
+                var n = this.CalculateValue(this.kind);
+
+                switch (this.kind)
+                {
+                    case MetricKind.Distance:
+                        return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.__nbf704d8e774ca565d28c1f57(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.__n692f4ac36a16d0e3305b2b42(nn));
+                    case MetricKind.Fuel:
+                        return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.__n30a39b01fa34930b7d21c5b4(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.__n47bab2a50af1491ab66a3fe8(nn));
+                    case MetricKind.FuelEconomy:
+                        return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.__nc99037316fd7ad2436e92367(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.__nd0a975c4558048a1c7583c44(nn));
+                    default:
+                        // Reached only if a MetricKind value outside the three named ones is
+                        // passed in.
+                        throw new ArgumentException(StringTable.ReadText14970Len28());
+                }
+            }
+
+            private static string GetLabel(Context context, MetricKind kind)
+            {
+                switch (kind)
+                {
+                    case MetricKind.Distance:
+                        return Strings.DistanceText;
+                    case MetricKind.Fuel:
+                        return Strings.FuelText;
+                    case MetricKind.FuelEconomy:
+                        return Strings.FuelEconomyText;
+                    default:
+                        throw new ArgumentException(StringTable.ReadText14970Len28());
+                }
+            }
+        }
+
+        internal partial class TripMeterRowItem : App.Dialogs.Adapters.b
+        {
+            internal TripMeterRowItem(Context context, View.IOnClickListener listener, MetricSource meter, int tripNum)
+            {
+                this.context = context;
+                tripIndex = tripNum;
+                clickListener = listener;
+                cwr = meter;
+            }
+
+            public View GetView(View view)
+            {
+                // A new row view is inflated on every call and the passed-in view is ignored, so
+                // list views are never recycled here.
+                view = ((LayoutInflater)context.GetSystemService(StringTable.TextAt44522Len30())).Inflate(2131427586, null);
+
+                var textView = view.FindViewById<TextView>(2131231346);
+                textView.Text = string.Format(Strings.TripNumberFormatString, tripIndex + 1);
+
+                var button = view.FindViewById<Button>(2131231347);
+                // The meter is wrapped so the click handler can get it back from the Java-side
+                // tag.
+                button.Tag = new JavaObjectWrapper<MetricSource>(cwr);
+                button.SetOnClickListener(clickListener);
+
+                lastView = view;
+                return view;
+            }
+
+            private readonly Context context;
+            private readonly int tripIndex;
+            private View lastView;
+            private readonly View.IOnClickListener clickListener;
+        }
+
+        internal partial class TotalRowItem : App.Dialogs.Adapters.b
+        {
+            internal TotalRowItem(Context context, View.IOnClickListener listener, Vehicle2 vehicle)
+            {
+                this.context = context;
+                clickListener = listener;
+                cwx = vehicle;
+            }
+
+
+            public View GetView(View view)
+            {
+                view = ((LayoutInflater)context.GetSystemService(StringTable.TextAt44522Len30())).Inflate(2131427586, null);
+
+                var textView = view.FindViewById<TextView>(2131231346);
+                textView.Text = Strings.TotalText;
+
+                var button = view.FindViewById<Button>(2131231347);
+                button.Tag = new JavaObjectWrapper<Vehicle2>(cwx);
+                button.SetOnClickListener(clickListener);
+
+                totalView = view;
+                return view;
+            }
+
+            private readonly Context context;
+            private View totalView;
+            private readonly View.IOnClickListener clickListener;
+        }
+    }
+
+    [global::c.ComponentNameAttribute("mlf")]
+    partial class ItemListFragment : BaseListFragment
+    {
+        #region Public Methods
+
+        /// <summary>
+        /// OnCreateView
+        /// </summary>
+        /// 
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            var con = Activity;
+
+            try
+            {
+                // Set up the view
+                View view = inflater.Inflate(2131427457,
+                    container, false);
+
+                RegisterMenuProvider(new MenuProviderAdapter(this.OnCreateMenu, this.OnMenuItemSelected));
+
+                ReloadAdapter();
+
+                return view;
+
+
+            }
+            catch (Exception ex)
+            {
+                AppBootstrap.ErrorReporter.jO(con, ex);
+            }
+
+            return null;
+
+
+            
+        }
+
+        /// <summary>
+        /// The old adapter is disposed before it is replaced to release its native peer; the new
+        /// one is built from the reporter's current records.
+        /// </summary>
+        private void ReloadAdapter()
+        {
+            if (ListAdapter != null)
+            {
+                ListAdapter.Dispose();
+
+            }
+
+            ListAdapter = new ItemArrayAdapter(Activity, 2131427458,
+                AppBootstrap.ErrorReporter.jN());
+        }
+        #endregion
+        #region Private Methods
+
+        private void OnCreateMenu(global::Android.Views.IMenu _menu, global::Android.Views.MenuInflater _inflater)
+        {
+            _inflater.Inflate(2131558411, _menu);
+            // The menu item's visibility follows a configuration flag that is read each time the
+            // menu is created.
+            _menu.FindItem(2131230948).SetVisible(AppBootstrap.Config.cZA.cZA);
+        }
+
+        private bool OnMenuItemSelected(int itemId)
+        {
+            try
+            {
+                switch (itemId)
+                {
+                    case 2131230947:
+                        // The records are reloaded after this call so the list shows its effect
+                        // immediately.
+                        AppBootstrap.ErrorReporter.jn();
+
+                        ReloadAdapter();
+
+                        return true;
+
+                    case 2131230948:
+                        DebugMailer.RequestDescription(Activity);
+
+                        return true;
+
+                    default:
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                AppBootstrap.ErrorReporter.jO(Activity, ex);
+            }
+
+            // False lets other menu providers or the activity handle ids not listed here, and is
+            // also returned when handling throws.
+            return false;
+        }
+
+        #endregion
+
+    }
+}

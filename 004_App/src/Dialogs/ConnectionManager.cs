@@ -1,0 +1,1502 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.Bluetooth;
+using Android.Hardware.Usb;
+using WelmeBex.Mobile.Applications;
+using WelmeBex.Resources.General;
+
+namespace Dialogs
+{
+    internal partial class ConnectionManager
+    {
+        /// <summary>
+        /// Dialog that started the current connection attempt. Status messages and results are
+        /// shown on it. It is cleared after the attempt ends, unless Bluetooth pairing has started
+        /// and the attempt goes on.
+        /// </summary>
+        private B activeDialog;
+        private bool isConnected;
+        /// <summary>
+        /// Guards against overlapping attempts. Every path that starts an attempt must reset it on
+        /// failure; otherwise later TryConnect and BeginConnect calls are silently ignored.
+        /// </summary>
+        private bool isConnecting;
+        private readonly object autoConnectLock = new object();
+        private readonly object searchLock = new object();
+        private readonly object wifiSearchLock = new object();
+        private CancellationTokenSource wifiSearchSource;
+
+        internal ConnectionManager()
+        {
+            AppBootstrap.Database.__n4bc028c37d26225f67defe0c().__nbe3296a9687717a090b15b7b(OnStatusMessage);
+            AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(OnConnectionChanged);
+            AppBootstrap.Database.__n95cee872c44c906ec46f0fad(OnError);
+            AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n8f0dc2cbf6b2427f2889b3d3(OnDeviceInfoChanged);
+            LocationCatalog.bZa += OnNetworkChanged;
+            AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(OnConnectionChangedRememberAdapter);
+        }
+
+        internal event EventHandler Connected;
+
+        internal bool RescanPending { get; set; }
+
+        private bool ShowProgress
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Returns false without doing anything when an attempt is already running or either
+        /// blocking state check is true. Returns true once the attempt has been handed off; results
+        /// arrive only through the two callbacks.
+        /// </summary>
+        internal bool TryConnect(Action<ConnectionTypes.__nc9a37475c2dea1332ba5201c> onInterfaceConnectionResult, Action<ConnectionTypes.__nc9a37475c2dea1332ba5201c> onVehicleConnectionResult)
+        {
+            if (!isConnecting && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && !AppBootstrap.Engine.__n9df2764e0cd871ec78724325())
+            {
+                isConnecting = true;
+                try
+                {
+                    ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.cZa.cZA;
+                    ConnectionTypes.__ndf64216f3c6ce6bd94f87973 connectionSettings = AppBootstrap.Preferences.CreateConnectionSettings(mode);
+                    AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n5e616377e56927715466704e(mode);
+                    // CreateConnectionSettings returns null for this Wi-Fi product, so its
+                    // settings must come from network discovery before the interface connection
+                    // can start.
+                    if (mode == ConnectionTypes.ConnectionMode.Wifi && AppBootstrap.Config.cZa.cZB == LocationKind.OBDLinkMXWifi)
+                    {
+                        // Discovery runs asynchronously with a 30000 ms limit. The continuation
+                        // replaces the null settings with the discovered result.
+                        ConnectionTypes.__nb8ce192fec479e51b95a7466.__nc3d36b7581c1b5a453e27f91(30000).ContinueWith(task =>
+                        {
+                            try
+                            {
+                                connectionSettings = ConnectionTypes.__nb8ce192fec479e51b95a7466.__n0945b628c8d119f4d8b480ed(task);
+                                StartInterfaceConnection(connectionSettings, onInterfaceConnectionResult, onVehicleConnectionResult);
+                            }
+                            catch (Exception ex)
+                            {
+                                // The continuation runs after TryConnect has returned, and
+                                // StartInterfaceConnection never ran, so the flag is reset here
+                                // and the failure is reported through the interface callback.
+                                isConnecting = false;
+                                if (onInterfaceConnectionResult != null)
+                                {
+                                    var result = new ConnectionTypes.__nc9a37475c2dea1332ba5201c();
+                                    result.__n19178d20c198db3920cfcb76(ex);
+                                    onInterfaceConnectionResult(result);
+                                }
+                                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                            }
+                        });
+                    }
+                    else
+                    {
+                        StartInterfaceConnection(connectionSettings, onInterfaceConnectionResult, onVehicleConnectionResult);
+                    }
+                }
+                catch
+                {
+                    isConnecting = false;
+                    throw;
+                }
+                return true;
+            }
+            return false;
+        }
+
+        private void StartInterfaceConnection(ConnectionTypes.__ndf64216f3c6ce6bd94f87973 connectionSettings, Action<ConnectionTypes.__nc9a37475c2dea1332ba5201c> onInterfaceConnectionResult, Action<ConnectionTypes.__nc9a37475c2dea1332ba5201c> onVehicleConnectionResult)
+        {
+            // Runs on a background thread. The finally block resets the guard whether the
+            // connection succeeds or throws. Exceptions other than the caught type still escape
+            // the background action after the reset.
+            BackgroundRunner.Ll(() =>
+            {
+                try
+                {
+                    AppBootstrap.Session.__n56a920d9f2bdb7f5b65774ee();
+                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__n08f060d234b1a1dc715fd366(connectionSettings, AppBootstrap.Logger.cZa, onInterfaceConnectionResult, onVehicleConnectionResult);
+                }
+                catch (ConnectionTypes.__n9ddee67f21f22b7d7795f6f6 ex)
+                {
+                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                }
+                finally
+                {
+                    isConnecting = false;
+                }
+            });
+        }
+
+        /// <summary>
+        /// Connection order: registration consent first, then the diagnostic path when the
+        /// configured mode allows it, and otherwise a plain connection with no enhanced network.
+        /// </summary>
+        internal void Connect(ListenerState connectOptions)
+        {
+            if (RequireRegistration(connectOptions))
+            {
+                return;
+            }
+
+            // TryConnectWithDiagnostic returns false only when it did not take over the flow. Only
+            // then does this fall through to a plain connection.
+            if (ConnectionTypes.__nc6f87a063cc78e64c7a8a79e.__n43494364e0d16e7938c8d137(AppBootstrap.Config.cZa.cZA) && TryConnectWithDiagnostic(connectOptions, true))
+            {
+                return;
+            }
+
+            ConnectToNetwork(connectOptions, null);
+        }
+
+        /// <summary>
+        /// Connects with IsPaused set, scans the network from the callback, then disconnects
+        /// through StartBackgroundWork before reporting. The caller's original options are used
+        /// only for the reconnect after a successful scan.
+        /// </summary>
+        private void RunNetworkScan(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.DiagnosticConnection diagnostic, __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle, bool rescanModules)
+        {
+            // Local copy so that IsPaused and Callback do not leak into the caller's options,
+            // which are reused for the reconnect.
+            var connectOptionsLocal = new ListenerState(connectOptions.Source)
+            {
+                IsPaused = true,
+                IsActive = connectOptions.IsActive,
+                Actions = connectOptions.Actions
+            };
+
+            connectOptionsLocal.Callback = () =>
+            {
+                // The scan runs only if the paused connection actually reached the connected
+                // state. Otherwise the callback does nothing.
+                if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc25de0bd1e0bb96a2f10ad53() == ConnectionTypes.__nc42522128b49193de8cd45d8.Connected)
+                {
+                    connectOptionsLocal.Source?.Show(b.BZa, Strings.PerformingNetworkScanText);
+                    BackgroundRunner.Ll(() =>
+                    {
+                        __nafd335e41d3bbca938bfd9e1.__n4d7b3ef7300acf70c892d832 networkScan = null;
+
+                        try
+                        {
+                            networkScan = diagnostic.__n038b2c0a9107a96590d044e2(AppBootstrap.Database, rescanModules);
+                        }
+                        finally
+                        {
+                            // Cleanup in finally so the progress dialog is dismissed and the link
+                            // torn down even when the scan throws. A thrown exception still leaves
+                            // the background action after the result message below.
+                            connectOptionsLocal.Source?.Dismiss(b.BZa);
+
+                            // Blocks this background thread until the teardown work finishes, so
+                            // the reconnect offered below does not race it.
+                            StartBackgroundWork().Wait();
+
+                            // Stored results are updated only for a successful scan that returned
+                            // at least one entry and a positive module count.
+                            if (networkScan != null && networkScan.__n50457ba5c4b0edda95fa637e() && networkScan.__ncc240b0377bf4fb7b7c08329().Count > 0 && networkScan.__n1276054cc21073f1deaa7c99() > 0)
+                            {
+                                __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.__n661a4250e8ba1549e074aad1(vehicle, networkScan.__ncc240b0377bf4fb7b7c08329(), false);
+                            }
+
+                            if (networkScan == null || !networkScan.__n50457ba5c4b0edda95fa637e())
+                            {
+                                N.mc(Strings.ScanFailedCaption, Strings.NetworkScanFailedTryAgainText, null);
+                            }
+                            else if (networkScan.__n1276054cc21073f1deaa7c99() > 0)
+                            {
+                                // OK reconnects with the caller's original options, not the paused
+                                // local copy.
+                                N.mc(Strings.ScanCompleteCaption, Strings.NetworkScanCompletedPressOKToConnectText,
+                                    () => Connect(connectOptions));
+                            }
+                            else
+                            {
+                                N.mc(Strings.ScanCompleteCaption, Strings.NetworkScanCompletedNoModulesDetectedCheckSettingsTryAgainText, null);
+                            }
+                        }
+                    });
+                }
+            };
+
+            // Uses the first network, or null when there is none. Null skips the enhanced-network
+            // confirmation in ConnectToNetwork.
+            ConnectToNetwork(connectOptionsLocal, diagnostic.__na137a6116b6e85ab5a6aff10().FirstOrDefault());
+        }
+
+        internal void PromptScanRequired(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.DiagnosticConnection diagnostic, __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle, bool rescanModules)
+        {
+            // Declining the scan retries with allowScan false, so this prompt is not shown again
+            // in a loop.
+            N.mB(Strings.ScanRequiredCaption,
+                string.Format(Strings.NetworkScanRequiredPerformScanNowPromptFormatString, vehicle.__n676ed0bd9956ea0524d443d3()),
+                () => RunNetworkScan(connectOptions, diagnostic, vehicle, rescanModules),
+                () => TryConnectWithDiagnostic(connectOptions, false));
+        }
+
+        /// <summary>
+        /// Returns true when this method has taken over the flow, either by showing a dialog or by
+        /// starting a connection. It returns false when there is no diagnostic connection, or when
+        /// network selection cannot be shown because the options have no Source.
+        /// </summary>
+        private bool TryConnectWithDiagnostic(ListenerState connectOptions, bool allowScan = true)
+        {
+            if (AppBootstrap.Billing != null)
+            {
+                __nafd335e41d3bbca938bfd9e1.DiagnosticConnection diagnostic = AppBootstrap.Billing.__n385190d5458ce0f907052c0a();
+                if (diagnostic != null)
+                {
+                    __nafd335e41d3bbca938bfd9e1.ChoiceGroupProvider featureSelection = diagnostic.__nb7a507b0ea69def06ccfcf0c();
+                    // Feature selection comes first. Its dialog re-enters this method with
+                    // allowScan true once the user closes it.
+                    if (featureSelection.__n1e34c5feabdcda86579442d4())
+                    {
+                        ShowFeatureSelection(featureSelection, diagnostic, connectOptions);
+                        return true;
+                    }
+
+                    __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
+                    if (vehicle != null)
+                    {
+                        if (allowScan && diagnostic.__n5be144e2b0b7426086bb8e02())
+                        {
+                            PromptScanRequired(connectOptions, diagnostic, vehicle, false);
+                            return true;
+                        }
+
+                        if (vehicle.__n0b8e767ff99f5e490d955c76().HasValue)
+                        {
+                            var protocol = vehicle.__n0b8e767ff99f5e490d955c76().Value;
+                            // A default protocol value means plain connection with no enhanced
+                            // network.
+                            if (protocol == default)
+                            {
+                                ConnectToNetwork(connectOptions, null);
+                                return true;
+                            }
+
+                            __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork = null;
+                            List<__nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690> networks = diagnostic.__na137a6116b6e85ab5a6aff10()
+                                .Where(network => network.__n2e56fdbb05412882d211bcae() == protocol).ToList();
+
+                            // One match is used directly. Several matches are narrowed down by the
+                            // vehicle's stored identifier, and only when it is non-empty. No match
+                            // at all falls through to the selection dialog.
+                            if (networks.Count == 1)
+                            {
+                                enhancedNetwork = networks[0];
+                            }
+                            else if (!string.IsNullOrEmpty(vehicle.__n5e0f3303c56631002695b3de()))
+                            {
+                                enhancedNetwork = networks.FirstOrDefault(network => network.__na18dec02d9cd45f45bec4d4d() == vehicle.__n5e0f3303c56631002695b3de());
+                            }
+
+                            if (enhancedNetwork != null)
+                            {
+                                ConnectToNetwork(connectOptions, enhancedNetwork);
+                                return true;
+                            }
+                        }
+                    }
+
+                    return ShowNetworkSelection(connectOptions, diagnostic);
+                }
+            }
+
+            return false;
+        }
+
+        internal void ConnectToNetwork(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork)
+        {
+            // A null network needs no confirmation and connects immediately.
+            if (enhancedNetwork == null)
+            {
+                BeginConnect(connectOptions, enhancedNetwork);
+                return;
+            }
+
+            // BeginConnect runs only after the user confirms. If Source is not a DialogManager
+            // with an Activity, no dialog is shown and no connection starts.
+            ConfirmEnhancedNetwork(connectOptions.Source, enhancedNetwork, () => BeginConnect(connectOptions, enhancedNetwork));
+        }
+
+        private void BeginConnect(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork)
+        {
+            // Same guard as TryConnect. When it fails, the request is dropped without any
+            // feedback.
+            if (!isConnecting && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && !AppBootstrap.Engine.__n9df2764e0cd871ec78724325())
+            {
+                isConnecting = true;
+                try
+                {
+                    activeDialog = connectOptions.Source;
+                    bool connectSilently = AppBootstrap.Config.cZa.cZf;
+                    if (connectOptions.Source != null)
+                    {
+                        // Closes any earlier error dialogs before the progress dialog is shown.
+                        connectOptions.Source.Dismiss(b.BZA);
+                        connectOptions.Source.Dismiss(b.BZb);
+                    }
+
+                    if (!connectSilently && connectOptions.Source != null && ShowProgress)
+                    {
+                        connectOptions.Source.Show(b.BZa, string.Empty);
+                    }
+
+                    ConnectWithCurrentMode(connectOptions, enhancedNetwork, connectSilently);
+                }
+                catch
+                {
+                    // Cleared before rethrowing so a synchronous failure leaves no stale dialog
+                    // and no blocked guard.
+                    activeDialog = null;
+                    isConnecting = false;
+                    throw;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns null for the MX Wi-Fi product and for any mode not listed. The Bluetooth and USB
+        /// branches modify and return the stored config objects themselves, not new instances.
+        /// </summary>
+        internal ConnectionTypes.__ndf64216f3c6ce6bd94f87973 CreateConnectionSettings(ConnectionTypes.ConnectionMode mode)
+        {
+            ConnectionTypes.__ndf64216f3c6ce6bd94f87973 connectionSettings = null;
+
+            if (mode == ConnectionTypes.ConnectionMode.Bluetooth)
+            {
+                ConnectionTypes.ProfileSettings bluetoothSettings = AppBootstrap.Config.cZa.cZH;
+                bluetoothSettings.__ncc40d0af91ee3af184098762(BluetoothHelper.Adapter);
+                connectionSettings = bluetoothSettings;
+            }
+            else if (mode == ConnectionTypes.ConnectionMode.BluetoothLowEnergy)
+            {
+                connectionSettings = new ConnectionTypes.__n167fa3bd837a7c1db48f1fdd();
+            }
+            else if (mode == ConnectionTypes.ConnectionMode.Usb)
+            {
+                ConnectionTypes.__n67df21b268fabeed13b2f2e4 usbSettings = AppBootstrap.Config.cZa.cZj;
+                usbSettings.__n7c7c54460a811c399382fe0e(new ConnectionTypes.AuthDefaults(Android.App.Application.Context));
+                connectionSettings = usbSettings;
+            }
+            else if (mode == ConnectionTypes.ConnectionMode.Wifi)
+            {
+                LocationKind networkProduct = AppBootstrap.Config.cZa.cZB;
+                if (networkProduct == LocationKind.OBDLinkMXWifi)
+                {
+                    connectionSettings = null;
+                }
+                else
+                {
+                    connectionSettings = LocationCatalog.Lt(networkProduct);
+                }
+            }
+
+            return connectionSettings;
+        }
+
+        private void ConnectWifi(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently)
+        {
+            AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n5e616377e56927715466704e(ConnectionTypes.ConnectionMode.Wifi);
+            LocationKind networkProduct = AppBootstrap.Config.cZa.cZB;
+            if (networkProduct == LocationKind.OBDLinkMXWifi)
+            {
+                DiscoverWifiAdapter(connectOptions, enhancedNetwork, connectSilently);
+                return;
+            }
+
+            ConnectWithSettings(connectOptions, enhancedNetwork, connectSilently, LocationCatalog.Lt(networkProduct));
+        }
+
+        private void DiscoverWifiAdapter(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently)
+        {
+            B localDialog = activeDialog;
+            if (!connectSilently && localDialog != null)
+            {
+                localDialog.SetMessage(b.BZa, Strings.DiscoveringOBDLinkText);
+            }
+
+            ConnectionTypes.__nb8ce192fec479e51b95a7466.__nc3d36b7581c1b5a453e27f91(30000).ContinueWith(task =>
+            {
+                try
+                {
+                    ConnectionTypes.IpEndpoint endpoint = ConnectionTypes.__nb8ce192fec479e51b95a7466.__n0945b628c8d119f4d8b480ed(task);
+                    ConnectWithSettings(connectOptions, enhancedNetwork, connectSilently, endpoint);
+                }
+                catch (Exception ex)
+                {
+                    HandleDiscoveryFailure(ex, task.IsCanceled);
+                }
+            });
+        }
+
+        private void ConnectWithSettings(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently, ConnectionTypes.__ndf64216f3c6ce6bd94f87973 connectionSettings)
+        {
+            // Set only when Bluetooth pairing has started. It keeps the progress dialog and
+            // activeDialog alive, and suppresses Callback, because a new connection attempt
+            // continues.
+            bool doNotDismissDisplay = false;
+
+            var obd2Protocol = AppBootstrap.Config.cZa.cZc;
+
+            string connectionProfile = null;
+
+            bool doAutomaticSearch = false;
+
+            // && binds tighter than ||, so this reads as IsActive || (protocol is default && cZd).
+            // All of these values are captured before the background work starts.
+            if (connectOptions.IsActive || obd2Protocol == default && AppBootstrap.Config.cZa.cZd)
+            {
+                __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
+                if (vehicle != null && vehicle.__n3ad5a28273ba4935faaf6fe5() != default)
+                {
+                    obd2Protocol = vehicle.__n3ad5a28273ba4935faaf6fe5();
+                    connectionProfile = ConnectionTypes.__nc555eab45d08845ae9f10d45.__na49e2b9fa4d4fc4eeeb97297(vehicle.__nab039ddca7993866458c2b17());
+                }
+                else
+                {
+                    obd2Protocol = AppBootstrap.Config.cZa.cZC;
+                }
+
+                // Automatic protocol search is requested only for the fallback case, never when
+                // IsActive is set.
+                doAutomaticSearch = !connectOptions.IsActive;
+            }
+
+            BackgroundRunner.Ll(() =>
+            {
+                // Snapshot of the field, because another thread can clear activeDialog while this
+                // work runs.
+                B localDialog = activeDialog;
+                ConnectionTypes.__n8f7f4b8a3c0094364163c4a7 deferredError = null;
+                try
+                {
+                    AppBootstrap.Session.__n56a920d9f2bdb7f5b65774ee();
+                    AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__nd988735a1f0d0bf0ca853fb3(AppBootstrap.Config.cZa.cZD);
+                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__n30af02500764dc059f48aee2(connectionSettings, obd2Protocol, doAutomaticSearch, AppBootstrap.Logger.cZa,
+                        enhancedNetwork, connectOptions.IsPaused, connectionProfile);
+                }
+                catch (ConnectionTypes.__n9ddee67f21f22b7d7795f6f6 ex)
+                {
+                    localDialog?.Dismiss(b.BZa);
+                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                }
+                catch (ConnectionTypes.__n332078622e9d44ebffd2e1df ex)
+                {
+                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    string serialNumber = ex.__n7e9addfc89f89c9f822a22ba();
+                    // The device record is updated only when the exception carries a serial number
+                    // and a matching stored device exists.
+                    if (!string.IsNullOrWhiteSpace(serialNumber))
+                    {
+                        AdapterLicensing.DeviceRecord device = AdapterLicensing.DeviceDatabase.nF(AppBootstrap.DatabaseDirectory, serialNumber);
+                        if (device != null)
+                        {
+                            device.FirmwareVersion = global::App.StringTable.ReadText7134Len10();
+                            AdapterLicensing.DeviceDatabase.nf(AppBootstrap.DatabaseDirectory, device);
+                        }
+                    }
+
+                    if (localDialog != null)
+                    {
+                        localDialog.Dismiss(b.BZa);
+                        localDialog.Show(b.BZE, ex);
+                    }
+                }
+                catch (ConnectionTypes.__n8f7f4b8a3c0094364163c4a7 ex)
+                {
+                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    // When follow-up actions are pending, the error is deferred.
+                    // TryRunConnectedActions shows it only if no action runs.
+                    if (localDialog != null && connectOptions.Actions == null)
+                    {
+                        localDialog.Dismiss(b.BZa);
+                        localDialog.Show(b.BZb, ex);
+                    }
+                    else
+                    {
+                        deferredError = ex;
+                    }
+                }
+                catch (ConnectionTypes.__n05646391b345038aa5330b36 ex)
+                {
+                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    BluetoothDevice btDevice = ex.__nd785e59be3df9b1b7cc38479();
+                    var pairingStatus = PairingEvents.BluetoothPairingHub.StartPairingStatus.InProgress;
+                    if (btDevice != null)
+                    {
+                        PairingEvents.BluetoothPairingHub.__nda4d3da1daaceba9b7263545().__n26efb5fe1cf5146b8d7b2de6(StaticApplication.cZc);
+                        PairingEvents.BluetoothPairingHub.__nda4d3da1daaceba9b7263545().__nd07400438cfd07dc15a94730(OnPairComplete);
+                        PairingEvents.BluetoothPairingHub.__nda4d3da1daaceba9b7263545().__ncc97143d46fed65bdd851da9(btDevice, ref pairingStatus);
+                    }
+
+                    // Once pairing starts, the mode is switched to Bluetooth and the connection
+                    // retried immediately. The dialog is left open for that retry.
+                    if (pairingStatus == PairingEvents.BluetoothPairingHub.StartPairingStatus.Started)
+                    {
+                        doNotDismissDisplay = true;
+                        AppBootstrap.Config.cZa.cZA = ConnectionTypes.ConnectionMode.Bluetooth;
+                        ConnectWithCurrentMode(connectOptions, enhancedNetwork, connectSilently);
+                    }
+                    else if (pairingStatus == PairingEvents.BluetoothPairingHub.StartPairingStatus.NotEnabled)
+                    {
+                        localDialog?.Dismiss(b.BZa);
+                    }
+                    else
+                    {
+                        localDialog?.Dismiss(b.BZa);
+                        localDialog?.Show(b.BZb, ex);
+                    }
+                }
+                catch (ConnectionTypes.__nb6ab33666ebe6081591b2ed2 ex)
+                {
+                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    if (activeDialog != null)
+                    {
+                        activeDialog.Show(b.BZc, string.Empty);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    if (localDialog != null)
+                    {
+                        localDialog.Dismiss(b.BZa);
+                        localDialog.Show(b.BZB, ex);
+                    }
+
+                    // After an unexpected failure, pending follow-up actions are dropped so that
+                    // the finally block does not chain another connection.
+                    connectOptions.Actions = null;
+                }
+                finally
+                {
+                    // True means a follow-up action ran and a new connection attempt is already
+                    // underway. In that case the guard stays set and the dialog stays open.
+                    if (!TryRunConnectedActions(connectOptions, enhancedNetwork, connectSilently, connectionSettings, deferredError))
+                    {
+                        isConnecting = false;
+                        if (!connectSilently && localDialog != null && !doNotDismissDisplay)
+                        {
+                            localDialog.Dismiss(b.BZa);
+                        }
+
+                        if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f()
+                            && AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n9fee925b31953d6617504a01() == ConnectionTypes.ConnectionMode.Demo
+                            && localDialog != null)
+                        {
+                            localDialog.Show(b.BZf, string.Empty);
+                        }
+
+                        // Passes the field rather than the snapshot, and does so before the field
+                        // is cleared below.
+                        CheckAdapterRegistration(activeDialog);
+
+                        if (!doNotDismissDisplay)
+                        {
+                            activeDialog = null;
+                        }
+                    }
+
+                    // Runs whether or not follow-up actions chained, but never while pairing is
+                    // continuing the attempt.
+                    if (connectOptions.Callback != null && !doNotDismissDisplay)
+                    {
+                        connectOptions.Callback();
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// One-shot handler. The finally block unsubscribes it and releases the activity
+        /// registration whatever the outcome.
+        /// </summary>
+        private void OnPairComplete(object sender, PairingEvents.PairingCompleteEventArgs e)
+        {
+            try
+            {
+                if (e.__n677fa56f9dd5ae464e74c509())
+                {
+                    AppBootstrap.Config.cZa.cZA = ConnectionTypes.ConnectionMode.Bluetooth;
+                    AppBootstrap.Config.cZa.hu(e.__n7c34225eee4d62e2dba4b1e0().Address);
+                    RaiseConnected(EventArgs.Empty);
+                }
+            }
+            catch (Exception ex)
+            {
+                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+            }
+            finally
+            {
+                PairingEvents.BluetoothPairingHub.__nda4d3da1daaceba9b7263545().__nc4121f2d90bed78548da3b23(OnPairComplete);
+                PairingEvents.BluetoothPairingHub.__nda4d3da1daaceba9b7263545().__ne9d31eb5bb41ae57fd2a9537(StaticApplication.cZc);
+            }
+        }
+
+        /// <summary>
+        /// Takes only the first element of a fresh enumerator over Actions, runs it, and then
+        /// reconnects. Returns true only when that happened without throwing. With no action left,
+        /// it shows the deferred error, if there is one.
+        /// </summary>
+        private bool TryRunConnectedActions(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently,
+            ConnectionTypes.__ndf64216f3c6ce6bd94f87973 connectionSettings, ConnectionTypes.__n8f7f4b8a3c0094364163c4a7 error)
+        {
+            bool cbMethodExecuted = false;
+            try
+            {
+                if (!AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && connectOptions.Actions != null)
+                {
+                    B localDialog = activeDialog;
+                    IEnumerator<Action> actions = connectOptions.Actions.GetEnumerator();
+                    if (actions.MoveNext())
+                    {
+                        actions.Current();
+                        ConnectWithCurrentMode(connectOptions, enhancedNetwork, connectSilently);
+                        cbMethodExecuted = true;
+                    }
+                    else if (localDialog != null && error != null)
+                    {
+                        localDialog.Dismiss(b.BZa);
+                        localDialog.Show(b.BZb, error);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                cbMethodExecuted = false;
+                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+            }
+            return cbMethodExecuted;
+        }
+
+        /// <summary>
+        /// A canceled discovery closes the progress dialog but shows no error.
+        /// </summary>
+        private void HandleDiscoveryFailure(Exception ex, bool canceled = false)
+        {
+            isConnecting = false;
+            AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+            B localDialog = activeDialog;
+            if (localDialog != null)
+            {
+                localDialog.Dismiss(b.BZa);
+                if (!canceled)
+                {
+                    localDialog.Show(b.BZb, ex);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the session flag to false, then restores it to true in finally after the background
+        /// call, even when the call throws. The 50 ms sleep runs before that call.
+        /// </summary>
+        internal Task StartBackgroundWork()
+        {
+            AppBootstrap.Session.__n463a7af7dea7a6c0f520218d(false);
+            return Task.Factory.StartNew(() =>
+            {
+                try
+                {
+                    Thread.Sleep(50);
+                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__nc74f4365dd22971ee0cc40ce();
+                }
+                catch (Exception x)
+                {
+                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(x);
+                }
+                finally
+                {
+                    AppBootstrap.Session.__n463a7af7dea7a6c0f520218d(true);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Runs only for a connected, non-demo link. The work runs on a background thread with the
+        /// dialog passed in.
+        /// </summary>
+        private static void CheckAdapterRegistration(B dialog)
+        {
+            if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f()
+                && AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n9fee925b31953d6617504a01() != ConnectionTypes.ConnectionMode.Demo)
+            {
+                BackgroundRunner.Ll<B>(localDialog =>
+                {
+                    global::OBDLinkAdapters.r adapter = AppBootstrap.Database.__n6575dbc7b42ca7a733d65bc1();
+                    // Hardware that fails this check, or has no serial number, gets the hardware
+                    // message instead of registration.
+                    if (adapter.__n4db658b46c639b1b2d6aa675() && !string.IsNullOrEmpty(adapter.__n7e9addfc89f89c9f822a22ba()))
+                    {
+                        string dir = AppBootstrap.DatabaseDirectory;
+                        UpdateDeviceStore(dir, adapter, localDialog);
+                        RegisterAdapter(dir, adapter, localDialog);
+                        return;
+                    }
+
+                    AppBootstrap.Preferences.StartBackgroundWork();
+                    if (localDialog != null)
+                    {
+                        localDialog.Show(b.BZB, new ConnectionTypes.__nb6ab33666ebe6081591b2ed2(Strings.NotScanToolNetHardwareMessage));
+                    }
+                }, dialog);
+            }
+        }
+
+        /// <summary>
+        /// A successful session removes the stored device entry. Otherwise the entry is saved, and
+        /// DurationMs &gt;= 3 picks which dialog is shown.
+        /// </summary>
+        private static void UpdateDeviceStore(string dir, global::OBDLinkAdapters.r adapter, B dialog)
+        {
+            AdapterLicensing.SessionRecord session = AdapterLicensing.DeviceFileStore.Ng(dir, adapter, true);
+
+            if (session.IsSuccessful)
+            {
+                AdapterLicensing.DeviceFileStore.DeleteDevice(AppBootstrap.DataFolder, adapter);
+                return;
+            }
+
+            AdapterLicensing.DeviceFileStore.SaveDevice(AppBootstrap.DataFolder, adapter);
+
+            if (session.DurationMs >= 3)
+            {
+                AppBootstrap.Preferences.StartBackgroundWork();
+
+                if (dialog != null)
+                {
+                    dialog.Show(b.BZD, string.Empty);
+                }
+            }
+            else
+            {
+                if (dialog != null)
+                {
+                    dialog.Show(b.BZd, string.Empty);
+                }
+            }
+        }
+
+        private static void CheckForFirmwareUpdate(string dir, global::OBDLinkAdapters.r adapter, B dialog)
+        {
+            AdapterLicensing.DeviceRecord device = AdapterLicensing.DeviceDatabase.CreateDeviceFromRecord(dir, adapter);
+            // Needs the config flag, a dialog and a device record. Without any of them nothing is
+            // shown.
+            if (AppBootstrap.Config.cZA.cZk && dialog != null && device != null)
+            {
+                AdapterLicensing.CatalogItem update = AdapterLicensing.UpdateCatalog.FindRequiredItem(AppBootstrap.DataFolder, device);
+                if (update != null && device.IsNewerThan(update.Version))
+                {
+                    dialog.Show(b.BZe, string.Empty);
+                }
+            }
+        }
+
+        private static void RegisterAdapter(string dir, global::OBDLinkAdapters.r adapter, B dialog)
+        {
+            // A record and its audit entry are created only the first time a serial number is
+            // seen. Later connections just re-check registration.
+            if (adapter.__n4db658b46c639b1b2d6aa675() && AdapterLicensing.DeviceFileStore.Nj(dir, adapter.__n7e9addfc89f89c9f822a22ba()))
+            {
+                using (var database = new AdapterLicensing.DeviceDatabase2(dir))
+                {
+                    database.Open();
+
+                    AdapterLicensing.AdapterRecord record = database.oC(adapter.__n7e9addfc89f89c9f822a22ba());
+
+                    if (record == null)
+                    {
+                        record = new AdapterLicensing.AdapterRecord
+                        {
+                            DisplayName = adapter.__n83f61c3e40851dbbc68f83be(),
+                            SerialNumber = adapter.__n7e9addfc89f89c9f822a22ba(),
+                            HostAddress = adapter.__na81a694967021cea2c6cbfda(),
+                            IsDefault = false
+                        };
+
+                        database.SaveRecord(record);
+
+                        IList<ConnectionTypes.__n542b440de5939bb9298f562b> codes = AppBootstrap.Database.__n57e1047cdacab992b40d02ba().__n568be3d01a83c649e80127c8();
+
+                        // Built after SaveRecord so that it uses the Id of the saved record.
+                        var audit = new AdapterLicensing.AuditRecord
+                        {
+                            Priority = record.Id,
+                            Location = AdapterLicensing.DeviceDatabase2.SummarizeCodes(codes)
+                        };
+
+                        __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
+                        if (vehicle != null)
+                        {
+                            audit.Title = __nc555eab45d08845ae9f10d45.SyncClient.__nccdded84f13f72039b03c861(vehicle.__n27e6a922b4bf03616b53dcd2());
+                            audit.Description = vehicle.__n3ad5a28273ba4935faaf6fe5().ToString();
+                            audit.Revision = vehicle.__nf28a7ef78b1e6a3d720fff9d();
+                            audit.Category = vehicle.__nf7671084eb62ff2ad534a1bf();
+                            audit.Owner = vehicle.__na0c7189438dc159fd3f13bc5();
+                        }
+                        else
+                        {
+                            // Without a vehicle, the title and description come from the current
+                            // connection status instead.
+                            ConnectionTypes.__na8058c7c1a38c5ccf2dfcf0b status = AppBootstrap.Database.__n1dee08a803e40adbfd7139fc();
+
+                            if (!string.IsNullOrEmpty(status.__n27e6a922b4bf03616b53dcd2()))
+                            {
+                                audit.Title = __nc555eab45d08845ae9f10d45.SyncClient.__nccdded84f13f72039b03c861(status.__n27e6a922b4bf03616b53dcd2());
+                            }
+
+                            audit.Description = AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nb539df33a66223023fab55c1().ToString();
+                        }
+
+                        database.SaveRecord(audit);
+                    }
+
+                    // Prompts only for records that are neither default nor enabled, and only when
+                    // there is a dialog to show the prompt on.
+                    if (!record.IsDefault && !record.IsEnabled && dialog != null)
+                    {
+                        AdapterLicensing.UserRecord user = database.oE(record);
+                        dialog.OBDLinkPromptUserToRegister(record, user);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Makes at most three attempts, with counts 0, 1 and 2. After the third failure of the
+        /// caught type, it rethrows if requested and otherwise swallows the error silently. Other
+        /// exception types propagate on the first attempt.
+        /// </summary>
+        public static void ExecuteWithNoDataRetry(bool rethrowException, Action del)
+        {
+            int numberOfRequestTries = 0;
+
+            while (numberOfRequestTries <= 2)
+            {
+                try
+                {
+                    del();
+                    break;
+                }
+                catch (ConnectionTypes.__nf94d7226f46fe9ddfec9f135)
+                {
+                    if (numberOfRequestTries == 2 && rethrowException)
+                    {
+                        throw;
+                    }
+                }
+
+                ++numberOfRequestTries;
+            }
+        }
+
+        internal static void ThrowIfFeatureBlocked()
+        {
+            // Blocks only when all three conditions hold, the last one being that the vehicle is
+            // reported as moving.
+            if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n66a79ae97f543d3e19b9ab1d() && !AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n69eff25e57a2730dd93481fc()
+                && AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nf31e15e14b13c983cbd503b7() == ConnectionTypes.__n3ef4c787d16b0b5822a5cde7.Moving)
+            {
+                throw new Exception(string.Format(Strings.FeatureDisabledWhileVehicleInMotionWarningFormatString, AppBootstrap.AppDataFolderName));
+            }
+        }
+
+        /// <summary>
+        /// Returns null when no modules are found. alwaysConnect is set only from an enhanced
+        /// network, and stays false on every other path.
+        /// </summary>
+        internal List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> GetAvailableModules(out bool alwaysConnect)
+        {
+            alwaysConnect = false;
+
+            __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork;
+
+            if (AppBootstrap.Billing != null)
+            {
+                enhancedNetwork = AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__n3b21eac80d3a84b42d4c0275().__n129c67a9b3ef87958f76465d();
+
+                if (enhancedNetwork != null)
+                {
+                    alwaysConnect = enhancedNetwork.__n0d2c18eadc27d8d9b78460ac();
+                    return enhancedNetwork.__n9a1aafa18d5ffe5f47344459().ToList();
+                }
+            }
+
+            __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
+
+            if (vehicle != null)
+            {
+                __nafd335e41d3bbca938bfd9e1.LicenseStatus descriptor = null;
+
+                if (__n4a64a107f0cb32536e5bce6c.DescriptorService.__nda4d3da1daaceba9b7263545().__ne2ee9cbda7717001c3d506e4(vehicle.__nf7671084eb62ff2ad534a1bf()))
+                {
+                    string tag = global::AddOnStore.h.bv(vehicle.__nf28a7ef78b1e6a3d720fff9d());
+                    descriptor = AppBootstrap.Collectors.__n1408f3ad70a467aa611e04eb(tag);
+                    AppBootstrap.Database.__n80164bf93cb4389c03058777().__ndbd189e4e7e0526fc2f941fa(ConnectionTypes.__ndbc1b4c900ffe48d575b5da5.FirstGeneration);
+                }
+                else if (__n4a64a107f0cb32536e5bce6c.DescriptorService.__nda4d3da1daaceba9b7263545().__n44c2bfa7ad82befcf4a38863(vehicle.__nf7671084eb62ff2ad534a1bf()))
+                {
+                    // Both bounds are inclusive.
+                    if (vehicle.__nf28a7ef78b1e6a3d720fff9d() >= global::AddOnStore.ProductTextCache.BZk && vehicle.__nf28a7ef78b1e6a3d720fff9d() <= global::AddOnStore.ProductTextCache.BZK)
+                    {
+                        string tag = global::AddOnStore.H.bv(vehicle.__nf28a7ef78b1e6a3d720fff9d());
+                        descriptor = AppBootstrap.Collectors.__n1408f3ad70a467aa611e04eb(tag);
+                        AppBootstrap.Database.__n80164bf93cb4389c03058777().__ndbd189e4e7e0526fc2f941fa(ConnectionTypes.__ndbc1b4c900ffe48d575b5da5.SecondGeneration);
+                    }
+                }
+                else if (__n4a64a107f0cb32536e5bce6c.DescriptorService.__nda4d3da1daaceba9b7263545().__n140b5c5f161d4b22f81bf4f1(vehicle.__nf7671084eb62ff2ad534a1bf())
+                    && vehicle.__nf28a7ef78b1e6a3d720fff9d() >= global::AddOnStore.ProductTextCache.BZl && vehicle.__nf28a7ef78b1e6a3d720fff9d() <= global::AddOnStore.ProductTextCache.BZL)
+                {
+                    string tag = global::AddOnStore.i.bv(vehicle.__nf28a7ef78b1e6a3d720fff9d());
+                    descriptor = AppBootstrap.Collectors.__n1408f3ad70a467aa611e04eb(tag);
+                    AppBootstrap.Database.__n80164bf93cb4389c03058777().__ndbd189e4e7e0526fc2f941fa(ConnectionTypes.__ndbc1b4c900ffe48d575b5da5.ThirdGeneration);
+                }
+
+                // Modules are returned only for a descriptor that passes its check, and whose
+                // sub-check is absent or passes. An empty list is returned as null.
+                if (descriptor != null && descriptor.__na54938d7f4161098f0c3961f())
+                {
+                    if (descriptor.__n537bbc64e6c4b683cb68c8a5() == null || descriptor.__n537bbc64e6c4b683cb68c8a5().__n763c35c744bab1a6a070aae5(AppBootstrap.Database))
+                    {
+                        List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules = AppBootstrap.Database.__n80164bf93cb4389c03058777().__n514c5d394a7bbf2fca2b971d();
+                        if (modules != null && modules.Count > 0)
+                        {
+                            return modules;
+                        }
+                    }
+                }
+            }
+
+            return null;
+        }
+
+        internal static bool IsSameDeviceName(string lastSignature)
+        {
+            // Ordinal, case-sensitive comparison. Null or empty input is never a match.
+            return !string.IsNullOrEmpty(lastSignature) && string.Equals(lastSignature, global::App.StringTable.eye(), StringComparison.Ordinal);
+        }
+
+        private void OnDeviceInfoChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n9fee925b31953d6617504a01() != ConnectionTypes.ConnectionMode.Demo)
+                {
+                    global::OBDLinkAdapters.r adapter = AppBootstrap.Database.__n6575dbc7b42ca7a733d65bc1();
+                    if (adapter.__n4db658b46c639b1b2d6aa675() && !string.IsNullOrEmpty(adapter.__n7e9addfc89f89c9f822a22ba()))
+                    {
+                        CheckForFirmwareUpdate(AppBootstrap.DatabaseDirectory, adapter, activeDialog);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+            }
+        }
+
+        private void OnConnectionChanged(object sender, ConnectionTypes.ConnectionChangedEventArgs e)
+        {
+            try
+            {
+                // Acts only on real transitions, so repeated events with the same state are
+                // ignored. The counter is increased only for non-demo connections.
+                if (isConnected != e.__nea9f2c67fe3cbd67cffa5f2d())
+                {
+                    isConnected = e.__nea9f2c67fe3cbd67cffa5f2d();
+
+                    if (e.__nea9f2c67fe3cbd67cffa5f2d())
+                    {
+                        AppBootstrap.Session.__na58e8cbaf1be5ac7817c63b3();
+
+                        if (AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n9fee925b31953d6617504a01() != ConnectionTypes.ConnectionMode.Demo)
+                        {
+                            AppBootstrap.Config.cZA.cZd++;
+                        }
+
+                        ConnectionTypes.__nbe09b0ecdafb69ffca8464eb currentObd2Protocol = AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nb539df33a66223023fab55c1();
+                        // The protocol is remembered only when it passes the check. It later
+                        // becomes the fallback protocol in ConnectWithSettings.
+                        if (ConnectionTypes.__n42628d1218bfd5b6c3630f97.__n0734ce551838d4bb407334c7(currentObd2Protocol))
+                        {
+                            AppBootstrap.Config.cZa.cZC = currentObd2Protocol;
+                        }
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(x);
+            }
+        }
+
+        private void OnStatusMessage(object sender, __na28b7067b65d4c2e73b8f18c.__ne77b9a9ae9e30b0dbdb6f510 e)
+        {
+            try
+            {
+                B localDialog = activeDialog;
+                if (localDialog != null)
+                {
+                    localDialog.SetMessage(b.BZa, e.__nb6ab33666ebe6081591b2ed2());
+                }
+            }
+            catch (Exception x)
+            {
+                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(x);
+            }
+        }
+
+        private void OnConnectionChangedRememberAdapter(object sender, ConnectionTypes.ConnectionChangedEventArgs e)
+        {
+            try
+            {
+                if (e.__nea9f2c67fe3cbd67cffa5f2d())
+                {
+                    ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.cZa.cZA;
+                    if (mode == ConnectionTypes.ConnectionMode.Wifi)
+                    {
+                        string ssid = LocationCatalog.LT();
+                        if (!string.IsNullOrEmpty(ssid))
+                        {
+                            AppBootstrap.Config.cZa.LastSSID = ssid;
+                        }
+                    }
+                    else if (mode == ConnectionTypes.ConnectionMode.Usb)
+                    {
+                        IDictionary<string, UsbDevice> deviceList = ((UsbManager)Android.App.Application.Context.GetSystemService(global::App.StringTable.eyd())).DeviceList;
+                        // The product id is remembered only when exactly one USB device is
+                        // attached, so the choice is never ambiguous.
+                        if (deviceList != null && deviceList.Count == 1)
+                        {
+                            AppBootstrap.Config.cZa.LastUsbProductId = deviceList.Values.ElementAt(0).ProductId;
+                        }
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(x);
+            }
+        }
+
+        private void OnError(object sender, ConnectionTypes.__ne3b6962d182b62675d56be8a e)
+        {
+            try
+            {
+                ShowError(e);
+            }
+            catch (Exception x)
+            {
+                AppBootstrap.Profile.jq(x, null);
+            }
+        }
+
+        protected void RaiseConnected(EventArgs e)
+        {
+            var handler = Connected;
+            handler?.Invoke(this, e);
+        }
+
+        private void ConnectWithCurrentMode(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently)
+        {
+            // Wi-Fi goes through its own path because its settings may need discovery first.
+            ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.cZa.cZA;
+
+            if (mode == ConnectionTypes.ConnectionMode.Wifi)
+            {
+                ConnectWifi(connectOptions, enhancedNetwork, connectSilently);
+                return;
+            }
+
+            AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n5e616377e56927715466704e(mode);
+            var connectionSettings = CreateConnectionSettings(mode);
+            ConnectWithSettings(connectOptions, enhancedNetwork, connectSilently, connectionSettings);
+        }
+
+        internal void ResumeConnect(Android.App.Activity activity, ListenerState connectOptions)
+        {
+            CancelSearch();
+            Connect(connectOptions);
+        }
+
+        /// <summary>
+        /// Returns false without a Source, so TryConnectWithDiagnostic reports that it did not take
+        /// over the flow.
+        /// </summary>
+        private bool ShowNetworkSelection(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.DiagnosticConnection diagnostic)
+        {
+            if (connectOptions.Source == null)
+            {
+                return false;
+            }
+
+            BackgroundRunner.LM(() =>
+            {
+                new global::App.Dialogs.NetworkSelectionDialog(diagnostic).Show(connectOptions);
+            });
+            return true;
+        }
+
+        private void ConfirmEnhancedNetwork(B dialog, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 selectedEnhancedNetwork, Action onContinueConnectingAction)
+        {
+            var dialogImp = dialog as DialogManager;
+            if (dialogImp != null && dialogImp.Activity != null)
+            {
+                DialogHelper.ShowYesNoDialog(dialogImp.Activity, Strings.ConnectingToEnhancedNetworkWarning, Strings.WarningCaption,
+                    () => { ConfirmElevatedSession(dialogImp.Activity, selectedEnhancedNetwork, onContinueConnectingAction); }, null);
+            }
+        }
+
+        private void ConfirmElevatedSession(Android.App.Activity activity, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, Action onContinueConnectingAction)
+        {
+            // Networks that require an elevated session need a second confirmation. The others
+            // continue immediately.
+            if (enhancedNetwork.__nf23be6b4f59fdcb399eea431())
+            {
+                DialogHelper.ShowYesNoDialog(activity, Strings.ConnectingToEnhancedNetworkElevatedDiagnosticSessionWarning, Strings.WarningCaption, onContinueConnectingAction, null);
+                return;
+            }
+
+            onContinueConnectingAction();
+        }
+
+        private void ShowFeatureSelection(__nafd335e41d3bbca938bfd9e1.ChoiceGroupProvider featureSelection, __nafd335e41d3bbca938bfd9e1.DiagnosticConnection diagnostic, ListenerState connectOptions)
+        {
+            BackgroundRunner.LM(() =>
+            {
+                // Casts Source to DialogManager directly, so Source must be a DialogManager here.
+                // The application-level object is used when it has no Activity.
+                var choiceDialog = new global::App.Dialogs.DeviceChoiceDialog(((DialogManager)connectOptions.Source).Activity ?? StaticApplication.cZc, featureSelection, closed =>
+                {
+                    BackgroundRunner.Ll(() =>
+                    {
+                        try
+                        {
+                            diagnostic.__n8d32e60939bab57512034a20(featureSelection);
+                        }
+                        finally
+                        {
+                            // Re-entry is in finally, so the connection flow continues even if
+                            // applying the selection throws.
+                            BackgroundRunner.LM(() => TryConnectWithDiagnostic(connectOptions, true));
+                        }
+                    });
+                });
+                choiceDialog.Show2();
+            });
+        }
+
+        private void ShowError(ConnectionTypes.__ne3b6962d182b62675d56be8a e)
+        {
+            BackgroundRunner.LM(() =>
+            {
+                DialogHelper.ShowMessage(e.__nb6ab33666ebe6081591b2ed2(), e.__n91a81c432157dcfaed041f0e());
+            });
+        }
+
+        internal void RescanIfPending()
+        {
+            if (RescanPending)
+            {
+                StartAutoConnect();
+            }
+        }
+
+        /// <summary>
+        /// Checks the conditions here before leaving the calling thread. AutoConnect checks them
+        /// again under the lock.
+        /// </summary>
+        private void StartAutoConnect()
+        {
+            if (AppBootstrap.Config.cZa.cZE == global::App.Location.T.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
+            {
+                BluetoothAdapter adapter = BluetoothHelper.Adapter;
+                BackgroundRunner.Ll(() => AutoConnect(adapter));
+            }
+        }
+
+        private void AutoConnect(BluetoothAdapter adapter)
+        {
+            // Serializes auto-connect runs. The conditions are re-checked inside the lock because
+            // they may have changed while the run was queued.
+            lock (autoConnectLock)
+            {
+                if (AppBootstrap.Config.cZa.cZE == global::App.Location.T.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
+                {
+                    __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.__nb33928aec9b154c1bf787d7c();
+                    AppBootstrap.Engine.__n58c8fcce56dbc6159d4516f4(10000);
+
+                    switch (AppBootstrap.Config.cZa.cZA)
+                    {
+                        case ConnectionTypes.ConnectionMode.Bluetooth:
+                            SearchBluetoothAdapter(adapter);
+                            break;
+                        case ConnectionTypes.ConnectionMode.Wifi:
+                            ConnectToWifiAdapter();
+                            break;
+                        case ConnectionTypes.ConnectionMode.Usb:
+                            ConnectToUsbDevice();
+                            break;
+                        case ConnectionTypes.ConnectionMode.BluetoothLowEnergy:
+                            StartBleSearch();
+                            break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Only Bluetooth and Wi-Fi searches can be canceled. USB and BLE are unaffected. Failures
+        /// are logged, not thrown.
+        /// </summary>
+        private void CancelSearch()
+        {
+            try
+            {
+                switch (AppBootstrap.Config.cZa.cZA)
+                {
+                    case ConnectionTypes.ConnectionMode.Bluetooth:
+                        CancelBluetoothSearch();
+                        break;
+                    case ConnectionTypes.ConnectionMode.Wifi:
+                        CancelWifiSearch();
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+            }
+        }
+
+        private void CancelWifiSearch()
+        {
+            // Local copy because OnWifiSearchFinished can set the field to null at any time.
+            CancellationTokenSource source = wifiSearchSource;
+            source?.Cancel();
+        }
+
+        private void CancelBluetoothSearch()
+        {
+            // Shares its lock with SearchBluetoothAdapter's finally block, which clears and
+            // disposes the searcher under the same lock.
+            lock (searchLock)
+            {
+                if (ase != null)
+                {
+                    ase.__n91c530dd5c15f41526f5340e();
+                }
+            }
+        }
+
+        private void ConnectToUsbDevice()
+        {
+            int stnUsbProductId = AppBootstrap.Config.cZa.LastUsbProductId;
+            // Zero or negative means no product id has been remembered yet, so nothing is
+            // attempted.
+            if (stnUsbProductId > 0)
+            {
+                var manager = (UsbManager)Android.App.Application.Context.GetSystemService(global::App.StringTable.eyd());
+                foreach (UsbDevice device in manager.DeviceList.Values)
+                {
+                    if (stnUsbProductId == device.ProductId)
+                    {
+                        BackgroundRunner.LM(ConnectToUsbAdapter);
+                    }
+                }
+            }
+        }
+
+        private void ConnectToWifiAdapter()
+        {
+            string lastSSID = AppBootstrap.Config.cZa.LastSSID;
+            string ssid = LocationCatalog.LT();
+            LocationKind networkProduct = AppBootstrap.Config.cZa.cZB;
+
+            // Already on the remembered network: connect directly without a search.
+            if (!string.IsNullOrEmpty(lastSSID) && ssid == lastSSID)
+            {
+                BackgroundRunner.LM(ConnectToKnownWifi);
+                return;
+            }
+
+            // The check outside the lock is a cheap early exit. The check inside the lock ensures
+            // only one search runs at a time. The search runs for up to 10000 ms and stops early
+            // through CancelWifiSearch.
+            if (networkProduct == LocationKind.OBDLinkMXWifi && wifiSearchSource == null)
+            {
+                CancellationToken token;
+                lock (wifiSearchLock)
+                {
+                    if (wifiSearchSource != null)
+                    {
+                        return;
+                    }
+
+                    wifiSearchSource = new CancellationTokenSource();
+                    token = wifiSearchSource.Token;
+                }
+
+                Task<ConnectionTypes.__n10ea0ab4a27825c5da0ca27f>.Factory.StartNew(
+                    () => ConnectionTypes.__nb8ce192fec479e51b95a7466.__n2cccd7da6cfded333bc49471(10000, token), token)
+                    .ContinueWith(OnWifiSearchFinished);
+            }
+        }
+
+        private void SearchBluetoothAdapter(BluetoothAdapter adapter)
+        {
+            ConnectionTypes.ProfileSettings bluetoothSettings = AppBootstrap.Config.cZa.cZH;
+            bluetoothSettings.__ncc40d0af91ee3af184098762(adapter);
+
+            if (ase == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
+            {
+                try
+                {
+                    lock (searchLock)
+                    {
+                        ase = new __n9385514d971afeefb74d9e1a.__n4bf5122f344554c53bde2ebb();
+                    }
+
+                    if (ase.__n36abf0cae608ff811bd10fed(bluetoothSettings))
+                    {
+                        BackgroundRunner.LM(ConnectToFoundBluetooth);
+                    }
+                }
+                finally
+                {
+                    // Clears the field under the lock before disposing, so CancelBluetoothSearch
+                    // never reaches a disposed searcher.
+                    lock (searchLock)
+                    {
+                        var searcher = ase;
+                        ase = null;
+                        searcher.Dispose();
+                    }
+                }
+            }
+        }
+
+        private void StartBleSearch()
+        {
+            if (asf == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
+            {
+                asf = new ConnectionTypes.__n084fed08b978af4d7d196a74();
+                asf.__n3b452211c08f5e0dd4828aa9(OnBleSearchFinished);
+            }
+        }
+
+        /// <summary>
+        /// Returns true, blocking the connection, whenever consent has not been recorded, even when
+        /// no dialog can be shown. When the user agrees, consent is stored and Connect runs again.
+        /// </summary>
+        internal bool RequireRegistration(ListenerState connectOptions)
+        {
+            if (AppBootstrap.Config.cZA.cZl)
+            {
+                return false;
+            }
+
+            var dialogManager = connectOptions.Source as DialogManager;
+            if (dialogManager != null && dialogManager.Activity != null)
+            {
+                DialogHelper.ShowConfirmDialog(dialogManager.Activity, Strings.OBDLinkRegistrationConsentMobileText, Strings.RegistrationRequiredText,
+                    Strings.IAgreeCaption, Strings.IDoNotAgreeCaption,
+                    () =>
+                    {
+                        AppBootstrap.Config.cZA.cZl = true;
+                        Connect(connectOptions);
+                    }, null);
+            }
+            return true;
+        }
+
+        private void OnNetworkChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (StaticApplication.cZB && AppBootstrap.Config.cZa.cZA == ConnectionTypes.ConnectionMode.Wifi)
+                {
+                    RescanIfPending();
+                }
+            }
+            catch (Exception x)
+            {
+                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(x);
+            }
+        }
+
+        private void ConnectToUsbAdapter()
+        {
+            Connect(new ListenerState(AppBootstrap.Profile.cZb));
+        }
+
+        private void ConnectToKnownWifi()
+        {
+            Connect(new ListenerState(AppBootstrap.Profile.cZb));
+        }
+
+        private void OnWifiSearchFinished(Task<ConnectionTypes.__n10ea0ab4a27825c5da0ca27f> task)
+        {
+            try
+            {
+                // Cleared first so a new search can start. Exceptions in this handler are
+                // swallowed.
+                lock (wifiSearchLock)
+                {
+                    wifiSearchSource = null;
+                }
+
+                // Connects only when the search finished normally with a result.
+                if (!task.IsCanceled && !task.IsFaulted && task.Result != null)
+                {
+                    BackgroundRunner.LM(ConnectToFoundWifi);
+                }
+            }
+            catch { }
+        }
+
+        private void ConnectToFoundWifi()
+        {
+            Connect(new ListenerState(AppBootstrap.Profile.cZb));
+        }
+
+        private void ConnectToFoundBluetooth()
+        {
+            Connect(new ListenerState(AppBootstrap.Profile.cZb));
+        }
+
+        private void OnBleSearchFinished()
+        {
+            BackgroundRunner.LM(ConnectToFoundBleAdapter);
+        }
+
+        private void ConnectToFoundBleAdapter()
+        {
+            var search = asf;
+            if (search != null)
+            {
+                try
+                {
+                    if (search.__nebf302ff1996aabc28683fad())
+                    {
+                        Connect(new ListenerState(AppBootstrap.Profile.cZb));
+                    }
+                }
+                finally
+                {
+                    // Cleared before Dispose so later calls do not reuse the disposed search
+                    // object.
+                    asf = null;
+                    search.Dispose();
+                }
+            }
+        }
+    }
+}

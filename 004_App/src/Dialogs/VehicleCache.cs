@@ -1,0 +1,389 @@
+namespace Dialogs
+{
+    using System;
+    using System.IO;
+    using System.Threading;
+
+    using Android.Views;
+
+    using App;
+
+    /// <summary>
+    /// Keeps one data folder per vehicle under the app's unique id folder, and drives the rescan,
+    /// loading and warning dialogs for the vehicle events raised by the base class.
+    /// </summary>
+    internal class VehicleCache : __n4a64a107f0cb32536e5bce6c.__n879f954eda8169ee1e3e25f0
+    {
+        #region // Fields
+        Protocol.DurationFormatter quickConnect;
+        string dropboxVehicleFolderPath;
+        padad progressLoadingVehicleData;
+        padad progressDialogScanningPids;
+        #endregion
+
+        #region // Constructors
+        internal VehicleCache(
+            ConnectionTypes.__n42628d1218bfd5b6c3630f97 context,
+            __n4d7b3ef7300acf70c892d832.__n7c2f2290b282a9630f38a244 storage,
+            ConnectionTypes.DistanceFormatter authentication,
+            __n4d7b3ef7300acf70c892d832.BillingService preferences,
+            Protocol.DurationFormatter quickConnect,
+            __nafd335e41d3bbca938bfd9e1.__n25dfd29c09617dcc9852281c logger,
+            string appUniqueId)
+            : base(context, storage, authentication, logger, preferences)
+        {
+            this.quickConnect = quickConnect;
+
+            // With no app id the root folder stays null, so HasCacheDirectory is false and
+            // GetVehicleDirectory returns null for every vehicle.
+            if (!string.IsNullOrEmpty(appUniqueId))
+            {
+                dropboxVehicleFolderPath = Path.Combine(appUniqueId, (string)StringTable.exb());
+
+                // A failure to create the root folder is logged and not rethrown, so construction
+                // still succeeds and the path stays set even if the folder is absent.
+                try
+                {
+                    if (!Directory.Exists(dropboxVehicleFolderPath))
+                    {
+                        Directory.CreateDirectory(dropboxVehicleFolderPath);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    __ne5a8db0c2f1b198cb96b9aad.__n42dd5ec2e9d65c7d4827d498(ex);
+                }
+            }
+        }
+        #endregion
+
+        #region // Properties
+        /// <summary>
+        /// Resolves the folder of the current vehicle; this throws when no vehicle is current,
+        /// because GetVehicleDirectory rejects null.
+        /// </summary>
+        internal string CacheDirectory => GetVehicleDirectory(__nce7e445306329e40294bef5d());
+        internal bool HasCacheDirectory => !string.IsNullOrEmpty(dropboxVehicleFolderPath);
+        #endregion
+
+        #region // Methods
+        /// <summary>
+        /// Throws on a null vehicle and returns null when no root folder is configured; otherwise
+        /// the folder is created on demand, so a returned path exists at the time of return.
+        /// </summary>
+        internal string GetVehicleDirectory(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle)
+        {
+            if (vehicle == null)
+            {
+                throw new Exception((string)StringTable.exa());
+            }
+
+            if (string.IsNullOrEmpty(dropboxVehicleFolderPath))
+            {
+                return null;
+            }
+
+            string vehicleSpecificFolder = vehicle.__nc14f2043c985fc4b4c938ca6();
+            string folderPath = Path.Combine(dropboxVehicleFolderPath, vehicleSpecificFolder);
+
+            if (!Directory.Exists(folderPath))
+            {
+                Directory.CreateDirectory(folderPath);
+            }
+
+            return folderPath;
+        }
+
+        internal void ClearVehicleData(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle)
+        {
+            // Runs on the calling thread before the background work, so this step is done before
+            // the folder is removed.
+            __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.__n3f59c9fcbc6fa168b9e4f7c7(vehicle);
+
+            BackgroundRunner.Ll(() =>
+            {
+                // This recreates the folder if it was missing, so the Exists check below is
+                // normally true and the folder is then deleted with all its contents.
+                string folderToDelete = GetVehicleDirectory(vehicle);
+                quickConnect.__n307dc3e6c5e4a45422df2128(folderToDelete);
+                __nab897fbdedfa502b2d839b6a.LogFileName.__n2169a4a162e4f9b724d8abb3(vehicle.__ndf64216f3c6ce6bd94f87973());
+                __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.__n2169a4a162e4f9b724d8abb3(vehicle);
+                if (System.IO.Directory.Exists(folderToDelete))
+                {
+                    System.IO.Directory.Delete(folderToDelete, true);
+                }
+            });
+
+            // Runs right after queuing the deletion, not after it finishes, so the current vehicle
+            // may be cleared while files are still being removed.
+            if (__nce7e445306329e40294bef5d() == vehicle)
+            {
+                // clear the current vehicle if we deleted the current vehicle
+                __n40c26a20c21be8f89ff9f57a((__n4a64a107f0cb32536e5bce6c.Vehicle2)null, false);
+            }
+        }
+
+        protected override void HandleError(Exception exception)
+        {
+            __ne5a8db0c2f1b198cb96b9aad.__n42dd5ec2e9d65c7d4827d498(exception);
+        }
+
+        /// <summary>
+        /// Does nothing when there is no active activity, because the dialog needs an activity
+        /// context.
+        /// </summary>
+        internal void ShowRescanWarning(bool rescan, System.Action completedCallback = null)
+        {
+            if (WelmeBex.Mobile.Applications.StaticApplication.cZc != null)
+            {
+                DialogHelper.ShowYesNoDialog(
+                    (Android.Content.Context)WelmeBex.Mobile.Applications.StaticApplication.cZc,
+                    string.Format(WelmeBex.Resources.General.Strings.EnhancedPidScanWarningFormatString, AppBootstrap.AppDataFolderName),
+                    WelmeBex.Resources.General.Strings.WarningCaption,
+                    (o, p) =>
+                    {
+                        try
+                        {
+                            // -1 is the positive button of an Android dialog, so only "yes" starts
+                            // the scan; "no" does nothing and the callback is never called.
+                            if (p.Which == -1)
+                            {
+                                DoEnhancedPIDScan(rescan, completedCallback);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                        }
+                    });
+            }
+        }
+
+        /// <summary>
+        /// Shows a cancellable progress dialog, or a toast when no activity is active, then runs
+        /// the scan in the background; cancelling the dialog cancels the token passed to the scan.
+        /// </summary>
+        void DoEnhancedPIDScan(bool rescan, System.Action completedCallback = null)
+        {
+            var cts = new CancellationTokenSource();
+            // Captured once so the KeepScreenOn flag set here is cleared on the same window later,
+            // even if the active activity changes meanwhile.
+            var activeActivity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+
+            if (activeActivity != null)
+            {
+                BackgroundRunner.LM(() =>
+                {
+                    progressDialogScanningPids = DialogHelper.ShowCancellableDialog(
+                        activeActivity,
+                        string.Empty,
+                        WelmeBex.Resources.General.Strings.ScanningSupportedPIDsEllipsesText,
+                        () =>
+                        {
+                            cts.Cancel();
+                        },
+                        padad.ProgressStyle.Detailed,
+                        null);
+
+                    Android.Views.Window window = activeActivity.Window;
+                    if (window != null)
+                    {
+                        window.AddFlags(WindowManagerFlags.KeepScreenOn);
+                    }
+                });
+            }
+            else
+            {
+                BackgroundRunner.LM(() => Android.Widget.Toast.MakeText(Android.App.Application.Context, WelmeBex.Resources.General.Strings.ScanningSupportedPIDsEllipsesText, Android.Widget.ToastLength.Long).Show());
+            }
+
+
+            BackgroundRunner.LK(() =>
+            {
+                try
+                {
+                    // rescan picks the base class's full rescan; otherwise the other scan variant
+                    // is used.
+                    if (rescan)
+                    {
+                        __nbfaecdd352d31d0535a1655d(OnScanProgress, cts.Token);
+                    }
+                    else
+                    {
+                        __nd0e61a8d3b0cdab224ebb5a5(OnScanProgress, cts.Token);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    HandleError(ex);
+                }
+                finally
+                {
+                    // Cleanup is posted back through the runner so the dialog and window are
+                    // touched from one place, whether the scan succeeds, fails or is cancelled.
+                    BackgroundRunner.Lm(() =>
+                    {
+                        try
+                        {
+                            var toDestroy = progressDialogScanningPids;
+
+                            // The field is cleared before dismissing so OnScanProgress stops
+                            // updating a dialog that is going away.
+                            progressDialogScanningPids = null;
+
+                            if (toDestroy != null)
+                            {
+                                DialogHelper.DismissDialog(toDestroy);
+                            }
+                            else
+                            {
+                                // A null dialog here means the toast path was used at start, so a
+                                // closing toast is shown instead of a dismiss.
+                                Android.Widget.Toast.MakeText(Android.App.Application.Context, (string)StringTable.ReadText26442Len28(), Android.Widget.ToastLength.Long).Show();
+                            }
+
+                            if (activeActivity != null)
+                            {
+                                Android.Views.Window window = activeActivity.Window;
+                                if (window != null)
+                                {
+                                    window.ClearFlags(WindowManagerFlags.KeepScreenOn);
+                                }
+                            }
+                        }
+                        catch
+                        {
+                            // should not come here - we are closing dialog
+                        }
+
+                        // The callback runs in its own try block so its failure cannot undo the
+                        // dialog cleanup above, and it runs even if cleanup threw.
+                        try
+                        {
+                            if (completedCallback != null)
+                            {
+                                completedCallback();
+                            }
+                        }
+                        catch
+                        {
+                            // should not come here - user provided call back - ignore it
+                        }
+                    });
+                }
+            });
+        }
+
+        /// <summary>
+        /// The field is checked again inside the posted action because cleanup may have nulled it
+        /// between posting and running.
+        /// </summary>
+        private void OnScanProgress(ConnectionTypes.__na8d50ab84dc2b1c9e1d86fb9 progress)
+        {
+            if (progressDialogScanningPids != null)
+            {
+                BackgroundRunner.LM(() =>
+                {
+                    if (progressDialogScanningPids != null)
+                    {
+                        // The title only shows the count once it is above zero, so the first
+                        // updates keep the original text.
+                        if (progress.__n86baedb6af18a547de9e0e71() > 0)
+                        {
+                            ((Android.App.Dialog)progressDialogScanningPids).SetTitle(string.Format((string)StringTable.ReadText25754Len82(), progress.__n86baedb6af18a547de9e0e71()));
+                        }
+                        progressDialogScanningPids.SetProgressValue(progress.__n1eb8caa6d2fa31c1d0497186());
+                    }
+                });
+            }
+        }
+        #endregion
+
+        #region // Event Handlers
+        /// <summary>
+        /// Shows the loading dialog when the base check says loading is under way, and otherwise
+        /// dismisses any loading dialog still open.
+        /// </summary>
+        protected override void __n2eb67e751903c434dfdad9cb(EventArgs args)
+        {
+            try
+            {
+                if (__n95f21696d609aefdb79defac())
+                {
+                    var activeActivity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+                    if (activeActivity != null)
+                    {
+                        BackgroundRunner.LM(() =>
+                        {
+                            string carInfo = string.Empty;
+                            var car = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
+                            if (car != null)
+                            {
+                                carInfo = car.__n676ed0bd9956ea0524d443d3();
+                            }
+
+                            progressLoadingVehicleData = DialogHelper.ShowBusyDialog(activeActivity, carInfo, WelmeBex.Resources.General.Strings.LoadingVehicleDataText, padad.ProgressStyle.Simple, null);
+                            ((Android.App.Dialog)progressLoadingVehicleData).Show();
+                        });
+                    }
+                    else
+                    {
+                        BackgroundRunner.LM(() => Android.Widget.Toast.MakeText(Android.App.Application.Context, WelmeBex.Resources.General.Strings.LoadingVehicleDataText, Android.Widget.ToastLength.Long).Show());
+                    }
+                }
+                else
+                {
+                    BackgroundRunner.LM(CleanUpVehicleLoadingDialog);
+                }
+            }
+            catch (Exception ex)
+            {
+                HandleError(ex);
+            }
+        }
+
+        protected override void __n79924edacc9816aed435a81a(EventArgs args)
+        {
+            try
+            {
+                // Only prompts for an enhanced scan when that setting check passes; the prompt
+                // asks for a normal scan, not a rescan.
+                if (__n6b80940134feac882f8e6779.__n3b351a81777adbac4c79cca4().__n9beffef1cd88518b194d3dd0())
+                {
+                    BackgroundRunner.LM(PromptEnhancedPidScan);
+                }
+            }
+            catch (Exception ex)
+            {
+                HandleError(ex);
+            }
+        }
+
+        protected override void OnScanCompleted(__n4a64a107f0cb32536e5bce6c.__nafd335e41d3bbca938bfd9e1 args)
+        {
+            BackgroundRunner.LM(() => DialogHelper.ShowMessage(args.__nb6ab33666ebe6081591b2ed2(), WelmeBex.Resources.General.Strings.WarningCaption));
+        }
+
+        protected override void OnActivityStopped(EventArgs args)
+        {
+            BackgroundRunner.LM(() => DialogHelper.ShowMessage(string.Format(WelmeBex.Resources.General.Strings.UnableToReadVinDueToEngineRunningWarningFormatString, AppBootstrap.AppDataFolderName), WelmeBex.Resources.General.Strings.WarningCaption));
+        }
+
+        /// <summary>
+        /// The field is cleared first so a later loading event starts with no stale dialog
+        /// reference.
+        /// </summary>
+        void CleanUpVehicleLoadingDialog()
+        {
+            padad toDestroy = progressLoadingVehicleData;
+            progressLoadingVehicleData = null;
+            DialogHelper.DismissDialog(toDestroy);
+        }
+
+        void PromptEnhancedPidScan()
+        {
+            ShowRescanWarning(false, null);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace Adapters
+{
+	internal abstract class RecordBase { }
+
+	internal partial class TimedRecord : RecordBase
+	{
+		private Core.RecordSource source;
+		private DateTime searchStart;
+
+		internal TimedRecord( Core.RecordSource source, DateTime searchStart ) : base()
+		{
+			Source = source;
+			SearchStart = searchStart;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace Common.Base
+{
+	public class ScanRequest
+	{
+		private bool _isPending;
+		private IDeviceProbe _probe;
+	}
+}

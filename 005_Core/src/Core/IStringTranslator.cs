@@ -1,0 +1,8 @@
+namespace Core {
+	/// <summary>
+	/// Maps a text to its translated form.
+	/// </summary>
+	public interface IStringTranslator {
+		string Translate(string text);
+	}
+}

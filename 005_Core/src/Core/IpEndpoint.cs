@@ -1,0 +1,20 @@
+namespace Core
+{
+	public class IpEndpoint : RequestBase
+	{
+		private System.Net.IPAddress address;
+		private int port;
+
+		/// <summary>
+		/// Stores the address and port as given. No validation is done here.
+		/// </summary>
+		public IpEndpoint(
+				System.Net.IPAddress address,
+				int port
+			) : base()
+		{
+			this.address = address;
+			this.port = port;
+		}
+	} // class
+}

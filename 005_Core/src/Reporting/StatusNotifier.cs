@@ -1,0 +1,16 @@
+using System;
+
+namespace Reporting
+{
+	public class StatusNotifier
+	{
+		private bool abandoned;
+		private EventHandler<MessageEventArgs> messageReceived;
+		private EventHandler<ReportEventArgs> reportReceived;
+		private EventHandler<ErrorEventArgs> errorOccurred;
+
+		public StatusNotifier()
+		{
+		}
+	} // class
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using App.Sampling;
+using Runtime;
+using Workflow;
+using __n421dd6c30feb9149b349ae67;
+
+namespace Physics
+{
+    public partial class FuelRateTracker : DataSourceBase
+    {
+        /// <summary>
+        /// Both times stay null until a sample arrives.
+        /// </summary>
+        private DateTime? firstSampleTime;
+        private DateTime? lastSampleTime;
+        /// <summary>
+        /// Sampling, rate updates and event changes each use a separate lock.
+        /// </summary>
+        private readonly object sampleLock = new object();
+        private readonly object rateLock = new object();
+        private readonly object eventLock = new object();
+        private bool isRunning;
+        private double fuelRate;
+        private CalcBase activeCalc;
+        private readonly Dictionary<CalcMethod, CalcBase> calculators = new Dictionary<CalcMethod, CalcBase>();
+        private readonly Recorder recorder;
+        private ProbeSource probe;
+        /// <summary>
+        /// Starts at 1, so rates are unchanged until it is set.
+        /// </summary>
+        private double multiplier = 1;
+        private readonly Stopwatch2 stopwatch = new Stopwatch2();
+        private EventHandler<ValueArgs> rateChanged;
+        private EventHandler<ValueArgs> totalChanged;
+        private EventHandler<ErrorEventArgs> errorOccurred;
+        private EventHandler resetOccurred;
+
+        public FuelRateTracker(Recorder recorder, __n42628d1218bfd5b6c3630f97 adapter)
+        {
+            this.recorder = recorder;
+            this.dvt = adapter;
+            // CalcMethod.None maps to null, so looking up that method gives no calculator.
+            this.calculators.Add(CalcMethod.None, null);
+            this.calculators.Add(CalcMethod.MassAirFlow, new MassAirFlowCalc());
+            this.calculators.Add(CalcMethod.IntakeManifoldPressure, new ManifoldPressureCalc());
+            this.calculators.Add(CalcMethod.DirectFuelRate, new DirectFuelRateCalc());
+            // Mass air flow is the method selected at construction.
+            this.dwt(CalcMethod.MassAirFlow);
+            this.dvt.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(new EventHandler<__n421dd6c30feb9149b349ae67.__n9a7dbdbc9fc7f21d24a9935b>(this.dxo));
+            this.recorder.gxl += new EventHandler<StatusEventArgs>(this.dxn);
+            // The tracker is given to the recorder after both subscriptions are in place.
+            this.recorder.bga(this);
+        }
+    }
+}

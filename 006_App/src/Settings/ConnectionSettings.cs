@@ -1,0 +1,14 @@
+namespace Settings
+{
+    public static class ConnectionSettings
+    {
+        public static readonly string Key;
+        private static Database.lb store;
+        private static bool initialized;
+        static ConnectionSettings() 
+        {
+            // The key is read once, when the class is first used.
+            Key = (string)Resources.Embedded.EncodedPayloadHolder.fhk();
+        }
+    }
+}
