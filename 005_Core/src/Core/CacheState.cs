@@ -12,6 +12,14 @@ namespace Core
         private static int libraryIndex = 3;
 
         private static Dictionary<ushort, ushort> _mapping = new Dictionary<ushort, ushort>();
-        
+
+        /// <summary>
+        /// The bytes as upper-case hex digits, two a byte with nothing between them: the text a
+        /// request is sent to the adapter as (01 0C becomes "010C").
+        /// </summary>
+        internal static string ToHexString(byte[] bytes)
+        {
+            return System.Convert.ToHexString(bytes);
+        }
     }
 }

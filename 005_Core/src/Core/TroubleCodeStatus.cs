@@ -1,5 +1,5 @@
 using System;
-using App.Strings;
+using App;
 
 namespace Core
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
-using App.Strings;
+using System.Linq;
+using App;
 
 namespace Core
 {
@@ -33,6 +34,27 @@ namespace Core
         {
             this.unit = unit;
             channels.Add(channel.Key, channel);
+        }
+
+        internal MeasureUnit Unit
+        {
+            get { return unit; }
+        }
+
+        /// <summary>
+        /// The first entry: the unit a reading arrives in, shown by the primary system.
+        /// </summary>
+        internal ChannelSettings UIUnitsConverter
+        {
+            get { return channels.Values.First(); }
+        }
+
+        /// <summary>
+        /// The second entry, shown by the alternate system; a group with one entry gives that one.
+        /// </summary>
+        internal ChannelSettings AlternateUnitsConverter
+        {
+            get { return channels.Values.Skip(1).DefaultIfEmpty(UIUnitsConverter).First(); }
         }
 
         static ValueGroup()

@@ -533,7 +533,9 @@ namespace Core
     {
         Primary,
         Secondary,
-        Tertiary
+        Tertiary,
+
+        None
     }
 
     /// <summary>

@@ -9,5 +9,21 @@ namespace Dialogs
 		private static System.Globalization.CultureInfo resourceCulture;
 
 		internal DialogResources() { }
+
+		internal static System.Resources.ResourceManager ResourceManager
+		{
+			get
+			{
+				if ( resourceMan == null )
+					resourceMan = new System.Resources.ResourceManager( typeof( DialogResources ).FullName, typeof( DialogResources ).Assembly );
+				return resourceMan;
+			}
+		}
+
+		internal static System.Globalization.CultureInfo Culture
+		{
+			get { return resourceCulture; }
+			set { resourceCulture = value; }
+		}
 	}
 }

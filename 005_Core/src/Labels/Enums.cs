@@ -678,8 +678,8 @@ namespace Io.Buffers
 }
 namespace Reports
 {
-    [App.Strings.bp("n")]
-    [App.Strings.bq("hwd")]
+    [App.bp("n")]
+    [App.bq("hwd")]
     
     public enum HardwareKind
     {

@@ -9,5 +9,21 @@ namespace Labels
 		private static System.Globalization.CultureInfo resourceCulture;
 
 		internal LabelResources() { }
+
+		internal static System.Resources.ResourceManager ResourceManager
+		{
+			get
+			{
+				if ( resourceMan == null )
+					resourceMan = new System.Resources.ResourceManager( typeof( LabelResources ).FullName, typeof( LabelResources ).Assembly );
+				return resourceMan;
+			}
+		}
+
+		internal static System.Globalization.CultureInfo Culture
+		{
+			get { return resourceCulture; }
+			set { resourceCulture = value; }
+		}
 	}
 }

@@ -4,7 +4,7 @@ using System.Text;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using App.Strings;
+using App;
 using Core;
 
 namespace Reports

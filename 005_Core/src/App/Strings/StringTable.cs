@@ -1,6 +1,6 @@
 using System.Text;
 
-namespace App.Strings
+namespace App
 {
 	internal sealed partial class StringTable
 	{

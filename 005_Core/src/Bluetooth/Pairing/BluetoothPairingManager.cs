@@ -6,7 +6,7 @@ namespace Bluetooth.Pairing
     using Android.App;
     using Android.Bluetooth;
     using Android.Content;
-    using App.Strings;
+    using App;
 
     [Alias("")]
     public partial class BluetoothPairingManager : IBluetoothCallbacks

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using App.Strings;
+using App;
 using Core;
 using Packets;
 

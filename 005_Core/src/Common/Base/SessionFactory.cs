@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using App.Strings;
+using App;
 using Core;
 using Reporting;
 

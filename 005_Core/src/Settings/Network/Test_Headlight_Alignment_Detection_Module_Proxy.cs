@@ -1,6 +1,6 @@
 namespace Settings.Network
 {
-    using App.Strings;
+    using App;
 
     public class SettingsStore
     {

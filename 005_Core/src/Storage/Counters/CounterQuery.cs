@@ -1,6 +1,6 @@
 namespace Storage.Counters
 {
-    using App.Strings;
+    using App;
 
     internal class CounterQuery : Common.Base.ModuleScanner
     {

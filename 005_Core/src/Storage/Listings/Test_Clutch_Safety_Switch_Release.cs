@@ -1,6 +1,6 @@
 namespace Storage.Listings
 {
-    using App.Strings;
+    using App;
 
     public class ListingOptions : Common.Base.ScanModule
     {

@@ -1,6 +1,6 @@
 namespace Storage.Ordering
 {
-    using App.Strings;
+    using App;
 
     internal class OrderingQuery : Storage.Listings.ListingQuery
     {

@@ -2,7 +2,7 @@ namespace Storage.Records
 {
     using System;
 
-    using App.Strings;
+    using App;
 
     [EntityTable(StorageKeys.EntityField.Id)]
     public class TableEntity : Common.Base.IVehicleRecord
@@ -139,7 +139,7 @@ namespace Storage.Records
 
 namespace Storage.Sessions
 {
-    using App.Strings;
+    using App;
 
     [CacheTable(CacheColumns.CacheField.Id)]
     public class CacheTableRecord : Common.Base.IVehicleRecord

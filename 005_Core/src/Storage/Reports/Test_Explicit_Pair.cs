@@ -1,6 +1,6 @@
 namespace Storage.Reports
 {
-    using App.Strings;
+    using App;
 
     public partial class ReportOptions : Common.Base.ScanModule
     {

@@ -1,6 +1,6 @@
 namespace Storage.Sessions
 {
-    using App.Strings;
+    using App;
 
     public class SessionRecord : Common.Base.ScanModule
     {

@@ -1,0 +1,15 @@
+namespace Diagnostics
+{
+	/// <summary>The result of <see cref="IDiagnosticReader.ParseFrame"/>.</summary>
+	internal class fn
+	{
+	}
+
+	internal class bf
+	{
+		/// <summary>The result of <see cref="IDiagnosticReader.CreateSnapshot"/>.</summary>
+		internal class hn
+		{
+		}
+	}
+}
