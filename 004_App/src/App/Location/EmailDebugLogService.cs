@@ -19,7 +19,7 @@ using System.Text;
 #nullable enable
 namespace App.Location
 {
-    internal class PreferenceSettings : SettingsProcesser
+    internal class PreferenceSettings : y
     {
         #region Constants and Fields
 
@@ -32,8 +32,8 @@ namespace App.Location
         internal MapDisplayMode StoredValue
         {
             // An unset preference reads as 0, cast straight to MapDisplayMode.
-            get { return (MapDisplayMode)GetInt32(PreferenceKey, 0); }
-            set { SetInt32(PreferenceKey, (int)value); }
+            get { return (MapDisplayMode)jU(PreferenceKey, 0); }
+            set { jv(PreferenceKey, (int)value); }
         }
 
         #endregion

@@ -1,0 +1,66 @@
+using System;
+using Android.App;
+using Android.OS;
+using AndroidX.AppCompat.App;
+using AndroidX.ViewPager2.Widget;
+using App.Location;
+using Dialogs;
+
+namespace WelmeBex.Mobile.Applications
+{
+    /// <summary>
+    /// The home screen: the two pages of the home menu. It hosts the dialogs of the connection.
+    /// </summary>
+    [Activity(MainLauncher = true)]
+    public class MainActivity : AppCompatActivity, Google.Android.Material.Tabs.TabLayoutMediator.ITabConfigurationStrategy
+    {
+        internal const string EXTRA_SHOW_SPLASH = "EXTRA_SHOW_SPLASH";
+
+        private DialogManager dialogManager;
+
+        /// <summary>Whether the adapter is connected; the menu opens nothing until it is.</summary>
+        internal bool DeviceConnected { get; private set; }
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            try
+            {
+                SetContentView(Resource.Layout.activity_main);
+                var pager = FindViewById<ViewPager2>(Resource.Id.menuPager);
+                pager.Adapter = new MenuPagerAdapter(this);
+                new Google.Android.Material.Tabs.TabLayoutMediator(FindViewById<Google.Android.Material.Tabs.TabLayout>(Resource.Id.menuPages), pager, this).Attach();
+                dialogManager = new DialogManager(this);
+                DialogHelper.EnsureConsent(this, dialogManager, null);
+            }
+            catch (Exception e)
+            {
+                AppBootstrap.ErrorReporter.ReportException(e);
+            }
+        }
+
+        /// <summary>The page tabs carry no text: they mark the pages.</summary>
+        public void OnConfigureTab(Google.Android.Material.Tabs.TabLayout.Tab tab, int position)
+        {
+        }
+
+        protected override void OnStart()
+        {
+            AppBootstrap.ErrorReporter.AttachDialogManager(dialogManager);
+            base.OnStart();
+        }
+
+        protected override void OnStop()
+        {
+            AppBootstrap.ErrorReporter.DetachDialogManager(dialogManager);
+            base.OnStop();
+        }
+
+        protected override void OnDestroy()
+        {
+            dialogManager?.Dispose();
+            dialogManager = null;
+            base.OnDestroy();
+        }
+    }
+}
