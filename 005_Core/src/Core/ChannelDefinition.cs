@@ -23,3 +23,21 @@ namespace Core
 		}
 	}
 }
+namespace Core
+{
+	/// <summary>
+	/// The on-board monitors (service 06) by their monitor ids.
+	/// </summary>
+	internal sealed class Monitors
+	{
+		internal static readonly Monitors StaticInstance = new Monitors();
+
+		/// <summary>
+		/// The monitor of the given id, or null for an id no monitor has.
+		/// </summary>
+		internal ChannelDefinition GetIndex(int id)
+		{
+			return System.Enum.IsDefined(typeof(MonitorId), id) ? new ChannelDefinition((ushort)id) : null;
+		}
+	}
+}

@@ -161,28 +161,28 @@ namespace Core {
 }
 namespace Core {
     public partial class StatusCodedException : AddressedDeviceException {
-        private readonly SessionPhase phase;
+        private readonly AdapterTransport phase;
         private readonly SwitchState2 state;
         /// <summary>
-        /// A true flag maps to SessionPhase.Bluetooth and false maps to SessionPhase.Usb. No other
+        /// A true flag maps to AdapterTransport.Bluetooth and false maps to AdapterTransport.Usb. No other
         /// phase can be reached through the bool overloads.
         /// </summary>
-        internal StatusCodedException(Exception inner, bool isBluetooth, SwitchState2 state) : this(inner, isBluetooth ? SessionPhase.Bluetooth : SessionPhase.Usb, state) { }
+        internal StatusCodedException(Exception inner, bool isBluetooth, SwitchState2 state) : this(inner, isBluetooth ? AdapterTransport.Bluetooth : AdapterTransport.Usb, state) { }
         /// <summary>
         /// FormatMessage and FormatAddress run in the constructor initializer, before the base
         /// constructor and before this object's fields are set. They must therefore be static and
         /// can only work from the state argument.
         /// </summary>
-        public StatusCodedException(Exception inner, SessionPhase phase, SwitchState2 state) : base(FormatMessage(state), FormatAddress(state), inner) {
+        public StatusCodedException(Exception inner, AdapterTransport phase, SwitchState2 state) : base(FormatMessage(state), FormatAddress(state), inner) {
             this.phase = phase;
             this.state = state;
         }
         /// <summary>
-        /// Same mapping as above: true gives SessionPhase.Bluetooth and false gives
-        /// SessionPhase.Usb.
+        /// Same mapping as above: true gives AdapterTransport.Bluetooth and false gives
+        /// AdapterTransport.Usb.
         /// </summary>
-        internal StatusCodedException(bool isBluetooth, SwitchState2 state) : this(isBluetooth ? SessionPhase.Bluetooth : SessionPhase.Usb, state) { }
-        public StatusCodedException(SessionPhase phase, SwitchState2 state) : base(FormatMessage(state), FormatAddress(state)) {
+        internal StatusCodedException(bool isBluetooth, SwitchState2 state) : this(isBluetooth ? AdapterTransport.Bluetooth : AdapterTransport.Usb, state) { }
+        public StatusCodedException(AdapterTransport phase, SwitchState2 state) : base(FormatMessage(state), FormatAddress(state)) {
             this.phase = phase;
             this.state = state;
         }
@@ -190,7 +190,7 @@ namespace Core {
         /// This is the only overload that takes message and address directly instead of deriving
         /// them from the state.
         /// </summary>
-        public StatusCodedException(string message, string address, SessionPhase phase, SwitchState2 state) : base(message, address) {
+        public StatusCodedException(string message, string address, AdapterTransport phase, SwitchState2 state) : base(message, address) {
             this.phase = phase;
             this.state = state;
         }
@@ -290,7 +290,7 @@ namespace Core {
     }
 }
 namespace Core {
-    internal abstract class TimestampedPacketBase : PacketBase {
+    internal abstract partial class TimestampedPacketBase : PacketBase {
         public TimestampedPacketBase(int size) : base(size) { }
         /// <summary>
         /// Unlike the byte-based bases, this one computes its value from text.
@@ -299,7 +299,7 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class TimestampedPacket : TimestampedPacketBase {
+    internal partial class TimestampedPacket : TimestampedPacketBase {
         public TimestampedPacket(int size) : base(size) { }
     }
 }
@@ -308,7 +308,7 @@ namespace Core {
     /// Root of every packet decoder. Its constructors are internal, so only this assembly can
     /// derive from it, and both sizes are fixed once construction ends.
     /// </summary>
-    internal abstract class PacketBase {
+    internal abstract partial class PacketBase {
         private readonly int primarySize;
         private readonly int secondarySize;
         public abstract SensorValue ParseBytes(byte[] data, DateTime timestamp, UnitSystem units);
@@ -331,7 +331,7 @@ namespace Core {
     /// Direct subclasses built with one size get equal primary and secondary sizes; SizedPacket1(3)
     /// gives 3 and 3. The two-size constructor is the only way to make them differ.
     /// </summary>
-    internal abstract class SizedPacketBase : PacketBase {
+    internal abstract partial class SizedPacketBase : PacketBase {
         internal SizedPacketBase(int size) : base(size) { }
         internal SizedPacketBase(int primarySize, int secondarySize) : base(primarySize, secondarySize) { }
         protected abstract SensorValue ComputeValue(byte[] data, DateTime timestamp);
@@ -342,25 +342,25 @@ namespace Core {
     /// Offers only the one-size constructor, so subclasses always get equal primary and secondary
     /// sizes.
     /// </summary>
-    internal abstract class PayloadPacketBase : PacketBase {
+    internal abstract partial class PayloadPacketBase : PacketBase {
         public PayloadPacketBase(int size) : base(size) { }
         protected abstract SensorValue ComputeValue(byte[] data, DateTime timestamp);
     }
 }
 namespace Core {
-    internal abstract class SizedPacketVariantA : SizedPacketBase {
+    internal abstract partial class SizedPacketVariantA : SizedPacketBase {
         public SizedPacketVariantA(int size) : base(size) { }
         protected abstract SensorParameter PrimarySource { get; }
     }
 }
 namespace Core {
-    internal abstract class SizedPacketVariantB : SizedPacketBase {
+    internal abstract partial class SizedPacketVariantB : SizedPacketBase {
         public SizedPacketVariantB(int size) : base(size) { }
         protected abstract SensorParameter SecondarySource { get; }
     }
 }
 namespace Core {
-    internal abstract class FixedSizePacketBase : SizedPacketBase {
+    internal abstract partial class FixedSizePacketBase : SizedPacketBase {
         /// <summary>
         /// Unlike SizedPacketBase, a single size here sets the secondary size to 1, not to the same
         /// value. FixedPacket1(4) gives primary 4 and secondary 1, while SizedPacket1(4) gives 4
@@ -376,149 +376,149 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class PacketVariantB1 : SizedPacketVariantB {
+    internal partial class PacketVariantB1 : SizedPacketVariantB {
         public PacketVariantB1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PacketVariantB2 : SizedPacketVariantB {
+    internal partial class PacketVariantB2 : SizedPacketVariantB {
         public PacketVariantB2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PacketVariantA1 : SizedPacketVariantA {
+    internal partial class PacketVariantA1 : SizedPacketVariantA {
         public PacketVariantA1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal abstract class SizedPacketVariantC : SizedPacketBase {
+    internal abstract partial class SizedPacketVariantC : SizedPacketBase {
         public SizedPacketVariantC(int size) : base(size) { }
         protected abstract SensorParameter TertiarySource { get; }
     }
 }
 namespace Core {
-    internal class PacketVariantC1 : SizedPacketVariantC {
+    internal partial class PacketVariantC1 : SizedPacketVariantC {
         public PacketVariantC1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PacketVariantC2 : SizedPacketVariantC {
+    internal partial class PacketVariantC2 : SizedPacketVariantC {
         public PacketVariantC2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PacketVariantC3 : SizedPacketVariantC {
+    internal partial class PacketVariantC3 : SizedPacketVariantC {
         public PacketVariantC3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PacketVariantC4 : SizedPacketVariantC {
+    internal partial class PacketVariantC4 : SizedPacketVariantC {
         public PacketVariantC4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal abstract class QuadPacketBase : SizedPacketBase {
+    internal abstract partial class QuadPacketBase : SizedPacketBase {
         public QuadPacketBase(int size) : base(size) { }
         protected abstract SensorParameter FirstQuadSource { get; }
         protected abstract SensorParameter SecondQuadSource { get; }
     }
 }
 namespace Core {
-    internal class QuadPacketVariant1 : QuadPacketBase {
+    internal partial class QuadPacketVariant1 : QuadPacketBase {
         public QuadPacketVariant1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class QuadPacketVariant2 : QuadPacketBase {
+    internal partial class QuadPacketVariant2 : QuadPacketBase {
         public QuadPacketVariant2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class QuadPacketVariant3 : QuadPacketBase {
+    internal partial class QuadPacketVariant3 : QuadPacketBase {
         public QuadPacketVariant3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class QuadPacketVariant4 : QuadPacketBase {
+    internal partial class QuadPacketVariant4 : QuadPacketBase {
         public QuadPacketVariant4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal abstract class DualSlotPacketBase : SizedPacketBase {
+    internal abstract partial class DualSlotPacketBase : SizedPacketBase {
         public DualSlotPacketBase(int size) : base(size) { }
         protected abstract SensorParameter FirstSlotSource { get; }
         protected abstract SensorParameter SecondSlotSource { get; }
     }
 }
 namespace Core {
-    internal class DualSlotPacket1 : DualSlotPacketBase {
+    internal partial class DualSlotPacket1 : DualSlotPacketBase {
         public DualSlotPacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class DualSlotPacket2 : DualSlotPacketBase {
+    internal partial class DualSlotPacket2 : DualSlotPacketBase {
         public DualSlotPacket2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class DualSlotPacket3 : DualSlotPacketBase {
+    internal partial class DualSlotPacket3 : DualSlotPacketBase {
         public DualSlotPacket3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class DualSlotPacket4 : DualSlotPacketBase {
+    internal partial class DualSlotPacket4 : DualSlotPacketBase {
         public DualSlotPacket4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class DualSlotPacket5 : DualSlotPacketBase {
+    internal partial class DualSlotPacket5 : DualSlotPacketBase {
         public DualSlotPacket5(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class DualSlotPacket6 : DualSlotPacketBase {
+    internal partial class DualSlotPacket6 : DualSlotPacketBase {
         public DualSlotPacket6(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class DualSlotPacket7 : DualSlotPacketBase {
+    internal partial class DualSlotPacket7 : DualSlotPacketBase {
         public DualSlotPacket7(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class DualSlotPacket8 : DualSlotPacketBase {
+    internal partial class DualSlotPacket8 : DualSlotPacketBase {
         public DualSlotPacket8(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal abstract class PairedPacketBase : SizedPacketBase {
+    internal abstract partial class PairedPacketBase : SizedPacketBase {
         public PairedPacketBase(int size) : base(size) { }
         protected abstract SensorParameter LeadSource { get; }
         protected abstract SensorParameter TrailSource { get; }
     }
 }
 namespace Core {
-    internal class PairedPacket1 : PairedPacketBase {
+    internal partial class PairedPacket1 : PairedPacketBase {
         public PairedPacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PairedPacket2 : PairedPacketBase {
+    internal partial class PairedPacket2 : PairedPacketBase {
         public PairedPacket2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PairedPacket3 : PairedPacketBase {
+    internal partial class PairedPacket3 : PairedPacketBase {
         public PairedPacket3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PairedPacket4 : PairedPacketBase {
+    internal partial class PairedPacket4 : PairedPacketBase {
         public PairedPacket4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal abstract class ScaledPacketBase : SizedPacketBase {
+    internal abstract partial class ScaledPacketBase : SizedPacketBase {
         /// <summary>
         /// Static and writable, so one value is shared by all eight scaled packet types in the
         /// process. A change here affects every one of them at once. Both values start at 1.
@@ -531,47 +531,47 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class ScaledPacket1 : ScaledPacketBase {
+    internal partial class ScaledPacket1 : ScaledPacketBase {
         public ScaledPacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ScaledPacket2 : ScaledPacketBase {
+    internal partial class ScaledPacket2 : ScaledPacketBase {
         public ScaledPacket2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ScaledPacket3 : ScaledPacketBase {
+    internal partial class ScaledPacket3 : ScaledPacketBase {
         public ScaledPacket3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ScaledPacket4 : ScaledPacketBase {
+    internal partial class ScaledPacket4 : ScaledPacketBase {
         public ScaledPacket4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ScaledPacket5 : ScaledPacketBase {
+    internal partial class ScaledPacket5 : ScaledPacketBase {
         public ScaledPacket5(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ScaledPacket6 : ScaledPacketBase {
+    internal partial class ScaledPacket6 : ScaledPacketBase {
         public ScaledPacket6(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ScaledPacket7 : ScaledPacketBase {
+    internal partial class ScaledPacket7 : ScaledPacketBase {
         public ScaledPacket7(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ScaledPacket8 : ScaledPacketBase {
+    internal partial class ScaledPacket8 : ScaledPacketBase {
         public ScaledPacket8(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal abstract class OffsetPacketBase : SizedPacketBase {
+    internal abstract partial class OffsetPacketBase : SizedPacketBase {
         /// <summary>
         /// Static and writable, so one value is shared by all eight offset packet types in the
         /// process. A change here affects every one of them at once. Both values start at 1.
@@ -584,52 +584,52 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class OffsetPacket1 : OffsetPacketBase {
+    internal partial class OffsetPacket1 : OffsetPacketBase {
         public OffsetPacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class OffsetPacket2 : OffsetPacketBase {
+    internal partial class OffsetPacket2 : OffsetPacketBase {
         public OffsetPacket2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class OffsetPacket3 : OffsetPacketBase {
+    internal partial class OffsetPacket3 : OffsetPacketBase {
         public OffsetPacket3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class OffsetPacket4 : OffsetPacketBase {
+    internal partial class OffsetPacket4 : OffsetPacketBase {
         public OffsetPacket4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class OffsetPacket5 : OffsetPacketBase {
+    internal partial class OffsetPacket5 : OffsetPacketBase {
         public OffsetPacket5(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class OffsetPacket6 : OffsetPacketBase {
+    internal partial class OffsetPacket6 : OffsetPacketBase {
         public OffsetPacket6(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class OffsetPacket7 : OffsetPacketBase {
+    internal partial class OffsetPacket7 : OffsetPacketBase {
         public OffsetPacket7(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class OffsetPacket8 : OffsetPacketBase {
+    internal partial class OffsetPacket8 : OffsetPacketBase {
         public OffsetPacket8(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket1 : SizedPacketBase {
+    internal partial class SizedPacket1 : SizedPacketBase {
         public SizedPacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket2 : SizedPacketBase {
+    internal partial class SizedPacket2 : SizedPacketBase {
         /// <summary>
         /// Static, so one value is shared by every instance of this type. It starts at 1.
         /// </summary>
@@ -638,22 +638,22 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class SizedPacket3 : SizedPacketBase {
+    internal partial class SizedPacket3 : SizedPacketBase {
         public SizedPacket3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket4 : SizedPacketBase {
+    internal partial class SizedPacket4 : SizedPacketBase {
         public SizedPacket4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket5 : SizedPacketBase {
+    internal partial class SizedPacket5 : SizedPacketBase {
         public SizedPacket5(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket6 : SizedPacketBase {
+    internal partial class SizedPacket6 : SizedPacketBase {
         /// <summary>
         /// Static, so one value is shared by every instance of this type. It starts at 1.
         /// </summary>
@@ -662,82 +662,82 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant1 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant1 : SizedPacketVariantA {
         public PayloadPacketVariant1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket7 : SizedPacketBase {
+    internal partial class SizedPacket7 : SizedPacketBase {
         public SizedPacket7(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket8 : SizedPacketBase {
+    internal partial class SizedPacket8 : SizedPacketBase {
         public SizedPacket8(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket9 : SizedPacketBase {
+    internal partial class SizedPacket9 : SizedPacketBase {
         public SizedPacket9(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket10 : SizedPacketBase {
+    internal partial class SizedPacket10 : SizedPacketBase {
         public SizedPacket10(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket11 : SizedPacketBase {
+    internal partial class SizedPacket11 : SizedPacketBase {
         public SizedPacket11(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant2 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant2 : SizedPacketVariantA {
         public PayloadPacketVariant2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket12 : SizedPacketBase {
+    internal partial class SizedPacket12 : SizedPacketBase {
         public SizedPacket12(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket13 : SizedPacketBase {
+    internal partial class SizedPacket13 : SizedPacketBase {
         public SizedPacket13(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket14 : SizedPacketBase {
+    internal partial class SizedPacket14 : SizedPacketBase {
         public SizedPacket14(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket15 : SizedPacketBase {
+    internal partial class SizedPacket15 : SizedPacketBase {
         public SizedPacket15(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket16 : SizedPacketBase {
+    internal partial class SizedPacket16 : SizedPacketBase {
         public SizedPacket16(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket17 : SizedPacketBase {
+    internal partial class SizedPacket17 : SizedPacketBase {
         public SizedPacket17(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket18 : SizedPacketBase {
+    internal partial class SizedPacket18 : SizedPacketBase {
         public SizedPacket18(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket19 : SizedPacketBase {
+    internal partial class SizedPacket19 : SizedPacketBase {
         public SizedPacket19(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket20 : SizedPacketBase {
+    internal partial class SizedPacket20 : SizedPacketBase {
         /// <summary>
         /// Static, so one value is shared by every instance of this type. It starts at 1.
         /// </summary>
@@ -746,112 +746,112 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant3 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant3 : SizedPacketVariantA {
         public PayloadPacketVariant3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant4 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant4 : SizedPacketVariantA {
         public PayloadPacketVariant4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant5 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant5 : SizedPacketVariantA {
         public PayloadPacketVariant5(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant6 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant6 : SizedPacketVariantA {
         public PayloadPacketVariant6(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant7 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant7 : SizedPacketVariantA {
         public PayloadPacketVariant7(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant8 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant8 : SizedPacketVariantA {
         public PayloadPacketVariant8(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant9 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant9 : SizedPacketVariantA {
         public PayloadPacketVariant9(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket21 : SizedPacketBase {
+    internal partial class SizedPacket21 : SizedPacketBase {
         public SizedPacket21(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket22 : SizedPacketBase {
+    internal partial class SizedPacket22 : SizedPacketBase {
         public SizedPacket22(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket23 : SizedPacketBase {
+    internal partial class SizedPacket23 : SizedPacketBase {
         public SizedPacket23(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket24 : SizedPacketBase {
+    internal partial class SizedPacket24 : SizedPacketBase {
         public SizedPacket24(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket25 : SizedPacketBase {
+    internal partial class SizedPacket25 : SizedPacketBase {
         public SizedPacket25(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket26 : SizedPacketBase {
+    internal partial class SizedPacket26 : SizedPacketBase {
         public SizedPacket26(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket27 : SizedPacketBase {
+    internal partial class SizedPacket27 : SizedPacketBase {
         public SizedPacket27(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket28 : SizedPacketBase {
+    internal partial class SizedPacket28 : SizedPacketBase {
         public SizedPacket28(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket29 : SizedPacketBase {
+    internal partial class SizedPacket29 : SizedPacketBase {
         public SizedPacket29(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket30 : SizedPacketBase {
+    internal partial class SizedPacket30 : SizedPacketBase {
         public SizedPacket30(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket31 : SizedPacketBase {
+    internal partial class SizedPacket31 : SizedPacketBase {
         public SizedPacket31(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket32 : SizedPacketBase {
+    internal partial class SizedPacket32 : SizedPacketBase {
         public SizedPacket32(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant10 : PayloadPacketBase {
+    internal partial class PayloadPacketVariant10 : PayloadPacketBase {
         public PayloadPacketVariant10(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant11 : PayloadPacketBase {
+    internal partial class PayloadPacketVariant11 : PayloadPacketBase {
         public PayloadPacketVariant11(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant12 : PayloadPacketBase {
+    internal partial class PayloadPacketVariant12 : PayloadPacketBase {
         /// <summary>
         /// The size argument is ignored. Both sizes are always 1, whatever the caller passes.
         /// </summary>
@@ -859,7 +859,7 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant13 : PayloadPacketBase {
+    internal partial class PayloadPacketVariant13 : PayloadPacketBase {
         /// <summary>
         /// The size argument is ignored. Both sizes are always 1, whatever the caller passes.
         /// </summary>
@@ -867,7 +867,7 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class SizedPacket33 : SizedPacketBase {
+    internal partial class SizedPacket33 : SizedPacketBase {
         public SizedPacket33(int size) : base(size) { }
     }
 }
@@ -876,7 +876,7 @@ namespace Core {
     /// Its members are internal rather than protected, so other code in this assembly can read the
     /// source and the parser.
     /// </summary>
-    internal abstract class ReadingPacketBase : PayloadPacketBase {
+    internal abstract partial class ReadingPacketBase : PayloadPacketBase {
         public ReadingPacketBase(int size) : base(size) { }
         internal abstract SensorParameter PrimaryReadingSource { get; }
         /// <summary>
@@ -886,197 +886,197 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class ReadingPacket1 : ReadingPacketBase {
+    internal partial class ReadingPacket1 : ReadingPacketBase {
         public ReadingPacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ReadingPacket2 : ReadingPacketBase {
+    internal partial class ReadingPacket2 : ReadingPacketBase {
         public ReadingPacket2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ReadingPacket3 : ReadingPacketBase {
+    internal partial class ReadingPacket3 : ReadingPacketBase {
         public ReadingPacket3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ReadingPacket4 : ReadingPacketBase {
+    internal partial class ReadingPacket4 : ReadingPacketBase {
         public ReadingPacket4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ReadingPacket5 : ReadingPacketBase {
+    internal partial class ReadingPacket5 : ReadingPacketBase {
         public ReadingPacket5(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ReadingPacket6 : ReadingPacketBase {
+    internal partial class ReadingPacket6 : ReadingPacketBase {
         public ReadingPacket6(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ReadingPacket7 : ReadingPacketBase {
+    internal partial class ReadingPacket7 : ReadingPacketBase {
         public ReadingPacket7(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ReadingPacket8 : ReadingPacketBase {
+    internal partial class ReadingPacket8 : ReadingPacketBase {
         public ReadingPacket8(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ReadingPacket9 : ReadingPacketBase {
+    internal partial class ReadingPacket9 : ReadingPacketBase {
         public ReadingPacket9(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant14 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant14 : SizedPacketVariantA {
         public PayloadPacketVariant14(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant15 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant15 : SizedPacketVariantA {
         public PayloadPacketVariant15(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SecondaryPacket1 : SizedPacketVariantB {
+    internal partial class SecondaryPacket1 : SizedPacketVariantB {
         public SecondaryPacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant16 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant16 : SizedPacketVariantA {
         public PayloadPacketVariant16(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant17 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant17 : SizedPacketVariantA {
         public PayloadPacketVariant17(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant18 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant18 : SizedPacketVariantA {
         public PayloadPacketVariant18(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SecondaryPacket2 : SizedPacketVariantB {
+    internal partial class SecondaryPacket2 : SizedPacketVariantB {
         public SecondaryPacket2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket34 : SizedPacketBase {
+    internal partial class SizedPacket34 : SizedPacketBase {
         public SizedPacket34(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket35 : SizedPacketBase {
+    internal partial class SizedPacket35 : SizedPacketBase {
         public SizedPacket35(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket36 : SizedPacketBase {
+    internal partial class SizedPacket36 : SizedPacketBase {
         public SizedPacket36(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket37 : SizedPacketBase {
+    internal partial class SizedPacket37 : SizedPacketBase {
         public SizedPacket37(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket1 : FixedSizePacketBase {
+    internal partial class FixedPacket1 : FixedSizePacketBase {
         public FixedPacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket2 : FixedSizePacketBase {
+    internal partial class FixedPacket2 : FixedSizePacketBase {
         public FixedPacket2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket3 : FixedSizePacketBase {
+    internal partial class FixedPacket3 : FixedSizePacketBase {
         public FixedPacket3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket4 : FixedSizePacketBase {
+    internal partial class FixedPacket4 : FixedSizePacketBase {
         public FixedPacket4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket5 : FixedSizePacketBase {
+    internal partial class FixedPacket5 : FixedSizePacketBase {
         public FixedPacket5(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket6 : FixedSizePacketBase {
+    internal partial class FixedPacket6 : FixedSizePacketBase {
         public FixedPacket6(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket38 : SizedPacketBase {
+    internal partial class SizedPacket38 : SizedPacketBase {
         public SizedPacket38(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket7 : FixedSizePacketBase {
+    internal partial class FixedPacket7 : FixedSizePacketBase {
         public FixedPacket7(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket8 : FixedSizePacketBase {
+    internal partial class FixedPacket8 : FixedSizePacketBase {
         public FixedPacket8(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket9 : FixedSizePacketBase {
+    internal partial class FixedPacket9 : FixedSizePacketBase {
         public FixedPacket9(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket39 : SizedPacketBase {
+    internal partial class SizedPacket39 : SizedPacketBase {
         public SizedPacket39(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket10 : FixedSizePacketBase {
+    internal partial class FixedPacket10 : FixedSizePacketBase {
         public FixedPacket10(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket11 : FixedSizePacketBase {
+    internal partial class FixedPacket11 : FixedSizePacketBase {
         public FixedPacket11(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket12 : FixedSizePacketBase {
+    internal partial class FixedPacket12 : FixedSizePacketBase {
         public FixedPacket12(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket13 : FixedSizePacketBase {
+    internal partial class FixedPacket13 : FixedSizePacketBase {
         public FixedPacket13(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket14 : FixedSizePacketBase {
+    internal partial class FixedPacket14 : FixedSizePacketBase {
         public FixedPacket14(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket15 : FixedSizePacketBase {
+    internal partial class FixedPacket15 : FixedSizePacketBase {
         public FixedPacket15(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket16 : FixedSizePacketBase {
+    internal partial class FixedPacket16 : FixedSizePacketBase {
         public FixedPacket16(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket17 : FixedSizePacketBase {
+    internal partial class FixedPacket17 : FixedSizePacketBase {
         public FixedPacket17(int size) : base(size) { }
     }
 }
@@ -1084,59 +1084,59 @@ namespace Core {
     /// <summary>
     /// Built on FixedSizePacketBase, so one-size subclasses get secondary size 1.
     /// </summary>
-    internal abstract class MultiSourcePacketBase : FixedSizePacketBase {
+    internal abstract partial class MultiSourcePacketBase : FixedSizePacketBase {
         public MultiSourcePacketBase(int size) : base(size) { }
         protected abstract SensorParameter PrimaryValueSource { get; }
         protected abstract SensorParameter[] ValueSources { get; }
     }
 }
 namespace Core {
-    internal class MultiSourcePacket1 : MultiSourcePacketBase {
+    internal partial class MultiSourcePacket1 : MultiSourcePacketBase {
         public MultiSourcePacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class MultiSourcePacket2 : MultiSourcePacketBase {
+    internal partial class MultiSourcePacket2 : MultiSourcePacketBase {
         public MultiSourcePacket2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class MultiSourcePacket3 : MultiSourcePacketBase {
+    internal partial class MultiSourcePacket3 : MultiSourcePacketBase {
         public MultiSourcePacket3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class MultiSourcePacket4 : MultiSourcePacketBase {
+    internal partial class MultiSourcePacket4 : MultiSourcePacketBase {
         public MultiSourcePacket4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket18 : FixedSizePacketBase {
+    internal partial class FixedPacket18 : FixedSizePacketBase {
         public FixedPacket18(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket19 : FixedSizePacketBase {
+    internal partial class FixedPacket19 : FixedSizePacketBase {
         public FixedPacket19(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket20 : FixedSizePacketBase {
+    internal partial class FixedPacket20 : FixedSizePacketBase {
         public FixedPacket20(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket40 : SizedPacketBase {
+    internal partial class SizedPacket40 : SizedPacketBase {
         public SizedPacket40(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket41 : SizedPacketBase {
+    internal partial class SizedPacket41 : SizedPacketBase {
         public SizedPacket41(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket21 : FixedSizePacketBase {
+    internal partial class FixedPacket21 : FixedSizePacketBase {
         public FixedPacket21(int size) : base(size) { }
     }
 }
@@ -1144,64 +1144,64 @@ namespace Core {
     /// <summary>
     /// Built on FixedSizePacketBase, so one-size subclasses get secondary size 1.
     /// </summary>
-    internal abstract class ArrayPacketBase : FixedSizePacketBase {
+    internal abstract partial class ArrayPacketBase : FixedSizePacketBase {
         public ArrayPacketBase(int size) : base(size) { }
         protected abstract SensorParameter PrimaryArraySource { get; }
         protected abstract SensorParameter[] ArraySources { get; }
     }
 }
 namespace Core {
-    internal class ArrayPacket1 : ArrayPacketBase {
+    internal partial class ArrayPacket1 : ArrayPacketBase {
         public ArrayPacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ArrayPacket2 : ArrayPacketBase {
+    internal partial class ArrayPacket2 : ArrayPacketBase {
         public ArrayPacket2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ArrayPacket3 : ArrayPacketBase {
+    internal partial class ArrayPacket3 : ArrayPacketBase {
         public ArrayPacket3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class ArrayPacket4 : ArrayPacketBase {
+    internal partial class ArrayPacket4 : ArrayPacketBase {
         public ArrayPacket4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket22 : FixedSizePacketBase {
+    internal partial class FixedPacket22 : FixedSizePacketBase {
         public FixedPacket22(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SecondaryPacket3 : SizedPacketVariantB {
+    internal partial class SecondaryPacket3 : SizedPacketVariantB {
         public SecondaryPacket3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket23 : FixedSizePacketBase {
+    internal partial class FixedPacket23 : FixedSizePacketBase {
         public FixedPacket23(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket24 : FixedSizePacketBase {
+    internal partial class FixedPacket24 : FixedSizePacketBase {
         public FixedPacket24(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket25 : FixedSizePacketBase {
+    internal partial class FixedPacket25 : FixedSizePacketBase {
         public FixedPacket25(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket42 : SizedPacketBase {
+    internal partial class SizedPacket42 : SizedPacketBase {
         public SizedPacket42(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket26 : FixedSizePacketBase {
+    internal partial class FixedPacket26 : FixedSizePacketBase {
         public FixedPacket26(int size) : base(size) { }
     }
 }
@@ -1210,7 +1210,7 @@ namespace Core {
     /// Built on FixedSizePacketBase, so one-size subclasses get secondary size 1. The first source
     /// is single, while the second and third are arrays.
     /// </summary>
-    internal abstract class TripleSourcePacketBase : FixedSizePacketBase {
+    internal abstract partial class TripleSourcePacketBase : FixedSizePacketBase {
         public TripleSourcePacketBase(int size) : base(size) { }
         protected abstract SensorParameter FirstTripleSource { get; }
         protected abstract SensorParameter[] SecondTripleSources { get; }
@@ -1218,187 +1218,187 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class TripleSourcePacket1 : TripleSourcePacketBase {
+    internal partial class TripleSourcePacket1 : TripleSourcePacketBase {
         public TripleSourcePacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class TripleSourcePacket2 : TripleSourcePacketBase {
+    internal partial class TripleSourcePacket2 : TripleSourcePacketBase {
         public TripleSourcePacket2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant19 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant19 : SizedPacketVariantA {
         public PayloadPacketVariant19(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket43 : SizedPacketBase {
+    internal partial class SizedPacket43 : SizedPacketBase {
         public SizedPacket43(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket27 : FixedSizePacketBase {
+    internal partial class FixedPacket27 : FixedSizePacketBase {
         public FixedPacket27(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket44 : SizedPacketBase {
+    internal partial class SizedPacket44 : SizedPacketBase {
         public SizedPacket44(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket45 : SizedPacketBase {
+    internal partial class SizedPacket45 : SizedPacketBase {
         public SizedPacket45(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket28 : FixedSizePacketBase {
+    internal partial class FixedPacket28 : FixedSizePacketBase {
         public FixedPacket28(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket29 : FixedSizePacketBase {
+    internal partial class FixedPacket29 : FixedSizePacketBase {
         public FixedPacket29(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket30 : FixedSizePacketBase {
+    internal partial class FixedPacket30 : FixedSizePacketBase {
         public FixedPacket30(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket31 : FixedSizePacketBase {
+    internal partial class FixedPacket31 : FixedSizePacketBase {
         public FixedPacket31(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket32 : FixedSizePacketBase {
+    internal partial class FixedPacket32 : FixedSizePacketBase {
         public FixedPacket32(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket33 : FixedSizePacketBase {
+    internal partial class FixedPacket33 : FixedSizePacketBase {
         public FixedPacket33(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket34 : FixedSizePacketBase {
+    internal partial class FixedPacket34 : FixedSizePacketBase {
         public FixedPacket34(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket35 : FixedSizePacketBase {
+    internal partial class FixedPacket35 : FixedSizePacketBase {
         public FixedPacket35(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket46 : SizedPacketBase {
+    internal partial class SizedPacket46 : SizedPacketBase {
         public SizedPacket46(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket47 : SizedPacketBase {
+    internal partial class SizedPacket47 : SizedPacketBase {
         public SizedPacket47(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket36 : FixedSizePacketBase {
+    internal partial class FixedPacket36 : FixedSizePacketBase {
         public FixedPacket36(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket37 : FixedSizePacketBase {
+    internal partial class FixedPacket37 : FixedSizePacketBase {
         public FixedPacket37(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket48 : SizedPacketBase {
+    internal partial class SizedPacket48 : SizedPacketBase {
         public SizedPacket48(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket38 : FixedSizePacketBase {
+    internal partial class FixedPacket38 : FixedSizePacketBase {
         public FixedPacket38(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket39 : FixedSizePacketBase {
+    internal partial class FixedPacket39 : FixedSizePacketBase {
         public FixedPacket39(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket40 : FixedSizePacketBase {
+    internal partial class FixedPacket40 : FixedSizePacketBase {
         public FixedPacket40(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket49 : SizedPacketBase {
+    internal partial class SizedPacket49 : SizedPacketBase {
         public SizedPacket49(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket41 : FixedSizePacketBase {
+    internal partial class FixedPacket41 : FixedSizePacketBase {
         public FixedPacket41(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket42 : FixedSizePacketBase {
+    internal partial class FixedPacket42 : FixedSizePacketBase {
         public FixedPacket42(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket43 : FixedSizePacketBase {
+    internal partial class FixedPacket43 : FixedSizePacketBase {
         public FixedPacket43(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket50 : SizedPacketBase {
+    internal partial class SizedPacket50 : SizedPacketBase {
         public SizedPacket50(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket44 : FixedSizePacketBase {
+    internal partial class FixedPacket44 : FixedSizePacketBase {
         public FixedPacket44(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket45 : FixedSizePacketBase {
+    internal partial class FixedPacket45 : FixedSizePacketBase {
         public FixedPacket45(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket46 : FixedSizePacketBase {
+    internal partial class FixedPacket46 : FixedSizePacketBase {
         public FixedPacket46(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket47 : FixedSizePacketBase {
+    internal partial class FixedPacket47 : FixedSizePacketBase {
         public FixedPacket47(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket51 : SizedPacketBase {
+    internal partial class SizedPacket51 : SizedPacketBase {
         public SizedPacket51(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket48 : FixedSizePacketBase {
+    internal partial class FixedPacket48 : FixedSizePacketBase {
         public FixedPacket48(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket49 : FixedSizePacketBase {
+    internal partial class FixedPacket49 : FixedSizePacketBase {
         public FixedPacket49(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant20 : SizedPacketVariantA {
+    internal partial class PayloadPacketVariant20 : SizedPacketVariantA {
         public PayloadPacketVariant20(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket50 : FixedSizePacketBase {
+    internal partial class FixedPacket50 : FixedSizePacketBase {
         /// <summary>
         /// The secondary size is 3, not the default 1.
         /// </summary>
@@ -1406,7 +1406,7 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class FixedPacket51 : FixedSizePacketBase {
+    internal partial class FixedPacket51 : FixedSizePacketBase {
         /// <summary>
         /// The secondary size is 2, not the default 1.
         /// </summary>
@@ -1414,37 +1414,37 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class FixedPacket52 : FixedSizePacketBase {
+    internal partial class FixedPacket52 : FixedSizePacketBase {
         public FixedPacket52(int size) : base(size, 3) { }
     }
 }
 namespace Core {
-    internal class FixedPacket53 : FixedSizePacketBase {
+    internal partial class FixedPacket53 : FixedSizePacketBase {
         public FixedPacket53(int size) : base(size, 3) { }
     }
 }
 namespace Core {
-    internal class FixedPacket54 : FixedSizePacketBase {
+    internal partial class FixedPacket54 : FixedSizePacketBase {
         public FixedPacket54(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket52 : SizedPacketBase {
+    internal partial class SizedPacket52 : SizedPacketBase {
         public SizedPacket52(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket53 : SizedPacketBase {
+    internal partial class SizedPacket53 : SizedPacketBase {
         public SizedPacket53(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket54 : SizedPacketBase {
+    internal partial class SizedPacket54 : SizedPacketBase {
         public SizedPacket54(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket55 : FixedSizePacketBase {
+    internal partial class FixedPacket55 : FixedSizePacketBase {
         /// <summary>
         /// The secondary size is 5, not the default 1.
         /// </summary>
@@ -1452,32 +1452,32 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class FixedPacket56 : FixedSizePacketBase {
+    internal partial class FixedPacket56 : FixedSizePacketBase {
         public FixedPacket56(int size) : base(size, 5) { }
     }
 }
 namespace Core {
-    internal class FixedPacket57 : FixedSizePacketBase {
+    internal partial class FixedPacket57 : FixedSizePacketBase {
         public FixedPacket57(int size) : base(size, 5) { }
     }
 }
 namespace Core {
-    internal class FixedPacket58 : FixedSizePacketBase {
+    internal partial class FixedPacket58 : FixedSizePacketBase {
         public FixedPacket58(int size) : base(size, 2) { }
     }
 }
 namespace Core {
-    internal class FixedPacket59 : FixedSizePacketBase {
+    internal partial class FixedPacket59 : FixedSizePacketBase {
         public FixedPacket59(int size) : base(size, 3) { }
     }
 }
 namespace Core {
-    internal class FixedPacket60 : FixedSizePacketBase {
+    internal partial class FixedPacket60 : FixedSizePacketBase {
         public FixedPacket60(int size) : base(size, 3) { }
     }
 }
 namespace Core {
-    internal class FixedPacket61 : FixedSizePacketBase {
+    internal partial class FixedPacket61 : FixedSizePacketBase {
         /// <summary>
         /// The secondary size is 4, not the default 1.
         /// </summary>
@@ -1485,62 +1485,62 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class FixedPacket62 : FixedSizePacketBase {
+    internal partial class FixedPacket62 : FixedSizePacketBase {
         public FixedPacket62(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket55 : SizedPacketBase {
+    internal partial class SizedPacket55 : SizedPacketBase {
         public SizedPacket55(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket63 : FixedSizePacketBase {
+    internal partial class FixedPacket63 : FixedSizePacketBase {
         public FixedPacket63(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket64 : FixedSizePacketBase {
+    internal partial class FixedPacket64 : FixedSizePacketBase {
         public FixedPacket64(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket56 : SizedPacketBase {
+    internal partial class SizedPacket56 : SizedPacketBase {
         public SizedPacket56(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket57 : SizedPacketBase {
+    internal partial class SizedPacket57 : SizedPacketBase {
         public SizedPacket57(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket65 : FixedSizePacketBase {
+    internal partial class FixedPacket65 : FixedSizePacketBase {
         public FixedPacket65(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket66 : FixedSizePacketBase {
+    internal partial class FixedPacket66 : FixedSizePacketBase {
         public FixedPacket66(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket67 : FixedSizePacketBase {
+    internal partial class FixedPacket67 : FixedSizePacketBase {
         public FixedPacket67(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket68 : FixedSizePacketBase {
+    internal partial class FixedPacket68 : FixedSizePacketBase {
         public FixedPacket68(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket69 : FixedSizePacketBase {
+    internal partial class FixedPacket69 : FixedSizePacketBase {
         public FixedPacket69(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class PayloadPacketVariant21 : PayloadPacketBase {
+    internal partial class PayloadPacketVariant21 : PayloadPacketBase {
         public PayloadPacketVariant21(int size) : base(size) { }
     }
 }
@@ -1549,7 +1549,7 @@ namespace Core {
     /// Built on FixedSizePacketBase, so one-size subclasses get secondary size 1. Any concrete
     /// subclass must supply all nine sources.
     /// </summary>
-    internal abstract class OctetPacketBase : FixedSizePacketBase {
+    internal abstract partial class OctetPacketBase : FixedSizePacketBase {
         public OctetPacketBase(int size) : base(size) { }
         protected abstract SensorParameter OctetSource1 { get; }
         protected abstract SensorParameter OctetSource2 { get; }
@@ -1563,87 +1563,87 @@ namespace Core {
     }
 }
 namespace Core {
-    internal class OctetPacket1 : OctetPacketBase {
+    internal partial class OctetPacket1 : OctetPacketBase {
         public OctetPacket1(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class OctetPacket2 : OctetPacketBase {
+    internal partial class OctetPacket2 : OctetPacketBase {
         public OctetPacket2(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class OctetPacket3 : OctetPacketBase {
+    internal partial class OctetPacket3 : OctetPacketBase {
         public OctetPacket3(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class OctetPacket4 : OctetPacketBase {
+    internal partial class OctetPacket4 : OctetPacketBase {
         public OctetPacket4(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket70 : FixedSizePacketBase {
+    internal partial class FixedPacket70 : FixedSizePacketBase {
         public FixedPacket70(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket71 : FixedSizePacketBase {
+    internal partial class FixedPacket71 : FixedSizePacketBase {
         public FixedPacket71(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket72 : FixedSizePacketBase {
+    internal partial class FixedPacket72 : FixedSizePacketBase {
         public FixedPacket72(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket58 : SizedPacketBase {
+    internal partial class SizedPacket58 : SizedPacketBase {
         public SizedPacket58(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket73 : FixedSizePacketBase {
+    internal partial class FixedPacket73 : FixedSizePacketBase {
         public FixedPacket73(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket59 : SizedPacketBase {
+    internal partial class SizedPacket59 : SizedPacketBase {
         public SizedPacket59(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket60 : SizedPacketBase {
+    internal partial class SizedPacket60 : SizedPacketBase {
         public SizedPacket60(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket74 : FixedSizePacketBase {
+    internal partial class FixedPacket74 : FixedSizePacketBase {
         public FixedPacket74(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket61 : SizedPacketBase {
+    internal partial class SizedPacket61 : SizedPacketBase {
         public SizedPacket61(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class FixedPacket75 : FixedSizePacketBase {
+    internal partial class FixedPacket75 : FixedSizePacketBase {
         public FixedPacket75(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket62 : SizedPacketBase {
+    internal partial class SizedPacket62 : SizedPacketBase {
         public SizedPacket62(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket63 : SizedPacketBase {
+    internal partial class SizedPacket63 : SizedPacketBase {
         public SizedPacket63(int size) : base(size) { }
     }
 }
 namespace Core {
-    internal class SizedPacket64 : SizedPacketBase {
+    internal partial class SizedPacket64 : SizedPacketBase {
         public SizedPacket64(int size) : base(size) { }
     }
 }

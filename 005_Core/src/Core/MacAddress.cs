@@ -5,7 +5,7 @@ namespace Core
 	/// <summary>
 	/// The address of a responding module, by which readings and trouble codes are grouped.
 	/// </summary>
-	public readonly struct MacAddress : IEquatable<MacAddress>
+	public sealed class MacAddress : IEquatable<MacAddress>
 	{
 		private readonly int value;
 
@@ -16,7 +16,7 @@ namespace Core
 
 		public bool Equals(MacAddress other)
 		{
-			return value == other.value;
+			return other != null && value == other.value;
 		}
 
 		public override bool Equals(object obj)

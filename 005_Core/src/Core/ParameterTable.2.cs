@@ -6,7 +6,7 @@ namespace Core
 {
     public partial class ParameterTable
     {
-        private sealed partial class ItemEnumerator : IEnumerable<SequenceItem>, IEnumerable, IEnumerator<SequenceItem>, IDisposable, IEnumerator
+        private sealed partial class ItemEnumerator : IEnumerable<ParameterDefinition>, IEnumerable, IEnumerator<ParameterDefinition>, IDisposable, IEnumerator
         {
             /// <summary>
             /// The order of this array is the enumeration order, and its length fixes the end
@@ -14,7 +14,7 @@ namespace Core
             /// changes which slot a given step yields. The array is static and readonly, so all
             /// enumerators share this one table.
             /// </summary>
-            private static readonly Func<ParameterTable, SequenceItem>[] SlotReaders =
+            private static readonly Func<ParameterTable, ParameterDefinition>[] SlotReaders =
             {
                 t => t.Slot001, t => t.Slot002, t => t.Slot003, t => t.Slot004, t => t.Slot005, t => t.Slot006, t => t.Slot007, t => t.Slot008, t => t.Slot009, t => t.Slot010,
                 t => t.Slot011, t => t.Slot012, t => t.Slot013, t => t.Slot014, t => t.Slot015, t => t.Slot016, t => t.Slot017, t => t.Slot018, t => t.Slot019, t => t.Slot020,

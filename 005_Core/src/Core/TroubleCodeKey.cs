@@ -92,7 +92,7 @@ namespace Core
     /// <summary>
     /// Describes the format of a trouble code.
     /// </summary>
-    public class CodeFormat
+    public partial class CodeFormat
     {
         private readonly string pattern;
         private readonly bool isCustom;
