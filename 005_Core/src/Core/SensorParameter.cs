@@ -45,6 +45,14 @@ namespace Core
 		{
 			get { return range; }
 		}
+
+		/// <summary>
+		/// A parameter is named by its key.
+		/// </summary>
+		public override string ToString()
+		{
+			return name;
+		}
 	}
 
 	/// <summary>
