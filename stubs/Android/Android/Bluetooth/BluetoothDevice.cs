@@ -1,7 +1,0 @@
-// Stand-in for Android.Bluetooth.BluetoothDevice (Mono.Android): a remote Bluetooth device.
-namespace Android.Bluetooth
-{
-	public class BluetoothDevice
-	{
-	}
-}
