@@ -135,6 +135,7 @@ namespace Android.App
 		public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => Spec.Buttons[whichButton] = (text, (d, w) => handler?.Invoke(d, new DialogClickEventArgs(w)));
 		public void SetButton(DialogButtonType whichButton, string text, EventHandler<DialogClickEventArgs> handler) => SetButton((int)whichButton, text, handler);
 		public void SetButton(int whichButton, string text, IDialogInterfaceOnClickListener listener) => Spec.Buttons[whichButton] = (text, (d, w) => listener?.OnClick(d, w));
+		public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton((int)DialogButtonType.Positive, text, handler);
 		public Button GetButton(int whichButton) { EnsureCreated(); return buttons.GetValueOrDefault(whichButton); }
 		public Button GetButton(DialogButtonType whichButton) => GetButton((int)whichButton);
 

@@ -49,3 +49,19 @@ namespace Java.Lang
 {
 	public interface ICharSequence : Android.Runtime.IJavaObject { }
 }
+
+namespace Android.Text.Style
+{
+	public class UnderlineSpan : Java.Lang.Object { }
+}
+
+namespace Android.Text.Util
+{
+	public static class Linkify
+	{
+		public static bool AddLinks(Android.Widget.TextView text, MatchOptions mask) => true;
+	}
+
+	[System.Flags]
+	public enum MatchOptions { WebUrls = 1, EmailAddresses = 2, PhoneNumbers = 4, All = 15 }
+}

@@ -214,6 +214,7 @@ namespace Android.Views
 		public static int TapTimeout => 100;
 		public static int DoubleTapTimeout => 300;
 		public int ScaledTouchSlop => 8;
+		public bool HasPermanentMenuKey => false;
 	}
 
 	public class ContextThemeWrapper : ContextWrapper
