@@ -49,7 +49,7 @@ namespace Dialogs
             /// it can be null.
             /// </summary>
             public string DataPath => CombineDataPath(Engine.GetCurrentVehicle());
-            public bool HasLocalStore => Engine.HasLocalStore;
+            public bool HasLocalStore => Engine.HasCacheDirectory;
             public Vehicle2 Location => Engine.GetCurrentVehicle();
 
             /// <summary>
@@ -58,10 +58,10 @@ namespace Dialogs
             /// </summary>
             internal static string CombineDataPath(Vehicle2 hood)
             {
-                if (string.IsNullOrEmpty(Engine.GetDataFolder(hood)))
+                if (string.IsNullOrEmpty(Engine.GetVehicleDirectory(hood)))
                     return null;
 
-                return System.IO.Path.Combine(Engine.GetDataFolder(hood),
+                return System.IO.Path.Combine(Engine.GetVehicleDirectory(hood),
                     (string) global::App.StringTable.ReadText26900Len14());
             }
         }

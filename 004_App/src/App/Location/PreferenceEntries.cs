@@ -1,10 +1,9 @@
-using System;
-using Android.Content;
-
 // One exported setting stands under three names in the callers: x, PreferenceEntry and
 // ExportedSetting.
 global using PreferenceEntry = App.Location.x;
 global using ExportedSetting = App.Location.x;
+using System;
+using Android.Content;
 
 namespace App.Location
 {

@@ -7,7 +7,7 @@ using System.Threading;
 
 namespace App.Location
 {
-  internal class PreferenceStore : y
+  internal partial class PreferenceStore : y
   {
     internal static readonly string ModeKey;
 

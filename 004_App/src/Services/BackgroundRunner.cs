@@ -1,0 +1,94 @@
+using System;
+using System.Threading.Tasks;
+using Android.App;
+using Android.OS;
+
+namespace Dialogs
+{
+    /// <summary>
+    /// Runs work on the UI thread or in the background. Its callers know each way under two
+    /// names: a short one and a readable one.
+    /// </summary>
+    internal static class BackgroundRunner
+    {
+        private static Handler mainHandler;
+
+        private static Handler MainHandler => mainHandler ??= new Handler(Looper.MainLooper);
+
+        /// <summary>Runs the action on a worker thread; its failure is logged.</summary>
+        internal static void Run(Action action)
+        {
+            Task.Run(() => Guard(action));
+        }
+
+        /// <summary>Queues the action onto the UI thread.</summary>
+        internal static void RunOnMainThread(Action action)
+        {
+            MainHandler.Post(() => Guard(action));
+        }
+
+        internal static void RunOnMainThread(Activity activity, Action action)
+        {
+            RunOnUiThread(activity, action);
+        }
+
+        /// <summary>Queues the action onto the UI thread of the activity.</summary>
+        internal static void RunOnUiThread(Activity activity, Action action)
+        {
+            if (activity == null)
+                RunOnMainThread(action);
+            else
+                activity.RunOnUiThread(() => Guard(action));
+        }
+
+        internal static void RunOnUiThread(Action action) => RunOnMainThread(action);
+
+        internal static void RunInBackground(Action action) => Run(action);
+
+        /// <summary>Runs the action on a worker thread for the activity.</summary>
+        internal static void RunInBackground(Activity activity, Action action) => Run(action);
+
+        internal static void RunLongRunning(Func<Task> work)
+        {
+            Task.Factory.StartNew(async () =>
+            {
+                try
+                {
+                    await work();
+                }
+                catch (Exception e)
+                {
+                    AppBootstrap.Profile?.LogException(e);
+                }
+            }, TaskCreationOptions.LongRunning);
+        }
+
+        internal static void Ll(Action action) => Run(action);
+
+        internal static void LM(Action action) => RunOnMainThread(action);
+
+        internal static void LM(Activity activity, Action action) => RunOnUiThread(activity, action);
+
+        internal static void Lm(Action action) => RunOnMainThread(action);
+
+        internal static void Lm(Activity activity, Action action) => RunOnUiThread(activity, action);
+
+        /// <summary>Runs long work on its own thread.</summary>
+        internal static void LK(Action action)
+        {
+            Task.Factory.StartNew(() => Guard(action), TaskCreationOptions.LongRunning);
+        }
+
+        private static void Guard(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception e)
+            {
+                AppBootstrap.Profile?.LogException(e);
+            }
+        }
+    }
+}

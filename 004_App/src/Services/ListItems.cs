@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Xml;
+
+namespace Logging
+{
+    /// <summary>
+    /// An item of the workspace (a sensor, a group, a map), kept as one XML element. Each kind
+    /// registers a factory that reads its element back.
+    /// </summary>
+    internal abstract class ListItem
+    {
+        private static readonly Dictionary<string, ItemFactory> factories = new Dictionary<string, ItemFactory>();
+
+        internal static void RegisterFactory(ItemFactory factory)
+        {
+            lock (factories)
+                factories[factory.ElementName] = factory;
+        }
+
+        /// <summary>Reads an item; an element no factory knows gives null.</summary>
+        internal static ListItem FromXml(XmlNode node, CultureInfo culture)
+        {
+            ItemFactory factory;
+            lock (factories)
+                factories.TryGetValue(node.Name, out factory);
+            return factory?.Create(node, culture);
+        }
+
+        internal static void WriteXml(ListItem item, XmlWriter writer, CultureInfo culture)
+        {
+            writer.WriteStartElement(item.ElementName);
+            item.WriteContent(writer, culture);
+            writer.WriteEndElement();
+        }
+
+        protected abstract string ElementName { get; }
+
+        protected abstract void WriteContent(XmlWriter writer, CultureInfo culture);
+    }
+
+    /// <summary>Creates the items of one kind from their XML elements.</summary>
+    internal sealed class ItemFactory
+    {
+        internal ItemFactory(string elementName, Func<XmlNode, CultureInfo, ListItem> create)
+        {
+            ElementName = elementName;
+            Create = create;
+        }
+
+        internal string ElementName { get; }
+
+        internal Func<XmlNode, CultureInfo, ListItem> Create { get; }
+    }
+
+    /// <summary>A sensor of the workspace, by its key.</summary>
+    internal class SensorItem : ListItem
+    {
+        internal SensorItem(string key)
+        {
+            Key = key;
+        }
+
+        internal string Key { get; }
+
+        protected override string ElementName => nameof(SensorItem);
+
+        protected override void WriteContent(XmlWriter writer, CultureInfo culture) => writer.WriteString(Key);
+
+        internal static ItemFactory CreateFactory() => new ItemFactory(nameof(SensorItem), (node, culture) => new SensorItem(node.InnerText));
+    }
+}
+
+namespace ConnectionTypes
+{
+    /// <summary>A named group of workspace items.</summary>
+    internal class GroupItem : Logging.ListItem
+    {
+        internal GroupItem(string name)
+        {
+            Name = name;
+        }
+
+        internal string Name { get; }
+
+        protected override string ElementName => nameof(GroupItem);
+
+        protected override void WriteContent(System.Xml.XmlWriter writer, System.Globalization.CultureInfo culture) => writer.WriteString(Name);
+
+        internal static Logging.ItemFactory CreateFactory() => new Logging.ItemFactory(nameof(GroupItem), (node, culture) => new GroupItem(node.InnerText));
+    }
+}
+
+namespace Mapping
+{
+    /// <summary>A map of the workspace, by the key of the sensor it colours the route with.</summary>
+    internal class MapItem : Logging.ListItem
+    {
+        internal MapItem(string key)
+        {
+            Key = key;
+        }
+
+        internal string Key { get; }
+
+        protected override string ElementName => nameof(MapItem);
+
+        protected override void WriteContent(System.Xml.XmlWriter writer, System.Globalization.CultureInfo culture) => writer.WriteString(Key);
+
+        internal static Logging.ItemFactory CreateFactory() => new Logging.ItemFactory(nameof(MapItem), (node, culture) => new MapItem(node.InnerText));
+    }
+}

@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace __n4a64a107f0cb32536e5bce6c
+{
+    /// <summary>
+    /// A vehicle the app knows: its identification and the folder its data is kept in.
+    /// </summary>
+    internal class Vehicle2
+    {
+        private readonly string key;
+        private readonly string description;
+
+        internal Vehicle2(string key, string description)
+        {
+            this.key = key;
+            this.description = description;
+        }
+
+        /// <summary>The vehicle's key (its VIN where known).</summary>
+        internal string __ndf64216f3c6ce6bd94f87973() => key;
+
+        /// <summary>The name of the vehicle's data folder.</summary>
+        internal string __nc14f2043c985fc4b4c938ca6() => key;
+
+        /// <summary>The description shown to the user.</summary>
+        internal string __n676ed0bd9956ea0524d443d3() => description;
+    }
+
+    /// <summary>
+    /// The arguments of a finished scan: the message to show.
+    /// </summary>
+    internal class __nafd335e41d3bbca938bfd9e1 : EventArgs
+    {
+        private readonly string message;
+
+        internal __nafd335e41d3bbca938bfd9e1(string message)
+        {
+            this.message = message;
+        }
+
+        internal string __nb6ab33666ebe6081591b2ed2() => message;
+    }
+
+    /// <summary>
+    /// Keeps track of the vehicles and of the one in use, loads a vehicle's data when it is
+    /// selected, and scans the parameters it supports. Its events are handled by the subclass.
+    /// </summary>
+    internal abstract class __n879f954eda8169ee1e3e25f0
+    {
+        protected readonly ConnectionTypes.__n42628d1218bfd5b6c3630f97 __n6b80940134feac882f8e6779;
+        protected readonly __n4d7b3ef7300acf70c892d832.BillingService __ne5a8db0c2f1b198cb96b9aad;
+        private readonly List<Vehicle2> vehicles = new List<Vehicle2>();
+        private Vehicle2 current;
+        private bool loading;
+        private bool started;
+        private EventHandler completed;
+
+        protected __n879f954eda8169ee1e3e25f0(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context,
+            __n4d7b3ef7300acf70c892d832.__n7c2f2290b282a9630f38a244 storage,
+            ConnectionTypes.DistanceFormatter authentication,
+            __nafd335e41d3bbca938bfd9e1.__n25dfd29c09617dcc9852281c logger,
+            __n4d7b3ef7300acf70c892d832.BillingService preferences)
+        {
+            __n6b80940134feac882f8e6779 = context;
+            __ne5a8db0c2f1b198cb96b9aad = preferences;
+        }
+
+        /// <summary>Raised when the vehicle in use has been loaded.</summary>
+        internal event EventHandler Reset;
+
+        internal void AddCompletedHandler(EventHandler handler) => completed += handler;
+
+        /// <summary>Starts following the connection; the vehicle in use stays until one is selected.</summary>
+        internal void Start()
+        {
+            started = true;
+        }
+
+        internal bool IsStarted => started;
+
+        /// <summary>The vehicle in use, or null.</summary>
+        internal Vehicle2 __nce7e445306329e40294bef5d() => current;
+
+        internal Vehicle2 GetCurrentVehicle() => current;
+
+        internal Vehicle2 CurrentVehicle() => current;
+
+        internal Vehicle2 GetSelectedVehicle() => current;
+
+        internal Vehicle2 GetActiveVehicle() => current;
+
+        /// <summary>Makes the vehicle the one in use (null for none) and loads it.</summary>
+        internal void __n40c26a20c21be8f89ff9f57a(Vehicle2 vehicle, bool rescan)
+        {
+            if (vehicle != null && !vehicles.Contains(vehicle))
+                vehicles.Add(vehicle);
+            current = vehicle;
+            loading = vehicle != null;
+            __n2eb67e751903c434dfdad9cb(EventArgs.Empty);
+            loading = false;
+            __n2eb67e751903c434dfdad9cb(EventArgs.Empty);
+            Reset?.Invoke(this, EventArgs.Empty);
+            completed?.Invoke(this, EventArgs.Empty);
+            if (rescan)
+                __n79924edacc9816aed435a81a(EventArgs.Empty);
+        }
+
+        /// <summary>Whether a vehicle is being loaded.</summary>
+        protected bool __n95f21696d609aefdb79defac() => loading;
+
+        /// <summary>Scans every parameter of the vehicle in use again.</summary>
+        protected void __nbfaecdd352d31d0535a1655d(Action<ConnectionTypes.__na8d50ab84dc2b1c9e1d86fb9> progress, CancellationToken token)
+        {
+            __n6b80940134feac882f8e6779.ScanSupported(progress, token, true);
+        }
+
+        /// <summary>Scans the parameters of the vehicle in use not scanned yet.</summary>
+        protected void __nd0e61a8d3b0cdab224ebb5a5(Action<ConnectionTypes.__na8d50ab84dc2b1c9e1d86fb9> progress, CancellationToken token)
+        {
+            __n6b80940134feac882f8e6779.ScanSupported(progress, token, false);
+        }
+
+        protected abstract void HandleError(Exception exception);
+
+        /// <summary>Raised when a vehicle starts or ends loading.</summary>
+        protected abstract void __n2eb67e751903c434dfdad9cb(EventArgs args);
+
+        /// <summary>Raised when the vehicle in use may want its parameters scanned.</summary>
+        protected abstract void __n79924edacc9816aed435a81a(EventArgs args);
+
+        protected abstract void OnScanCompleted(__nafd335e41d3bbca938bfd9e1 args);
+
+        /// <summary>Raised when a vehicle's data cannot be read while its engine runs.</summary>
+        protected abstract void OnActivityStopped(EventArgs args);
+    }
+}
