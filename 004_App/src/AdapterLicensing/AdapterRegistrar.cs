@@ -51,7 +51,7 @@ namespace AdapterLicensing
                             FirmwareVersion = (string)StringTable.ReadText7134Len10(),
                             RegisteredAt = DateTime.Now
                         };
-                        DeviceDatabase.CreateDeviceFromRecord(AppBootstrap.DatabaseDirectory, record);
+                        DeviceDatabase.SaveDevice(AppBootstrap.DatabaseDirectory, record);
                         // Only disconnects explicitly after a new registration. Otherwise the
                         // connection is ended when the session is disposed.
                         session.Disconnect();

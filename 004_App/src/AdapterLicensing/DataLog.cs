@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using SQLite;
+using Schema;
 using WelmeBex;
 using Newtonsoft.Json;
 using App;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using SQLite;
+using Schema;
 using WelmeBex;
 using App;
 using Dialogs;

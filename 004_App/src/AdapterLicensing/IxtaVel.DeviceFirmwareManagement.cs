@@ -9,6 +9,7 @@ using SQLite;
 using App;
 using Dialogs;
 using Features;
+using Schema;
 
 namespace AdapterLicensing
 {
@@ -72,7 +73,7 @@ namespace AdapterLicensing
 			}
 		}
 
-		internal static DeviceRecord CreateDeviceFromRecord(string folder, IxtaVelAdapters.AdapterIdentity device)
+		internal static DeviceRecord CreateDeviceFromRecord(string folder, DeviceInformation device)
 		{
 			// Unidentified adapters return null and nothing is written.
 			if (device.IsIdentified())
@@ -149,7 +150,7 @@ namespace AdapterLicensing
 		private DateTime registeredAt;
 		private string manufacturer;
 
-		[WelmeBex.Preserve(Conditional = true)]
+		[SQLite.Preserve(Conditional = true)]
 		[SQLite.AutoIncrementAttribute]
 		[SQLite.PrimaryKeyAttribute]
 		[ColumnMapping(ColumnNames.ColumnName.Column01)]
@@ -160,7 +161,7 @@ namespace AdapterLicensing
 		}
 
 		[ColumnMapping(ColumnNames.ColumnName.Column02)]
-		[WelmeBex.Preserve(Conditional = true)]
+		[SQLite.Preserve(Conditional = true)]
 		public string Name
 		{
 			get { return name; }
@@ -168,14 +169,14 @@ namespace AdapterLicensing
 		}
 
 		[ColumnMapping(ColumnNames.ColumnName.Column03)]
-		[WelmeBex.Preserve(Conditional = true)]
+		[SQLite.Preserve(Conditional = true)]
 		public string ModelCode
 		{
 			get { return modelCode; }
 			set { modelCode = value; }
 		}
 
-		[WelmeBex.Preserve(Conditional = true)]
+		[SQLite.Preserve(Conditional = true)]
 		[ColumnMapping(ColumnNames.ColumnName.Column04)]
 		public string FirmwareVersion
 		{
@@ -183,7 +184,7 @@ namespace AdapterLicensing
 			set { firmwareVersion = value; }
 		}
 
-		[WelmeBex.Preserve(Conditional = true)]
+		[SQLite.Preserve(Conditional = true)]
 		[SQLite.UniqueAttribute()]
 		[ColumnMapping(ColumnNames.ColumnName.Column05)]
 		public string SerialNumber
@@ -192,7 +193,7 @@ namespace AdapterLicensing
 			set { serialNumber = value; }
 		}
 
-		[WelmeBex.Preserve(Conditional = true)]
+		[SQLite.Preserve(Conditional = true)]
 		[ColumnMapping(ColumnNames.ColumnName.Column06)]
 		public DateTime RegisteredAt
 		{
@@ -200,7 +201,7 @@ namespace AdapterLicensing
 			set { registeredAt = value; }
 		}
 
-		[WelmeBex.Preserve(Conditional = true)]
+		[SQLite.Preserve(Conditional = true)]
 		[ColumnMapping(ColumnNames.ColumnName.Column07)]
 		public string Manufacturer
 		{
@@ -317,7 +318,7 @@ namespace AdapterLicensing
 				}
 				catch (Exception ex) 
 				{
-					AppBootstrap.ErrorReporter.ReportException(ex, StringTable.CorruptCatalogMessage());
+					AppBootstrap.ErrorReporter.LogExceptionWithContext(ex, StringTable.CorruptCatalogMessage());
 					// A catalog that fails to parse is deleted and an empty list returned, so the
 					// next manifest refresh can replace it.
 					File.Delete(file);
@@ -339,7 +340,7 @@ namespace AdapterLicensing
 			}
 			catch (Exception ex)
 			{
-				AppBootstrap.ErrorReporter.ReportException(ex, StringTable.InvalidManifestMessage());
+				AppBootstrap.ErrorReporter.LogExceptionWithContext(ex, StringTable.InvalidManifestMessage());
 				return false;
 			}
 		}
@@ -374,7 +375,7 @@ namespace AdapterLicensing
 				}
 				catch (Exception ex) 
 				{
-					AppBootstrap.ErrorReporter.ReportException(ex, StringTable.RefreshDevicesError());
+					AppBootstrap.ErrorReporter.LogExceptionWithContext(ex, StringTable.RefreshDevicesError());
 				}
 			}
 		}
@@ -430,7 +431,7 @@ namespace AdapterLicensing
 					}
 					catch (Exception ex)
 					{
-						AppBootstrap.ErrorReporter.ReportException(ex, StringTable.DownloadErrorLog());
+						AppBootstrap.ErrorReporter.LogExceptionWithContext(ex, StringTable.DownloadErrorLog());
 
 						// Every failure, the checksum one included, reaches the caller as this
 						// single download error.
@@ -467,7 +468,7 @@ namespace AdapterLicensing
 			}
 			catch (Exception ex)
 			{
-				AppBootstrap.ErrorReporter.LogMessage(StringTable.DeviceListErrorPrefix() + ex.Message);
+				AppBootstrap.ErrorReporter.LogInfo(StringTable.DeviceListErrorPrefix() + ex.Message);
 			}
 
 			if (success)
@@ -484,7 +485,7 @@ namespace AdapterLicensing
 					}
 					catch (Exception ex)
 					{
-						AppBootstrap.ErrorReporter.LogMessage(StringTable.ManifestSyncErrorPrefix() + ex.Message);
+						AppBootstrap.ErrorReporter.LogInfo(StringTable.ManifestSyncErrorPrefix() + ex.Message);
 					}
 				}
 			}

@@ -14,7 +14,7 @@ namespace AdapterLicensing
     /// Licenses vehicle add-ons to adapters whose serial number begins with an allowed product
     /// code, and downloads licensed feature files.
     /// </summary>
-    internal class LicenseManager : global::d.b, global::d.B, __nafd335e41d3bbca938bfd9e1.ILicenseStatusProvider, AddOnStore.O, AddOnStore.IFeatureDownloader
+    internal class LicenseManager : global::d.b, global::d.B, __nafd335e41d3bbca938bfd9e1.ILicenseStatusProvider, AddOnStore.ILicensingProvider
     {
         #region // Fields
         static readonly HashSet<string> AllowedProductCodes = new HashSet<string>
@@ -101,7 +101,7 @@ namespace AdapterLicensing
             var formattedLicenseServerAddress = String.Format(LicenseBaseUrl, featureIdentifier);
             var apiCommand = $"{StringTable.eux()}{frn}{StringTable.euy()}{tid}";
             var requestUri = new Uri($"{formattedLicenseServerAddress}{apiCommand}");
-            return AddOnStore.DownloadFactory.dy(featureIdentifier, localFileDirectory, requestUri, progressPercentageUpdater, downloadComplete, null);
+            return AddOnStore.DownloadFactory.DownloadFile(featureIdentifier, localFileDirectory, requestUri, progressPercentageUpdater, downloadComplete, null);
         }
         #endregion Download Implementation Methods
 
@@ -150,7 +150,7 @@ namespace AdapterLicensing
         {
             // This reads a different device source than the registered-adapter checks, matching
             // its serial number rather than the adapter name.
-            return DeviceDatabase.nG(AppBootstrap.DatabaseDirectory).Any(b => !DoesAdapterSerialNumberAllowLicensing(b.SerialNumber));
+            return DeviceDatabase.LimitLogFiles(AppBootstrap.DatabaseDirectory).Any(b => !DoesAdapterSerialNumberAllowLicensing(b.SerialNumber));
         }
 
         public bool AnyNonEligibleRegisteredAdapters()
@@ -169,7 +169,7 @@ namespace AdapterLicensing
             if (licenses.Count > 0)
             {
                 __nafd335e41d3bbca938bfd9e1.LicenseStatus validationResponse = new __nafd335e41d3bbca938bfd9e1.LicenseStatus();
-                validationResponse.__nf56d68e43125c1066db45325(true); // make sure we say we have some valid license
+                validationResponse.SetValid(true); // make sure we say we have some valid license
                 // A valid status carries a filter so the license only applies to adapters whose
                 // serial number is in this list.
                 validationResponse.__nfbc6fb3d33967385d2eedf89(new SerialNumberFilter(new HashSet<string>(licenses)));
@@ -178,7 +178,7 @@ namespace AdapterLicensing
             }
 
             var response = new __nafd335e41d3bbca938bfd9e1.LicenseStatus();
-            response.__nf56d68e43125c1066db45325(false);
+            response.SetValid(false);
 
             return response;
         }
@@ -206,7 +206,7 @@ namespace AdapterLicensing
                 {
                     string featureIdentifier = AddOnStore.h.bv(vehicleYear);
                     var validationResponse = AppBootstrap.Collectors.GetLicenseStatus(featureIdentifier);
-                    if (validationResponse != null && validationResponse.__na54938d7f4161098f0c3961f())
+                    if (validationResponse != null && validationResponse.IsValid())
                     {
                         vehicleIsFto = false;
                     }
@@ -215,7 +215,7 @@ namespace AdapterLicensing
                 {
                     string featureIdentifier = AddOnStore.H.bv(vehicleYear);
                     var validationResponse = AppBootstrap.Collectors.GetLicenseStatus(featureIdentifier);
-                    if (validationResponse != null && validationResponse.__na54938d7f4161098f0c3961f())
+                    if (validationResponse != null && validationResponse.IsValid())
                     {
                         vehicleIsScion = false;
                     }
@@ -224,7 +224,7 @@ namespace AdapterLicensing
                 {
                     string featureIdentifier = AddOnStore.i.bv(vehicleYear);
                     var validationResponse = AppBootstrap.Collectors.GetLicenseStatus(featureIdentifier);
-                    if (validationResponse != null && validationResponse.__na54938d7f4161098f0c3961f())
+                    if (validationResponse != null && validationResponse.IsValid())
                     {
                         vehicleIsSubaru = false;
                     }
@@ -251,11 +251,11 @@ namespace AdapterLicensing
 
             public bool IsSerialAllowed(ConnectionTypes.__n42628d1218bfd5b6c3630f97 license)
             {
-                IxtaVelAdapters.r mainAttrib = license.__n6575dbc7b42ca7a733d65bc1();
+                DeviceInformation mainAttrib = license.__n6575dbc7b42ca7a733d65bc1();
 
                 // A missing or unset serial number never matches, so an adapter without one is not
                 // covered by the license.
-                return mainAttrib.__n4db658b46c639b1b2d6aa675() && mainAttrib.__n7e9addfc89f89c9f822a22ba() != null && allowedSerialNumbers.Contains(mainAttrib.__n7e9addfc89f89c9f822a22ba());
+                return mainAttrib.__n4db658b46c639b1b2d6aa675() && mainAttrib.GetSerialNumber() != null && allowedSerialNumbers.Contains(mainAttrib.GetSerialNumber());
             }
 
             public string FeatureNameKey => (string)StringTable.ReadText35628Len148();

@@ -60,7 +60,7 @@ namespace AddOnStore
 			get { return _isSubscription; }
 		}
 		internal bool IsPurchased {
-			get { return BillingContext.Instance.IsProductPurchased(ProductId); }
+			get { return BillingContext.Current.IsProductPurchased(ProductId); }
 		}
 		/// <summary>
 		/// Restorable means the store lists the product and the constructor flag marks it owned,
@@ -90,7 +90,7 @@ namespace AddOnStore
 		internal bool IsSignatureValid {
 			// The check stops early, so VerifySignature is only called for an owned, purchased
 			// product with a non-empty signature.
-			get { return IsOwned && IsPurchased && !string.IsNullOrEmpty(Signature) && BillingContext.Instance.VerifySignature(ProductId, Signature); }
+			get { return IsOwned && IsPurchased && !string.IsNullOrEmpty(Signature) && BillingContext.Current.VerifySignature(ProductId, Signature); }
 		}
 		internal bool IsBillingAvailable {
 			get { return AppBootstrap.Index.ContainsProduct(ProductId); }

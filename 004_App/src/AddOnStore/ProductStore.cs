@@ -1476,7 +1476,7 @@ namespace AddOnStore
         public LicenseStatus GetLicenseStatus(string productIdentifier)
         {
             var status = new LicenseStatus();
-            status.__nf56d68e43125c1066db45325(HasPurchase(productIdentifier));
+            status.SetValid(HasPurchase(productIdentifier));
             return status;
         }
 
@@ -1908,7 +1908,7 @@ namespace AddOnStore
         private List<global::b.BillingPurchase> GetUnverifiedPurchases(Dictionary<string, PurchaseRecord> persistedProducts, Dictionary<string, VerifiedPurchase> persisted)
         {
             var needsUpdate = from persistedProduct in persistedProducts
-                              where !persisted.TryGetValue(persistedProduct.Key, out VerifiedPurchase p) || p.IsVerificationCurrent
+                              where !persisted.TryGetValue(persistedProduct.Key, out VerifiedPurchase p) || !p.IsVerificationCurrent
                               select CreateBillingPurchase(persistedProduct);
 
             return needsUpdate.ToList();

@@ -1,13 +1,14 @@
 using System;
 using WelmeBex;
 using SQLite;
+using Schema;
 
 namespace AddOnStore
 {
 	/// <summary>
 	/// A database model that represents a purchase model.
 	/// </summary>
-	[TableName(SchemaNames.ColumnKey.Column0)]
+	[TableName(ColumnNames.ColumnKind.Value0)]
 	class VerifiedPurchase
 	{
 		int _id;
@@ -24,13 +25,13 @@ namespace AddOnStore
 		/// them only through reflection.
 		/// </summary>
 		[Preserve(Conditional = true)]
-		[PrimaryKey, AutoIncrement, ColumnName(SchemaNames.ColumnKey.Column1)]
+		[PrimaryKey, AutoIncrement, ColumnName(ColumnNames.ColumnKind.Value1)]
 		public int Id {
 			get { return _id; }
 			set { _id = value; }
 		}
 
-		[ColumnName(SchemaNames.ColumnKey.Column2), Preserve(Conditional = true)]
+		[ColumnName(ColumnNames.ColumnKind.Value2), Preserve(Conditional = true)]
 		public string ProductIdentifier {
 			get { return _productIdentifier; }
 			set { _productIdentifier = value; }
@@ -40,37 +41,37 @@ namespace AddOnStore
 		/// A Unique constraint on the token means inserting the same purchase twice fails instead
 		/// of duplicating the row.
 		/// </summary>
-		[ColumnName(SchemaNames.ColumnKey.Column3), Preserve(Conditional = true), Unique]
+		[ColumnName(ColumnNames.ColumnKind.Value3), Preserve(Conditional = true), Unique]
 		public string PurchaseToken {
 			get { return _purchaseToken; }
 			set { _purchaseToken = value; }
 		}
 
-		[ColumnName(SchemaNames.ColumnKey.Column4), Preserve(Conditional = true)]
+		[ColumnName(ColumnNames.ColumnKind.Value4), Preserve(Conditional = true)]
 		public string PackageName {
 			get { return _packageName; }
 			set { _packageName = value; }
 		}
 
-		[Preserve(Conditional = true), ColumnName(SchemaNames.ColumnKey.Column5)]
+		[Preserve(Conditional = true), ColumnName(ColumnNames.ColumnKind.Value5)]
 		public bool IsValid {
 			get { return _isValid; }
 			set { _isValid = value; }
 		}
 
-		[Preserve(Conditional = true), ColumnName(SchemaNames.ColumnKey.Column6)]
+		[Preserve(Conditional = true), ColumnName(ColumnNames.ColumnKind.Value6)]
 		public DateTime FirstVerifiedDate {
 			get { return _firstVerifiedDate; }
 			set { _firstVerifiedDate = value; }
 		}
 
-		[ColumnName(SchemaNames.ColumnKey.Column7), Preserve(Conditional = true)]
+		[ColumnName(ColumnNames.ColumnKind.Value7), Preserve(Conditional = true)]
 		public DateTime LastVerifiedDate {
 			get { return _lastVerifiedDate; }
 			set { _lastVerifiedDate = value; }
 		}
 
-		[ColumnName(SchemaNames.ColumnKey.Column8), Preserve(Conditional = true)]
+		[ColumnName(ColumnNames.ColumnKind.Value8), Preserve(Conditional = true)]
 		public int VerifyFailedCounter {
 			get { return _verifyFailedCounter; }
 			set { _verifyFailedCounter = value; }
