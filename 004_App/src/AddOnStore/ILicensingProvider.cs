@@ -26,7 +26,7 @@ namespace AddOnStore
 	{
 		internal static string GetCurrent()
 		{
-			Android.Content.Context context = Android.App.Application.Context;
+			Android.Content.Context context = WelmeBex.Mobile.Applications.StaticApplication.cZb;
 			return context.PackageManager.GetInstallerPackageName(context.PackageName);
 		}
 	}
