@@ -1,5 +1,6 @@
 #region Using Directives
 
+using __n4a64a107f0cb32536e5bce6c;
 
 #endregion Using Directives
 

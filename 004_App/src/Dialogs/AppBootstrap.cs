@@ -14,6 +14,10 @@ using Protocol;
 using Sensors;
 using Sync;
 using Trips;
+using TripTracking;
+using Logging;
+using __n4a64a107f0cb32536e5bce6c;
+using __nab897fbdedfa502b2d839b6a;
 
 namespace Dialogs
 {
@@ -331,7 +335,7 @@ namespace Dialogs
       Tracker = new LocationSettings();
       Logger = new LogWriter(appDataFolder);
       // Logging settings are pointed at the config file under the data folder.
-      Config.LoggingSection.SetConfigFile(ConfigFile);
+      Config.LoggingSection.LoadConfig(ConfigFile);
 
       string colorsDirectory = Path.Combine(appDataFolder, StringTable.ColorsFolderText());
 

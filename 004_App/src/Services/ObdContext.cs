@@ -10,12 +10,17 @@ namespace ConnectionTypes
     internal class __n42628d1218bfd5b6c3630f97
     {
         private readonly UnitSettings unitSettings = new UnitSettings();
-        private readonly SessionSettings settings = new SessionSettings();
+        private readonly SessionSettings settings;
         private readonly Account account = new Account();
         private ConnectionMode connectionMode;
 
+        internal __n42628d1218bfd5b6c3630f97()
+        {
+            settings = new SessionSettings(unitSettings);
+        }
+
         /// <summary>The id the app is known by to its servers.</summary>
-        internal string ApplicationID => "ObdContext";
+        internal string ApplicationID => Dialogs.AppBootstrap.AppKey;
 
         internal void SetConnectionMode(ConnectionMode mode) => connectionMode = mode;
 
@@ -55,16 +60,25 @@ namespace ConnectionTypes
     /// <summary>The unit system values are shown in.</summary>
     internal class UnitSettings
     {
-        private App.Sampling.UnitSystem unitSystem;
+        private Core.UnitSystem unitSystem = Core.UnitSystem.Primary;
 
-        internal void SetUnitSystem(App.Sampling.UnitSystem value) => unitSystem = value;
+        internal void SetUnitSystem(Core.UnitSystem value) => unitSystem = value;
 
-        internal App.Sampling.UnitSystem GetUnitSystem() => unitSystem;
+        internal Core.UnitSystem GetUnitSystem() => unitSystem;
     }
 
     /// <summary>The options the session runs with.</summary>
     internal class SessionSettings
     {
+        private readonly UnitSettings units;
+
+        internal SessionSettings(UnitSettings units)
+        {
+            this.units = units;
+        }
+
+        internal Core.UnitSystem GetUnitSystem() => units.GetUnitSystem();
+
         internal bool GeneralOption { get; private set; }
         internal bool ConnectionOption { get; private set; }
         internal bool DisplayOption { get; private set; }

@@ -60,7 +60,7 @@ namespace __n4a64a107f0cb32536e5bce6c
         protected __n879f954eda8169ee1e3e25f0(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context,
             __n4d7b3ef7300acf70c892d832.__n7c2f2290b282a9630f38a244 storage,
             ConnectionTypes.DistanceFormatter authentication,
-            __nafd335e41d3bbca938bfd9e1.__n25dfd29c09617dcc9852281c logger,
+            global::__nafd335e41d3bbca938bfd9e1.__n25dfd29c09617dcc9852281c logger,
             __n4d7b3ef7300acf70c892d832.BillingService preferences)
         {
             __n6b80940134feac882f8e6779 = context;

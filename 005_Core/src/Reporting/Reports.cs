@@ -62,6 +62,8 @@ namespace Reporting
 	{
 		private readonly Exception _exception;
 
+		public Exception GetException() => _exception;
+
 		public ErrorEventArgs(Exception exception)
 		{
 			_exception = exception;

@@ -5,7 +5,7 @@ using System.IO;
 
 namespace App.Location
 {
-  internal class ConfigFileStore : y
+  internal partial class ConfigFileStore : y
   {
     private static readonly string ConfigTypeKey;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using Android.Content;
 using Android.OS;
 using Dialogs;
+using WelmeBex.Services;
 
 namespace App.Location
 {

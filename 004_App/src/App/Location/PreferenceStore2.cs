@@ -12,7 +12,7 @@ namespace App.Location
     /// <summary>
     /// Groups the preference sections, all backed by the same default shared preferences.
     /// </summary>
-    class PreferenceStore2
+    partial class PreferenceStore2
     {
         readonly PreferenceStore general;
         readonly ConnectionPreferences connection;

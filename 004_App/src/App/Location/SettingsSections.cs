@@ -43,6 +43,29 @@ namespace App.Location
       set { this.jv(TripContinuationTimeKey, (int)value); }
     }
 
+    internal string Identity
+    {
+      get { return this.jT(nameof(Identity), string.Empty); }
+      set
+      {
+        if (value != this.Identity)
+        {
+          this.ju(nameof(Identity), value);
+          this.IdentityChanged?.Invoke(this, new IdentityChangedEventArgs(value));
+        }
+      }
+    }
+
+    /// <summary>Raised when the user's identity for the servers changes.</summary>
+    internal event System.EventHandler<IdentityChangedEventArgs> IdentityChanged;
+
+    /// <summary>Whether errors of the servers are kept from the user.</summary>
+    internal bool IsSilent
+    {
+      get { return this.jV(nameof(IsSilent), false); }
+      set { this.jw(nameof(IsSilent), value); }
+    }
+
     internal bool ConnectionOption
     {
       get { return this.jV(ConnectionOptionKey, false); }
@@ -66,13 +89,56 @@ namespace App.Location
   /// </summary>
   internal class DevicePreferences : y
   {
+    internal static readonly string LoggingModeKey = nameof(LoggingMode);
+    internal static readonly string LoggingControlKey = nameof(LoggingControl);
+    internal static readonly string LoggingIntervalKey = nameof(LoggingInterval);
+    internal static readonly string LoggingEnabledKey = nameof(IsEnabled);
+
     internal DevicePreferences(ISharedPreferences preferences) : base(preferences)
     {
     }
 
+    internal bool IsEnabled
+    {
+      get { return this.jV(LoggingEnabledKey, false); }
+      set { this.jw(LoggingEnabledKey, value); }
+    }
+
+    /// <summary>Which values are logged.</summary>
+    internal Protocol.ItemCollection LoggingMode
+    {
+      get { return (Protocol.ItemCollection)this.jU(LoggingModeKey, 0); }
+      set { this.jv(LoggingModeKey, (int)value); }
+    }
+
+    /// <summary>Whether logging starts by itself or by hand.</summary>
+    internal Protocol.LogKind LoggingControl
+    {
+      get { return (Protocol.LogKind)this.jU(LoggingControlKey, 0); }
+      set { this.jv(LoggingControlKey, (int)value); }
+    }
+
+    internal Protocol.LoggingInterval LoggingInterval
+    {
+      get { return (Protocol.LoggingInterval)this.jU(LoggingIntervalKey, (int)Protocol.LoggingInterval.Second); }
+      set { this.jv(LoggingIntervalKey, (int)value); }
+    }
+
+    internal Protocol.ItemCollection Items => LoggingMode;
+
+    internal Protocol.LogKind Kind => LoggingControl;
+
+    internal Protocol.LoggingInterval Level => LoggingInterval;
+
     internal IList<x> BuildItems()
     {
-      return new List<x>();
+      return new List<x>
+      {
+        new V(LoggingEnabledKey, () => this.IsEnabled, value => this.IsEnabled = value),
+        new w<Protocol.ItemCollection>(LoggingModeKey, () => this.LoggingMode, value => this.LoggingMode = value),
+        new w<Protocol.LogKind>(LoggingControlKey, () => this.LoggingControl, value => this.LoggingControl = value),
+        new w<Protocol.LoggingInterval>(LoggingIntervalKey, () => this.LoggingInterval, value => this.LoggingInterval = value),
+      };
     }
   }
 
@@ -84,5 +150,18 @@ namespace App.Location
     internal AdvancedPreferences(ISharedPreferences preferences) : base(preferences)
     {
     }
+  }
+}
+
+namespace App.Location
+{
+  internal class IdentityChangedEventArgs : System.EventArgs
+  {
+    internal IdentityChangedEventArgs(string identity)
+    {
+      Identity = identity;
+    }
+
+    internal string Identity { get; }
   }
 }

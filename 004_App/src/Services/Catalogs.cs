@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ErrorEventArgs = Reporting.ErrorEventArgs;
+
+namespace Mapping
+{
+    /// <summary>The kinds of map the workspace offers.</summary>
+    internal static class MapCatalog
+    {
+        internal static void RegisterDefaults()
+        {
+        }
+    }
+}
+
+namespace Trips
+{
+    /// <summary>The figures a trip is summed up by.</summary>
+    internal static class TripCatalog
+    {
+        internal static void RegisterDefaults()
+        {
+        }
+    }
+
+    /// <summary>Statistics of the values read, for export.</summary>
+    internal class DataExporter
+    {
+        internal DataExporter(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, Sensors.SessionManager session)
+        {
+        }
+    }
+}
+
+namespace TripTracking
+{
+    /// <summary>How long a stop may last for the trip to go on after it.</summary>
+    internal enum ContinuationTime
+    {
+        None = 0,
+        OneMinute = 1,
+        FiveMinutes = 5,
+        FifteenMinutes = 15,
+        ThirtyMinutes = 30,
+        OneHour = 60
+    }
+
+    /// <summary>Follows the trips the vehicle makes.</summary>
+    internal static class TripMonitor
+    {
+        private static ContinuationTime continuationTime;
+        private static string databaseDirectory;
+        private static EventHandler<ErrorEventArgs> failureHandlers;
+
+        internal static void Initialize(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, Sensors.SessionManager session, ConnectionTypes.DistanceFormatter sync, Location2.LocationSettings tracker, Dialogs.VehicleCache engine)
+        {
+        }
+
+        internal static void SetContinuationTime(ContinuationTime value) => continuationTime = value;
+
+        internal static void SetDatabaseDirectory(string value) => databaseDirectory = value;
+
+        internal static void AddFailureHandler(EventHandler<ErrorEventArgs> handler) => failureHandlers += handler;
+    }
+}
+
+namespace Location2
+{
+    /// <summary>The dashboards and other places of the workspace, kept in the data folder.</summary>
+    internal class LocationStore
+    {
+        private readonly string dataFolder;
+
+        internal LocationStore(string dataFolder, string databaseDirectory, Dialogs.VehicleCache engine, App.Location.ErrorReporter reporter)
+        {
+            this.dataFolder = dataFolder;
+        }
+
+        internal void Initialize()
+        {
+        }
+    }
+
+    /// <summary>Whether and how the phone's location is followed.</summary>
+    internal class LocationSettings
+    {
+    }
+}
+
+namespace Sync
+{
+    /// <summary>Synchronizes the data with the user's cloud storage, when signed in.</summary>
+    internal static class SyncManager
+    {
+        internal static void Initialize()
+        {
+        }
+    }
+}
+
+namespace Sensors
+{
+    /// <summary>The sensors the user defined, kept in the database folder.</summary>
+    internal static class SensorCatalog
+    {
+        internal static void Load(string directory)
+        {
+        }
+    }
+}
+
+namespace App.Location
+{
+    /// <summary>The colour sets of the gauges, kept in a folder.</summary>
+    internal static class ColorCatalog
+    {
+        private static string directory;
+
+        internal static void Initialize(string value) => directory = value;
+    }
+}
+
+namespace __n4a64a107f0cb32536e5bce6c
+{
+    /// <summary>The vehicle makes and models the app knows.</summary>
+    internal class DescriptorService
+    {
+        private static readonly DescriptorService instance = new DescriptorService();
+        private string dataFolder;
+
+        internal static DescriptorService GetInstance() => instance;
+
+        internal void Initialize(string value) => dataFolder = value;
+    }
+
+    /// <summary>The parameter definitions of each vehicle.</summary>
+    internal static class DescriptorCatalog
+    {
+        private static string directory;
+
+        internal static void Initialize(string value) => directory = value;
+
+        /// <summary>Forgets the definitions of the vehicle.</summary>
+        internal static void __n3f59c9fcbc6fa168b9e4f7c7(Vehicle2 vehicle)
+        {
+        }
+    }
+}
+
+namespace __nab897fbdedfa502b2d839b6a
+{
+    /// <summary>The names of the data log files.</summary>
+    internal static class LogFileName
+    {
+        private static string directory;
+
+        internal static void Load(string value) => directory = value;
+
+        /// <summary>Forgets the log names of the vehicle key.</summary>
+        internal static void __n2169a4a162e4f9b724d8abb3(string key)
+        {
+        }
+    }
+
+    /// <summary>The trips of each vehicle.</summary>
+    internal static class __nc555eab45d08845ae9f10d45
+    {
+        /// <summary>Forgets the trips of the vehicle.</summary>
+        internal static void __n2169a4a162e4f9b724d8abb3(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace Dialogs
+{
+    /// <summary>How errors and dates are written for the user.</summary>
+    internal static class DisplayText
+    {
+        /// <summary>The message of the exception, or of its innermost cause when it has none.</summary>
+        internal static string ToDisplayMessage(this Exception exception)
+        {
+            while (string.IsNullOrEmpty(exception.Message) && exception.InnerException != null)
+                exception = exception.InnerException;
+            return exception.Message;
+        }
+
+        internal static string ToDisplayString(this DateTime date) => date.ToString("d");
+    }
+}

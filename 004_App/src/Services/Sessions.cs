@@ -1,0 +1,70 @@
+using System;
+using System.Globalization;
+using ErrorEventArgs = Reporting.ErrorEventArgs;
+using WelmeBex.Services;
+
+namespace __n4d7b3ef7300acf70c892d832
+{
+    /// <summary>The store of the values a session reads; SessionManager is the one kind.</summary>
+    internal abstract class __n7c2f2290b282a9630f38a244
+    {
+    }
+}
+
+namespace Sensors
+{
+    /// <summary>
+    /// The session that reads values from the vehicle for the screens that show them.
+    /// </summary>
+    internal class SessionManager : __n4d7b3ef7300acf70c892d832.__n7c2f2290b282a9630f38a244
+    {
+        private static bool sharedMode;
+        private readonly ConnectionTypes.__n42628d1218bfd5b6c3630f97 context;
+        private bool sessionMode;
+        private CultureInfo culture;
+        private EventHandler<ErrorEventArgs> errorHandlers;
+
+        internal SessionManager(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, WelmeBexWCFServiceClient client, bool sessionMode)
+        {
+            this.context = context;
+            this.sessionMode = sessionMode;
+        }
+
+        internal static bool SharedMode => sharedMode;
+
+        /// <summary>Whether the screens share one set of requested values.</summary>
+        internal static void SetSharedMode(bool value) => sharedMode = value;
+
+        internal void SetSessionMode(bool value) => sessionMode = value;
+
+        internal void SetCulture(CultureInfo value) => culture = value;
+
+        internal void AddErrorHandler(EventHandler<ErrorEventArgs> handler) => errorHandlers += handler;
+
+        protected void OnError(Exception exception) => errorHandlers?.Invoke(this, new ErrorEventArgs(exception));
+
+        /// <summary>Stops every reading screens asked for.</summary>
+        internal void StopAllActivities()
+        {
+        }
+
+        internal void Stop() => StopAllActivities();
+    }
+}
+
+namespace ConnectionTypes
+{
+    /// <summary>
+    /// Turns the distances and fuel the session reads into trip figures.
+    /// </summary>
+    internal class DistanceFormatter
+    {
+        private EventHandler<ErrorEventArgs> failureHandlers;
+
+        internal DistanceFormatter(Sensors.SessionManager session, __n42628d1218bfd5b6c3630f97 context)
+        {
+        }
+
+        internal void AddFailureHandler(EventHandler<ErrorEventArgs> handler) => failureHandlers += handler;
+    }
+}

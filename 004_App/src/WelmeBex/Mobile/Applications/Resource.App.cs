@@ -1,0 +1,61 @@
+[assembly: Android.Runtime.ResourceDesigner("WelmeBex.Mobile.Applications.Resource", IsApplication = true)]
+
+namespace WelmeBex.Mobile.Applications
+{
+    public partial class Resource
+    {
+        public partial class Layout
+        {
+            public const int activity_main = 2131427300;
+            public const int tabbed_activity = 2131427499;
+            public const int menu_buttons = 2131427438;
+            public const int dialog_message = 2131427357;
+            public const int dialog_yesno_fixedWidth = 2131427301;
+            public const int dialog_yesno_checkbox_fixedWidth = 2131427302;
+            public const int dialog_unsupported_tool = 2131427585;
+            public const int progress_detailed = 2131427555;
+            public const int progress_simple = 2131427556;
+        }
+
+        public partial class Id
+        {
+            public const int menuPager = 2131230700;
+            public const int menuPages = 2131230701;
+            public const int tabbed_activity_tabs = 2131230980;
+            public const int tabbed_activity_pager = 2131230982;
+            public const int menu_button1 = 2131230910;
+            public const int menu_button2 = 2131230911;
+            public const int menu_button3 = 2131230912;
+            public const int menu_button4 = 2131230913;
+            public const int menu_button5 = 2131230914;
+            public const int menu_button6 = 2131230915;
+            public const int dialog_message_text = 2131230729;
+            public const int message = 2131230702;
+            public const int checkbox = 2131230703;
+            public const int unsupported_tool_message = 2131231344;
+            public const int unsupported_tool_checkbox = 2131231345;
+            public const int progress_bar = 2131231102;
+            public const int progress_message = 2131231723;
+            public const int progress_percent = 2131231104;
+            public const int progress_percent_of = 2131231103;
+        }
+
+        public partial class Drawable
+        {
+            public const int menu_settings = 2131165502;
+            public const int menu_diagnostics = 2131165357;
+            public const int menu_dashboard = 2131165346;
+            public const int menu_maps = 2131165418;
+            public const int menu_monitors = 2131165429;
+            public const int menu_logs = 2131165407;
+            public const int menu_performance = 2131165485;
+            public const int notification_icon = 2131165531;
+        }
+
+        public partial class String
+        {
+            public const int app_name = 2131820700;
+            public const int ok = 2131820754;
+        }
+    }
+}
