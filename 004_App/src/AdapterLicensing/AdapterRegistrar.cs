@@ -20,7 +20,7 @@ namespace AdapterLicensing
         internal static bool RegisterCurrentAdapter()
         {
             ConnectionMode mode = AppBootstrap.Preferences2.Current.Mode;
-            Endpoint endpoint = AppBootstrap.ConnectionService.GetEndpoint(mode);
+            Core.ConnectionSettings endpoint = AppBootstrap.ConnectionService.GetEndpoint(mode);
             // Discovery only runs when no endpoint is configured, the mode is Wi-Fi, and the
             // adapter type is the Wi-Fi model. In every other case a null endpoint is passed on to
             // the session as it is.
@@ -31,7 +31,7 @@ namespace AdapterLicensing
             return Register(mode, endpoint);
         }
 
-        private static bool Register(ConnectionMode mode, Endpoint endpoint)
+        private static bool Register(ConnectionMode mode, Core.ConnectionSettings endpoint)
         {
             // Disposing the session also runs after a failed connect or an exception.
             using (AdapterSession session = new AdapterSession(null, null))
@@ -65,7 +65,7 @@ namespace AdapterLicensing
         private static IpEndpoint DiscoverWifiEndpoint()
         {
             // The default endpoint is returned if discovery finds nothing, times out, or throws.
-            IpEndpoint endpoint = IpEndpoint.CreateDefault();
+            IpEndpoint endpoint = IpEndpoint.__n2e8f6c832179130dcb9c9ee0();
             try
             {
                 // Blocks the calling thread for up to 30000 ms, which is 30 s, while waiting for

@@ -56,7 +56,7 @@ namespace Dialogs
         /// blocking state check is true. Returns true once the attempt has been handed off; results
         /// arrive only through the two callbacks.
         /// </summary>
-        internal bool TryConnect(Action<ConnectionTypes.__nc9a37475c2dea1332ba5201c> onInterfaceConnectionResult, Action<ConnectionTypes.__nc9a37475c2dea1332ba5201c> onVehicleConnectionResult)
+        internal bool TryConnect(Action<ConnectionTypes.ConnectionTestResult> onInterfaceConnectionResult, Action<ConnectionTypes.ConnectionTestResult> onVehicleConnectionResult)
         {
             if (!isConnecting && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && !AppBootstrap.Engine.__n9df2764e0cd871ec78724325())
             {
@@ -64,7 +64,7 @@ namespace Dialogs
                 try
                 {
                     ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.cZa.cZA;
-                    ConnectionTypes.__ndf64216f3c6ce6bd94f87973 connectionSettings = AppBootstrap.Preferences.CreateConnectionSettings(mode);
+                    Core.ConnectionSettings connectionSettings = AppBootstrap.Preferences.CreateConnectionSettings(mode);
                     AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n5e616377e56927715466704e(mode);
                     // CreateConnectionSettings returns null for this Wi-Fi product, so its
                     // settings must come from network discovery before the interface connection
@@ -73,7 +73,7 @@ namespace Dialogs
                     {
                         // Discovery runs asynchronously with a 30000 ms limit. The continuation
                         // replaces the null settings with the discovered result.
-                        ConnectionTypes.__nb8ce192fec479e51b95a7466.__nc3d36b7581c1b5a453e27f91(30000).ContinueWith(task =>
+                        AdapterProtocol.AdapterDiscovery.DiscoverAsync(30000).ContinueWith(task =>
                         {
                             try
                             {
@@ -88,7 +88,7 @@ namespace Dialogs
                                 isConnecting = false;
                                 if (onInterfaceConnectionResult != null)
                                 {
-                                    var result = new ConnectionTypes.__nc9a37475c2dea1332ba5201c();
+                                    var result = new ConnectionTypes.ConnectionTestResult();
                                     result.__n19178d20c198db3920cfcb76(ex);
                                     onInterfaceConnectionResult(result);
                                 }
@@ -111,7 +111,7 @@ namespace Dialogs
             return false;
         }
 
-        private void StartInterfaceConnection(ConnectionTypes.__ndf64216f3c6ce6bd94f87973 connectionSettings, Action<ConnectionTypes.__nc9a37475c2dea1332ba5201c> onInterfaceConnectionResult, Action<ConnectionTypes.__nc9a37475c2dea1332ba5201c> onVehicleConnectionResult)
+        private void StartInterfaceConnection(Core.ConnectionSettings connectionSettings, Action<ConnectionTypes.ConnectionTestResult> onInterfaceConnectionResult, Action<ConnectionTypes.ConnectionTestResult> onVehicleConnectionResult)
         {
             // Runs on a background thread. The finally block resets the guard whether the
             // connection succeeds or throws. Exceptions other than the caught type still escape
@@ -123,7 +123,7 @@ namespace Dialogs
                     AppBootstrap.Session.__n56a920d9f2bdb7f5b65774ee();
                     AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__n08f060d234b1a1dc715fd366(connectionSettings, AppBootstrap.Logger.cZa, onInterfaceConnectionResult, onVehicleConnectionResult);
                 }
-                catch (ConnectionTypes.__n9ddee67f21f22b7d7795f6f6 ex)
+                catch (Core.ConnectingCanceledException ex)
                 {
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
                 }
@@ -175,7 +175,7 @@ namespace Dialogs
             {
                 // The scan runs only if the paused connection actually reached the connected
                 // state. Otherwise the callback does nothing.
-                if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc25de0bd1e0bb96a2f10ad53() == ConnectionTypes.__nc42522128b49193de8cd45d8.Connected)
+                if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc25de0bd1e0bb96a2f10ad53() == ConnectionTypes.ConnectionState.Connected)
                 {
                     connectOptionsLocal.Source?.Show(b.BZa, Strings.PerformingNetworkScanText);
                     BackgroundRunner.Ll(() =>
@@ -365,9 +365,9 @@ namespace Dialogs
         /// Returns null for the MX Wi-Fi product and for any mode not listed. The Bluetooth and USB
         /// branches modify and return the stored config objects themselves, not new instances.
         /// </summary>
-        internal ConnectionTypes.__ndf64216f3c6ce6bd94f87973 CreateConnectionSettings(ConnectionTypes.ConnectionMode mode)
+        internal Core.ConnectionSettings CreateConnectionSettings(ConnectionTypes.ConnectionMode mode)
         {
-            ConnectionTypes.__ndf64216f3c6ce6bd94f87973 connectionSettings = null;
+            Core.ConnectionSettings connectionSettings = null;
 
             if (mode == ConnectionTypes.ConnectionMode.Bluetooth)
             {
@@ -422,7 +422,7 @@ namespace Dialogs
                 localDialog.SetMessage(b.BZa, Strings.DiscoveringOBDLinkText);
             }
 
-            ConnectionTypes.__nb8ce192fec479e51b95a7466.__nc3d36b7581c1b5a453e27f91(30000).ContinueWith(task =>
+            AdapterProtocol.AdapterDiscovery.DiscoverAsync(30000).ContinueWith(task =>
             {
                 try
                 {
@@ -436,7 +436,7 @@ namespace Dialogs
             });
         }
 
-        private void ConnectWithSettings(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently, ConnectionTypes.__ndf64216f3c6ce6bd94f87973 connectionSettings)
+        private void ConnectWithSettings(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently, Core.ConnectionSettings connectionSettings)
         {
             // Set only when Bluetooth pairing has started. It keeps the progress dialog and
             // activeDialog alive, and suppresses Callback, because a new connection attempt
@@ -474,7 +474,7 @@ namespace Dialogs
                 // Snapshot of the field, because another thread can clear activeDialog while this
                 // work runs.
                 B localDialog = activeDialog;
-                ConnectionTypes.__n8f7f4b8a3c0094364163c4a7 deferredError = null;
+                Core.ErrorCodedDeviceException deferredError = null;
                 try
                 {
                     AppBootstrap.Session.__n56a920d9f2bdb7f5b65774ee();
@@ -482,7 +482,7 @@ namespace Dialogs
                     AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__n30af02500764dc059f48aee2(connectionSettings, obd2Protocol, doAutomaticSearch, AppBootstrap.Logger.cZa,
                         enhancedNetwork, connectOptions.IsPaused, connectionProfile);
                 }
-                catch (ConnectionTypes.__n9ddee67f21f22b7d7795f6f6 ex)
+                catch (Core.ConnectingCanceledException ex)
                 {
                     localDialog?.Dismiss(b.BZa);
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
@@ -509,7 +509,7 @@ namespace Dialogs
                         localDialog.Show(b.BZE, ex);
                     }
                 }
-                catch (ConnectionTypes.__n8f7f4b8a3c0094364163c4a7 ex)
+                catch (Core.ErrorCodedDeviceException ex)
                 {
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
                     // When follow-up actions are pending, the error is deferred.
@@ -524,7 +524,7 @@ namespace Dialogs
                         deferredError = ex;
                     }
                 }
-                catch (ConnectionTypes.__n05646391b345038aa5330b36 ex)
+                catch (Core.BluetoothDeviceException ex)
                 {
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
                     BluetoothDevice btDevice = ex.__nd785e59be3df9b1b7cc38479();
@@ -646,7 +646,7 @@ namespace Dialogs
         /// it shows the deferred error, if there is one.
         /// </summary>
         private bool TryRunConnectedActions(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently,
-            ConnectionTypes.__ndf64216f3c6ce6bd94f87973 connectionSettings, ConnectionTypes.__n8f7f4b8a3c0094364163c4a7 error)
+            Core.ConnectionSettings connectionSettings, Core.ErrorCodedDeviceException error)
         {
             bool cbMethodExecuted = false;
             try
@@ -730,10 +730,10 @@ namespace Dialogs
             {
                 BackgroundRunner.Ll<B>(localDialog =>
                 {
-                    global::OBDLinkAdapters.r adapter = AppBootstrap.Database.__n6575dbc7b42ca7a733d65bc1();
+                    AdapterLicensing.DeviceInformation adapter = AppBootstrap.Database.__n6575dbc7b42ca7a733d65bc1();
                     // Hardware that fails this check, or has no serial number, gets the hardware
                     // message instead of registration.
-                    if (adapter.__n4db658b46c639b1b2d6aa675() && !string.IsNullOrEmpty(adapter.__n7e9addfc89f89c9f822a22ba()))
+                    if (adapter.__n4db658b46c639b1b2d6aa675() && !string.IsNullOrEmpty(adapter.GetSerialNumber()))
                     {
                         string dir = AppBootstrap.DatabaseDirectory;
                         UpdateDeviceStore(dir, adapter, localDialog);
@@ -754,7 +754,7 @@ namespace Dialogs
         /// A successful session removes the stored device entry. Otherwise the entry is saved, and
         /// DurationMs &gt;= 3 picks which dialog is shown.
         /// </summary>
-        private static void UpdateDeviceStore(string dir, global::OBDLinkAdapters.r adapter, B dialog)
+        private static void UpdateDeviceStore(string dir, AdapterLicensing.DeviceInformation adapter, B dialog)
         {
             AdapterLicensing.SessionRecord session = AdapterLicensing.DeviceFileStore.Ng(dir, adapter, true);
 
@@ -784,7 +784,7 @@ namespace Dialogs
             }
         }
 
-        private static void CheckForFirmwareUpdate(string dir, global::OBDLinkAdapters.r adapter, B dialog)
+        private static void CheckForFirmwareUpdate(string dir, AdapterLicensing.DeviceInformation adapter, B dialog)
         {
             AdapterLicensing.DeviceRecord device = AdapterLicensing.DeviceDatabase.CreateDeviceFromRecord(dir, adapter);
             // Needs the config flag, a dialog and a device record. Without any of them nothing is
@@ -799,24 +799,24 @@ namespace Dialogs
             }
         }
 
-        private static void RegisterAdapter(string dir, global::OBDLinkAdapters.r adapter, B dialog)
+        private static void RegisterAdapter(string dir, AdapterLicensing.DeviceInformation adapter, B dialog)
         {
             // A record and its audit entry are created only the first time a serial number is
             // seen. Later connections just re-check registration.
-            if (adapter.__n4db658b46c639b1b2d6aa675() && AdapterLicensing.DeviceFileStore.Nj(dir, adapter.__n7e9addfc89f89c9f822a22ba()))
+            if (adapter.__n4db658b46c639b1b2d6aa675() && AdapterLicensing.DeviceFileStore.Nj(dir, adapter.GetSerialNumber()))
             {
                 using (var database = new AdapterLicensing.DeviceDatabase2(dir))
                 {
                     database.Open();
 
-                    AdapterLicensing.AdapterRecord record = database.oC(adapter.__n7e9addfc89f89c9f822a22ba());
+                    AdapterLicensing.AdapterRecord record = database.oC(adapter.GetSerialNumber());
 
                     if (record == null)
                     {
                         record = new AdapterLicensing.AdapterRecord
                         {
                             DisplayName = adapter.__n83f61c3e40851dbbc68f83be(),
-                            SerialNumber = adapter.__n7e9addfc89f89c9f822a22ba(),
+                            SerialNumber = adapter.GetSerialNumber(),
                             HostAddress = adapter.__na81a694967021cea2c6cbfda(),
                             IsDefault = false
                         };
@@ -885,7 +885,7 @@ namespace Dialogs
                     del();
                     break;
                 }
-                catch (ConnectionTypes.__nf94d7226f46fe9ddfec9f135)
+                catch (Core.NoDataReceivedException)
                 {
                     if (numberOfRequestTries == 2 && rethrowException)
                     {
@@ -989,8 +989,8 @@ namespace Dialogs
             {
                 if (AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n9fee925b31953d6617504a01() != ConnectionTypes.ConnectionMode.Demo)
                 {
-                    global::OBDLinkAdapters.r adapter = AppBootstrap.Database.__n6575dbc7b42ca7a733d65bc1();
-                    if (adapter.__n4db658b46c639b1b2d6aa675() && !string.IsNullOrEmpty(adapter.__n7e9addfc89f89c9f822a22ba()))
+                    AdapterLicensing.DeviceInformation adapter = AppBootstrap.Database.__n6575dbc7b42ca7a733d65bc1();
+                    if (adapter.__n4db658b46c639b1b2d6aa675() && !string.IsNullOrEmpty(adapter.GetSerialNumber()))
                     {
                         CheckForFirmwareUpdate(AppBootstrap.DatabaseDirectory, adapter, activeDialog);
                     }
@@ -1008,11 +1008,11 @@ namespace Dialogs
             {
                 // Acts only on real transitions, so repeated events with the same state are
                 // ignored. The counter is increased only for non-demo connections.
-                if (isConnected != e.__nea9f2c67fe3cbd67cffa5f2d())
+                if (isConnected != e.IsConnected())
                 {
-                    isConnected = e.__nea9f2c67fe3cbd67cffa5f2d();
+                    isConnected = e.IsConnected();
 
-                    if (e.__nea9f2c67fe3cbd67cffa5f2d())
+                    if (e.IsConnected())
                     {
                         AppBootstrap.Session.__na58e8cbaf1be5ac7817c63b3();
 
@@ -1037,7 +1037,7 @@ namespace Dialogs
             }
         }
 
-        private void OnStatusMessage(object sender, __na28b7067b65d4c2e73b8f18c.__ne77b9a9ae9e30b0dbdb6f510 e)
+        private void OnStatusMessage(object sender, Reporting.MessageEventArgs e)
         {
             try
             {
@@ -1057,7 +1057,7 @@ namespace Dialogs
         {
             try
             {
-                if (e.__nea9f2c67fe3cbd67cffa5f2d())
+                if (e.IsConnected())
                 {
                     ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.cZa.cZA;
                     if (mode == ConnectionTypes.ConnectionMode.Wifi)
@@ -1344,7 +1344,7 @@ namespace Dialogs
                     token = wifiSearchSource.Token;
                 }
 
-                Task<ConnectionTypes.__n10ea0ab4a27825c5da0ca27f>.Factory.StartNew(
+                Task<AdapterProtocol.DiscoveredAdapter>.Factory.StartNew(
                     () => ConnectionTypes.__nb8ce192fec479e51b95a7466.__n2cccd7da6cfded333bc49471(10000, token), token)
                     .ContinueWith(OnWifiSearchFinished);
             }
@@ -1442,7 +1442,7 @@ namespace Dialogs
             Connect(new ListenerState(AppBootstrap.Profile.cZb));
         }
 
-        private void OnWifiSearchFinished(Task<ConnectionTypes.__n10ea0ab4a27825c5da0ca27f> task)
+        private void OnWifiSearchFinished(Task<AdapterProtocol.DiscoveredAdapter> task)
         {
             try
             {

@@ -270,8 +270,8 @@ namespace Dialogs
                         case b.BZb:
                             String txt;
 
-                            ConnectionTypes.__n8f7f4b8a3c0094364163c4a7 ep = ex as
-                                ConnectionTypes.__n8f7f4b8a3c0094364163c4a7;
+                            Core.ErrorCodedDeviceException ep = ex as
+                                Core.ErrorCodedDeviceException;
 
                             // Exceptions of this type carry an extra detail string, shown on a
                             // second line under the message; others fall back to a formatted

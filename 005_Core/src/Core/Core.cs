@@ -106,7 +106,7 @@ namespace Core {
     }
 }
 namespace Core {
-    public class AddressedDeviceException : BaseDeviceException {
+    public partial class AddressedDeviceException : BaseDeviceException {
         private readonly string address;
         public AddressedDeviceException(string message, string address, Exception inner) : base(message, inner) {
             // The address is stored as given; null and empty values are not rejected.
@@ -142,7 +142,7 @@ namespace Core {
     /// Derives from Exception, not BaseDeviceException, so a catch on BaseDeviceException does not
     /// see it. Callers that must handle every device failure need a separate catch for this type.
     /// </summary>
-    public class BluetoothDeviceException : Exception {
+    public partial class BluetoothDeviceException : Exception {
         private readonly BluetoothDevice device;
         public BluetoothDeviceException(string message, BluetoothDevice device) : base(message) {
             this.device = device;

@@ -1,6 +1,6 @@
-namespace Core
+namespace ConnectionTypes
 {
-	public class IpEndpoint : RequestBase
+	public partial class IpEndpoint : Core.ConnectionSettings
 	{
 		private System.Net.IPAddress address;
 		private int port;

@@ -7,6 +7,7 @@ using Android.Widget;
 
 using WelmeBex.Resources.General;
 using Reporting;
+using ConnectionTypes;
 
 namespace Core
 {

@@ -38,7 +38,7 @@ namespace Reporting
 		}
 	}
 
-	public class MessageEventArgs : EventArgs
+	public partial class MessageEventArgs : EventArgs
 	{
 		private readonly string _message;
 

@@ -2,7 +2,7 @@ using System;
 
 namespace Reporting
 {
-	public class StatusNotifier
+	public partial class StatusNotifier
 	{
 		private bool abandoned;
 		private EventHandler<MessageEventArgs> messageReceived;

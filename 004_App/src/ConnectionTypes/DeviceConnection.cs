@@ -1,0 +1,257 @@
+using System;
+using AdapterLicensing;
+using AdapterProtocol;
+using Core;
+using Reporting;
+using Reports;
+using WelmeBex.Resources.General;
+
+namespace ConnectionTypes
+{
+    /// <summary>
+    /// The app's link to the vehicle: connects through an <see cref="AdapterSession"/> (adapter
+    /// first, then the vehicle), keeps the state and what the adapter told about itself, and
+    /// raises the connection's events.
+    /// </summary>
+    internal class DeviceConnection
+    {
+        private readonly object gate = new object();
+        private readonly StatusNotifier notifier;
+        private ConnectionMode mode;
+        private ConnectionState state;
+        private AdapterSession session;
+        private AdapterSession opening;
+        private DeviceInformation adapter = new DeviceInformation(HardwareKind.Generic, string.Empty, null, string.Empty);
+        private __na8058c7c1a38c5ccf2dfcf0b vehicle = new __na8058c7c1a38c5ccf2dfcf0b(null);
+        private EventHandler<ConnectionChangedEventArgs> connectionChanged;
+        private EventHandler deviceInfoChanged;
+        private EventHandler<__ne3b6962d182b62675d56be8a> errorOccurred;
+
+        internal DeviceConnection(StatusNotifier notifier)
+        {
+            this.notifier = notifier;
+        }
+
+        /// <summary>The open session, or null while not connected.</summary>
+        internal AdapterSession Session
+        {
+            get { return session; }
+        }
+
+        /// <summary>What the vehicle of the last connection told about itself.</summary>
+        internal __na8058c7c1a38c5ccf2dfcf0b Vehicle
+        {
+            get { return vehicle; }
+        }
+
+        /// <summary>What the adapter of the last connection told about itself.</summary>
+        internal DeviceInformation Adapter
+        {
+            get { return adapter; }
+        }
+
+        internal void __n5e616377e56927715466704e(ConnectionMode mode)
+        {
+            this.mode = mode;
+        }
+
+        internal ConnectionMode __n9fee925b31953d6617504a01()
+        {
+            return mode;
+        }
+
+        /// <summary>
+        /// Connects with the given protocol (with automaticSearch, falling back to the adapter's
+        /// search). Every failure is thrown; on success ConnectionChanged and DeviceInfoChanged
+        /// are raised.
+        /// </summary>
+        internal void __n30af02500764dc059f48aee2(ConnectionSettings settings, __nbe09b0ecdafb69ffca8464eb protocol, bool automaticSearch, StatusLogHandler log,
+            object enhancedNetwork, bool paused, string profile)
+        {
+            Connect(settings, protocol, automaticSearch, log, null, null);
+        }
+
+        /// <summary>
+        /// Connects with the adapter's own protocol search and reports each stage through its
+        /// callback; only a cancel is thrown.
+        /// </summary>
+        internal void __n08f060d234b1a1dc715fd366(ConnectionSettings settings, StatusLogHandler log, Action<ConnectionTestResult> onInterfaceResult, Action<ConnectionTestResult> onVehicleResult)
+        {
+            try
+            {
+                Connect(settings, __nbe09b0ecdafb69ffca8464eb.Auto, false, log, onInterfaceResult, onVehicleResult);
+            }
+            catch (Exception e) when (!(e is ConnectingCanceledException))
+            {
+            }
+        }
+
+        /// <summary>Closes the link.</summary>
+        internal void __nc74f4365dd22971ee0cc40ce()
+        {
+            AdapterSession open;
+            lock (gate)
+            {
+                open = session;
+                session = null;
+                state = ConnectionState.Disconnected;
+            }
+            if (open != null)
+            {
+                open.Dispose();
+                connectionChanged?.Invoke(this, new ConnectionChangedEventArgs(false));
+            }
+        }
+
+        /// <summary>Stops a connection under way.</summary>
+        internal void __n80dbee4a8e4c04e0d91c165c()
+        {
+            opening?.Cancel();
+        }
+
+        /// <summary>True while linked to the vehicle.</summary>
+        internal bool __n5925620626ac26f181b2470f()
+        {
+            return state == ConnectionState.Connected;
+        }
+
+        internal ConnectionState __nc25de0bd1e0bb96a2f10ad53()
+        {
+            return state;
+        }
+
+        /// <summary>True while connecting or connected.</summary>
+        internal bool __nc5982ace24b206d81c2d23d3()
+        {
+            return state != ConnectionState.Disconnected;
+        }
+
+        /// <summary>True while the vehicle's motion is watched, that is while connected.</summary>
+        internal bool __n66a79ae97f543d3e19b9ab1d()
+        {
+            return __n5925620626ac26f181b2470f();
+        }
+
+        /// <summary>Whether the vehicle moves, from the speed last read.</summary>
+        internal __n3ef4c787d16b0b5822a5cde7 __nf31e15e14b13c983cbd503b7()
+        {
+            double? speed = session?.Speed;
+            return speed == null ? __n3ef4c787d16b0b5822a5cde7.Unknown : speed > 0 ? __n3ef4c787d16b0b5822a5cde7.Moving : __n3ef4c787d16b0b5822a5cde7.Stopped;
+        }
+
+        /// <summary>The protocol of the vehicle link; Auto while not connected.</summary>
+        internal __nbe09b0ecdafb69ffca8464eb __nb539df33a66223023fab55c1()
+        {
+            AdapterSession open = session;
+            return open == null ? __nbe09b0ecdafb69ffca8464eb.Auto : open.Protocol;
+        }
+
+        internal void __ndf806bab47fc9862732070c5(EventHandler<ConnectionChangedEventArgs> handler)
+        {
+            connectionChanged += handler;
+        }
+
+        internal void __n8f0dc2cbf6b2427f2889b3d3(EventHandler handler)
+        {
+            deviceInfoChanged += handler;
+        }
+
+        internal void __n95cee872c44c906ec46f0fad(EventHandler<__ne3b6962d182b62675d56be8a> handler)
+        {
+            errorOccurred += handler;
+        }
+
+        private void Connect(ConnectionSettings settings, __nbe09b0ecdafb69ffca8464eb protocol, bool automaticSearch, StatusLogHandler log,
+            Action<ConnectionTestResult> onInterfaceResult, Action<ConnectionTestResult> onVehicleResult)
+        {
+            var attempt = new AdapterSession(notifier, log);
+            lock (gate)
+            {
+                if (state != ConnectionState.Disconnected)
+                {
+                    return;
+                }
+                state = ConnectionState.Connecting;
+                opening = attempt;
+            }
+            Action<ConnectionTestResult> stage = onInterfaceResult;
+            try
+            {
+                attempt.Configure(mode, settings);
+                attempt.Open(protocol, automaticSearch);
+                HardwareKind kind = attempt.GetDeviceType();
+                if (kind == HardwareKind.Generic)
+                {
+                    throw new __nb6ab33666ebe6081591b2ed2(Strings.UnsupportedScantoolDetectedText);
+                }
+                adapter = new DeviceInformation(kind, AdapterSession.Description(kind), attempt.GetSerialNumber(), attempt.Connection.DeviceAddress);
+                Report(stage, null);
+                stage = onVehicleResult;
+                attempt.ConnectVehicle();
+                vehicle = new __na8058c7c1a38c5ccf2dfcf0b(ReadVin(attempt));
+                attempt.Lost += OnLost;
+                lock (gate)
+                {
+                    session = attempt;
+                    opening = null;
+                    state = ConnectionState.Connected;
+                }
+            }
+            catch (Exception e)
+            {
+                attempt.Dispose();
+                lock (gate)
+                {
+                    opening = null;
+                    state = ConnectionState.Disconnected;
+                }
+                Report(stage, e);
+                throw;
+            }
+            Report(stage, null);
+            connectionChanged?.Invoke(this, new ConnectionChangedEventArgs(true));
+            deviceInfoChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The vehicle's identification number, or null when the vehicle does not give it.
+        /// </summary>
+        private static string ReadVin(AdapterSession attempt)
+        {
+            try
+            {
+                return attempt.ReadVin();
+            }
+            catch (BaseDeviceException e) when (!(e is ConnectingCanceledException || e is ConnectionErrorException))
+            {
+                return null;
+            }
+        }
+
+        private static void Report(Action<ConnectionTestResult> stage, Exception error)
+        {
+            if (stage != null)
+            {
+                var result = new ConnectionTestResult();
+                result.__n19178d20c198db3920cfcb76(error);
+                stage(result);
+            }
+        }
+
+        /// <summary>
+        /// The transport closed by itself: the link is down, and the error is reported.
+        /// </summary>
+        private void OnLost(object sender, EventArgs e)
+        {
+            lock (gate)
+            {
+                if (session != sender)
+                {
+                    return;
+                }
+            }
+            __nc74f4365dd22971ee0cc40ce();
+            errorOccurred?.Invoke(this, new __ne3b6962d182b62675d56be8a(Strings.CommunicationErrorText, Strings.ConnectionFailureText));
+        }
+    }
+}

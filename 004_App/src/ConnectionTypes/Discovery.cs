@@ -1,0 +1,44 @@
+using System.Threading;
+using System.Threading.Tasks;
+using AdapterProtocol;
+using Core;
+using WelmeBex.Resources.General;
+
+namespace ConnectionTypes
+{
+    /// <summary>
+    /// The Wi-Fi adapter's settings from <see cref="AdapterDiscovery"/>.
+    /// </summary>
+    internal static class __nb8ce192fec479e51b95a7466
+    {
+        /// <summary>
+        /// The endpoint discovery found; a discovery that found nothing ends in an error-coded
+        /// exception.
+        /// </summary>
+        internal static IpEndpoint __n0945b628c8d119f4d8b480ed(Task<DiscoveredAdapter> discovery)
+        {
+            DiscoveredAdapter found = discovery.Result;
+            if (found == null)
+            {
+                throw new ErrorCodedDeviceException(Strings.ConnectionFailureText, string.Empty, ConnectionError.WiFiUnableToEstablishAConnection);
+            }
+            return new IpEndpoint(found.GetAddress(), found.GetPort());
+        }
+
+        internal static DiscoveredAdapter __n2cccd7da6cfded333bc49471(int timeout, CancellationToken token)
+        {
+            return AdapterDiscovery.DiscoverAsync(timeout, token).Result;
+        }
+    }
+
+    /// <summary>
+    /// Which connection modes reach a vehicle through an adapter.
+    /// </summary>
+    internal static class __nc6f87a063cc78e64c7a8a79e
+    {
+        internal static bool __n43494364e0d16e7938c8d137(ConnectionMode mode)
+        {
+            return mode == ConnectionMode.Bluetooth || mode == ConnectionMode.BluetoothLowEnergy || mode == ConnectionMode.Usb || mode == ConnectionMode.Wifi;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace ConnectionTypes
+{
+    /// <summary>
+    /// The adapter's firmware stopped the connection; carries the adapter's serial number.
+    /// </summary>
+    public class __n332078622e9d44ebffd2e1df : Core.ErrorCodedDeviceException
+    {
+        private readonly string serialNumber;
+
+        public __n332078622e9d44ebffd2e1df(string message, string address, string serialNumber) : base(message, address)
+        {
+            this.serialNumber = serialNumber;
+        }
+
+        public string __n7e9addfc89f89c9f822a22ba()
+        {
+            return serialNumber;
+        }
+    }
+
+    /// <summary>
+    /// The adapter is not one the app works with.
+    /// </summary>
+    public class __nb6ab33666ebe6081591b2ed2 : Core.BaseDeviceException
+    {
+        public __nb6ab33666ebe6081591b2ed2(string message) : base(message)
+        {
+        }
+    }
+}

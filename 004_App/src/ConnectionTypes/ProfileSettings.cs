@@ -1,0 +1,59 @@
+using Android.Bluetooth;
+using Core;
+using Reporting;
+
+namespace ConnectionTypes
+{
+    /// <summary>
+    /// The Bluetooth adapter's settings: the address of the paired adapter to use (empty for the
+    /// first paired one), as stored in the settings, with the phone's Bluetooth adapter.
+    /// </summary>
+    public class ProfileSettings : ConnectionSettings
+    {
+        private readonly string address;
+        private bool remember;
+        private bool reconnect;
+        private BluetoothAdapter adapter;
+
+        public ProfileSettings(string text)
+        {
+            address = text ?? string.Empty;
+        }
+
+        public static ProfileSettings __n2e8f6c832179130dcb9c9ee0()
+        {
+            return new ProfileSettings(string.Empty);
+        }
+
+        /// <summary>The text the settings are stored as.</summary>
+        public string __n18f657a9f17f39ee0cf74c66()
+        {
+            return address;
+        }
+
+        public void __na33f12d249f1bf9439c84c3b(bool remember)
+        {
+            this.remember = remember;
+        }
+
+        public void __n3195afabd25d8683cef8ce3e(bool reconnect)
+        {
+            this.reconnect = reconnect;
+        }
+
+        public void __ncc40d0af91ee3af184098762(BluetoothAdapter adapter)
+        {
+            this.adapter = adapter;
+        }
+
+        internal BluetoothAdapter Adapter
+        {
+            get { return adapter; }
+        }
+
+        internal override AdapterConnection CreateConnection(StatusNotifier notifier)
+        {
+            return new BluetoothConnection(notifier, this);
+        }
+    }
+}

@@ -1,0 +1,135 @@
+using System;
+using System.Linq;
+using System.Net;
+using AdapterProtocol;
+using ConnectionTypes;
+using Core;
+using Reporting;
+using Reports;
+using Xunit;
+
+namespace App.Tests
+{
+	public sealed class ProtocolTests : IDisposable
+	{
+		readonly Adapter.Simulator simulator = new Adapter.Simulator();
+		readonly IpEndpoint endpoint;
+		readonly DeviceConnection connection = new DeviceConnection(new StatusNotifier());
+
+		public ProtocolTests()
+		{
+			endpoint = new IpEndpoint(IPAddress.Loopback, simulator.Start());
+			connection.__n5e616377e56927715466704e(ConnectionMode.Wifi);
+		}
+
+		public void Dispose()
+		{
+			connection.__nc74f4365dd22971ee0cc40ce();
+			simulator.Stop();
+		}
+
+		AdapterSession Connect()
+		{
+			connection.__n30af02500764dc059f48aee2(endpoint, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+			return connection.Session;
+		}
+
+		static double Value(SensorValue value) => value.Values[0].Value;
+
+		[Fact]
+		public void ConnectsOverWifiAndLearnsTheAdapterAndProtocol()
+		{
+			bool? changed = null;
+			connection.__ndf806bab47fc9862732070c5((s, e) => changed = e.IsConnected());
+
+			Connect();
+
+			Assert.True(connection.__n5925620626ac26f181b2470f());
+			Assert.True(changed);
+			Assert.Equal(__nbe09b0ecdafb69ffca8464eb.Iso15765Can11Bit500, connection.__nb539df33a66223023fab55c1());
+			Assert.True(connection.Adapter.__n4db658b46c639b1b2d6aa675());
+			Assert.Equal("110012345678", connection.Adapter.GetSerialNumber());
+			Assert.Equal("127.0.0.1:" + endpoint.__nf1dc2d5dc7b5bc869cf555f3(), connection.Adapter.__na81a694967021cea2c6cbfda());
+		}
+
+		[Fact]
+		public void ConnectsOverBluetoothToThePairedAdapter()
+		{
+			Environment.SetEnvironmentVariable("OBD_SIM_PORT", endpoint.__nf1dc2d5dc7b5bc869cf555f3().ToString());
+			ProfileSettings settings = ProfileSettings.__n2e8f6c832179130dcb9c9ee0();
+			settings.__ncc40d0af91ee3af184098762(Android.Bluetooth.BluetoothAdapter.DefaultAdapter);
+			connection.__n5e616377e56927715466704e(ConnectionMode.Bluetooth);
+
+			connection.__n30af02500764dc059f48aee2(settings, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+
+			Assert.True(connection.__n5925620626ac26f181b2470f());
+			Assert.Equal("00:1D:A5:00:00:01", connection.Adapter.__na81a694967021cea2c6cbfda());
+		}
+
+		[Fact]
+		public void TheRegistrationSessionReadsSerialNumberAndHardwareKind()
+		{
+			using (var session = new AdapterSession(null, null))
+			{
+				session.Configure(ConnectionMode.Wifi, endpoint);
+
+				Assert.True(session.Connect());
+				Assert.Equal("110012345678", session.GetSerialNumber());
+				Assert.Equal(HardwareKind.STNGeneric, session.GetDeviceType());
+			}
+		}
+
+		[Fact]
+		public void TheSupportedPidScanListsTheVehiclesParameters()
+		{
+			var pids = Connect().GetSupportedPids();
+
+			Assert.Contains(ParameterTable.Find(PID.Standard, 0x0C, 0), pids);
+			Assert.Contains(ParameterTable.Find(PID.Standard, 0x5C, 0), pids);
+			Assert.Contains(ParameterTable.Find(PID.Standard, 0xA6, 0), pids);
+			Assert.DoesNotContain(ParameterTable.Find(PID.Standard, 0x0A, 0), pids);
+		}
+
+		[Fact]
+		public void EngineSpeedAndCoolantTemperatureAreDecoded()
+		{
+			AdapterSession session = Connect();
+
+			double rpm = Value(session.Read(ParameterTable.Find(PID.Standard, 0x0C, 0), UnitSystem.Primary));
+			double coolant = Value(session.Read(ParameterTable.Find(PID.Standard, 0x05, 0), UnitSystem.Primary));
+
+			Assert.InRange(rpm, 700, 1100);
+			Assert.InRange(coolant, 17, 30);
+		}
+
+		[Fact]
+		public void ConnectingReadsTheVinJoinedFromSeveralFrames()
+		{
+			Connect();
+
+			Assert.Equal(simulator.Car.Vin, connection.Vehicle.__n27e6a922b4bf03616b53dcd2());
+		}
+
+		[Fact]
+		public void AParameterTheVehicleLacksEndsInNoData()
+		{
+			AdapterSession session = Connect();
+
+			Assert.Throws<NoDataReceivedException>(() => session.Read(ParameterTable.Find(PID.Standard, 0x0A, 0), UnitSystem.Primary));
+		}
+
+		[Fact]
+		public void NothingListeningEndsInTheConnectionError()
+		{
+			simulator.Stop();
+			var results = new System.Collections.Generic.List<bool>();
+
+			var error = Assert.Throws<ErrorCodedDeviceException>(() => Connect());
+			connection.__n08f060d234b1a1dc715fd366(endpoint, null, r => results.Add(r.IsSuccessful()), r => results.Add(r.IsSuccessful()));
+
+			Assert.Equal("127.0.0.1:" + endpoint.__nf1dc2d5dc7b5bc869cf555f3(), error.__nce6d69ce9c023011479a2227());
+			Assert.Equal(new[] { false }, results);
+			Assert.Equal(ConnectionState.Disconnected, connection.__nc25de0bd1e0bb96a2f10ad53());
+		}
+	}
+}
