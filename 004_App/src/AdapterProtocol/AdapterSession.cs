@@ -253,7 +253,7 @@ namespace AdapterProtocol
                 {
                     throw new ProtocolErrorException(request.ToString());
                 }
-                if (line.StartsWith("SEARCHING", StringComparison.Ordinal))
+                if (line.StartsWith("SEARCHING", StringComparison.Ordinal) || line.StartsWith("BUSINIT", StringComparison.Ordinal) && !line.Contains("ERROR"))
                 {
                     continue;
                 }

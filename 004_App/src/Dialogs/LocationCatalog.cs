@@ -51,7 +51,7 @@ namespace Dialogs
         /// </summary>
         internal static ConnectionTypes.IpEndpoint Lt(LocationKind kind)
         {
-            return AppBootstrap.Config.cZa.Endpoint;
+            return AppBootstrap.Config.GeneralSection.Endpoint;
         }
 
         internal static string LT()
