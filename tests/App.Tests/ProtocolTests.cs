@@ -131,5 +131,39 @@ namespace App.Tests
 			Assert.Equal(new[] { false }, results);
 			Assert.Equal(ConnectionState.Disconnected, connection.__nc25de0bd1e0bb96a2f10ad53());
 		}
+
+		[Fact]
+		public void ALostLinkEndsTheConnectionAndIsReported()
+		{
+			Connect();
+			var down = new System.Threading.ManualResetEventSlim();
+			string error = null;
+			connection.__n95cee872c44c906ec46f0fad((s, e) => { error = e.__nb6ab33666ebe6081591b2ed2(); down.Set(); });
+
+			simulator.Stop();
+
+			Assert.True(down.Wait(5000));
+			Assert.False(connection.__n5925620626ac26f181b2470f());
+			Assert.NotNull(error);
+		}
+
+		[Fact]
+		public void AnAdapterThatNeverAnswersTimesOut()
+		{
+			var silent = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+			silent.Start();
+			try
+			{
+				var quiet = new IpEndpoint(IPAddress.Loopback, ((IPEndPoint)silent.LocalEndpoint).Port);
+
+				var error = Assert.Throws<ErrorCodedDeviceException>(() => connection.__n30af02500764dc059f48aee2(quiet, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null));
+
+				Assert.IsType<ResponseTimeoutException>(error.InnerException);
+			}
+			finally
+			{
+				silent.Stop();
+			}
+		}
 	}
 }

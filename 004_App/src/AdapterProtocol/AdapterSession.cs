@@ -93,7 +93,7 @@ namespace AdapterProtocol
         {
             if (settings == null)
             {
-                throw new ErrorCodedDeviceException(Strings.ConnectionFailureText, mode.ToString(), ConnectionError.FailedToOpenCommunicationsWithAdapter);
+                throw new ErrorCodedDeviceException(Strings.ConnectionFailureText, string.Empty, ConnectionError.FailedToOpenCommunicationsWithAdapter);
             }
             notifier?.RaiseMessage(Strings.ConnectingText);
             connection = settings.CreateConnection(notifier);
