@@ -115,6 +115,8 @@ namespace ConnectionTypes
             return state == ConnectionState.Connected;
         }
 
+        internal ConnectionState GetState() => __nc25de0bd1e0bb96a2f10ad53();
+
         internal ConnectionState __nc25de0bd1e0bb96a2f10ad53()
         {
             return state;

@@ -17,7 +17,8 @@ namespace ConnectionTypes
         Alternate,
         Default,
         ELM327 = Alternate,
-        OBDLinkDevice = Default
+        OBDLinkDevice = Default,
+        Automatic
     }
 
     /// <summary>

@@ -139,7 +139,12 @@ namespace __n4a64a107f0cb32536e5bce6c
     {
         private static string directory;
 
+        private static readonly List<Vehicle2> releases = new List<Vehicle2>();
+
         internal static void Initialize(string value) => directory = value;
+
+        /// <summary>The releases of parameter definitions the catalog holds.</summary>
+        internal static IList<Vehicle2> GetReleases() => releases;
 
         /// <summary>Forgets the definitions of the vehicle.</summary>
         internal static void __n3f59c9fcbc6fa168b9e4f7c7(Vehicle2 vehicle)

@@ -16,3 +16,24 @@ namespace Dialogs
         internal static string ToDisplayString(this DateTime date) => date.ToString("d");
     }
 }
+
+namespace Dialogs
+{
+    /// <summary>The permissions the app asks the user for.</summary>
+    internal enum PermissionKind
+    {
+        Location,
+        Bluetooth,
+        BZa = Location
+    }
+}
+
+namespace App.Location
+{
+    /// <summary>How the map is drawn.</summary>
+    internal enum MapDisplayMode
+    {
+        Normal,
+        Satellite
+    }
+}

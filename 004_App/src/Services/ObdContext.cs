@@ -12,19 +12,44 @@ namespace ConnectionTypes
         private readonly UnitSettings unitSettings = new UnitSettings();
         private readonly SessionSettings settings;
         private readonly Account account = new Account();
-        private ConnectionMode connectionMode;
+        private readonly Reporting.StatusNotifier notifier = new Reporting.StatusNotifier();
+        private readonly DeviceConnection connection;
+        private readonly Watchdog watchdog = new Watchdog();
 
         internal __n42628d1218bfd5b6c3630f97()
         {
             settings = new SessionSettings(unitSettings);
+            connection = new DeviceConnection(notifier);
         }
+
+        /// <summary>The connection to the adapter, under each name its callers give it.</summary>
+        internal DeviceConnection __n6d245736afaea20d5dc092b9() => connection;
+
+        internal DeviceConnection __n96fb27a8eb88683d6ba04cd6() => connection;
+
+        internal DeviceConnection __n3b351a81777adbac4c79cca4() => connection;
+
+        internal Reporting.StatusNotifier __n4bc028c37d26225f67defe0c() => notifier;
+
+        internal void __n95cee872c44c906ec46f0fad(EventHandler<__ne3b6962d182b62675d56be8a> handler) => connection.__n95cee872c44c906ec46f0fad(handler);
+
+        /// <summary>The adapter connected to, or null.</summary>
+        internal AdapterLicensing.DeviceInformation __n6575dbc7b42ca7a733d65bc1() => connection.Adapter;
+
+        /// <summary>The vehicle connected to, or null.</summary>
+        internal __na8058c7c1a38c5ccf2dfcf0b __n1dee08a803e40adbfd7139fc() => connection.Vehicle;
+
+        /// <summary>Whether the protocol is a fixed one rather than found by search.</summary>
+        internal static bool __n0734ce551838d4bb407334c7(__nbe09b0ecdafb69ffca8464eb protocol) => protocol != __nbe09b0ecdafb69ffca8464eb.Auto;
 
         /// <summary>The id the app is known by to its servers.</summary>
         internal string ApplicationID => Dialogs.AppBootstrap.AppKey;
 
-        internal void SetConnectionMode(ConnectionMode mode) => connectionMode = mode;
+        internal void SetConnectionMode(ConnectionMode mode) => connection.__n5e616377e56927715466704e(mode);
 
-        internal ConnectionMode GetConnectionMode() => connectionMode;
+        internal DeviceConnection GetConnection() => connection;
+
+        internal Watchdog GetWatchdog() => watchdog;
 
         internal UnitSettings GetUnitSettings() => unitSettings;
 
@@ -37,6 +62,12 @@ namespace ConnectionTypes
         /// <summary>Scans the parameters the vehicle supports, reporting progress.</summary>
         internal void ScanSupported(Action<__na8d50ab84dc2b1c9e1d86fb9> progress, CancellationToken token, bool all)
         {
+            if (connection.Session == null)
+                return;
+            progress(new __na8d50ab84dc2b1c9e1d86fb9(0, 0));
+            var supported = connection.Session.GetSupportedPids();
+            token.ThrowIfCancellationRequested();
+            progress(new __na8d50ab84dc2b1c9e1d86fb9(supported.Count, 100));
         }
     }
 

@@ -26,6 +26,15 @@ namespace __n4a64a107f0cb32536e5bce6c
 
         /// <summary>The description shown to the user.</summary>
         internal string __n676ed0bd9956ea0524d443d3() => description;
+
+        // The release of the parameter definitions the vehicle's make uses.
+        internal string Make { get; set; }
+        internal string Version { get; set; }
+        internal string Release { get; set; }
+        internal string Signature { get; set; }
+        internal string Comment { get; set; }
+        internal DateTime FileDate { get; set; }
+        internal string FileTag { get; set; }
     }
 
     /// <summary>

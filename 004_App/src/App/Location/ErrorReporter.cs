@@ -5,6 +5,7 @@ using Android.Content;
 using Android.OS;
 using Dialogs;
 using WelmeBex.Services;
+using __n4a64a107f0cb32536e5bce6c;
 
 namespace App.Location
 {

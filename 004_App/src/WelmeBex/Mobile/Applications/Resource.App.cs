@@ -56,6 +56,13 @@ namespace WelmeBex.Mobile.Applications
         {
             public const int app_name = 2131820700;
             public const int ok = 2131820754;
+            public const int settings = 2131820701;
+            public const int diagnostics = 2131820702;
+            public const int dashboard = 2131820703;
+            public const int maps = 2131820704;
+            public const int monitors = 2131820705;
+            public const int performance = 2131820706;
+            public const int logs = 2131820707;
         }
     }
 }

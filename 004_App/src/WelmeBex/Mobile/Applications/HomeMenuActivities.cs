@@ -1,0 +1,107 @@
+using Android.App;
+using App.Location;
+
+// The activities the home menu opens. Each is a tabbed screen; the tabs come with the screens they
+// show, which are not in the build yet (see the README), so each shows its title only for now.
+
+namespace WelmeBex.Mobile.Applications.Settings
+{
+    [Activity]
+    public class SettingsActivity : TabbedActivity
+    {
+        internal override int TitleResourceId => Resource.String.settings;
+        protected override string[] GetTabTitles() => new string[0];
+        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+    }
+}
+
+namespace WelmeBex.Mobile.Applications.Diagnostics
+{
+    [Activity]
+    public class DiagnosticsActivity : TabbedActivity
+    {
+        internal override int TitleResourceId => Resource.String.diagnostics;
+        protected override string[] GetTabTitles() => new string[0];
+        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+    }
+}
+
+namespace WelmeBex.Mobile.Applications.Dashboard
+{
+    [Activity]
+    public class DashboardActivity : TabbedActivity
+    {
+        internal override int TitleResourceId => Resource.String.dashboard;
+        protected override string[] GetTabTitles() => new string[0];
+        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+    }
+}
+
+namespace WelmeBex.Mobile.Applications.Maps.Google
+{
+    [Activity]
+    public class MapPane : TabbedActivity
+    {
+        internal override int TitleResourceId => Resource.String.maps;
+        protected override string[] GetTabTitles() => new string[0];
+        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+    }
+
+    /// <summary>Whether the phone has the maps app the map screen needs.</summary>
+    internal static class MapsAppChecker
+    {
+        internal static bool IsGoogleMapsAppInstalled => Android.Gms.Common.GoogleApiAvailability.Instance.IsGooglePlayServicesAvailable(Application.Context) == 0;
+    }
+}
+
+namespace WelmeBex.Mobile.Applications.Monitors
+{
+    [Activity]
+    public class MonitorsActivity : TabbedActivity
+    {
+        internal override int TitleResourceId => Resource.String.monitors;
+        protected override string[] GetTabTitles() => new string[0];
+        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+    }
+}
+
+namespace WelmeBex.Mobile.Applications.Performance
+{
+    [Activity]
+    public class PerformanceActivity : TabbedActivity
+    {
+        internal override int TitleResourceId => Resource.String.performance;
+        protected override string[] GetTabTitles() => new string[0];
+        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+    }
+}
+
+namespace WelmeBex.Mobile.Applications.Logs
+{
+    [Activity]
+    public class LogsActivity : TabbedActivity
+    {
+        internal override int TitleResourceId => Resource.String.logs;
+        protected override string[] GetTabTitles() => new string[0];
+        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+    }
+}
+
+namespace OBDLink
+{
+    /// <summary>The steps of setting up an adapter and its connection.</summary>
+    internal static class InterfaceAndConnectionSetupHelper
+    {
+    }
+}
+
+namespace WelmeBex.Mobile.Applications
+{
+    /// <summary>A tab's fragment that wants to know when its tab is chosen or left.</summary>
+    internal interface INotifyFragmentSelected
+    {
+        void FragementSelected();
+
+        void FragementUnselected();
+    }
+}
