@@ -46,6 +46,7 @@ namespace Android.App
 		public static TaskStackBuilder Create(Context context) => new TaskStackBuilder();
 		public TaskStackBuilder AddParentStack(Type type) => this;
 		public TaskStackBuilder AddNextIntent(Intent intent) { last = intent; return this; }
+		public TaskStackBuilder AddNextIntentWithParentStack(Intent intent) { last = intent; return this; }
 		public PendingIntent GetPendingIntent(int requestCode, PendingIntentFlags flags) => new PendingIntent { Intent = last };
 	}
 }

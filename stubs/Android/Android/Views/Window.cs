@@ -39,11 +39,18 @@ namespace Android.Views
 	public interface IWindowManager : Android.Runtime.IJavaObject
 	{
 		Display DefaultDisplay { get; }
+		WindowMetrics CurrentWindowMetrics { get; }
 	}
 
 	sealed class WindowManager : Java.Lang.Object, IWindowManager
 	{
 		public Display DefaultDisplay { get; } = new Display();
+		public WindowMetrics CurrentWindowMetrics { get; } = new WindowMetrics();
+	}
+
+	public class WindowMetrics : Java.Lang.Object
+	{
+		public Android.Graphics.Rect Bounds => new Android.Graphics.Rect(0, 0, Display.Width, Display.Height);
 	}
 
 	public class Display : Java.Lang.Object

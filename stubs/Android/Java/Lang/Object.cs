@@ -30,6 +30,11 @@ namespace Java.Lang
 
 		public static implicit operator Object(string s) => s == null ? null : new String(s);
 		public static explicit operator string(Object o) => o?.ToString();
+		public static explicit operator bool(Object o) => Convert.ToBoolean(((Boxed)o).Value);
+		public static explicit operator int(Object o) => Convert.ToInt32(((Boxed)o).Value);
+		public static explicit operator long(Object o) => Convert.ToInt64(((Boxed)o).Value);
+		public static explicit operator double(Object o) => Convert.ToDouble(((Boxed)o).Value);
+		public static explicit operator float(Object o) => Convert.ToSingle(((Boxed)o).Value);
 		public static implicit operator Object(int v) => new Boxed(v);
 		public static implicit operator Object(string[] v) => v == null ? null : new Boxed(v);
 		public static implicit operator Object(bool v) => new Boxed(v);
