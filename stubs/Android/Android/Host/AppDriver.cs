@@ -49,6 +49,7 @@ namespace Android.Host
 			HostState.Overlays.Clear();
 			Android.Content.SharedPreferences.Forget();
 			ResourceTable.Load(app);
+			Looper.MainLooper.Clear();
 			Looper.UnhandledError += Report;
 			var ready = new ManualResetEventSlim();
 			ui = new Thread(() => { ready.Set(); Looper.MainLooper.Loop(stop.Token); }) { IsBackground = true, Name = "main" };

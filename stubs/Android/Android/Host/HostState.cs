@@ -46,7 +46,7 @@ namespace Android.Host
 
 		public static IEnumerable<string> Notifications { get { lock (notifications) return notifications.Values.ToArray(); } }
 
-		public static string ActivityLabel(Type type) => type.GetCustomAttribute<ActivityAttribute>()?.Label ?? type.Name;
+		public static string ActivityLabel(Type type) => ResourceTable.Text(type.GetCustomAttribute<ActivityAttribute>()?.Label) ?? type.Name;
 
 		public static Java.Lang.Object GetSystemService(Context context, string name) => name switch
 		{
@@ -151,11 +151,14 @@ namespace Android.Host
 		public static void ShowPopup(PopupMenu p) => Post(() => { if (!Overlays.Contains(p)) Overlays.Add(p); });
 		public static void ClosePopup(PopupMenu p) => Overlays.Remove(p);
 
-		public static void OpenContextMenu(Activity activity, View view, int position, long id, View row)
+		public static void OpenContextMenu(object owner, View view, int position, long id, View row)
 		{
+			var fragment = owner as AndroidX.Fragment.App.Fragment;
+			var activity = fragment?.Activity ?? (Activity)owner;
 			var menu = new Menu(activity);
 			var info = new AdapterView.AdapterContextMenuInfo(row, position, id);
-			activity.OnCreateContextMenu(menu, view, info);
+			if (fragment != null) fragment.OnCreateContextMenu(menu, view, info);
+			else activity.OnCreateContextMenu(menu, view, info);
 			if (menu.HasVisibleItems) Overlays.Add(new ContextMenuOverlay(activity, menu, info));
 		}
 

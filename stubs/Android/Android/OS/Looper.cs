@@ -31,6 +31,11 @@ namespace Android.OS
 			}
 		}
 
+		internal void Clear()
+		{
+			lock (queue) queue.Clear();
+		}
+
 		internal void Remove(object token)
 		{
 			lock (queue) queue.RemoveAll(e => e.token == token);

@@ -12,7 +12,7 @@ namespace Android.Views
 	public class View : Java.Lang.Object
 	{
 		int width, height;
-		internal Android.App.Activity ContextMenuOwner;
+		internal object ContextMenuOwner;
 
 		public View(Context context) { Context = context; }
 		public View(Context context, IAttributeSet attrs) : this(context) { Attributes = attrs as XmlAttributeSet; }

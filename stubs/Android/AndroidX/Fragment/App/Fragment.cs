@@ -58,7 +58,7 @@ namespace AndroidX.Fragment.App
 			Android.Host.HostState.Post(() => OnRequestPermissionsResult(requestCode, permissions, Array.ConvertAll(permissions, p => Android.Content.PM.Permission.Granted)));
 		public AndroidX.Activity.Result.ActivityResultLauncher RegisterForActivityResult(AndroidX.Activity.Result.Contract.ActivityResultContract contract, AndroidX.Activity.Result.IActivityResultCallback callback) =>
 			new AndroidX.Activity.Result.ActivityResultLauncher(() => RequireActivity(), contract, callback);
-		public void RegisterForContextMenu(View view) => RequireActivity().RegisterForContextMenu(view);
+		public void RegisterForContextMenu(View view) => view.ContextMenuOwner = this;
 
 		public virtual void OnAttach(Context context) { }
 		public virtual void OnCreate(Bundle savedInstanceState) { }
