@@ -29,6 +29,7 @@ namespace Android.Host
 				Directory.CreateDirectory(path);
 				System.Environment.SetEnvironmentVariable(name, path);
 			}
+			Directory.CreateDirectory(Path.Combine(home, "Documents"));
 		}
 
 		public static AppDriver Start(Assembly app, string dataDir)
