@@ -99,7 +99,8 @@ namespace Android.Content
 				{
 					var value = Extras.Get(key);
 					var shown = value is string[] a ? string.Join(",", a) : value?.ToString();
-					text.Append(' ').Append(key.StartsWith("android.intent.extra.") ? key.Substring(21).ToLowerInvariant() : key).Append('=').Append(shown);
+					var name = key == ExtraEmail ? "to" : key.StartsWith("android.intent.extra.") ? key.Substring(21).ToLowerInvariant() : key;
+					text.Append(' ').Append(name).Append('=').Append(shown);
 				}
 			return text.ToString();
 		}
