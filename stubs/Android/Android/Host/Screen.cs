@@ -123,6 +123,12 @@ namespace Android.Host
 		public void View(View v, bool active)
 		{
 			if (v == null || v.Visibility != ViewStates.Visible) return;
+			try { Show(v, active); }
+			catch (Exception e) { Line($"[error] {e.GetType().Name}: {e.Message} (while showing {v.GetType().Name})"); }
+		}
+
+		void Show(View v, bool active)
+		{
 			if (active) Name(v);
 			var type = v.GetType();
 			bool custom = type.Assembly != typeof(View).Assembly;
