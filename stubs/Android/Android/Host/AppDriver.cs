@@ -29,6 +29,7 @@ namespace Android.Host
 				Directory.CreateDirectory(path);
 				System.Environment.SetEnvironmentVariable(name, path);
 			}
+			Directory.CreateDirectory(Path.Combine(home, "Documents"));
 		}
 
 		public static AppDriver Start(Assembly app, string dataDir)
@@ -49,6 +50,7 @@ namespace Android.Host
 			HostState.Overlays.Clear();
 			Android.Content.SharedPreferences.Forget();
 			ResourceTable.Load(app);
+			Looper.MainLooper.Clear();
 			Looper.UnhandledError += Report;
 			var ready = new ManualResetEventSlim();
 			ui = new Thread(() => { ready.Set(); Looper.MainLooper.Loop(stop.Token); }) { IsBackground = true, Name = "main" };
