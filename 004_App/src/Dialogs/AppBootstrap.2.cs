@@ -1,6 +1,7 @@
 #region Using Directives
 
 using __n4a64a107f0cb32536e5bce6c;
+using __nafd335e41d3bbca938bfd9e1;
 
 #endregion Using Directives
 

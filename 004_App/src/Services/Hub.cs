@@ -1,5 +1,6 @@
 using System;
 using Dialogs;
+using __nafd335e41d3bbca938bfd9e1;
 
 namespace __nafd335e41d3bbca938bfd9e1
 {

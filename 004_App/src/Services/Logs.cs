@@ -84,6 +84,15 @@ namespace Protocol
             this.dataFolder = dataFolder;
         }
 
+        /// <summary>The file the conversation with the adapter is logged to.</summary>
+        internal string LogFilePath => Path.Combine(dataFolder, "communication.log");
+
+        /// <summary>Logs one line of the conversation with the adapter.</summary>
+        internal void cZa(string text, bool isDebugMessage)
+        {
+            File.AppendAllText(LogFilePath, text + Environment.NewLine);
+        }
+
         internal void Load()
         {
         }

@@ -29,4 +29,18 @@ namespace App
 			Value = value;
 		}
 	}
+
+	/// <summary>
+	/// Another name a type is known by; BluetoothPairingManager carries one.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.All)]
+	internal sealed class AliasAttribute : Attribute
+	{
+		internal readonly string Value;
+
+		public AliasAttribute(string value)
+		{
+			Value = value;
+		}
+	}
 }

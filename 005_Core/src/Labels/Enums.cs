@@ -455,9 +455,9 @@ namespace Bluetooth.Pairing
          void OnDeviceFound(global::Android.Bluetooth.BluetoothDevice device);
 
          /// <summary>
-         /// One handler covers both directions; the flag tells a connection from a disconnection.
+         /// One handler covers both directions; the flag tells a bond made from a bond lost.
          /// </summary>
-         void OnDeviceConnectionChanged(global::Android.Bluetooth.BluetoothDevice device, bool connected);
+         void OnBondStateChanged(global::Android.Bluetooth.BluetoothDevice device, bool connected);
     }
 }
 

@@ -6,10 +6,11 @@ using Android.OS;
 using Dialogs;
 using WelmeBex.Services;
 using __n4a64a107f0cb32536e5bce6c;
+using __n4d7b3ef7300acf70c892d832;
 
 namespace App.Location
 {
-    internal class ErrorReporter : BillingService
+    internal partial class ErrorReporter : BillingService
     {
         private WelmeBexWCFServiceClient m_oServiceClient;
         private ErrorDialogHost m_oHost;

@@ -2,6 +2,38 @@ namespace App.Location
 {
   internal partial class PreferenceStore
   {
+    // The connection code knows these settings under short names.
+    internal ConnectionTypes.ConnectionMode cZA { get { return this.Mode; } set { this.Mode = value; } }
+
+    internal global::Dialogs.LocationKind cZB { get { return this.Location; } set { this.Location = value; } }
+
+    internal ConnectionTypes.ProfileSettings cZH => this.Profile;
+
+    internal ConnectionTypes.__n67df21b268fabeed13b2f2e4 cZj => this.Auth;
+
+    /// <summary>The protocol chosen in the settings.</summary>
+    internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb cZc { get { return this.Protocol; } set { this.Protocol = value; } }
+
+    /// <summary>The protocol last found, the fallback of an automatic search.</summary>
+    internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb cZC { get { return this.ProxyType; } set { this.ProxyType = value; } }
+
+    internal T cZE { get { return this.ModeValue; } set { this.ModeValue = value; } }
+
+    /// <summary>Whether a vehicle's own protocol is used when the setting says automatic.</summary>
+    internal bool cZd => this.Remember;
+
+    /// <summary>Whether a lost connection is made again.</summary>
+    internal bool cZD => this.Reconnect;
+
+    /// <summary>Whether the app connects without showing its progress.</summary>
+    internal bool cZf => this.Hidden;
+
+    /// <summary>Whether every bonded device is offered, not only adapters.</summary>
+    internal bool cZJ => this.Flag;
+
+    /// <summary>Remembers the Bluetooth device to connect to.</summary>
+    internal void hu(string address) => this.ApplyProfile(address);
+
     /// <summary>Whether the session keeps logging while no screen shows values.</summary>
     internal bool SessionMode
     {

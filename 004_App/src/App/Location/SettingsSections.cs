@@ -66,6 +66,36 @@ namespace App.Location
       set { this.jw(nameof(IsSilent), value); }
     }
 
+    /// <summary>Whether the notice about unsupported scan tools is shown.</summary>
+    internal bool cZJ
+    {
+      get { return this.jV(nameof(cZJ), true); }
+      set { this.jw(nameof(cZJ), value); }
+    }
+
+    /// <summary>Whether the adapter's firmware is checked for updates after connecting.</summary>
+    internal bool cZk
+    {
+      get { return this.jV(nameof(cZk), true); }
+      set { this.jw(nameof(cZk), value); }
+    }
+
+    /// <summary>Whether the user agreed to register the adapters they connect.</summary>
+    internal bool cZl
+    {
+      get { return this.jV(nameof(cZl), false); }
+      set { this.jw(nameof(cZl), value); }
+    }
+
+    /// <summary>How many times the app connected to a vehicle.</summary>
+    internal int LaunchCount
+    {
+      get { return this.jU(nameof(LaunchCount), 0); }
+      set { this.jv(nameof(LaunchCount), value); }
+    }
+
+    internal int cZd { get { return this.LaunchCount; } set { this.LaunchCount = value; } }
+
     internal bool ConnectionOption
     {
       get { return this.jV(ConnectionOptionKey, false); }

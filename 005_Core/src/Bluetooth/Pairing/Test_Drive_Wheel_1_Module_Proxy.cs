@@ -36,6 +36,10 @@ namespace Bluetooth.Pairing
             Device = device;
             IsBonded = isBonded;
         }
+
+        public BluetoothDevice GetDevice() => Device;
+
+        public bool GetIsBonded() => IsBonded;
     }
 
     public class DevicesEventArgs : EventArgs

@@ -121,12 +121,12 @@ namespace Android.App
 		internal virtual bool SelectMenuItem(IMenuItem item) => OnMenuItemSelected(0, item);
 		internal virtual bool HandleBack() { OnBackPressed(); return true; }
 
-		internal void PerformCreate(Bundle state) { OnCreate(state); Dispatch(LState.Created); if (state != null) OnRestoreInstanceState(state); OnPostCreate(state); }
-		internal void PerformStart(bool restart) { if (restart) OnRestart(); OnStart(); Dispatch(LState.Started); }
-		internal void PerformResume() { OnResume(); Dispatch(LState.Resumed); OnPostResume(); }
-		internal void PerformPause() { Dispatch(LState.Started); OnPause(); }
-		internal void PerformStop() { var b = new Bundle(); OnSaveInstanceState(b); SavedState = b; Dispatch(LState.Created); OnStop(); }
-		internal void PerformDestroy() { Dispatch(LState.Destroyed); OnDestroy(); }
+		internal void PerformCreate(Bundle state) { OnCreate(state); Dispatch(LState.Created); Application.Lifecycle(c => c.OnActivityCreated(this, state)); if (state != null) OnRestoreInstanceState(state); OnPostCreate(state); }
+		internal void PerformStart(bool restart) { if (restart) OnRestart(); OnStart(); Dispatch(LState.Started); Application.Lifecycle(c => c.OnActivityStarted(this)); }
+		internal void PerformResume() { OnResume(); Dispatch(LState.Resumed); Application.Lifecycle(c => c.OnActivityResumed(this)); OnPostResume(); }
+		internal void PerformPause() { Dispatch(LState.Started); OnPause(); Application.Lifecycle(c => c.OnActivityPaused(this)); }
+		internal void PerformStop() { var b = new Bundle(); OnSaveInstanceState(b); SavedState = b; Application.Lifecycle(c => c.OnActivitySaveInstanceState(this, b)); Dispatch(LState.Created); OnStop(); Application.Lifecycle(c => c.OnActivityStopped(this)); }
+		internal void PerformDestroy() { Dispatch(LState.Destroyed); OnDestroy(); Application.Lifecycle(c => c.OnActivityDestroyed(this)); }
 		internal void DeliverResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 		internal void DeliverNewIntent(Intent intent) => OnNewIntent(intent);
 	}

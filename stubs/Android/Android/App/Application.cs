@@ -17,6 +17,26 @@ namespace Android.App
 
 		public virtual void OnCreate() { }
 		public virtual void OnTerminate() { }
+
+		readonly System.Collections.Generic.List<IActivityLifecycleCallbacks> lifecycleCallbacks = new System.Collections.Generic.List<IActivityLifecycleCallbacks>();
+		public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => lifecycleCallbacks.Add(callback);
+		public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => lifecycleCallbacks.Remove(callback);
+		internal static void Lifecycle(System.Action<IActivityLifecycleCallbacks> call)
+		{
+			if (Instance != null)
+				foreach (var callback in Instance.lifecycleCallbacks.ToArray()) call(callback);
+		}
+
+		public interface IActivityLifecycleCallbacks : Android.Runtime.IJavaObject
+		{
+			void OnActivityCreated(Activity activity, Android.OS.Bundle savedInstanceState);
+			void OnActivityStarted(Activity activity);
+			void OnActivityResumed(Activity activity);
+			void OnActivityPaused(Activity activity);
+			void OnActivityStopped(Activity activity);
+			void OnActivitySaveInstanceState(Activity activity, Android.OS.Bundle outState);
+			void OnActivityDestroyed(Activity activity);
+		}
 		public virtual void OnLowMemory() { }
 		public virtual void OnTrimMemory(TrimMemory level) { }
 	}

@@ -59,7 +59,11 @@ namespace Android.Host
 			Run(() =>
 			{
 				var appType = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ApplicationAttribute>() != null && typeof(Application).IsAssignableFrom(t));
-				var application = appType == null ? new Application() : (Application)Activator.CreateInstance(appType, true);
+				// Xamarin creates the application through its (IntPtr, JniHandleOwnership) constructor.
+				var javaCtor = appType?.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), typeof(Android.Runtime.JniHandleOwnership) }, null);
+				var application = appType == null ? new Application()
+					: javaCtor != null ? (Application)javaCtor.Invoke(new object[] { IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer })
+					: (Application)Activator.CreateInstance(appType, true);
 				Application.Instance = application;
 				application.OnCreate();
 				var main = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)

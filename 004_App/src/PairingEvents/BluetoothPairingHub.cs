@@ -1,0 +1,84 @@
+using System;
+using Android.App;
+using Android.Bluetooth;
+using Bluetooth.Pairing;
+
+namespace PairingEvents
+{
+    /// <summary>
+    /// The pairing of Bluetooth adapters as the screens use it: BluetoothPairingManager, with its
+    /// events as handlers and a pairing-complete event.
+    /// </summary>
+    internal class BluetoothPairingHub
+    {
+        private static readonly BluetoothPairingHub instance = new BluetoothPairingHub();
+        private readonly BluetoothPairingManager manager = BluetoothPairingManager.Instance;
+        private EventHandler<PairingCompleteEventArgs> pairingComplete;
+
+        private BluetoothPairingHub()
+        {
+            manager.BondStateChanged += (sender, e) => pairingComplete?.Invoke(this, new PairingCompleteEventArgs(e.GetDevice(), e.GetIsBonded()));
+        }
+
+        internal enum StartPairingStatus
+        {
+            InProgress,
+            Started,
+            NotEnabled
+        }
+
+        internal static BluetoothPairingHub GetInstance() => instance;
+
+        internal static BluetoothPairingHub __nda4d3da1daaceba9b7263545() => instance;
+
+        internal void RegisterReceivers(Activity activity) => manager.RegisterPairingReceiver(activity);
+
+        internal void __n26efb5fe1cf5146b8d7b2de6(Activity activity) => RegisterReceivers(activity);
+
+        internal void UnregisterReceivers(Activity activity) => manager.UnregisterPairingReceiver(activity);
+
+        internal void __ne9d31eb5bb41ae57fd2a9537(Activity activity) => UnregisterReceivers(activity);
+
+        internal void AddPairingCompleteHandler(EventHandler<PairingCompleteEventArgs> handler) => pairingComplete += handler;
+
+        internal void __nd07400438cfd07dc15a94730(EventHandler<PairingCompleteEventArgs> handler) => AddPairingCompleteHandler(handler);
+
+        internal void RemovePairingCompleteHandler(EventHandler<PairingCompleteEventArgs> handler) => pairingComplete -= handler;
+
+        internal void __nc4121f2d90bed78548da3b23(EventHandler<PairingCompleteEventArgs> handler) => RemovePairingCompleteHandler(handler);
+
+        /// <summary>
+        /// Starts bonding with the device: Started when bonding began or the device was bonded
+        /// already, NotEnabled without an enabled Bluetooth adapter, InProgress otherwise.
+        /// </summary>
+        internal void StartPairing(BluetoothDevice device, ref StartPairingStatus status)
+        {
+            if (BluetoothAdapter.DefaultAdapter == null || !BluetoothAdapter.DefaultAdapter.IsEnabled)
+            {
+                status = StartPairingStatus.NotEnabled;
+                return;
+            }
+            manager.TryStartPairing(device, out BluetoothPairingManager.StartPairingStatus started);
+            status = started == BluetoothPairingManager.StartPairingStatus.Failed ? StartPairingStatus.InProgress : StartPairingStatus.Started;
+        }
+
+        internal void __ncc97143d46fed65bdd851da9(BluetoothDevice device, ref StartPairingStatus status) => StartPairing(device, ref status);
+    }
+
+    /// <summary>The end of a pairing: the device, and whether it is bonded now.</summary>
+    internal class PairingCompleteEventArgs : EventArgs
+    {
+        private readonly BluetoothDevice device;
+        private readonly bool bonded;
+
+        internal PairingCompleteEventArgs(BluetoothDevice device, bool bonded)
+        {
+            this.device = device;
+            this.bonded = bonded;
+        }
+
+        internal bool __n677fa56f9dd5ae464e74c509() => bonded;
+
+        internal BluetoothDevice __n7c34225eee4d62e2dba4b1e0() => device;
+    }
+}

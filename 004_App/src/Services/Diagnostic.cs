@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+
+namespace __nafd335e41d3bbca938bfd9e1
+{
+    /// <summary>
+    /// An enhanced diagnostic network of a vehicle: a bus an add-on reaches beyond the standard
+    /// one, its modules, and whether it needs an elevated session.
+    /// </summary>
+    internal class __n452ba1ddef80246c48be7690
+    {
+        private readonly string name;
+        private readonly ConnectionTypes.__nbe09b0ecdafb69ffca8464eb protocol;
+        private readonly List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules;
+        private readonly bool elevated;
+        private readonly bool alwaysConnect;
+
+        internal __n452ba1ddef80246c48be7690(string name, ConnectionTypes.__nbe09b0ecdafb69ffca8464eb protocol, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules, bool elevated, bool alwaysConnect)
+        {
+            this.name = name;
+            this.protocol = protocol;
+            this.modules = modules;
+            this.elevated = elevated;
+            this.alwaysConnect = alwaysConnect;
+        }
+
+        internal string __na18dec02d9cd45f45bec4d4d() => name;
+
+        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb __n2e56fdbb05412882d211bcae() => protocol;
+
+        internal IEnumerable<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> __n9a1aafa18d5ffe5f47344459() => modules;
+
+        /// <summary>Whether the network is reached through an elevated diagnostic session.</summary>
+        internal bool __nf23be6b4f59fdcb399eea431() => elevated;
+
+        /// <summary>Whether the app connects to the network without asking.</summary>
+        internal bool __n0d2c18eadc27d8d9b78460ac() => alwaysConnect;
+    }
+
+    /// <summary>The result of a network scan: whether it ran, the modules found and how many.</summary>
+    internal class __n4d7b3ef7300acf70c892d832
+    {
+        private readonly bool succeeded;
+        private readonly List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules;
+
+        internal __n4d7b3ef7300acf70c892d832(bool succeeded, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules)
+        {
+            this.succeeded = succeeded;
+            this.modules = modules;
+        }
+
+        internal bool __n50457ba5c4b0edda95fa637e() => succeeded;
+
+        internal List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> __ncc240b0377bf4fb7b7c08329() => modules;
+
+        internal int __n1276054cc21073f1deaa7c99() => modules.Count;
+    }
+
+    /// <summary>The features a user chooses among before an enhanced connection.</summary>
+    internal class ChoiceGroupProvider
+    {
+        private readonly List<string> choices = new List<string>();
+
+        internal IList<string> Choices => choices;
+
+        /// <summary>Whether the user has still to choose.</summary>
+        internal bool __n1e34c5feabdcda86579442d4() => choices.Count > 0;
+    }
+}
+
+namespace ConnectionTypes
+{
+    /// <summary>A control module found on a vehicle network.</summary>
+    internal class __ne0fa6656b6f3a42dd4a4783b
+    {
+        internal __ne0fa6656b6f3a42dd4a4783b(int address, string name)
+        {
+            Address = address;
+            Name = name;
+        }
+
+        internal int Address { get; }
+
+        internal string Name { get; }
+    }
+}
+
+namespace Dialogs
+{
+    /// <summary>Messages and questions in the activity in front.</summary>
+    internal static class N
+    {
+        /// <summary>Shows a message; the action runs when it is closed.</summary>
+        internal static void mc(string title, string text, Action closed)
+        {
+            BackgroundRunner.RunOnMainThread(() =>
+            {
+                var activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+                if (activity != null)
+                    DialogHelper.ShowMessage(activity, text, title, closed);
+            });
+        }
+
+        /// <summary>Asks a yes/no question.</summary>
+        internal static void mB(string title, string text, Action yes, Action no)
+        {
+            BackgroundRunner.RunOnMainThread(() =>
+            {
+                var activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+                if (activity != null)
+                    DialogHelper.ShowConfirmDialog(activity, text, title, WelmeBex.Resources.General.Strings.YesText, WelmeBex.Resources.General.Strings.NoText, yes, no);
+            });
+        }
+    }
+}
