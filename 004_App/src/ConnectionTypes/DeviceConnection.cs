@@ -26,6 +26,7 @@ namespace ConnectionTypes
         private EventHandler<ConnectionChangedEventArgs> connectionChanged;
         private EventHandler deviceInfoChanged;
         private EventHandler<__ne3b6962d182b62675d56be8a> errorOccurred;
+        private __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork;
 
         internal DeviceConnection(StatusNotifier notifier)
         {
@@ -66,10 +67,28 @@ namespace ConnectionTypes
         /// are raised.
         /// </summary>
         internal void __n30af02500764dc059f48aee2(ConnectionSettings settings, __nbe09b0ecdafb69ffca8464eb protocol, bool automaticSearch, StatusLogHandler log,
-            object enhancedNetwork, bool paused, string profile)
+            __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool paused, string profile)
         {
+            this.enhancedNetwork = enhancedNetwork;
             Connect(settings, protocol, automaticSearch, log, null, null);
         }
+
+        /// <summary>The connection as its diagnostic session.</summary>
+        internal DeviceConnection __n3b21eac80d3a84b42d4c0275() => this;
+
+        /// <summary>The enhanced network connected to, or null for the standard one.</summary>
+        internal __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 __n129c67a9b3ef87958f76465d() => enhancedNetwork;
+
+        private bool reconnect;
+
+        /// <summary>Whether a lost connection is made again.</summary>
+        internal void __nd988735a1f0d0bf0ca853fb3(bool value) => reconnect = value;
+
+        /// <summary>Whether the features that need the vehicle to stand still may run while it moves.</summary>
+        internal bool __n69eff25e57a2730dd93481fc() => false;
+
+        /// <summary>Whether the vehicle is reached through an enhanced network, whose parameters want a scan.</summary>
+        internal bool __n9beffef1cd88518b194d3dd0() => enhancedNetwork != null;
 
         /// <summary>
         /// Connects with the adapter's own protocol search and reports each stage through its

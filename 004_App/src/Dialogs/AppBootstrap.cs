@@ -277,7 +277,7 @@ namespace Dialogs
       ListItem.RegisterFactory(SensorItem.CreateFactory());
       ListItem.RegisterFactory(GroupItem.CreateFactory());
       ListItem.RegisterFactory(MapItem.CreateFactory());
-      UnitCatalog.RegisterDefaults();
+      Core.UnitCatalog.RegisterDefaults();
       MapCatalog.RegisterDefaults();
       LocationCatalog.RegisterDefaults();
       TripCatalog.RegisterDefaults();

@@ -11,5 +11,14 @@ namespace Dialogs
         /// The Bluetooth LE search auto-connect runs, while it runs.
         /// </summary>
         private ConnectionTypes.__n084fed08b978af4d7d196a74 asf;
+
+        /// <summary>Connects with the listener: the dialog hosts call it so.</summary>
+        internal void KD(ListenerState connectOptions) => Connect(connectOptions);
+
+        /// <summary>Stops connecting and drops the connection, for a fresh start.</summary>
+        internal void Reset()
+        {
+            AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__nc74f4365dd22971ee0cc40ce();
+        }
     }
 }

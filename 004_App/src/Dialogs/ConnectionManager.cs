@@ -863,7 +863,7 @@ namespace Dialogs
                     if (!record.IsDefault && !record.IsEnabled && dialog != null)
                     {
                         AdapterLicensing.UserRecord user = database.oE(record);
-                        dialog.OBDLinkPromptUserToRegister(record, user);
+                        dialog.IxtaVelPromptUserToRegister(record, user);
                     }
                 }
             }

@@ -57,9 +57,9 @@ namespace WelmeBex.Utilities
 
 namespace WelmeBex.Resources.Extensions
 {
-    /// <summary>The state of the phone's shared storage.</summary>
-    internal static class ExternalStorage
+    internal static class VehicleExtensions
     {
-        internal static bool IsExternalStorageWritable => Android.OS.Environment.ExternalStorageState == Android.OS.Environment.MediaMounted;
+        /// <summary>The name and version of the adapter the app is connected through, or null.</summary>
+        internal static string FirmwareVersion(this __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle) => Dialogs.AppBootstrap.Database.__n6575dbc7b42ca7a733d65bc1()?.__n83f61c3e40851dbbc68f83be();
     }
 }

@@ -43,6 +43,17 @@ namespace Dialogs
 
         internal static void RunOnUiThread(Action action) => RunOnMainThread(action);
 
+        internal static void PostToUiThread(Activity activity, Action action) => RunOnUiThread(activity, action);
+
+        internal static void PostToActivity(Activity activity, Action action) => RunOnUiThread(activity, action);
+
+        internal static void PostToMainThread(Action action) => RunOnMainThread(action);
+
+        internal static void QueueWork(Action action) => Run(action);
+
+        /// <summary>Runs the work on a worker thread with the state it is given.</summary>
+        internal static void Ll<T>(Action<T> work, T state) => Run(() => work(state));
+
         internal static void RunInBackground(Action action) => Run(action);
 
         /// <summary>Runs the action on a worker thread for the activity.</summary>

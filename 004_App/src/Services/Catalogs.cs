@@ -131,6 +131,18 @@ namespace __n4a64a107f0cb32536e5bce6c
 
         internal static DescriptorService GetInstance() => instance;
 
+        internal static DescriptorService __nda4d3da1daaceba9b7263545() => instance;
+
+        private readonly List<string>[] families = { new List<string>(), new List<string>(), new List<string>() };
+
+        // Whether the make belongs to the first, second or third family of enhanced add-ons; the
+        // families come with the vehicle database, which holds none yet.
+        internal bool __ne2ee9cbda7717001c3d506e4(string make) => families[0].Contains(make);
+
+        internal bool __n44c2bfa7ad82befcf4a38863(string make) => families[1].Contains(make);
+
+        internal bool __n140b5c5f161d4b22f81bf4f1(string make) => families[2].Contains(make);
+
         internal void Initialize(string value) => dataFolder = value;
     }
 
@@ -146,9 +158,31 @@ namespace __n4a64a107f0cb32536e5bce6c
         /// <summary>The releases of parameter definitions the catalog holds.</summary>
         internal static IList<Vehicle2> GetReleases() => releases;
 
+        private static readonly Dictionary<Vehicle2, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>> modules = new Dictionary<Vehicle2, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>>();
+
         /// <summary>Forgets the definitions of the vehicle.</summary>
         internal static void __n3f59c9fcbc6fa168b9e4f7c7(Vehicle2 vehicle)
         {
+            lock (modules)
+                modules.Remove(vehicle);
+        }
+
+        /// <summary>Keeps the modules a network scan found on the vehicle.</summary>
+        internal static void __n661a4250e8ba1549e074aad1(Vehicle2 vehicle, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> found, bool merge)
+        {
+            lock (modules)
+            {
+                if (!merge || !modules.ContainsKey(vehicle))
+                    modules[vehicle] = new List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>();
+                modules[vehicle].AddRange(found);
+            }
+        }
+
+        /// <summary>Makes sure the catalog is loaded before a connection uses it.</summary>
+        internal static void __nb33928aec9b154c1bf787d7c()
+        {
+            if (directory != null)
+                Directory.CreateDirectory(directory);
         }
     }
 }

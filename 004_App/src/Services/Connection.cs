@@ -91,3 +91,22 @@ namespace ConnectionTypes
         }
     }
 }
+
+namespace ConnectionTypes
+{
+    /// <summary>How errors are told to the user.</summary>
+    internal static class __nec5a5dd5b2490113c458b7f1
+    {
+        /// <summary>The message of the error and of each cause, a line each.</summary>
+        internal static string __n546d591ab2ba677d940ae212(Exception exception)
+        {
+            var lines = new List<string>();
+            for (Exception e = exception; e != null; e = e.InnerException)
+            {
+                if (!string.IsNullOrEmpty(e.Message))
+                    lines.Add(e.Message);
+            }
+            return string.Join(Environment.NewLine, lines);
+        }
+    }
+}

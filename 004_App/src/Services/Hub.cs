@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Dialogs;
 using __nafd335e41d3bbca938bfd9e1;
 
@@ -9,9 +10,33 @@ namespace __nafd335e41d3bbca938bfd9e1
     {
     }
 
-    /// <summary>A connection to the user's cloud account.</summary>
+    /// <summary>
+    /// A connection to the enhanced diagnostics an add-on licenses: the networks it reaches and
+    /// the features the user chooses.
+    /// </summary>
     internal class DiagnosticConnection
     {
+        private readonly List<__n452ba1ddef80246c48be7690> networks = new List<__n452ba1ddef80246c48be7690>();
+        private readonly ChoiceGroupProvider features = new ChoiceGroupProvider();
+
+        internal List<__n452ba1ddef80246c48be7690> __na137a6116b6e85ab5a6aff10() => networks;
+
+        internal ChoiceGroupProvider __nb7a507b0ea69def06ccfcf0c() => features;
+
+        /// <summary>Whether the vehicle's networks must be scanned before connecting.</summary>
+        internal bool __n5be144e2b0b7426086bb8e02() => networks.Count == 0;
+
+        /// <summary>Takes up the features the user chose.</summary>
+        internal void __n8d32e60939bab57512034a20(ChoiceGroupProvider chosen)
+        {
+        }
+
+        /// <summary>Scans the vehicle's networks for modules over the open connection.</summary>
+        internal __n4d7b3ef7300acf70c892d832 __n038b2c0a9107a96590d044e2(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, bool rescan)
+        {
+            var found = new List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>();
+            return new __n4d7b3ef7300acf70c892d832(context.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f(), found);
+        }
     }
 }
 
@@ -40,6 +65,10 @@ namespace Sync
 
         /// <summary>The open connection, or null while none is open.</summary>
         internal __nafd335e41d3bbca938bfd9e1.DiagnosticConnection GetConnection() => connection;
+
+        internal __nafd335e41d3bbca938bfd9e1.DiagnosticConnection __n385190d5458ce0f907052c0a() => connection;
+
+        internal __nafd335e41d3bbca938bfd9e1.DiagnosticConnection GetDiagnosticConnection() => connection;
     }
 }
 

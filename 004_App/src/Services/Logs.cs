@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using App.Location;
 
 namespace Protocol
@@ -96,5 +98,8 @@ namespace Protocol
         internal void Load()
         {
         }
+
+        /// <summary>The releases of parameter definitions the adapter settings refer to; none yet.</summary>
+        internal IEnumerable<Tuple<string, string, string>> GetReleaseMap() => Enumerable.Empty<Tuple<string, string, string>>();
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 
 namespace ConnectionTypes
@@ -49,15 +50,27 @@ namespace ConnectionTypes
 
         internal DeviceConnection GetConnection() => connection;
 
+        private readonly ModuleSet modules = new ModuleSet();
+        private readonly TroubleCodeSet codes = new TroubleCodeSet();
+
+        /// <summary>The modules of the vehicle an enhanced add-on reaches.</summary>
+        internal ModuleSet __n80164bf93cb4389c03058777() => modules;
+
+        /// <summary>The trouble codes read from the vehicle.</summary>
+        internal TroubleCodeSet __n57e1047cdacab992b40d02ba() => codes;
+
         internal Watchdog GetWatchdog() => watchdog;
 
         internal UnitSettings GetUnitSettings() => unitSettings;
+
+        /// <summary>The phone the app runs on, as the servers are told it.</summary>
+        internal string GetDeviceInfo() => Android.OS.Build.Manufacturer + " " + Android.OS.Build.Model;
 
         internal SessionSettings GetSettings() => settings;
 
         internal Account GetAccount() => account;
 
-        internal CloudStorage GetCloud() => account.Cloud;
+        internal Dialogs.CloudStorage GetCloud() => Dialogs.CloudStorage.Current;
 
         /// <summary>Scans the parameters the vehicle supports, reporting progress.</summary>
         internal void ScanSupported(Action<__na8d50ab84dc2b1c9e1d86fb9> progress, CancellationToken token, bool all)
@@ -69,6 +82,52 @@ namespace ConnectionTypes
             token.ThrowIfCancellationRequested();
             progress(new __na8d50ab84dc2b1c9e1d86fb9(supported.Count, 100));
         }
+    }
+
+    /// <summary>The generation of an enhanced add-on.</summary>
+    internal enum __ndbc1b4c900ffe48d575b5da5
+    {
+        FirstGeneration,
+        SecondGeneration,
+        ThirdGeneration
+    }
+
+    /// <summary>The modules an enhanced add-on of a generation reaches.</summary>
+    internal class ModuleSet
+    {
+        private readonly List<__ne0fa6656b6f3a42dd4a4783b> modules = new List<__ne0fa6656b6f3a42dd4a4783b>();
+
+        internal __ndbc1b4c900ffe48d575b5da5 Generation { get; private set; }
+
+        internal void __ndbd189e4e7e0526fc2f941fa(__ndbc1b4c900ffe48d575b5da5 generation) => Generation = generation;
+
+        internal List<__ne0fa6656b6f3a42dd4a4783b> __n514c5d394a7bbf2fca2b971d() => modules;
+    }
+
+    /// <summary>A trouble code as the vehicle reported it.</summary>
+    internal class __n542b440de5939bb9298f562b
+    {
+        internal __n542b440de5939bb9298f562b(string code)
+        {
+            Code = code;
+        }
+
+        internal string Code { get; }
+    }
+
+    /// <summary>The trouble codes read from the vehicle.</summary>
+    internal class TroubleCodeSet
+    {
+        private readonly List<__n542b440de5939bb9298f562b> codes = new List<__n542b440de5939bb9298f562b>();
+
+        internal IList<__n542b440de5939bb9298f562b> __n568be3d01a83c649e80127c8() => codes;
+    }
+
+    /// <summary>The connection profiles of vehicles.</summary>
+    internal static class __nc555eab45d08845ae9f10d45
+    {
+        /// <summary>The connection profile stored under the id.</summary>
+        internal static string __na49e2b9fa4d4fc4eeeb97297(string id) => id;
     }
 
     /// <summary>The progress of a scan: how many parameters were found, and how far it is.</summary>
@@ -127,19 +186,7 @@ namespace ConnectionTypes
     /// <summary>The user's account; nobody is signed in until the user signs in.</summary>
     internal class Account
     {
-        internal CloudStorage Cloud { get; } = new CloudStorage();
-
-        internal bool IsSignedIn() => Cloud.GetUser() != null;
-    }
-
-    /// <summary>The cloud storage of the signed-in user.</summary>
-    internal class CloudStorage
-    {
-        private CloudUser user;
-
-        internal CloudUser GetUser() => user;
-
-        internal void Disconnect() => user = null;
+        internal bool IsSignedIn() => Dialogs.CloudStorage.Current.IsLinked;
     }
 
     internal class CloudUser

@@ -27,8 +27,41 @@ namespace __n4a64a107f0cb32536e5bce6c
         /// <summary>The description shown to the user.</summary>
         internal string __n676ed0bd9956ea0524d443d3() => description;
 
-        // The release of the parameter definitions the vehicle's make uses.
+        /// <summary>The vehicle's identification number.</summary>
+        internal string Vin { get; set; }
+
         internal string Make { get; set; }
+
+        internal string Model { get; set; }
+
+        internal int Year { get; set; }
+
+        /// <summary>The bus protocol the vehicle was last reached with.</summary>
+        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb Protocol { get; set; }
+
+        /// <summary>The enhanced network the vehicle is reached through, if any.</summary>
+        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb? NetworkProtocol { get; set; }
+
+        internal string NetworkName { get; set; }
+
+        internal string __n27e6a922b4bf03616b53dcd2() => Vin;
+
+        internal string __nf7671084eb62ff2ad534a1bf() => Make;
+
+        internal string __na0c7189438dc159fd3f13bc5() => Model;
+
+        internal int __nf28a7ef78b1e6a3d720fff9d() => Year;
+
+        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb __n3ad5a28273ba4935faaf6fe5() => Protocol;
+
+        /// <summary>The connection profile the vehicle is reached with: its key.</summary>
+        internal string __nab039ddca7993866458c2b17() => key;
+
+        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb? __n0b8e767ff99f5e490d955c76() => NetworkProtocol;
+
+        internal string __n5e0f3303c56631002695b3de() => NetworkName;
+
+        // The release of the parameter definitions the vehicle's make uses.
         internal string Version { get; set; }
         internal string Release { get; set; }
         internal string Signature { get; set; }
@@ -88,6 +121,15 @@ namespace __n4a64a107f0cb32536e5bce6c
         }
 
         internal bool IsStarted => started;
+
+        /// <summary>Whether a vehicle is being loaded, so no connection may start.</summary>
+        internal bool __n9df2764e0cd871ec78724325() => loading;
+
+        /// <summary>Waits, at most the given milliseconds, until no vehicle is being loaded.</summary>
+        internal void __n58c8fcce56dbc6159d4516f4(int milliseconds)
+        {
+            SpinWait.SpinUntil(() => !loading, milliseconds);
+        }
 
         /// <summary>The vehicle in use, or null.</summary>
         internal Vehicle2 __nce7e445306329e40294bef5d() => current;

@@ -14,7 +14,7 @@ using App.Dialogs.Adapters;
 
 namespace App.Dialogs
 {
-	internal class DeviceChoiceDialog
+	internal partial class DeviceChoiceDialog
 	{
 		/// <summary>
 		/// Pairs a choice's display text with the choice itself, so the picked item can be

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace App.Location
 {
     /// <summary>
@@ -12,5 +16,15 @@ namespace App.Location
         internal ConnectionPreferences Account => connection;
 
         internal DevicePreferences Logging => device;
+
+        internal ConnectionPreferences Current => connection;
+
+        internal ConnectionPreferences Settings => connection;
+
+        /// <summary>
+        /// The releases of parameter definitions the settings refer to: make, version, release.
+        /// The settings refer to none.
+        /// </summary>
+        internal IEnumerable<Tuple<string, string, string>> GetReleaseMap() => Enumerable.Empty<Tuple<string, string, string>>();
     }
 }

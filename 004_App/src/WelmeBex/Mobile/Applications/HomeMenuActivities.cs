@@ -1,4 +1,5 @@
 using Android.App;
+using Dialogs;
 using App.Location;
 
 // The activities the home menu opens. Each is a tabbed screen; the tabs come with the screens they
@@ -47,11 +48,6 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
         protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
     }
 
-    /// <summary>Whether the phone has the maps app the map screen needs.</summary>
-    internal static class MapsAppChecker
-    {
-        internal static bool IsGoogleMapsAppInstalled => Android.Gms.Common.GoogleApiAvailability.Instance.IsGooglePlayServicesAvailable(Application.Context) == 0;
-    }
 }
 
 namespace WelmeBex.Mobile.Applications.Monitors

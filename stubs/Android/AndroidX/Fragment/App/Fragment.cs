@@ -26,7 +26,7 @@ namespace AndroidX.Fragment.App
 		public View View { get; private set; }
 		public string Tag { get; internal set; }
 		public int Id => ContainerId;
-		public bool HasOptionsMenu { get; private set; }
+		public bool HasOptionsMenu { get; set; }
 		public bool IsAdded => Manager != null && State > LState.Initialized;
 		public bool IsDetached { get; internal set; }
 		public bool IsRemoving { get; internal set; }

@@ -1,0 +1,122 @@
+using Android.App;
+using Android.OS;
+using Android.Widget;
+using AndroidX.AppCompat.App;
+using Dialogs;
+
+// Screens the connection's dialogs open. Their own screens are not built yet (see the README):
+// each shows what it is for and goes back.
+
+namespace WelmeBex.Mobile.Applications.Settings
+{
+    /// <summary>Tells why the app asks for the location, before it asks.</summary>
+    [Activity]
+    public class LocationDisclosureActivity : AppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            var text = new TextView(this);
+            text.Text = WelmeBex.Resources.General.Strings.LocationPermissionRequiredText;
+            SetContentView(text);
+        }
+    }
+}
+
+namespace WelmeBex.Mobile.Applications.Settings.IxtaVel
+{
+    /// <summary>Registration of the connected adapter.</summary>
+    [Activity]
+    public class IxtaVelRegistrationActivity : AppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetTitle(WelmeBex.Resources.IxtaVel.Strings.IxtaVelRegistrationText);
+        }
+    }
+
+    /// <summary>The firmware updates of the connected adapter.</summary>
+    [Activity]
+    public class IxtaVelFirmwareUpdatesActivity : AppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetTitle(WelmeBex.Resources.IxtaVel.Strings.FirmwareUpdatesText);
+        }
+    }
+}
+
+namespace WelmeBex.Mobile.Applications.Screens.Settings.IxtaVel
+{
+    /// <summary>The setup wizard of an adapter and its connection.</summary>
+    [Activity]
+    public class IxtaVelSetupWizardRootActivity : AppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetTitle(WelmeBex.Resources.IxtaVel.Strings.ConnectionWizardCaption);
+        }
+    }
+}
+
+namespace Dialogs
+{
+    /// <summary>Whether the user agreed to send usage details.</summary>
+    internal static class AnalyticsConsent
+    {
+        internal static bool IsEnabled => AppBootstrap.Config.ConnectionSection.SendUsageInformation;
+    }
+
+    /// <summary>Turns problem and usage reports on when the user agreed to them.</summary>
+    internal static class TrackingPromptService
+    {
+        internal static void CheckToEnableProblemAndUsageReports(Android.Content.Context context)
+        {
+            if (AnalyticsConsent.IsEnabled)
+                Analytics2.Initialize(context);
+        }
+    }
+
+    /// <summary>Fixed values of the app.</summary>
+    internal static class AppProperties
+    {
+        /// <summary>The address of an app's page in the store, without the app's package name.</summary>
+        internal static readonly string PlayStoreAppDetailsLinkPrefix = "market://details?id=";
+    }
+
+    /// <summary>
+    /// The user's cloud storage. It is linked only once the user signs in to a cloud service; the
+    /// app builds no such service here, so it stays unlinked.
+    /// </summary>
+    internal class CloudStorage
+    {
+        internal static CloudStorage Current { get; } = new CloudStorage();
+
+        private ConnectionTypes.CloudUser user;
+
+        internal bool IsLinked => user != null;
+
+        internal ConnectionTypes.CloudUser GetUser() => user;
+
+        internal void Disconnect() => user = null;
+
+        /// <summary>Uploads a file to the folder of the linked storage; without a link it throws.</summary>
+        internal void UploadFile(string path, string remoteFolder, System.Action done, System.Action<System.Exception> failed)
+        {
+            if (!IsLinked)
+                throw new System.InvalidOperationException(nameof(CloudStorage));
+        }
+    }
+
+    /// <summary>The folders of the cloud storage.</summary>
+    internal static class StoragePaths
+    {
+        internal static class Remote
+        {
+            internal static readonly string ShareFolder = "/" + nameof(ShareFolder);
+        }
+    }
+}
