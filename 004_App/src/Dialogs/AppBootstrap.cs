@@ -14,6 +14,11 @@ using Protocol;
 using Sensors;
 using Sync;
 using Trips;
+using TripTracking;
+using Logging;
+using __n4a64a107f0cb32536e5bce6c;
+using __nab897fbdedfa502b2d839b6a;
+using __nafd335e41d3bbca938bfd9e1;
 
 namespace Dialogs
 {
@@ -272,7 +277,7 @@ namespace Dialogs
       ListItem.RegisterFactory(SensorItem.CreateFactory());
       ListItem.RegisterFactory(GroupItem.CreateFactory());
       ListItem.RegisterFactory(MapItem.CreateFactory());
-      UnitCatalog.RegisterDefaults();
+      Core.UnitCatalog.RegisterDefaults();
       MapCatalog.RegisterDefaults();
       LocationCatalog.RegisterDefaults();
       TripCatalog.RegisterDefaults();
@@ -331,7 +336,7 @@ namespace Dialogs
       Tracker = new LocationSettings();
       Logger = new LogWriter(appDataFolder);
       // Logging settings are pointed at the config file under the data folder.
-      Config.LoggingSection.SetConfigFile(ConfigFile);
+      Config.LoggingSection.LoadConfig(ConfigFile);
 
       string colorsDirectory = Path.Combine(appDataFolder, StringTable.ColorsFolderText());
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 
 namespace ConnectionTypes
@@ -10,29 +11,123 @@ namespace ConnectionTypes
     internal class __n42628d1218bfd5b6c3630f97
     {
         private readonly UnitSettings unitSettings = new UnitSettings();
-        private readonly SessionSettings settings = new SessionSettings();
+        private readonly SessionSettings settings;
         private readonly Account account = new Account();
-        private ConnectionMode connectionMode;
+        private readonly Reporting.StatusNotifier notifier = new Reporting.StatusNotifier();
+        private readonly DeviceConnection connection;
+        private readonly Watchdog watchdog = new Watchdog();
+
+        internal __n42628d1218bfd5b6c3630f97()
+        {
+            settings = new SessionSettings(unitSettings);
+            connection = new DeviceConnection(notifier);
+        }
+
+        /// <summary>The connection to the adapter, under each name its callers give it.</summary>
+        internal DeviceConnection __n6d245736afaea20d5dc092b9() => connection;
+
+        internal DeviceConnection __n96fb27a8eb88683d6ba04cd6() => connection;
+
+        internal DeviceConnection __n3b351a81777adbac4c79cca4() => connection;
+
+        internal Reporting.StatusNotifier __n4bc028c37d26225f67defe0c() => notifier;
+
+        internal void __n95cee872c44c906ec46f0fad(EventHandler<__ne3b6962d182b62675d56be8a> handler) => connection.__n95cee872c44c906ec46f0fad(handler);
+
+        /// <summary>The adapter connected to, or null.</summary>
+        internal AdapterLicensing.DeviceInformation __n6575dbc7b42ca7a733d65bc1() => connection.Adapter;
+
+        /// <summary>The vehicle connected to, or null.</summary>
+        internal __na8058c7c1a38c5ccf2dfcf0b __n1dee08a803e40adbfd7139fc() => connection.Vehicle;
+
+        /// <summary>Whether the protocol is a fixed one rather than found by search.</summary>
+        internal static bool __n0734ce551838d4bb407334c7(__nbe09b0ecdafb69ffca8464eb protocol) => protocol != __nbe09b0ecdafb69ffca8464eb.Auto;
 
         /// <summary>The id the app is known by to its servers.</summary>
-        internal string ApplicationID => "ObdContext";
+        internal string ApplicationID => Dialogs.AppBootstrap.AppKey;
 
-        internal void SetConnectionMode(ConnectionMode mode) => connectionMode = mode;
+        internal void SetConnectionMode(ConnectionMode mode) => connection.__n5e616377e56927715466704e(mode);
 
-        internal ConnectionMode GetConnectionMode() => connectionMode;
+        internal DeviceConnection GetConnection() => connection;
+
+        private readonly ModuleSet modules = new ModuleSet();
+        private readonly TroubleCodeSet codes = new TroubleCodeSet();
+
+        /// <summary>The modules of the vehicle an enhanced add-on reaches.</summary>
+        internal ModuleSet __n80164bf93cb4389c03058777() => modules;
+
+        /// <summary>The trouble codes read from the vehicle.</summary>
+        internal TroubleCodeSet __n57e1047cdacab992b40d02ba() => codes;
+
+        internal Watchdog GetWatchdog() => watchdog;
 
         internal UnitSettings GetUnitSettings() => unitSettings;
+
+        /// <summary>The phone the app runs on, as the servers are told it.</summary>
+        internal string GetDeviceInfo() => Android.OS.Build.Manufacturer + " " + Android.OS.Build.Model;
 
         internal SessionSettings GetSettings() => settings;
 
         internal Account GetAccount() => account;
 
-        internal CloudStorage GetCloud() => account.Cloud;
+        internal Dialogs.CloudStorage GetCloud() => Dialogs.CloudStorage.Current;
 
         /// <summary>Scans the parameters the vehicle supports, reporting progress.</summary>
         internal void ScanSupported(Action<__na8d50ab84dc2b1c9e1d86fb9> progress, CancellationToken token, bool all)
         {
+            if (connection.Session == null)
+                return;
+            progress(new __na8d50ab84dc2b1c9e1d86fb9(0, 0));
+            var supported = connection.Session.GetSupportedPids();
+            token.ThrowIfCancellationRequested();
+            progress(new __na8d50ab84dc2b1c9e1d86fb9(supported.Count, 100));
         }
+    }
+
+    /// <summary>The generation of an enhanced add-on.</summary>
+    internal enum __ndbc1b4c900ffe48d575b5da5
+    {
+        FirstGeneration,
+        SecondGeneration,
+        ThirdGeneration
+    }
+
+    /// <summary>The modules an enhanced add-on of a generation reaches.</summary>
+    internal class ModuleSet
+    {
+        private readonly List<__ne0fa6656b6f3a42dd4a4783b> modules = new List<__ne0fa6656b6f3a42dd4a4783b>();
+
+        internal __ndbc1b4c900ffe48d575b5da5 Generation { get; private set; }
+
+        internal void __ndbd189e4e7e0526fc2f941fa(__ndbc1b4c900ffe48d575b5da5 generation) => Generation = generation;
+
+        internal List<__ne0fa6656b6f3a42dd4a4783b> __n514c5d394a7bbf2fca2b971d() => modules;
+    }
+
+    /// <summary>A trouble code as the vehicle reported it.</summary>
+    internal class __n542b440de5939bb9298f562b
+    {
+        internal __n542b440de5939bb9298f562b(string code)
+        {
+            Code = code;
+        }
+
+        internal string Code { get; }
+    }
+
+    /// <summary>The trouble codes read from the vehicle.</summary>
+    internal class TroubleCodeSet
+    {
+        private readonly List<__n542b440de5939bb9298f562b> codes = new List<__n542b440de5939bb9298f562b>();
+
+        internal IList<__n542b440de5939bb9298f562b> __n568be3d01a83c649e80127c8() => codes;
+    }
+
+    /// <summary>The connection profiles of vehicles.</summary>
+    internal static class __nc555eab45d08845ae9f10d45
+    {
+        /// <summary>The connection profile stored under the id.</summary>
+        internal static string __na49e2b9fa4d4fc4eeeb97297(string id) => id;
     }
 
     /// <summary>The progress of a scan: how many parameters were found, and how far it is.</summary>
@@ -55,16 +150,25 @@ namespace ConnectionTypes
     /// <summary>The unit system values are shown in.</summary>
     internal class UnitSettings
     {
-        private App.Sampling.UnitSystem unitSystem;
+        private Core.UnitSystem unitSystem = Core.UnitSystem.Primary;
 
-        internal void SetUnitSystem(App.Sampling.UnitSystem value) => unitSystem = value;
+        internal void SetUnitSystem(Core.UnitSystem value) => unitSystem = value;
 
-        internal App.Sampling.UnitSystem GetUnitSystem() => unitSystem;
+        internal Core.UnitSystem GetUnitSystem() => unitSystem;
     }
 
     /// <summary>The options the session runs with.</summary>
     internal class SessionSettings
     {
+        private readonly UnitSettings units;
+
+        internal SessionSettings(UnitSettings units)
+        {
+            this.units = units;
+        }
+
+        internal Core.UnitSystem GetUnitSystem() => units.GetUnitSystem();
+
         internal bool GeneralOption { get; private set; }
         internal bool ConnectionOption { get; private set; }
         internal bool DisplayOption { get; private set; }
@@ -82,19 +186,7 @@ namespace ConnectionTypes
     /// <summary>The user's account; nobody is signed in until the user signs in.</summary>
     internal class Account
     {
-        internal CloudStorage Cloud { get; } = new CloudStorage();
-
-        internal bool IsSignedIn() => Cloud.GetUser() != null;
-    }
-
-    /// <summary>The cloud storage of the signed-in user.</summary>
-    internal class CloudStorage
-    {
-        private CloudUser user;
-
-        internal CloudUser GetUser() => user;
-
-        internal void Disconnect() => user = null;
+        internal bool IsSignedIn() => Dialogs.CloudStorage.Current.IsLinked;
     }
 
     internal class CloudUser

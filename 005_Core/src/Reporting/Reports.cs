@@ -38,7 +38,7 @@ namespace Reporting
 		}
 	}
 
-	public class MessageEventArgs : EventArgs
+	public partial class MessageEventArgs : EventArgs
 	{
 		private readonly string _message;
 
@@ -61,6 +61,8 @@ namespace Reporting
 	public class ErrorEventArgs : EventArgs
 	{
 		private readonly Exception _exception;
+
+		public Exception GetException() => _exception;
 
 		public ErrorEventArgs(Exception exception)
 		{

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace App.Location
+{
+    /// <summary>
+    /// The callers know the sections also under other names.
+    /// </summary>
+    partial class PreferenceStore2
+    {
+        internal PreferenceStore cZa => general;
+
+        internal ConnectionPreferences cZA => connection;
+
+        internal ConnectionPreferences Account => connection;
+
+        internal DevicePreferences Logging => device;
+
+        internal ConnectionPreferences Current => connection;
+
+        internal ConnectionPreferences Settings => connection;
+
+        /// <summary>
+        /// The releases of parameter definitions the settings refer to: make, version, release.
+        /// The settings refer to none.
+        /// </summary>
+        internal IEnumerable<Tuple<string, string, string>> GetReleaseMap() => Enumerable.Empty<Tuple<string, string, string>>();
+    }
+}

@@ -1,0 +1,24 @@
+namespace Dialogs
+{
+    internal partial class ConnectionManager
+    {
+        /// <summary>
+        /// The Bluetooth search auto-connect runs, while it runs.
+        /// </summary>
+        private __n9385514d971afeefb74d9e1a.__n4bf5122f344554c53bde2ebb ase;
+
+        /// <summary>
+        /// The Bluetooth LE search auto-connect runs, while it runs.
+        /// </summary>
+        private ConnectionTypes.__n084fed08b978af4d7d196a74 asf;
+
+        /// <summary>Connects with the listener: the dialog hosts call it so.</summary>
+        internal void KD(ListenerState connectOptions) => Connect(connectOptions);
+
+        /// <summary>Stops connecting and drops the connection, for a fresh start.</summary>
+        internal void Reset()
+        {
+            AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__nc74f4365dd22971ee0cc40ce();
+        }
+    }
+}

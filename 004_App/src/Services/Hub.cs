@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using Dialogs;
+using __nafd335e41d3bbca938bfd9e1;
+
+namespace __nafd335e41d3bbca938bfd9e1
+{
+    /// <summary>The hub the cloud connection goes through; ConnectionHub is the one kind.</summary>
+    internal abstract class __n25dfd29c09617dcc9852281c
+    {
+    }
+
+    /// <summary>
+    /// A connection to the enhanced diagnostics an add-on licenses: the networks it reaches and
+    /// the features the user chooses.
+    /// </summary>
+    internal class DiagnosticConnection
+    {
+        private readonly List<__n452ba1ddef80246c48be7690> networks = new List<__n452ba1ddef80246c48be7690>();
+        private readonly ChoiceGroupProvider features = new ChoiceGroupProvider();
+
+        internal List<__n452ba1ddef80246c48be7690> __na137a6116b6e85ab5a6aff10() => networks;
+
+        internal ChoiceGroupProvider __nb7a507b0ea69def06ccfcf0c() => features;
+
+        /// <summary>Whether the vehicle's networks must be scanned before connecting.</summary>
+        internal bool __n5be144e2b0b7426086bb8e02() => networks.Count == 0;
+
+        /// <summary>Takes up the features the user chose.</summary>
+        internal void __n8d32e60939bab57512034a20(ChoiceGroupProvider chosen)
+        {
+        }
+
+        /// <summary>Scans the vehicle's networks for modules over the open connection.</summary>
+        internal __n4d7b3ef7300acf70c892d832 __n038b2c0a9107a96590d044e2(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, bool rescan)
+        {
+            var found = new List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>();
+            return new __n4d7b3ef7300acf70c892d832(context.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f(), found);
+        }
+    }
+}
+
+namespace Sync
+{
+    /// <summary>
+    /// The connection to the user's cloud account, for the licensed features; it asks the user
+    /// before it connects.
+    /// </summary>
+    internal class ConnectionHub : __nafd335e41d3bbca938bfd9e1.__n25dfd29c09617dcc9852281c
+    {
+        private readonly string logDirectory;
+        private readonly ILicenseStatusProvider licenses;
+        private readonly Action<AdapterPrompt> prompt;
+        private __nafd335e41d3bbca938bfd9e1.DiagnosticConnection connection;
+        private VehicleCache listener;
+
+        internal ConnectionHub(string logDirectory, ILicenseStatusProvider licenses, Action<AdapterPrompt> prompt, string deviceInfo)
+        {
+            this.logDirectory = logDirectory;
+            this.licenses = licenses;
+            this.prompt = prompt;
+        }
+
+        internal void SetListener(VehicleCache value) => listener = value;
+
+        /// <summary>The open connection, or null while none is open.</summary>
+        internal __nafd335e41d3bbca938bfd9e1.DiagnosticConnection GetConnection() => connection;
+
+        internal __nafd335e41d3bbca938bfd9e1.DiagnosticConnection __n385190d5458ce0f907052c0a() => connection;
+
+        internal __nafd335e41d3bbca938bfd9e1.DiagnosticConnection GetDiagnosticConnection() => connection;
+    }
+}
+
+namespace Dialogs
+{
+    /// <summary>A question the hub asks the user before it goes on.</summary>
+    internal class AdapterPrompt
+    {
+        private readonly string title;
+        private readonly string message;
+
+        internal AdapterPrompt(string title, string message)
+        {
+            this.title = title;
+            this.message = message;
+        }
+
+        internal bool? Accepted { get; private set; }
+
+        internal string GetTitle() => title;
+
+        internal string GetMessage() => message;
+
+        internal void SetAccepted(bool value) => Accepted = value;
+    }
+
+    /// <summary>A yes/no question in the activity in front.</summary>
+    internal static class ConfirmationDialog
+    {
+        internal static void Show(string title, string message, Action yes, Action no)
+        {
+            BackgroundRunner.RunOnMainThread(() =>
+            {
+                var activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+                if (activity != null)
+                    DialogHelper.ShowConfirmDialog(activity, message, title, WelmeBex.Resources.General.Strings.YesText, WelmeBex.Resources.General.Strings.NoText, yes, no);
+            });
+        }
+    }
+}
