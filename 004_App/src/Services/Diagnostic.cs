@@ -84,32 +84,3 @@ namespace ConnectionTypes
         internal string Name { get; }
     }
 }
-
-namespace Dialogs
-{
-    /// <summary>Messages and questions in the activity in front.</summary>
-    internal static class N
-    {
-        /// <summary>Shows a message; the action runs when it is closed.</summary>
-        internal static void mc(string title, string text, Action closed)
-        {
-            BackgroundRunner.RunOnMainThread(() =>
-            {
-                var activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
-                if (activity != null)
-                    DialogHelper.ShowMessage(activity, text, title, closed);
-            });
-        }
-
-        /// <summary>Asks a yes/no question.</summary>
-        internal static void mB(string title, string text, Action yes, Action no)
-        {
-            BackgroundRunner.RunOnMainThread(() =>
-            {
-                var activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
-                if (activity != null)
-                    DialogHelper.ShowConfirmDialog(activity, text, title, WelmeBex.Resources.General.Strings.YesText, WelmeBex.Resources.General.Strings.NoText, yes, no);
-            });
-        }
-    }
-}
