@@ -318,7 +318,7 @@ namespace AdapterLicensing
 				}
 				catch (Exception ex) 
 				{
-					AppBootstrap.ErrorReporter.LogExceptionWithContext(ex, StringTable.CorruptCatalogMessage());
+					AppBootstrap.ErrorReporter.ReportException(ex, StringTable.CorruptCatalogMessage());
 					// A catalog that fails to parse is deleted and an empty list returned, so the
 					// next manifest refresh can replace it.
 					File.Delete(file);
@@ -340,7 +340,7 @@ namespace AdapterLicensing
 			}
 			catch (Exception ex)
 			{
-				AppBootstrap.ErrorReporter.LogExceptionWithContext(ex, StringTable.InvalidManifestMessage());
+				AppBootstrap.ErrorReporter.ReportException(ex, StringTable.InvalidManifestMessage());
 				return false;
 			}
 		}
@@ -375,7 +375,7 @@ namespace AdapterLicensing
 				}
 				catch (Exception ex) 
 				{
-					AppBootstrap.ErrorReporter.LogExceptionWithContext(ex, StringTable.RefreshDevicesError());
+					AppBootstrap.ErrorReporter.ReportException(ex, StringTable.RefreshDevicesError());
 				}
 			}
 		}
@@ -431,7 +431,7 @@ namespace AdapterLicensing
 					}
 					catch (Exception ex)
 					{
-						AppBootstrap.ErrorReporter.LogExceptionWithContext(ex, StringTable.DownloadErrorLog());
+						AppBootstrap.ErrorReporter.ReportException(ex, StringTable.DownloadErrorLog());
 
 						// Every failure, the checksum one included, reaches the caller as this
 						// single download error.
@@ -468,7 +468,7 @@ namespace AdapterLicensing
 			}
 			catch (Exception ex)
 			{
-				AppBootstrap.ErrorReporter.LogInfo(StringTable.DeviceListErrorPrefix() + ex.Message);
+				AppBootstrap.ErrorReporter.LogMessage(StringTable.DeviceListErrorPrefix() + ex.Message);
 			}
 
 			if (success)
@@ -485,7 +485,7 @@ namespace AdapterLicensing
 					}
 					catch (Exception ex)
 					{
-						AppBootstrap.ErrorReporter.LogInfo(StringTable.ManifestSyncErrorPrefix() + ex.Message);
+						AppBootstrap.ErrorReporter.LogMessage(StringTable.ManifestSyncErrorPrefix() + ex.Message);
 					}
 				}
 			}

@@ -121,7 +121,7 @@ namespace IxtaVelAdapters
                     }
                     catch (Exception Ex)
                     {
-                        Dialogs.AppBootstrap.ErrorReporter.LogException (Ex);
+                        Dialogs.AppBootstrap.ErrorReporter.Report (Ex);
                     }
                 });
 
@@ -153,7 +153,7 @@ namespace IxtaVelAdapters
                         }
                         catch (Exception Ex)
                         {
-                            Dialogs.AppBootstrap.ErrorReporter.LogException (Ex);
+                            Dialogs.AppBootstrap.ErrorReporter.Report (Ex);
                         }
                     });
 
@@ -235,7 +235,7 @@ namespace IxtaVelAdapters
                     }
                     catch (Exception Ex)
                     {
-                        Dialogs.AppBootstrap.ErrorReporter.LogException (Ex);
+                        Dialogs.AppBootstrap.ErrorReporter.Report (Ex);
                     }
                 };
 
