@@ -76,11 +76,11 @@ namespace AdapterLicensing
 		internal static DeviceRecord CreateDeviceFromRecord(string folder, DeviceInformation device)
 		{
 			// Unidentified adapters return null and nothing is written.
-			if (device.IsIdentified())
+			if (device.__n4db658b46c639b1b2d6aa675())
 			{
 				DeviceRecord record = new DeviceRecord()
 				{
-					Name = device.GetName(),
+					Name = device.__n83f61c3e40851dbbc68f83be(),
 					SerialNumber = device.GetSerialNumber(),
 					ModelCode = device.GetModelCode(),
 					FirmwareVersion = device.GetFirmwareVersion().ToString(),
