@@ -12,8 +12,6 @@ namespace App.Location
         /// <summary>The dialog host errors are shown in.</summary>
         internal ErrorDialogHost cZb => Host;
 
-        internal override void __n42dd5ec2e9d65c7d4827d498(Exception exception) => LogException(exception);
-
         internal void HandleException(Exception exception) => LogException(exception);
 
         internal void Report(Exception exception) => LogException(exception);
@@ -35,8 +33,6 @@ namespace App.Location
         internal void jq(Exception exception, string context) => LogExceptionWithContext(exception, context);
 
         internal void LogMessage(string message) => LogInfo(message);
-
-        internal void __naad0f95b9227077d032836cc(string message) => LogInfo(message);
 
         /// <summary>Logs the error and shows it to the user as a short message.</summary>
         internal void ShowError(Context context, Exception exception) => ShowErrorInActivity(context as Android.App.Activity, exception);

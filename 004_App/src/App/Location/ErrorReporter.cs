@@ -63,7 +63,7 @@ namespace App.Location
             }
         }
 
-        public void LogInfo(string sErrMsg)
+        public override void LogInfo(string sErrMsg)
         {
             AddEntry(new ListEntry(Common_ResponseType.LogAction_Info, sErrMsg));
         }
@@ -142,7 +142,7 @@ namespace App.Location
         }
 
         // WelmeBex_Error processing
-        public void LogException(Exception oException)
+        public override void LogException(Exception oException)
         {
             try {
                 AddEntry(new ListEntry(Common_ResponseType.LogAction_Error, oException.Message));
