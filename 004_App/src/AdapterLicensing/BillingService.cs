@@ -7,7 +7,19 @@ namespace __n4d7b3ef7300acf70c892d832
     /// </summary>
     internal abstract class BillingService
     {
-        internal abstract void __n42dd5ec2e9d65c7d4827d498(Exception exception);
+        public abstract void LogException(Exception exception);
+
+        public abstract void LogInfo(string message);
+
+        internal void __n42dd5ec2e9d65c7d4827d498(Exception exception)
+        {
+            LogException(exception);
+        }
+
+        internal void __naad0f95b9227077d032836cc(string message)
+        {
+            LogInfo(message);
+        }
     }
 
     /// <summary>
