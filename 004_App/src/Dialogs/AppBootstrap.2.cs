@@ -23,11 +23,11 @@ namespace Dialogs
             /// Tries the verifiers in the given order and returns the first valid result unchanged.
             /// If none passes, or the list is empty, a new status marked invalid is returned.
             /// </summary>
-            public LicenseStatus Verify(string token)
+            public LicenseStatus GetLicenseStatus(string token)
             {
                 foreach (var verifier in verifiers)
                 {
-                    var result = verifier.Verify(token);
+                    var result = verifier.GetLicenseStatus(token);
 
                     if (result.IsValid())
                         return result;

@@ -88,7 +88,8 @@ namespace Android.Host
 			return result;
 		}
 
-		void Run(Action work) => Run(() => { work(); return 0; });
+		/// <summary>Runs work on the UI thread and waits for it.</summary>
+		public void Run(Action work) => Run(() => { work(); return 0; });
 
 		// Lets queued UI work run (what a tap or start posted) before the screen is read.
 		void Settle()

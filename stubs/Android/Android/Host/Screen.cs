@@ -205,8 +205,10 @@ namespace Android.Host
 				for (int i = 0; i < tabs.TabCount; i++)
 				{
 					var tab = tabs.GetTabAt(i);
-					line.Append(tab.IsSelected ? "  [" + tab.Text + "]" : "  " + tab.Text);
-					if (active) Target(tab.Text, () => tab.Select());
+					// A tab without text (a page indicator) shows as its number.
+					string label = string.IsNullOrEmpty(tab.Text) ? (i + 1).ToString() : tab.Text;
+					line.Append(tab.IsSelected ? "  [" + label + "]" : "  " + label);
+					if (active) Target(label, () => tab.Select());
 				}
 				Line(line.ToString());
 				return true;
