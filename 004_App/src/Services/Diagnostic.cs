@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace __nafd335e41d3bbca938bfd9e1
 {
@@ -35,6 +36,18 @@ namespace __nafd335e41d3bbca938bfd9e1
 
         /// <summary>Whether the app connects to the network without asking.</summary>
         internal bool __n0d2c18eadc27d8d9b78460ac() => alwaysConnect;
+
+        internal string NameOfNetwork() => name;
+
+        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb GetProtocol() => protocol;
+
+        /// <summary>What a vehicle keeps to find the network again among those on its protocol: the name.</summary>
+        internal string GetGroupingCode() => name;
+
+        internal int NumModulesFound() => modules.Count;
+
+        /// <summary>The note shown under the network's name: the names of its modules.</summary>
+        internal string DescribeNetwork() => string.Join(", ", modules.Select(module => module.Name));
     }
 
     /// <summary>The result of a network scan: whether it ran, the modules found and how many.</summary>
@@ -56,15 +69,33 @@ namespace __nafd335e41d3bbca938bfd9e1
         internal int __n1276054cc21073f1deaa7c99() => modules.Count;
     }
 
-    /// <summary>The features a user chooses among before an enhanced connection.</summary>
+    /// <summary>The features a user chooses among before an enhanced connection, one group at a time.</summary>
     internal class ChoiceGroupProvider
     {
-        private readonly List<string> choices = new List<string>();
+        private readonly List<ChoiceGroup> groups = new List<ChoiceGroup>();
 
-        internal IList<string> Choices => choices;
+        internal IList<ChoiceGroup> GetGroups() => groups;
 
-        /// <summary>Whether the user has still to choose.</summary>
-        internal bool __n1e34c5feabdcda86579442d4() => choices.Count > 0;
+        /// <summary>Whether the user has still to choose: a group has no choice yet.</summary>
+        internal bool __n1e34c5feabdcda86579442d4() => groups.Any(group => group.GetSelectedItem() == null);
+    }
+
+    /// <summary>One question of the feature choice: its options and the one picked.</summary>
+    internal class ChoiceGroup
+    {
+        private readonly List<App.Dialogs.ChoiceItem> items;
+        private App.Dialogs.ChoiceItem selected;
+
+        internal ChoiceGroup(List<App.Dialogs.ChoiceItem> items)
+        {
+            this.items = items;
+        }
+
+        internal IList<App.Dialogs.ChoiceItem> GetItems() => items;
+
+        internal void SelectItem(App.Dialogs.ChoiceItem item) => selected = item;
+
+        internal App.Dialogs.ChoiceItem GetSelectedItem() => selected;
     }
 }
 
@@ -82,5 +113,23 @@ namespace ConnectionTypes
         internal int Address { get; }
 
         internal string Name { get; }
+    }
+}
+
+namespace App.Dialogs
+{
+    /// <summary>An option of a choice group, by the text it is shown with.</summary>
+    internal class ChoiceItem
+    {
+        private readonly string text;
+
+        internal ChoiceItem(string text)
+        {
+            this.text = text;
+        }
+
+        internal string GetText() => text;
+
+        internal string GetDisplayText() => text;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Dialogs;
 using __nafd335e41d3bbca938bfd9e1;
 
@@ -20,6 +21,15 @@ namespace __nafd335e41d3bbca938bfd9e1
         private readonly ChoiceGroupProvider features = new ChoiceGroupProvider();
 
         internal List<__n452ba1ddef80246c48be7690> __na137a6116b6e85ab5a6aff10() => networks;
+
+        /// <summary>The standard OBD-II network (the default protocol) among the networks, or null.</summary>
+        internal __n452ba1ddef80246c48be7690 ScanForOBD2Network() => networks.FirstOrDefault(network => network.GetProtocol() == default);
+
+        /// <summary>The enhanced networks: all but the standard one.</summary>
+        internal List<__n452ba1ddef80246c48be7690> FetchScannedNetworks() => networks.Where(network => network.GetProtocol() != default).ToList();
+
+        /// <summary>The connection scans any vehicle's networks (the scan below).</summary>
+        internal bool IsScanSupported() => true;
 
         internal ChoiceGroupProvider __nb7a507b0ea69def06ccfcf0c() => features;
 

@@ -27,6 +27,8 @@ namespace __n4a64a107f0cb32536e5bce6c
         /// <summary>The description shown to the user.</summary>
         internal string __n676ed0bd9956ea0524d443d3() => description;
 
+        internal string GetDeviceName() => description;
+
         /// <summary>The vehicle's identification number.</summary>
         internal string Vin { get; set; }
 
@@ -141,6 +143,8 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal Vehicle2 GetSelectedVehicle() => current;
 
         internal Vehicle2 GetActiveVehicle() => current;
+
+        internal Vehicle2 GetInterpreter() => current;
 
         /// <summary>Makes the vehicle the one in use (null for none) and loads it.</summary>
         internal void __n40c26a20c21be8f89ff9f57a(Vehicle2 vehicle, bool rescan)

@@ -32,6 +32,8 @@ namespace App.Location
 
         internal void jq(Exception exception, string context) => LogExceptionWithContext(exception, context);
 
+        internal void ReportWithMessage(Exception exception, string context) => LogExceptionWithContext(exception, context);
+
         internal void LogMessage(string message) => LogInfo(message);
 
         /// <summary>Logs the error and shows it to the user as a short message.</summary>

@@ -21,6 +21,8 @@ namespace App.Location
 
         internal ConnectionPreferences Settings => connection;
 
+        internal ConnectionPreferences Display => connection;
+
         /// <summary>
         /// The releases of parameter definitions the settings refer to: make, version, release.
         /// The settings refer to none.

@@ -11,6 +11,7 @@ namespace App.Location
     internal static readonly string AcceptedLicenseVersionKey = nameof(AcceptedLicenseVersion);
     internal static readonly string KeepScreenOnKey = nameof(KeepScreenOn);
     internal static readonly string ShowTipsKey = nameof(ShowTips);
+    internal static readonly string ShowMenuButtonKey = nameof(ShowMenuButton);
     internal static readonly string TripContinuationTimeKey = nameof(TripContinuationTime);
     internal static readonly string ConnectionOptionKey = nameof(ConnectionOption);
 
@@ -35,6 +36,13 @@ namespace App.Location
     {
       get { return this.jV(ShowTipsKey, true); }
       set { this.jw(ShowTipsKey, value); }
+    }
+
+    /// <summary>Whether the screens show their menu button on a device with a menu key too.</summary>
+    internal bool ShowMenuButton
+    {
+      get { return this.jV(ShowMenuButtonKey, false); }
+      set { this.jw(ShowMenuButtonKey, value); }
     }
 
     internal TripTracking.ContinuationTime TripContinuationTime
