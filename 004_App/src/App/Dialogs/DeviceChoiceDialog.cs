@@ -13,6 +13,7 @@ namespace App.Dialogs
 	{
 		private readonly Android.Content.Context context;
 		private readonly Action<bool> resultCallback;
+		private readonly ChoiceGroupProvider groupProvider;
 
 		/// <summary>
 		/// Keeps track of which IxtaVel we're currently showing the options dialog for in <see cref="groupProvider"/>.

@@ -48,7 +48,7 @@ namespace App.Dialogs
 					EnhancedNetworkSelectorAdapter selectedAdapter = (EnhancedNetworkSelectorAdapter)listView.Adapter;
 					// The connection continues with the grouping chosen in the list, passing the
 					// original connect options back to the connection service.
-					AppBootstrap.ConnectionService.ConnectNetworkCallback(connectOptions, selectedAdapter.SelectedGrouping);
+					AppBootstrap.ConnectionService.ConnectToNetwork(connectOptions, selectedAdapter.SelectedGrouping);
 				}
 				catch (Exception eventException)
 				{
@@ -88,7 +88,7 @@ namespace App.Dialogs
 						{
 							// The last argument asks the connection service to scan while it
 							// connects.
-							AppBootstrap.ConnectionService.ConnectNetwork(connectOptions, _diagnostic, obd2Interpreter, true);
+							AppBootstrap.ConnectionService.PromptScanRequired(connectOptions, _diagnostic, obd2Interpreter, true);
 						}
 					}
 					catch (Exception eventException)
@@ -118,21 +118,21 @@ namespace App.Dialogs
 			}
 
 			string obd2IncludedModulesFormat = Strings.IncludesModulesOnNetworkFormatString;
-			ScannedNetwork scannedOBD2Diagnostic = diagnostic.ScanForOBD2Network();
+			__n452ba1ddef80246c48be7690 scannedOBD2Diagnostic = diagnostic.ScanForOBD2Network();
 
 			// The generic OBD2 row is always added. It shows a module count only when an OBD2
 			// network is found, and an empty description otherwise.
 			if (scannedOBD2Diagnostic != null)
 			{
 				string obd2IncludedModules = string.Format(obd2IncludedModulesFormat, scannedOBD2Diagnostic.NumModulesFound());
-				networkListValues.Add(new ConnectionKind(Strings.GenericOBD2Text, ConnectionTypes.NetworkProtocol.Obd2, obd2IncludedModules, null));
+				networkListValues.Add(new ConnectionKind(Strings.GenericOBD2Text, ConnectionTypes.__nbe09b0ecdafb69ffca8464eb.Auto, obd2IncludedModules, null));
 			}
 			else
 			{
-				networkListValues.Add(new ConnectionKind(Strings.GenericOBD2Text, ConnectionTypes.NetworkProtocol.Obd2, string.Empty, null));
+				networkListValues.Add(new ConnectionKind(Strings.GenericOBD2Text, ConnectionTypes.__nbe09b0ecdafb69ffca8464eb.Auto, string.Empty, null));
 			}
 
-			foreach (ScannedNetwork obd2Network in diagnostic.FetchScannedNetworks())
+			foreach (__n452ba1ddef80246c48be7690 obd2Network in diagnostic.FetchScannedNetworks())
 			{
 				string nameOfNetwork = obd2Network.NameOfNetwork();
 				networkListValues.Add(new ConnectionKind(nameOfNetwork, obd2Network.GetProtocol(), obd2Network.DescribeNetwork(), obd2Network));

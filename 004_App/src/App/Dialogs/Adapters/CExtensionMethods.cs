@@ -265,6 +265,8 @@ namespace App.Dialogs.Adapters
     {
         private string name;
         private string description;
+        private System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> protocol;
+        private __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 grouping;
 
         /// <summary>
         /// The display name for the network
@@ -284,7 +286,7 @@ namespace App.Dialogs.Adapters
         /// <summary>
         /// The OBD protocol for the network
         /// </summary>
-        internal System.Nullable<ConnectionTypes.ObdProtocol> Protocol
+        internal System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> Protocol
         {
             // Null means the row has no OBD protocol. SelectNetwork treats null as a value it can
             // match, so a null request selects these rows.
@@ -316,7 +318,7 @@ namespace App.Dialogs.Adapters
         /// <summary>
         /// The network information
         /// </summary>
-        internal NetworkTypes.EnhancedNetwork Grouping
+        internal __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 Grouping
         {
             get
             {
@@ -335,7 +337,7 @@ namespace App.Dialogs.Adapters
         /// <param name="protocol">The OBD protocol for the network.</param>
         /// <param name="description">The note for the network.</param>
         /// <param name="grouping">The network to use.</param>
-        internal ConnectionKind(string name, System.Nullable<ConnectionTypes.ObdProtocol> protocol, string description, NetworkTypes.EnhancedNetwork grouping = null)
+        internal ConnectionKind(string name, System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> protocol, string description, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 grouping = null)
         {
             // Grouping defaults to null. SelectNetwork's grouping-code match skips such rows but
             // can still pick them as the fallback.
@@ -432,7 +434,7 @@ namespace App.Dialogs.Adapters
         /// <summary>
         /// The network information.
         /// </summary>
-        internal NetworkTypes.EnhancedNetwork SelectedGrouping
+        internal __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 SelectedGrouping
         {
             get
             {
@@ -480,7 +482,7 @@ namespace App.Dialogs.Adapters
         /// <summary>
         /// Selects the network that matches the given protocol and grouping code
         /// </summary>
-        internal void SelectNetwork(System.Nullable<ConnectionTypes.ObdProtocol> protocol, string groupingCode)
+        internal void SelectNetwork(System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> protocol, string groupingCode)
         {
             // Every item is cast directly to ConnectionKind, so any other item type in the list,
             // such as a header, throws InvalidCastException here. Protocol comparison uses lifted
@@ -700,7 +702,7 @@ namespace App.Dialogs.Adapters
         /// example, two sections of 3 and 2 children give 7 entries, with titles at positions 0 and
         /// 4.
         /// </summary>
-        protected override System.Collections.Generic.List<object> BuildItems(System.Collections.Generic.IList<global::App.Location.GroupSection> sections)
+        protected override System.Collections.Generic.List<object> DehydrateList(System.Collections.Generic.IList<global::App.Location.GroupSection> sections)
         {
             System.Collections.Generic.List<object> result = new System.Collections.Generic.List<object>();
             foreach (global::App.Location.GroupSection section in sections)
@@ -711,11 +713,11 @@ namespace App.Dialogs.Adapters
             return result;
         }
 
-        protected override Android.Views.View GetView(int position, ref Android.Views.View convertView)
+        protected override Android.Views.View GetItemView(int position, ref Android.Views.View convertView)
         {
             // Title entries are not MenuGroup, so group is null at those positions, and
             // BindListItem would then throw when reading the title.
-            global::App.Location.MenuGroup group = BZA[position] as global::App.Location.MenuGroup;
+            global::App.Location.MenuGroup group = m_Data[position] as global::App.Location.MenuGroup;
             ListItemHolder holder = null;
             if (convertView == null)
             {
@@ -740,7 +742,7 @@ namespace App.Dialogs.Adapters
             Android.Views.LayoutInflater inflater = (Android.Views.LayoutInflater)Context.GetSystemService((string)global::App.StringTable.TextAt44522Len30());
             // A null root means layout parameters from the XML root are not applied against a
             // parent.
-            view = inflater.Inflate(BZa, null);
+            view = inflater.Inflate(m_ResourceId, null);
             holder = CreateHolder(view);
             view.Tag = holder;
         }
@@ -755,7 +757,7 @@ namespace App.Dialogs.Adapters
             // In single-selector mode the row shows the first matched item's name. Otherwise it
             // shows the count through a format string, for example 3 matches passed as argument
             // {0}.
-            holder.NumberSelectedTextView.Text = BZB ? GetSelectedItemText(group) : string.Format((string)global::App.StringTable.ReadText45354Len24(), group.MatchCount);
+            holder.NumberSelectedTextView.Text = isUsingSingleSelector ? GetSelectedItemText(group) : string.Format((string)global::App.StringTable.ReadText45354Len24(), group.MatchCount);
         }
 
         private string GetSelectedItemText(global::App.Location.MenuGroup group)
@@ -793,7 +795,7 @@ namespace App.Dialogs.Adapters
                     if (holder != null)
                     {
                         // Opens the group's own sections as a new level of the list.
-                        cZa.SwitchToSubGroup(holder.Group.Sections);
+                        SelectionManager.SwitchToSubGroup(holder.Group.Sections);
                     }
                 }
             }
