@@ -15,6 +15,10 @@ namespace WelmeBex.Mobile.Applications
             public const int dialog_unsupported_tool = 2131427585;
             public const int progress_detailed = 2131427555;
             public const int progress_simple = 2131427556;
+            public const int dialog_network_selection = 2131427399;
+            public const int listitem_network = 2131427400;
+            public const int listitem_free_addon = 2131427403;
+            public const int listitem_header = 2131427423;
         }
 
         public partial class Id
@@ -38,6 +42,17 @@ namespace WelmeBex.Mobile.Applications
             public const int progress_message = 2131231723;
             public const int progress_percent = 2131231104;
             public const int progress_percent_of = 2131231103;
+            public const int network_selection_list = 2131230797;
+            public const int network_selection_message = 2131230798;
+            public const int network_selection_vehicle = 2131230799;
+            public const int network_row_selected = 2131230793;
+            public const int network_row = 2131230794;
+            public const int network_row_description = 2131230795;
+            public const int network_row_name = 2131230796;
+            public const int free_addon_row_name = 2131230801;
+            public const int free_addon_row_selected = 2131230802;
+            public const int free_addon_row = 2131230803;
+            public const int header_text = 2131230881;
         }
 
         public partial class Drawable
