@@ -14,6 +14,8 @@ namespace __nafd335e41d3bbca938bfd9e1
             return valid;
         }
 
+        internal bool __na54938d7f4161098f0c3961f() => IsValid();
+
         internal void SetValid(bool value)
         {
             valid = value;
@@ -36,6 +38,8 @@ namespace __nafd335e41d3bbca938bfd9e1
     internal interface __n167fa3bd837a7c1db48f1fdd
     {
         bool IsSerialAllowed(ConnectionTypes.__n42628d1218bfd5b6c3630f97 license);
+
+        bool __n763c35c744bab1a6a070aae5(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context) => IsSerialAllowed(context);
     }
 
     /// <summary>
@@ -45,5 +49,7 @@ namespace __nafd335e41d3bbca938bfd9e1
     internal interface ILicenseStatusProvider
     {
         LicenseStatus GetLicenseStatus(string featureId);
+
+        LicenseStatus __n1408f3ad70a467aa611e04eb(string featureId) => GetLicenseStatus(featureId);
     }
 }

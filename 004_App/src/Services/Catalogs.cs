@@ -143,6 +143,12 @@ namespace __n4a64a107f0cb32536e5bce6c
 
         internal bool __n140b5c5f161d4b22f81bf4f1(string make) => families[2].Contains(make);
 
+        /// <summary>Opens the database of vehicle makes.</summary>
+        internal __ne52d9c508c502347344d8c07.DescriptorSessionHandle __n08fe39aaa59d1893525724c4() => new __ne52d9c508c502347344d8c07.DescriptorSessionHandle(dataFolder);
+
+        /// <summary>Closes a database of vehicle makes opened before; null is allowed.</summary>
+        internal void __nfbb9bf39e2b58253c7944052(__ne52d9c508c502347344d8c07.DescriptorSessionHandle handle) => handle?.Dispose();
+
         internal void Initialize(string value) => dataFolder = value;
     }
 
@@ -154,6 +160,11 @@ namespace __n4a64a107f0cb32536e5bce6c
         private static readonly List<Vehicle2> releases = new List<Vehicle2>();
 
         internal static void Initialize(string value) => directory = value;
+
+        private static readonly List<Vehicle2> vehicles = new List<Vehicle2>();
+
+        /// <summary>The vehicles (year, make, model) the catalog describes.</summary>
+        internal static IList<Vehicle2> __n5d99171015bafa41c08f0dd4() => vehicles;
 
         /// <summary>The releases of parameter definitions the catalog holds.</summary>
         internal static IList<Vehicle2> GetReleases() => releases;
@@ -208,6 +219,34 @@ namespace __nab897fbdedfa502b2d839b6a
         /// <summary>Forgets the trips of the vehicle.</summary>
         internal static void __n2169a4a162e4f9b724d8abb3(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle)
         {
+        }
+    }
+}
+
+namespace __ne52d9c508c502347344d8c07
+{
+    /// <summary>
+    /// An open database of vehicle makes: which vehicles an add-on's content supports.
+    /// </summary>
+    internal class DescriptorSessionHandle : IDisposable
+    {
+        private readonly string folder;
+        private readonly HashSet<string> supported = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        internal DescriptorSessionHandle(string folder)
+        {
+            this.folder = folder;
+        }
+
+        /// <summary>Whether the content of the version supports the vehicle.</summary>
+        internal bool __nfdf386a5bf4569d61013cdfe(int year, string make, string model, string engine, Version contentVersion)
+        {
+            return supported.Contains(year + " " + make + " " + model + " " + engine);
+        }
+
+        public void Dispose()
+        {
+            supported.Clear();
         }
     }
 }

@@ -104,15 +104,29 @@ namespace ConnectionTypes
         internal List<__ne0fa6656b6f3a42dd4a4783b> __n514c5d394a7bbf2fca2b971d() => modules;
     }
 
-    /// <summary>A trouble code as the vehicle reported it.</summary>
+    /// <summary>A trouble code as a module of the vehicle reported it.</summary>
     internal class __n542b440de5939bb9298f562b
     {
-        internal __n542b440de5939bb9298f562b(string code)
+        internal __n542b440de5939bb9298f562b(string module, int index, string code)
         {
+            Module = module;
+            Index = index;
             Code = code;
         }
 
+        internal string Module { get; }
+
+        internal int Index { get; }
+
         internal string Code { get; }
+
+        /// <summary>The module that reported the code.</summary>
+        internal string GetGroup() => Module;
+
+        /// <summary>The code's place among the module's codes.</summary>
+        internal int GetIndex() => Index;
+
+        internal string GetValue() => Code;
     }
 
     /// <summary>The trouble codes read from the vehicle.</summary>

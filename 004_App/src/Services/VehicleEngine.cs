@@ -52,6 +52,10 @@ namespace __n4a64a107f0cb32536e5bce6c
 
         internal string __na0c7189438dc159fd3f13bc5() => Model;
 
+        internal string Engine { get; set; }
+
+        internal string __nbe61be3dbdc914bffc80a55b() => Engine;
+
         internal int __nf28a7ef78b1e6a3d720fff9d() => Year;
 
         internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb __n3ad5a28273ba4935faaf6fe5() => Protocol;

@@ -31,6 +31,34 @@ namespace App.Location
     /// <summary>Whether every bonded device is offered, not only adapters.</summary>
     internal bool cZJ => this.Flag;
 
+    /// <summary>The kind of Wi-Fi adapter chosen.</summary>
+    internal global::Dialogs.LocationKind AdapterType => this.Location;
+
+    internal bool HasBeenRated
+    {
+      get { return this.jV(nameof(HasBeenRated), false); }
+      set { this.jw(nameof(HasBeenRated), value); }
+    }
+
+    internal bool HasAskedAboutSendingUsageInfo
+    {
+      get { return this.jV(nameof(HasAskedAboutSendingUsageInfo), false); }
+      set { this.jw(nameof(HasAskedAboutSendingUsageInfo), value); }
+    }
+
+    internal bool SendUsageInformation
+    {
+      get { return this.jV(nameof(SendUsageInformation), false); }
+      set { this.jw(nameof(SendUsageInformation), value); }
+    }
+
+    /// <summary>How many times the user was asked for the location.</summary>
+    internal int LocationPermissionCount
+    {
+      get { return this.jU(nameof(LocationPermissionCount), 0); }
+      set { this.jv(nameof(LocationPermissionCount), value); }
+    }
+
     /// <summary>Remembers the Bluetooth device to connect to.</summary>
     internal void hu(string address) => this.ApplyProfile(address);
 

@@ -17,9 +17,9 @@ namespace App.Location
 
         internal DevicePreferences Logging => device;
 
-        internal ConnectionPreferences Current => connection;
+        internal PreferenceStore Current => general;
 
-        internal ConnectionPreferences Settings => connection;
+        internal PreferenceStore Settings => general;
 
         internal ConnectionPreferences Display => connection;
 

@@ -95,31 +95,6 @@ namespace App.Location
       set { this.jw(nameof(cZl), value); }
     }
 
-    internal bool HasBeenRated
-    {
-      get { return this.jV(nameof(HasBeenRated), false); }
-      set { this.jw(nameof(HasBeenRated), value); }
-    }
-
-    internal bool HasAskedAboutSendingUsageInfo
-    {
-      get { return this.jV(nameof(HasAskedAboutSendingUsageInfo), false); }
-      set { this.jw(nameof(HasAskedAboutSendingUsageInfo), value); }
-    }
-
-    internal bool SendUsageInformation
-    {
-      get { return this.jV(nameof(SendUsageInformation), false); }
-      set { this.jw(nameof(SendUsageInformation), value); }
-    }
-
-    /// <summary>How many times the user was asked for the location.</summary>
-    internal int LocationPermissionCount
-    {
-      get { return this.jU(nameof(LocationPermissionCount), 0); }
-      set { this.jv(nameof(LocationPermissionCount), value); }
-    }
-
     /// <summary>How many times the app connected to a vehicle.</summary>
     internal int LaunchCount
     {

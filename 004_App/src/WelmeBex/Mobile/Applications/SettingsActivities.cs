@@ -67,7 +67,7 @@ namespace Dialogs
     /// <summary>Whether the user agreed to send usage details.</summary>
     internal static class AnalyticsConsent
     {
-        internal static bool IsEnabled => AppBootstrap.Config.ConnectionSection.SendUsageInformation;
+        internal static bool IsEnabled => AppBootstrap.Config.GeneralSection.SendUsageInformation;
     }
 
     /// <summary>Turns problem and usage reports on when the user agreed to them.</summary>

@@ -7,6 +7,9 @@ namespace Android.Content.PM
 	{
 		internal static readonly PackageManager Instance = new PackageManager();
 
+		// The app runs in the host, installed by no store.
+		public string GetInstallerPackageName(string packageName) => null;
+
 		public ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags)
 		{
 			if (packageName != Android.Host.HostState.PackageName) throw new NameNotFoundException(packageName);
