@@ -29,12 +29,12 @@ namespace IxtaVelAdapters
 
 		private void LoadAdapterAndShow (Android.App.Activity activity)
 		{
-			Dialogs.BusyDialog progressDialog = null;
+			Dialogs.padad progressDialog = null;
 
 			// When an adapter is already set, this method does nothing.
 			if (adapter == null)
             {
-                progressDialog = Dialogs.DialogHelper.ShowBusyDialog (activity, Strings.LoadingEllipsis, Strings.PleaseWaitText, Dialogs.BusyDialog.ProgressStyle.Simple, null);
+                progressDialog = Dialogs.DialogHelper.ShowBusyDialog (activity, Strings.LoadingEllipsis, Strings.PleaseWaitText, Dialogs.padad.ProgressStyle.Simple, null);
 
                 Dialogs.BackgroundRunner.Run (() =>
                 {
@@ -196,7 +196,7 @@ namespace IxtaVelAdapters
                         var hostDevice = Build.Manufacturer + global::App.StringTable.ReadText10060Len4 () + Build.Model + global::App.StringTable.ReadText10076Len2 ();
 
                         // The busy dialog is shown above the form, which stays open underneath it.
-                        var progressDialog = Dialogs.DialogHelper.ShowBusyDialog (activity, Strings.RegisteringEllipsisText, Strings.PleaseWaitText, Dialogs.BusyDialog.ProgressStyle.Simple, null);
+                        var progressDialog = Dialogs.DialogHelper.ShowBusyDialog (activity, Strings.RegisteringEllipsisText, Strings.PleaseWaitText, Dialogs.padad.ProgressStyle.Simple, null);
 
                         Dialogs.BackgroundRunner.Run(() =>
                         {
