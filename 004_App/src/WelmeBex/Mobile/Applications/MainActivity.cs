@@ -31,6 +31,9 @@ namespace WelmeBex.Mobile.Applications
                 pager.Adapter = new MenuPagerAdapter(this);
                 new Google.Android.Material.Tabs.TabLayoutMediator(FindViewById<Google.Android.Material.Tabs.TabLayout>(Resource.Id.menuPages), pager, this).Attach();
                 dialogManager = new DialogManager(this);
+                var connection = AppBootstrap.Database.__n6d245736afaea20d5dc092b9();
+                DeviceConnected = connection.__n5925620626ac26f181b2470f();
+                connection.__ndf806bab47fc9862732070c5((sender, e) => RunOnUiThread(() => { DeviceConnected = e.IsConnected(); InvalidateOptionsMenu(); }));
                 DialogHelper.EnsureConsent(this, dialogManager, null);
             }
             catch (Exception e)
@@ -42,6 +45,42 @@ namespace WelmeBex.Mobile.Applications
         /// <summary>The page tabs carry no text: they mark the pages.</summary>
         public void OnConfigureTab(Google.Android.Material.Tabs.TabLayout.Tab tab, int position)
         {
+        }
+
+        public override bool OnCreateOptionsMenu(Android.Views.IMenu menu)
+        {
+            MenuInflater.Inflate(Resource.Menu.main_menu, menu);
+            return base.OnCreateOptionsMenu(menu);
+        }
+
+        public override bool OnPrepareOptionsMenu(Android.Views.IMenu menu)
+        {
+            menu.FindItem(Resource.Id.menu_connect).SetVisible(!DeviceConnected);
+            menu.FindItem(Resource.Id.menu_disconnect).SetVisible(DeviceConnected);
+            return base.OnPrepareOptionsMenu(menu);
+        }
+
+        /// <summary>Connects to the adapter the settings name, or drops the connection.</summary>
+        public override bool OnOptionsItemSelected(Android.Views.IMenuItem item)
+        {
+            try
+            {
+                if (item.ItemId == Resource.Id.menu_connect)
+                {
+                    AppBootstrap.ConnectionService.Connect(new ListenerState(dialogManager));
+                    return true;
+                }
+                if (item.ItemId == Resource.Id.menu_disconnect)
+                {
+                    AppBootstrap.ConnectionService.StartBackgroundWork();
+                    return true;
+                }
+            }
+            catch (Exception e)
+            {
+                AppBootstrap.ErrorReporter.ShowError(this, e);
+            }
+            return base.OnOptionsItemSelected(item);
         }
 
         protected override void OnStart()

@@ -42,6 +42,8 @@ namespace WelmeBex.Mobile.Applications
             public const int progress_message = 2131231723;
             public const int progress_percent = 2131231104;
             public const int progress_percent_of = 2131231103;
+            public const int menu_connect = 2131230704;
+            public const int menu_disconnect = 2131230705;
             public const int network_selection_list = 2131230797;
             public const int network_selection_message = 2131230798;
             public const int network_selection_vehicle = 2131230799;
@@ -53,6 +55,11 @@ namespace WelmeBex.Mobile.Applications
             public const int free_addon_row_selected = 2131230802;
             public const int free_addon_row = 2131230803;
             public const int header_text = 2131230881;
+        }
+
+        public partial class Menu
+        {
+            public const int main_menu = 2131558400;
         }
 
         public partial class Drawable
@@ -78,6 +85,8 @@ namespace WelmeBex.Mobile.Applications
             public const int monitors = 2131820705;
             public const int performance = 2131820706;
             public const int logs = 2131820707;
+            public const int connect = 2131820708;
+            public const int disconnect = 2131820709;
         }
     }
 }
