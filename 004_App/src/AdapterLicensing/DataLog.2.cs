@@ -10,6 +10,10 @@ namespace AdapterLicensing
 {
     partial class DeviceDatabase2
     {
+        internal AdapterRecord oC(string serialNumber) => FindAdapter(serialNumber);
+
+        internal UserRecord oE(AdapterRecord adapter) => GetUser(adapter);
+
         internal AdapterRecord FindAdapter(string serialNumber)
         {
             ValidateConnection();

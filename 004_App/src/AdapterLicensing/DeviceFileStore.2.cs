@@ -38,6 +38,8 @@ namespace AdapterLicensing
         /// <param name="directory">folder of the session database</param>
         /// <param name="device">the adapter</param>
         /// <param name="connected">whether the adapter is connected now</param>
+        internal static SessionRecord Ng(string directory, DeviceInformation device, bool connected) => SendDevice(directory, device, connected);
+
         internal static SessionRecord SendDevice(string directory, DeviceInformation device, bool connected)
         {
             string serialNumber = device.GetSerialNumber();

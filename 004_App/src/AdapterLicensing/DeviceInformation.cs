@@ -44,5 +44,52 @@ namespace AdapterLicensing
         {
             return address;
         }
+
+        /// <summary>How the adapter is described to the registration server: its name and serial number.</summary>
+        internal string GetDescription()
+        {
+            return name + " " + serialNumber;
+        }
+
+        /// <summary>The model code of the adapter's kind: the kind's name.</summary>
+        internal string GetModelCode()
+        {
+            return kind.ToString();
+        }
+
+        /// <summary>The firmware version the adapter's name gives ("… v4.3.0"); 0.0 when it gives none.</summary>
+        internal System.Version GetFirmwareVersion()
+        {
+            int v = name == null ? -1 : name.LastIndexOf(" v", System.StringComparison.OrdinalIgnoreCase);
+            return v >= 0 && System.Version.TryParse(name.Substring(v + 2), out System.Version version) ? version : new System.Version(0, 0);
+        }
+
+        /// <summary>The maker of the adapter's kind.</summary>
+        internal string GetManufacturer()
+        {
+            return WelmeBex.Resources.ResourceUtilities.GetDescription(kind);
+        }
+
+        /// <summary>Writes the adapter's identification, a line each: kind, name, serial number, address.</summary>
+        internal void Save(System.IO.Stream stream)
+        {
+            using (var writer = new System.IO.StreamWriter(stream, System.Text.Encoding.UTF8, 1024, true))
+            {
+                writer.WriteLine(kind);
+                writer.WriteLine(name);
+                writer.WriteLine(serialNumber);
+                writer.WriteLine(address);
+            }
+        }
+
+        /// <summary>Reads an identification written by Save.</summary>
+        internal static DeviceInformation Load(System.IO.Stream stream)
+        {
+            using (var reader = new System.IO.StreamReader(stream, System.Text.Encoding.UTF8, false, 1024, true))
+            {
+                var kind = (HardwareKind)System.Enum.Parse(typeof(HardwareKind), reader.ReadLine());
+                return new DeviceInformation(kind, reader.ReadLine(), reader.ReadLine(), reader.ReadLine());
+            }
+        }
     }
 }

@@ -12,6 +12,8 @@ namespace AdapterLicensing
 		/// Stores the device, or updates the stored one with its serial number, and returns the
 		/// stored record.
 		/// </summary>
+		internal static DeviceRecord nf(string folder, DeviceRecord record) => SaveDevice(folder, record);
+
 		internal static DeviceRecord SaveDevice(string folder, DeviceRecord record)
 		{
 			using (SQLiteConnection db = OpenConnection(folder))

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using AdapterLicensing;
 using __n4d7b3ef7300acf70c892d832;
 
@@ -39,5 +40,32 @@ namespace AddOnStore
 
         private List<ProductGroup> addOns;
         private readonly object addOnsLock;
+    }
+}
+
+namespace AddOnStore
+{
+    internal partial class ProductStore
+    {
+        /// <summary>
+        /// The licensed add-on features, as the entries of an error report: each feature under its
+        /// identifier.
+        /// </summary>
+        internal IList<StoreEntry> GetEntries()
+        {
+            return (licenseInformation ?? new List<SyncReport>())
+                .SelectMany(report => report.Entries)
+                .Select(entry => new StoreEntry { MapKey = entry.Identifier, ItemType = nameof(ProductStore) })
+                .ToList();
+        }
+    }
+
+    /// <summary>An entry of the store in an error report.</summary>
+    internal class StoreEntry
+    {
+        internal string MapKey { get; set; }
+        internal string ItemType { get; set; }
+        internal string MR { get; set; }
+        internal string UOM { get; set; }
     }
 }

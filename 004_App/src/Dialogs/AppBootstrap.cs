@@ -315,7 +315,7 @@ namespace Dialogs
 
       // The product store must be initialized before the hub is built, because Collectors reads
       // Index.
-      Index = new ProductStore(Profile, storePath, LogDirectory, ExportDirectory);
+      Index = new ProductStore(Profile, AppKey, SecondaryKey, storePath);
       Index.Initialize();
 
       Billing = new ConnectionHub(LogDirectory, Collectors, OnDataReady, Database.GetDeviceInfo());

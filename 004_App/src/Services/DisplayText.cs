@@ -30,6 +30,13 @@ namespace Dialogs
 
 namespace App.Location
 {
+    /// <summary>The panels of the app's screens, by the keys they are stored under.</summary>
+    internal static class Panel
+    {
+        /// <summary>The key of the panel a product is shown in.</summary>
+        internal static readonly string ComposedKey = nameof(ComposedKey);
+    }
+
     /// <summary>How the map is drawn.</summary>
     internal enum MapDisplayMode
     {

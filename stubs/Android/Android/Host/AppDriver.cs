@@ -73,7 +73,7 @@ namespace Android.Host
 			Settle();
 		}
 
-		static void Report(Exception e) => HostState.Message("[error] " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
+		static void Report(Exception e) => HostState.Message("[error] " + e.GetType().Name + ": " + e.Message + " " + (System.Environment.GetEnvironmentVariable("HOST_STACK") == null ? e.StackTrace?.Split('\n').FirstOrDefault()?.Trim() : e.ToString()));
 
 		// Runs work on the UI thread and waits for it.
 		T Run<T>(Func<T> work)

@@ -11,7 +11,7 @@ namespace WelmeBex.Mobile.Applications
     /// <summary>
     /// The home screen: the two pages of the home menu. It hosts the dialogs of the connection.
     /// </summary>
-    [Activity(MainLauncher = true)]
+    [Activity(Label = "@string/app_name", MainLauncher = true)]
     public class MainActivity : AppCompatActivity, Google.Android.Material.Tabs.TabLayoutMediator.ITabConfigurationStrategy
     {
         internal const string EXTRA_SHOW_SPLASH = "EXTRA_SHOW_SPLASH";
