@@ -23,14 +23,54 @@ namespace App.Tests
 		/// A data folder where the user has accepted the licence agreement: the app is started
 		/// once, the acceptance is recorded through the app's own settings, and the app is closed.
 		/// </summary>
-		private static string AcceptedDataFolder()
+		private static string AcceptedDataFolder(Action settings = null)
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
 			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
 			{
 				driver.Run(() => AppBootstrap.Config.ConnectionSection.AcceptedLicenseVersion = LicenseDialog.LicenseVersion);
+				if (settings != null)
+					driver.Run(settings);
 			}
 			return folder;
+		}
+
+		/// <summary>Wi-Fi chosen in the settings, at the address and port given.</summary>
+		private static Action Wifi(int port) => () =>
+		{
+			AppBootstrap.Config.GeneralSection.Mode = ConnectionTypes.ConnectionMode.Wifi;
+			AppBootstrap.Config.GeneralSection.Endpoint = new ConnectionTypes.IpEndpoint(System.Net.IPAddress.Loopback, port);
+		};
+
+		/// <summary>Connects from the home screen's menu, agreeing to register the adapter.</summary>
+		private static string Connect(AppDriver driver)
+		{
+			driver.Tap("Don't allow");
+			driver.Menu("Connect");
+			driver.Tap("I agree");
+			// The options menu shows Disconnect once the adapter is connected; Back closes the menu.
+			for (int i = 0; i < 12; i++)
+			{
+				bool connected = driver.Menu().Contains("Disconnect");
+				driver.Back();
+				if (connected)
+					break;
+				driver.Wait(TimeSpan.FromMilliseconds(250));
+			}
+			return driver.Screen();
+		}
+
+		[Fact]
+		public void WifiConnectsToTheAdapterAndOpensTheMenu()
+		{
+			using var simulator = new Adapter.Simulator();
+			int port = simulator.Start();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, AcceptedDataFolder(Wifi(port)));
+			Connect(driver);
+
+			Assert.Contains("Disconnect", driver.Menu());
+			driver.Back();
+			Assert.Contains("== Diagnostics ==", driver.Tap("Diagnostics"));
 		}
 
 		[Fact]
@@ -54,6 +94,22 @@ namespace App.Tests
 			string screen = driver.Tap("Diagnostics");
 			Assert.Contains("[ Settings ]", screen);
 			Assert.DoesNotContain("Diagnostics ==", screen);
+		}
+
+		[Fact]
+		public void WithNothingListeningTheConnectionFailsAndTheMenuStaysShut()
+		{
+			var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, AcceptedDataFolder(Wifi(port)));
+			Connect(driver);
+
+			Assert.DoesNotContain("Disconnect", driver.Menu());
+			string home = driver.Back();
+			Assert.Contains("[ Settings ]", home);
+			Assert.DoesNotContain("== Diagnostics ==", driver.Tap("Diagnostics"));
 		}
 	}
 }
