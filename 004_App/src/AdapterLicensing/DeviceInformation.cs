@@ -51,10 +51,10 @@ namespace AdapterLicensing
             return name + " " + serialNumber;
         }
 
-        /// <summary>The model code of the adapter's kind: the kind's name.</summary>
+        /// <summary>The model code of the adapter's kind, in hex.</summary>
         internal string GetModelCode()
         {
-            return kind.ToString();
+            return ((int)kind).ToString("X4");
         }
 
         /// <summary>The firmware version the adapter's name gives ("… v4.3.0"); 0.0 when it gives none.</summary>
