@@ -59,7 +59,7 @@ namespace SettingsFragments
             {
                 int proticolProperty = Convert.ToInt32(protocol);
                 entryValues[i] = proticolProperty.ToString();
-                entries[i] = ResourceUtilities.GetDescription(protocol);
+                entries[i] = ResourceUtilities.GetDescription((Enum)protocol);
                 if (currentValue == proticolProperty)
                 {
                     selectedIndex = i;

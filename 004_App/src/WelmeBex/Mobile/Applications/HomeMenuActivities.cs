@@ -11,8 +11,12 @@ namespace WelmeBex.Mobile.Applications.Settings
     public class SettingsActivity : TabbedActivity
     {
         internal override int TitleResourceId => Resource.String.settings;
-        protected override string[] GetTabTitles() => new string[0];
-        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.SettingsText, WelmeBex.Resources.General.Strings.GeneralInformationText };
+        protected override FragmentFactory[] GetTabFragments() => new[]
+        {
+            new FragmentFactory(() => new SettingsFragments.SettingsPreferencesFragment(), "settings", "settings"),
+            new FragmentFactory(() => new SettingsFragments.SettingsAboutFragment(), "about", "about"),
+        };
     }
 }
 
