@@ -21,6 +21,24 @@ namespace WelmeBex.Mobile.Applications.Settings
             SetContentView(text);
         }
     }
+
+    // The screens the settings open: their own files are missing, so each is empty for now.
+    [Activity]
+    public class UnitsConfigurationActivity : AppCompatActivity { }
+
+    [Activity]
+    public class DropboxActivity : AppCompatActivity { }
+
+    [Activity]
+    public class InformationActivity : AppCompatActivity { }
+
+    [Activity]
+    public class WebviewActivity : AppCompatActivity
+    {
+        internal const string TitleExtra = "title";
+        internal const string UrlExtra = "url";
+        internal const string AllowNavigationExtra = "allowNavigation";
+    }
 }
 
 namespace WelmeBex.Mobile.Applications.Settings.IxtaVel
