@@ -27,6 +27,7 @@ namespace ConnectionTypes
         private EventHandler deviceInfoChanged;
         private EventHandler<__ne3b6962d182b62675d56be8a> errorOccurred;
         private __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork;
+        private int sessionId;
 
         internal DeviceConnection(StatusNotifier notifier)
         {
@@ -172,6 +173,26 @@ namespace ConnectionTypes
             connectionChanged += handler;
         }
 
+        internal bool IsConnected() => __n5925620626ac26f181b2470f();
+
+        internal bool HasConnection() => IsConnected();
+
+        /// <summary>Numbers the connections made, so data of an earlier one is told apart.</summary>
+        internal int GetSessionId() => sessionId;
+
+        /// <summary>Whether an enhanced network is in use.</summary>
+        internal bool IsEnabled() => __n9beffef1cd88518b194d3dd0();
+
+        internal void AddConnectionChangedHandler(EventHandler<ConnectionChangedEventArgs> handler) => connectionChanged += handler;
+
+        internal void RemoveConnectionChangedHandler(EventHandler<ConnectionChangedEventArgs> handler) => connectionChanged -= handler;
+
+        /// <summary>Whether the adapter is a J8150 one; this connection knows none.</summary>
+        internal bool IsJ8150() => false;
+
+        /// <summary>Whether reading needs the driver's consent: unless the vehicle is known to stand still.</summary>
+        internal bool RequiresWarning() => __nf31e15e14b13c983cbd503b7() != __n3ef4c787d16b0b5822a5cde7.Stopped;
+
         internal void __n8f0dc2cbf6b2427f2889b3d3(EventHandler handler)
         {
             deviceInfoChanged += handler;
@@ -216,6 +237,7 @@ namespace ConnectionTypes
                     session = attempt;
                     opening = null;
                     state = ConnectionState.Connected;
+                    sessionId++;
                 }
             }
             catch (Exception e)

@@ -59,6 +59,14 @@ namespace Dialogs
         /// <summary>Runs the action on a worker thread for the activity.</summary>
         internal static void RunInBackground(Activity activity, Action action) => Run(action);
 
+        /// <summary>Runs the checks of the activity on a worker thread, logging what they throw.</summary>
+        internal static void RunGuarded(Activity activity, Action action) => Run(action);
+
+        /// <summary>Queues the action for when the activity's UI thread is free.</summary>
+        internal static void RunWhenReady(Activity activity, Action action) => RunOnUiThread(activity, action);
+
+        internal static void StartTask(Action action) => Run(action);
+
         internal static void RunLongRunning(Func<Task> work)
         {
             Task.Factory.StartNew(async () =>

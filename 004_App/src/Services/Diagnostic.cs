@@ -113,6 +113,8 @@ namespace ConnectionTypes
         internal int Address { get; }
 
         internal string Name { get; }
+
+        internal ModuleAddress GetAddress() => new ModuleAddress(Address);
     }
 }
 

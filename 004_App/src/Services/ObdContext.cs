@@ -50,6 +50,41 @@ namespace ConnectionTypes
 
         internal DeviceConnection GetConnection() => connection;
 
+        internal UnitSettings GetDisplaySettings() => unitSettings;
+
+        private StatusReader reader;
+
+        /// <summary>The reads of the vehicle's status, under each name its callers give them.</summary>
+        internal StatusReader GetReader() => reader ??= new StatusReader(connection, unitSettings);
+
+        internal StatusReader GetVehicleCommunication() => GetReader();
+
+        internal StatusReader GetSecondary() => GetReader();
+
+        internal StatusReader GetTertiaryService() => GetReader();
+
+        internal StatusReader GetPidService() => GetReader();
+
+        internal StatusQuery<ListResult> GetFilterService() => new StatusQuery<ListResult>(GetReader().ReadPending);
+
+        internal StatusQuery<CountResult> GetTypeService() => new StatusQuery<CountResult>(GetReader().ReadPermanent);
+
+        internal StatusQuery<VehicleReport> GetDetailService() => new StatusQuery<VehicleReport>(GetReader().ReadVehicleReport);
+
+        internal DeviceConnection GetStatus() => connection;
+
+        internal DeviceConnection GetAdapter() => connection;
+
+        internal DeviceConnection GetConnectionState() => connection;
+
+        internal __n42628d1218bfd5b6c3630f97 GetOptions() => this;
+
+        /// <summary>What the connected vehicle told about itself.</summary>
+        internal __na8058c7c1a38c5ccf2dfcf0b GetDefaultDescriptor() => connection.Vehicle;
+
+        /// <summary>The status reads need a link to the vehicle.</summary>
+        internal bool Supports(Requirement requirement) => connection.IsConnected();
+
         private readonly ModuleSet modules = new ModuleSet();
         private readonly TroubleCodeSet codes = new TroubleCodeSet();
 

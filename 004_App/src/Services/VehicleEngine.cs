@@ -29,6 +29,8 @@ namespace __n4a64a107f0cb32536e5bce6c
 
         internal string GetDeviceName() => description;
 
+        internal string GetDescriptor() => description;
+
         /// <summary>The vehicle's identification number.</summary>
         internal string Vin { get; set; }
 
@@ -139,6 +141,8 @@ namespace __n4a64a107f0cb32536e5bce6c
 
         /// <summary>The vehicle in use, or null.</summary>
         internal Vehicle2 __nce7e445306329e40294bef5d() => current;
+
+        internal Vehicle2 GetSession() => current;
 
         internal Vehicle2 GetCurrentVehicle() => current;
 

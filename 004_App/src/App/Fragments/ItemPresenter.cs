@@ -5,7 +5,7 @@ using Dialogs;
 
 namespace App.Fragments
 {
-    class ItemPresenter
+    partial class ItemPresenter
     {
         internal static readonly string PrimaryItemKey = StringTable.DecodeText001();
         internal static readonly string SecondaryItemKey = StringTable.DecodeText153();
@@ -120,7 +120,7 @@ namespace App.Fragments
                     RunQuery(() =>
                     {
                         ConnectionTypes.SupportRequest request = null;
-                        List<ConnectionTypes.ModuleInfo> modules;
+                        List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules;
 
                         modules = AppBootstrap.Preferences.GetAvailableModules(out var
                         allModules);

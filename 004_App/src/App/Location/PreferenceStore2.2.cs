@@ -11,6 +11,15 @@ namespace App.Location
     {
         internal PreferenceStore cZa => general;
 
+        /// <summary>The vehicle information screen's options (kept for the run: their key is not known).</summary>
+        internal VehicleInformationOptions VehicleInformation { get; } = new VehicleInformationOptions();
+
+        internal class VehicleInformationOptions
+        {
+            /// <summary>Whether the screen warns before it reads.</summary>
+            internal bool ShowWarning { get; set; } = true;
+        }
+
         internal ConnectionPreferences cZA => connection;
 
         internal ConnectionPreferences Account => connection;

@@ -26,8 +26,11 @@ namespace WelmeBex.Mobile.Applications.Diagnostics
     public class DiagnosticsActivity : TabbedActivity
     {
         internal override int TitleResourceId => Resource.String.diagnostics;
-        protected override string[] GetTabTitles() => new string[0];
-        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.GeneralInformationText };
+        protected override FragmentFactory[] GetTabFragments() => new[]
+        {
+            new FragmentFactory(() => new global::App.Vehicle.VehicleInfoFragment(), "vehicleinfo", "vehicleinfo"),
+        };
     }
 }
 

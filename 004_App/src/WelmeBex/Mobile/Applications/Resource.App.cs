@@ -19,6 +19,9 @@ namespace WelmeBex.Mobile.Applications
             public const int listitem_network = 2131427400;
             public const int listitem_free_addon = 2131427403;
             public const int listitem_header = 2131427423;
+            public const int fragment_vehicle_info = 2131427596;
+            public const int listitem_detail = 2131427496;
+            public const int listitem_detail_compact = 2131427497;
         }
 
         public partial class Id
@@ -55,11 +58,18 @@ namespace WelmeBex.Mobile.Applications
             public const int free_addon_row_selected = 2131230802;
             public const int free_addon_row = 2131230803;
             public const int header_text = 2131230881;
+            public const int vehicle_info_progress = 2131231452;
+            public const int vehicle_info_refresh = 2131231451;
+            public const int detail_name = 2131230975;
+            public const int detail_value = 2131230976;
+            public const int detail_compact_name = 2131230973;
+            public const int detail_compact_value = 2131230974;
         }
 
         public partial class Menu
         {
             public const int main_menu = 2131558400;
+            public const int vehicle_info_menu = 2131558427;
         }
 
         public partial class Drawable
@@ -87,6 +97,7 @@ namespace WelmeBex.Mobile.Applications
             public const int logs = 2131820707;
             public const int connect = 2131820708;
             public const int disconnect = 2131820709;
+            public const int refresh = 2131820710;
         }
     }
 }

@@ -96,13 +96,16 @@ namespace AndroidX.Fragment.App
 						OnAttach(host);
 						OnCreate(null);
 						State = LState.Created;
+						// As on Android, the view's lifecycle owner exists while OnCreateView runs.
+						viewOwner = new ViewLifecycle(this);
 						View = OnCreateView(LayoutInflater.From(host), container, null);
 						if (View != null)
 						{
-							viewOwner = new ViewLifecycle(this);
 							container?.AddView(View);
 							OnViewCreated(View, null);
 						}
+						else
+							viewOwner = null;
 						OnActivityCreated(null);
 						OnViewStateRestored(null);
 						break;

@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AdapterProtocol;
+using Core;
+using Packets;
+
+namespace ConnectionTypes
+{
+    /// <summary>The status items that need something of the connection to be read.</summary>
+    internal enum Requirement
+    {
+        Secondary,
+        Tertiary,
+        Filter,
+        Type
+    }
+
+    /// <summary>The connection was lost while reading.</summary>
+    internal class ConnectionLostException : Exception
+    {
+    }
+
+    /// <summary>The user stopped the reading.</summary>
+    internal class OperationAbortedException : Exception
+    {
+    }
+
+    /// <summary>Which modules a trouble code read asks.</summary>
+    internal class SupportRequest
+    {
+        internal bool Enabled { get; private set; }
+
+        internal bool AllModules { get; private set; }
+
+        internal HashSet<ModuleAddress> Modules { get; private set; }
+
+        internal void SetEnabled(bool value) => Enabled = value;
+
+        internal void SetAllModules(bool value) => AllModules = value;
+
+        internal void SetModules(HashSet<ModuleAddress> value) => Modules = value;
+    }
+
+    internal readonly record struct ModuleAddress(int Value);
+
+    /// <summary>Trouble codes of one kind (stored, pending, permanent) as the vehicle sent them.</summary>
+    internal class CodeResult
+    {
+        internal CodeResult(TroubleCodeList codes)
+        {
+            Codes = codes;
+        }
+
+        internal TroubleCodeList Codes { get; }
+
+        /// <summary>Reads the codes a service (03, 07 or 0A) answers; none when it has no data.</summary>
+        internal static TroubleCodeList Read(AdapterSession session, byte service, TroubleCodeStatus3 status)
+        {
+            var codes = new TroubleCodeList();
+            try
+            {
+                foreach (byte[] message in session.Request(new CommandMessage(service), StatusReader.Timeout))
+                    codes.AddRange(TroubleCodeStatus.Parse(message.Skip(1).ToArray(), status, null));
+            }
+            catch (NoDataReceivedException)
+            {
+            }
+            return codes;
+        }
+    }
+
+    /// <summary>The stored trouble codes (service 03).</summary>
+    internal class SupportResult : CodeResult
+    {
+        internal SupportResult(TroubleCodeList codes) : base(codes)
+        {
+        }
+
+        internal bool IsSupported() => Codes.Count > 0;
+    }
+
+    internal abstract class FlagResult
+    {
+        internal abstract bool IsSet();
+    }
+
+    /// <summary>The pending trouble codes (service 07).</summary>
+    internal class ListResult : CodeResult
+    {
+        internal ListResult(TroubleCodeList codes) : base(codes)
+        {
+        }
+
+        internal TroubleCodeList GetEntries() => Codes;
+    }
+
+    /// <summary>The permanent trouble codes (service 0A).</summary>
+    internal class CountResult : CodeResult
+    {
+        internal CountResult(TroubleCodeList codes) : base(codes)
+        {
+        }
+
+        internal int GetCount() => Codes.Count;
+    }
+
+    /// <summary>A service 01 parameter the vehicle supports.</summary>
+    internal class ItemDetails
+    {
+        private static readonly ItemCatalog catalog = new ItemCatalog();
+
+        internal ItemDetails(ParameterDefinition definition)
+        {
+            Definition = definition;
+        }
+
+        internal ParameterDefinition Definition { get; }
+
+        internal int GetId() => Definition.SensorNumber;
+
+        internal static ItemCatalog GetCatalog() => catalog;
+    }
+
+    /// <summary>A parameter of the standard (SAE) set.</summary>
+    internal class StandardItem : ItemDetails
+    {
+        internal StandardItem(ParameterDefinition definition) : base(definition)
+        {
+        }
+    }
+
+    /// <summary>The parameters that only say which others are supported.</summary>
+    internal class ItemCatalog
+    {
+        internal ItemDetails RangeA { get; } = null;
+        internal ItemDetails RangeB { get; } = null;
+        internal ItemDetails RangeC { get; } = null;
+        internal ItemDetails RangeD { get; } = null;
+    }
+
+    internal static class ItemFilter
+    {
+        /// <summary>The support bitmaps (00, 20, 40 …) are no values to show.</summary>
+        internal static bool IsHidden(ItemDetails item) => item.GetId() % 0x20 == 0;
+    }
+
+    /// <summary>A parameter's value as read.</summary>
+    internal class PidResult
+    {
+        internal PidResult(ItemDetails item, SensorValue value)
+        {
+            Item = item;
+            Value = value;
+        }
+
+        internal ItemDetails Item { get; }
+
+        internal SensorValue Value { get; }
+    }
+
+    internal class PidResultList : List<PidResult>
+    {
+    }
+
+    /// <summary>The reads of the status screen, each over the open session.</summary>
+    internal class StatusReader
+    {
+        internal const int Timeout = 5000;
+
+        private readonly DeviceConnection connection;
+        private readonly UnitSettings units;
+
+        internal StatusReader(DeviceConnection connection, UnitSettings units)
+        {
+            this.connection = connection;
+            this.units = units;
+        }
+
+        private AdapterSession Session => connection.Session ?? throw new ConnectionLostException();
+
+        internal MonitorStatus ReadPrimary() => ReadMonitorStatus();
+
+        /// <summary>The monitors' status (service 01, PID 01).</summary>
+        internal MonitorStatus ReadMonitorStatus() => MonitorStatus.Parse(Session.Request(new StartMessage(0x01), Timeout));
+
+        internal SupportResult Read(SupportRequest request, object progress) => new SupportResult(CodeResult.Read(Session, 0x03, TroubleCodeStatus3.None));
+
+        internal FreezeFrameCollection Read(SupportResult support) => FreezeFrameCollection.Read(Session, units.GetUnitSystem());
+
+        internal FreezeFrameCollection ReadFreezeFrames(SupportResult support) => Read(support);
+
+        internal ListResult ReadPending() => new ListResult(CodeResult.Read(Session, 0x07, TroubleCodeStatus3.None));
+
+        internal CountResult ReadPermanent() => new CountResult(CodeResult.Read(Session, 0x0A, TroubleCodeStatus3.None));
+
+        internal VehicleReport ReadVehicleReport() => VehicleReport.Read(Session);
+
+        internal IEnumerable<ItemDetails> GetSupportedPids() =>
+            Session.GetSupportedPids().OfType<ParameterDefinition>().Select(d => new StandardItem(d)).ToList();
+
+        internal PidResult Read(ItemDetails item) => new PidResult(item, Session.Read(item.Definition, units.GetUnitSystem()));
+    }
+
+    /// <summary>The reads of the status screen by the names its steps give them.</summary>
+    internal class StatusQuery<T>
+    {
+        private readonly Func<T> read;
+
+        internal StatusQuery(Func<T> read)
+        {
+            this.read = read;
+        }
+
+        internal T Query() => read();
+    }
+}
+
+namespace Dialogs
+{
+    /// <summary>Where read trouble codes are kept for the vehicle they came from.</summary>
+    internal static class ResultStore
+    {
+        internal static ConnectionTypes.SupportResult Last { get; private set; }
+
+        internal static void Save(ConnectionTypes.SupportResult result, object vehicle) => Last = result;
+    }
+}
