@@ -897,6 +897,8 @@ namespace Dialogs
             Android.Widget.Toast.MakeText(context, WelmeBex.Resources.Tips.Strings.MapTip1Text, Android.Widget.ToastLength.Long).Show();
         }
 
+        internal void FireBaseLogEvent(Android.Content.Context context) => ShowMonitorTip(context);
+
         internal void ShowMonitorTip(Android.Content.Context context)
         {
             if (!preferences.ConnectionSection.ShowTips)

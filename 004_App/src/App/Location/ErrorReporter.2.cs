@@ -14,6 +14,10 @@ namespace App.Location
 
         internal void HandleException(Exception exception) => LogException(exception);
 
+        internal void HandleExceptions(Exception exception) => LogException(exception);
+
+        internal void Error(Context context, Exception exception) => ShowError(context, exception);
+
         internal void Report(Exception exception) => LogException(exception);
 
         internal void Log(Exception exception) => LogException(exception);

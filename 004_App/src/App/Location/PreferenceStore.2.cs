@@ -2,6 +2,9 @@ namespace App.Location
 {
   internal partial class PreferenceStore
   {
+    /// <summary>The readiness standard the monitors are judged by (kept for the run: its key is not known).</summary>
+    internal ConnectionTypes.Vehicle2 ReadinessStandard { get; set; } = ConnectionTypes.MonitorStatuses.GetSupportedStatuses()[0];
+
     // The connection code knows these settings under short names.
     internal ConnectionTypes.ConnectionMode cZA { get { return this.Mode; } set { this.Mode = value; } }
 

@@ -63,8 +63,11 @@ namespace WelmeBex.Mobile.Applications.Monitors
     public class MonitorsActivity : TabbedActivity
     {
         internal override int TitleResourceId => Resource.String.monitors;
-        protected override string[] GetTabTitles() => new string[0];
-        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.MonitorsText };
+        protected override FragmentFactory[] GetTabFragments() => new[]
+        {
+            new FragmentFactory(() => new global::App.Vehicle.ReadinessFragment(), "readiness", "readiness"),
+        };
     }
 }
 

@@ -22,6 +22,9 @@ namespace WelmeBex.Mobile.Applications
             public const int fragment_vehicle_info = 2131427596;
             public const int listitem_detail = 2131427496;
             public const int listitem_detail_compact = 2131427497;
+            public const int fragment_mtf = 2131427610;
+            public const int mtf_list_item = 2131427611;
+            public const int mtf_summary_item = 2131427612;
         }
 
         public partial class Id
@@ -64,12 +67,27 @@ namespace WelmeBex.Mobile.Applications
             public const int detail_value = 2131230976;
             public const int detail_compact_name = 2131230973;
             public const int detail_compact_value = 2131230974;
+            public const int progBar = 2131231810;
+            public const int menu_item_SelectProtocol = 2131231811;
+            public const int menu_item_Refresh = 2131231812;
+            public const int TestStatusListItemName = 2131231813;
+            public const int TestStatusListItemStatusText = 2131231814;
+            public const int TestStatusListItemStatusImage = 2131231815;
+            public const int ReadyText = 2131231816;
+            public const int ReadyImage = 2131231817;
+            public const int MilOnOffText = 2131231818;
+            public const int MilOnOffImage = 2131231819;
+            public const int NumberStoredCodesText = 2131231820;
+            public const int NumberStoredCodesImage = 2131231821;
+            public const int ReadinessStatusListItemStatusText = 2131231822;
+            public const int ReadinessStatusListItemStatusImage = 2131231823;
         }
 
         public partial class Menu
         {
             public const int main_menu = 2131558400;
             public const int vehicle_info_menu = 2131558427;
+            public const int mtfmenu = 2131558460;
         }
 
         public partial class Drawable
@@ -82,6 +100,11 @@ namespace WelmeBex.Mobile.Applications
             public const int menu_logs = 2131165407;
             public const int menu_performance = 2131165485;
             public const int notification_icon = 2131165531;
+            public const int greencheck = 2131165610;
+            public const int redx = 2131165611;
+            public const int question = 2131165612;
+            public const int pendingcheck = 2131165613;
+            public const int question_gray = 2131165614;
         }
 
         public partial class String
@@ -98,6 +121,7 @@ namespace WelmeBex.Mobile.Applications
             public const int connect = 2131820708;
             public const int disconnect = 2131820709;
             public const int refresh = 2131820710;
+            public const int readiness_standard = 2131820711;
         }
     }
 }
