@@ -35,6 +35,7 @@ namespace ConnectionTypes
             var frames = new List<FreezeFrame>();
             byte[] code = Ask(session, 0x02);
             var rows = new List<RankedDetailItem>();
+            var shown = new HashSet<SensorParameter>();
             uint bits = 0;
             for (int block = 0; block <= 0xE0 && (block == 0 || (bits & 1) != 0); block += 0x20)
             {
@@ -44,8 +45,9 @@ namespace ConnectionTypes
                 {
                     byte[] data = definition.SensorNumber % 0x20 == 0 || definition.SensorNumber == 0x02 ? null : Ask(session, (byte)definition.SensorNumber);
                     if (data != null)
-                        foreach (KeyValuePair<SensorParameter, double> value in definition.Decoder.ParseBytes(data, DateTime.Now, units).Values)
-                            rows.Add(new RankedDetailItem(value.Key.Name, value.Value.ToString("0.##", CultureInfo.CurrentCulture) + " " + EnumDisplay.GetDisplayName(value.Key.Unit), 0));
+                        // Parameters sharing a number decode the same bytes: each value is shown once.
+                        foreach (KeyValuePair<SensorParameter, double> value in definition.Decoder.ParseBytes(data, DateTime.Now, units).Values.Where(v => shown.Add(v.Key)))
+                            rows.Add(new RankedDetailItem(value.Key.Name, value.Value.ToString("0.##", CultureInfo.CurrentCulture), 0));
                 }
             }
             TroubleCodeStatus trouble = code == null ? null : TroubleCodeStatus.Parse(code, TroubleCodeStatus3.None, null).FirstOrDefault();

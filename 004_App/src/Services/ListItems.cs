@@ -84,6 +84,10 @@ namespace ConnectionTypes
 
         internal string Name { get; }
 
+        internal GroupItem GetDetails() => this;
+
+        internal string GetDescription() => Name;
+
         protected override string ElementName => nameof(GroupItem);
 
         protected override void WriteContent(System.Xml.XmlWriter writer, System.Globalization.CultureInfo culture) => writer.WriteString(Name);

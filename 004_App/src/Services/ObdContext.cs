@@ -73,6 +73,11 @@ namespace ConnectionTypes
 
         internal DeviceConnection GetStatus() => connection;
 
+        internal StatusReader GetDiagnostics() => GetReader();
+
+        /// <summary>Every ELM327 command set passes the OBD-II services on, freeze frames included.</summary>
+        internal bool SupportsFeature(AdapterFeature feature) => true;
+
         internal DeviceConnection GetAdapter() => connection;
 
         internal DeviceConnection GetConnectionState() => connection;

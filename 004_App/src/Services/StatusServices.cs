@@ -226,3 +226,51 @@ namespace Dialogs
         internal static void Save(ConnectionTypes.SupportResult result, object vehicle) => Last = result;
     }
 }
+
+namespace ConnectionTypes
+{
+    /// <summary>What an adapter may or may not do.</summary>
+    internal enum AdapterFeature
+    {
+        FreezeFrameData
+    }
+
+    internal enum StatusKind
+    {
+        Default,
+        Submenu,
+        ValueEdit,
+        Input,
+        Exit
+    }
+
+    /// <summary>A row of a list of choices: its title, description and kind.</summary>
+    internal class StatusItem
+    {
+        private readonly string title;
+        private readonly string description;
+        private readonly StatusKind kind;
+
+        internal StatusItem(string title, string description, StatusKind kind)
+        {
+            this.title = title;
+            this.description = description;
+            this.kind = kind;
+        }
+
+        internal string GetTitle() => title;
+
+        internal string GetDescription() => description;
+
+        internal StatusKind GetKind() => kind;
+    }
+}
+
+namespace Dialogs
+{
+    internal static class ValueFormatter
+    {
+        /// <summary>A sensor row's value: the session keeps no readings of its items, so none is available.</summary>
+        internal static string FormatValue(ConnectionTypes.GroupItem item, bool withUnits) => WelmeBex.Resources.General.Strings.NotAvailableText;
+    }
+}

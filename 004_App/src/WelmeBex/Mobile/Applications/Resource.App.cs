@@ -25,6 +25,8 @@ namespace WelmeBex.Mobile.Applications
             public const int fragment_mtf = 2131427610;
             public const int mtf_list_item = 2131427611;
             public const int mtf_summary_item = 2131427612;
+            public const int fragment_freeze_frame = 2131427404;
+            public const int listview_menulayout = 2131427533;
         }
 
         public partial class Id
@@ -81,6 +83,11 @@ namespace WelmeBex.Mobile.Applications
             public const int NumberStoredCodesImage = 2131231821;
             public const int ReadinessStatusListItemStatusText = 2131231822;
             public const int ReadinessStatusListItemStatusImage = 2131231823;
+            public const int freeze_frame_progress = 2131230808;
+            public const int freeze_frame_refresh = 2131230807;
+            public const int label = 2131231824;
+            public const int value = 2131231825;
+            public const int image = 2131231826;
         }
 
         public partial class Menu
@@ -88,6 +95,7 @@ namespace WelmeBex.Mobile.Applications
             public const int main_menu = 2131558400;
             public const int vehicle_info_menu = 2131558427;
             public const int mtfmenu = 2131558460;
+            public const int freeze_frame_menu = 2131558403;
         }
 
         public partial class Drawable
@@ -105,6 +113,11 @@ namespace WelmeBex.Mobile.Applications
             public const int question = 2131165612;
             public const int pendingcheck = 2131165613;
             public const int question_gray = 2131165614;
+            public const int ic_settings_black_24dp = 2131165615;
+            public const int ic_menu_black_24dp = 2131165616;
+            public const int fs_gauge = 2131165617;
+            public const int ic_input_black_24dp = 2131165618;
+            public const int fs_blue = 2131165619;
         }
 
         public partial class String
