@@ -74,6 +74,20 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void DiagnosticsOpensOnTheVehicleInformationWhichWarnsBeforeReading()
+		{
+			using var simulator = new Adapter.Simulator();
+			int port = simulator.Start();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, AcceptedDataFolder(Wifi(port)));
+			Connect(driver);
+
+			string screen = driver.Tap("Diagnostics");
+			Assert.Contains("[" + WelmeBex.Resources.General.Strings.GeneralInformationText + "]", screen);
+			Assert.Contains(WelmeBex.Resources.General.Strings.FreezeFrameText, screen);
+			Assert.Contains(WelmeBex.Resources.General.Strings.FunctionsAffectingVehicleOperationWarning, screen);
+		}
+
+		[Fact]
 		public void StartShowsTheHomeMenuWithItsTwoPages()
 		{
 			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, AcceptedDataFolder());
