@@ -72,8 +72,22 @@ namespace ConnectionTypes
                 foreach (byte[] message in Ask(session, 0x08))
                     for (int i = 3, n = 0; i + 2 <= message.Length && n < TrackingCounter.Names.Length; i += 2, n++)
                         trackers.Add(new TrackingCounter(string.Empty, TrackingCounter.Names[n], message[i] << 8 | message[i + 1]));
-            return new VehicleReport(new VehicleInfo(vin, calibrationIds, cvns), new TrackingCounterList(trackers), new InfoTypeList(new List<InfoCategory>()));
+            // The module's name (info type 0A): its acronym, a dash and its name, grouped under the acronym.
+            var categories = new List<InfoCategory>();
+            if (supported.Contains(0x0A))
+                foreach (byte[] message in Ask(session, 0x0A))
+                    if (message.Length > 3)
+                    {
+                        string[] name = Encoding.ASCII.GetString(message, 3, message.Length - 3).Split('-', 2);
+                        string module = name[0].Trim('\0', ' ');
+                        string text = module + (name.Length > 1 ? "-" + name[1].Trim('\0', ' ') : string.Empty);
+                        categories.Add(new InfoCategory(module, new List<InfoItem> { new InfoItem(new InfoDefinition(EcuName), text) }));
+                    }
+            return new VehicleReport(new VehicleInfo(vin, calibrationIds, cvns), new TrackingCounterList(trackers), new InfoTypeList(categories));
         }
+
+        /// <summary>The info type's name in SAE J1979.</summary>
+        private const string EcuName = "ECUNAME";
 
         private const int Timeout = 5000;
 
@@ -96,6 +110,15 @@ namespace ConnectionTypes
             writer.WriteEndElement();
             WriteItems(writer, "CalibrationId", info.GetCalibrationIds());
             WriteItems(writer, "Cvn", info.GetCalibrationVerificationNumbers());
+            foreach (IGrouping<string, InfoCategory> group in infoTypes.GroupByCategory())
+                foreach (InfoItem item in group.SelectMany(c => c.GetItems()))
+                {
+                    writer.WriteStartElement("Info");
+                    writer.WriteAttributeString("Category", group.Key);
+                    writer.WriteAttributeString("Name", item.GetDefinition().GetName());
+                    writer.WriteString(item.FormatValue(UnitSystem.Primary, 0));
+                    writer.WriteEndElement();
+                }
             foreach (TrackingCounter counter in counters.Items)
             {
                 writer.WriteStartElement("Counter");
@@ -125,7 +148,8 @@ namespace ConnectionTypes
             var counters = node.SelectNodes("Counter").Cast<XmlNode>()
                 .Select(n => new TrackingCounter(n.Attributes["Module"]?.Value, n.Attributes["Name"]?.Value, int.Parse(n.InnerText, culture))).ToList();
             return new VehicleReport(new VehicleInfo(string.IsNullOrEmpty(vin) ? null : vin, Items("CalibrationId"), Items("Cvn")),
-                new TrackingCounterList(counters), new InfoTypeList(new List<InfoCategory>()));
+                new TrackingCounterList(counters), new InfoTypeList(node.SelectNodes("Info").Cast<XmlNode>()
+                    .Select(n => new InfoCategory(n.Attributes["Category"]?.Value, new List<InfoItem> { new InfoItem(new InfoDefinition(n.Attributes["Name"]?.Value), n.InnerText) })).ToList()));
         }
     }
 
