@@ -130,19 +130,34 @@ namespace ConnectionTypes
         }
     }
 
-    /// <summary>The parameters that only say which others are supported.</summary>
+    /// <summary>One item per standard parameter, so items compare by reference.</summary>
     internal class ItemCatalog
     {
-        internal ItemDetails RangeA { get; } = null;
-        internal ItemDetails RangeB { get; } = null;
-        internal ItemDetails RangeC { get; } = null;
-        internal ItemDetails RangeD { get; } = null;
+        private readonly Dictionary<ParameterDefinition, StandardItem> items = new Dictionary<ParameterDefinition, StandardItem>();
+
+        internal StandardItem Get(ParameterDefinition definition)
+        {
+            if (definition == null)
+                return null;
+            lock (items)
+            {
+                if (!items.TryGetValue(definition, out StandardItem item))
+                    items[definition] = item = new StandardItem(definition);
+                return item;
+            }
+        }
+
+        // The parameters that only say which of the next 32 are supported.
+        internal ItemDetails RangeA => Get(ParameterTable.Find(PID.Standard, 0x20, 0));
+        internal ItemDetails RangeB => Get(ParameterTable.Find(PID.Standard, 0x40, 0));
+        internal ItemDetails RangeC => Get(ParameterTable.Find(PID.Standard, 0x60, 0));
+        internal ItemDetails RangeD => Get(ParameterTable.Find(PID.Standard, 0x80, 0));
     }
 
     internal static class ItemFilter
     {
-        /// <summary>The support bitmaps (00, 20, 40 …) are no values to show.</summary>
-        internal static bool IsHidden(ItemDetails item) => item.GetId() % 0x20 == 0;
+        /// <summary>The monitor status (PID 01) has its own item in the scan.</summary>
+        internal static bool IsHidden(ItemDetails item) => item.GetId() == 0x01;
     }
 
     /// <summary>A parameter's value as read.</summary>
@@ -197,7 +212,7 @@ namespace ConnectionTypes
         internal VehicleReport ReadVehicleReport() => VehicleReport.Read(Session);
 
         internal IEnumerable<ItemDetails> GetSupportedPids() =>
-            Session.GetSupportedPids().OfType<ParameterDefinition>().Select(d => new StandardItem(d)).ToList();
+            Session.GetSupportedPids().OfType<ParameterDefinition>().Select(ItemDetails.GetCatalog().Get).ToList();
 
         internal PidResult Read(ItemDetails item) => new PidResult(item, Session.Read(item.Definition, units.GetUnitSystem()));
     }
