@@ -2,7 +2,7 @@ using System;
 
 namespace Adapters
 {
-	internal abstract class RecordBase { }
+	public abstract class RecordBase { }
 
 	internal partial class TimedRecord : RecordBase
 	{

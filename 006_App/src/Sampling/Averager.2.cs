@@ -1,0 +1,7 @@
+namespace Sampling
+{
+    public partial class Averager
+    {
+        private int hoc => this.capacity;
+    }
+}
