@@ -1,5 +1,5 @@
 using System.Collections.Concurrent;
-using __n421dd6c30feb9149b349ae67;
+using ConnectionTypes;
 namespace Physics
 {
     internal abstract partial class CalcBase
