@@ -1,0 +1,9 @@
+using SQLite;
+namespace Database
+{
+    /// <summary>Base of the database stores: holds the open database.</summary>
+    public abstract class lb
+    {
+        protected SQLiteConnection hol;
+    }
+}
