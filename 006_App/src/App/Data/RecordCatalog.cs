@@ -3,7 +3,7 @@ using SQLite;
 
 namespace App.Data
 {
-	internal class RecordCatalog
+	internal partial class RecordCatalog
 	{
 		static readonly string name00;
 		static readonly string name01;

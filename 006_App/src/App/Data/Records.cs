@@ -32,7 +32,7 @@ namespace App.Data
 	}
 
 	[EntityTable(RecordCatalog.RecordKey.Record10)]
-	public class MeasurementRecord
+	public partial class MeasurementRecord
 	{
 		int id;
 		int sessionId;

@@ -3,7 +3,7 @@ using SQLite;
 
 namespace App.Persistence
 {
-	internal class FieldCatalog
+	internal partial class FieldCatalog
 	{
 		static readonly string name00;
 		static readonly string name01;
