@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using App.Reporting;
 using App.Sampling;
+using Reporting;
 
 namespace App.Data
 {
