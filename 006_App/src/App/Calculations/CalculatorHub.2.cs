@@ -1,0 +1,7 @@
+namespace App.Calculations
+{
+	public static partial class CalculatorHub
+	{
+		static readonly JobList jobs;
+	}
+}

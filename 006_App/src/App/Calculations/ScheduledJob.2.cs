@@ -1,0 +1,7 @@
+namespace App.Calculations {
+    
+    public partial class ScheduledJob {
+        
+        private readonly int maxAttempts;
+    }
+}
