@@ -1,0 +1,9 @@
+namespace Runtime
+{
+    /// <summary>
+    /// A vehicle the app reads values from, as results, sessions and trackers refer to it.
+    /// </summary>
+    public class ProbeSource
+    {
+    }
+}
