@@ -173,6 +173,12 @@ namespace ConnectionTypes
             connectionChanged += handler;
         }
 
+        internal event EventHandler<ConnectionChangedEventArgs> ConnectionChanged
+        {
+            add { connectionChanged += value; }
+            remove { connectionChanged -= value; }
+        }
+
         internal bool IsConnected() => __n5925620626ac26f181b2470f();
 
         internal bool HasConnection() => IsConnected();

@@ -94,6 +94,9 @@ namespace Dialogs
             return folderPath;
         }
 
+        /// <summary>The key the vehicle's logs are listed by: its data folder.</summary>
+        internal string GetVehicleKey(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle) => GetVehicleDirectory(vehicle);
+
         internal void ClearVehicleData(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle)
         {
             // Runs on the calling thread before the background work, so this step is done before

@@ -45,6 +45,8 @@ namespace Dialogs
 
         internal static void PostToUiThread(Activity activity, Action action) => RunOnUiThread(activity, action);
 
+        internal static void PostToUiThread(Action action) => RunOnMainThread(action);
+
         internal static void PostToActivity(Activity activity, Action action) => RunOnUiThread(activity, action);
 
         internal static void PostToMainThread(Action action) => RunOnMainThread(action);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using ErrorEventArgs = Reporting.ErrorEventArgs;
 
@@ -201,11 +202,56 @@ namespace __n4a64a107f0cb32536e5bce6c
 namespace __nab897fbdedfa502b2d839b6a
 {
     /// <summary>The names of the data log files.</summary>
-    internal static class LogFileName
+    internal class LogFileName
     {
         private static string directory;
 
+        private static readonly Dictionary<string, LogFileName> cache = new Dictionary<string, LogFileName>();
+
+        private DateTime start;
+        private DateTime end;
+        private double distance;
+        private bool locationMissing;
+
         internal static void Load(string value) => directory = value;
+
+        /// <summary>
+        /// Reads a log file's name: start and end (yyyyMMddHHmmss), distance in km, and "n" when
+        /// the log has no location, each after an underscore; null for any other name.
+        /// </summary>
+        internal static LogFileName Parse(string fileName)
+        {
+            lock (cache)
+            {
+                if (cache.TryGetValue(fileName, out var known))
+                    return known;
+                var parts = Path.GetFileNameWithoutExtension(fileName).Split('_');
+                LogFileName parsed = null;
+                if (parts.Length >= 3 &&
+                    DateTime.TryParseExact(parts[0], "yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out var start) &&
+                    DateTime.TryParseExact(parts[1], "yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out var end) &&
+                    double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out var distance))
+                    parsed = new LogFileName { start = start, end = end, distance = distance, locationMissing = parts.Length > 3 && parts[3] == "n" };
+                cache[fileName] = parsed;
+                return parsed;
+            }
+        }
+
+        internal static void ClearCache(string fileName)
+        {
+            lock (cache)
+                cache.Remove(fileName);
+        }
+
+        internal DateTime GetStartTime() => start;
+
+        internal DateTime GetEndTime() => end;
+
+        internal TimeSpan GetDuration() => end - start;
+
+        internal double GetDistance() => distance;
+
+        internal bool IsLocationMissing() => locationMissing;
 
         /// <summary>Forgets the log names of the vehicle key.</summary>
         internal static void __n2169a4a162e4f9b724d8abb3(string key)

@@ -12,10 +12,49 @@ namespace Protocol
     internal class DurationFormatter
     {
         private readonly string dataFolder;
+        private readonly ISettingsSource settings;
+        private bool loggingActive;
 
         internal DurationFormatter(string dataFolder, ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, Sensors.SessionManager session, ConnectionTypes.DistanceFormatter sync, ErrorReporter reporter, ISettingsSource settings)
         {
             this.dataFolder = dataFolder;
+            this.settings = settings;
+        }
+
+        internal bool IsLoggingEnabled() => settings.IsEnabled;
+
+        internal bool IsLoggingActive() => loggingActive;
+
+        internal void EnableLogging() => loggingActive = true;
+
+        internal void DisableLogging() => loggingActive = false;
+
+        /// <summary>A duration as hours, minutes and seconds.</summary>
+        internal static string Format(TimeSpan duration) => ((int)duration.TotalHours) + duration.ToString(@"\:mm\:ss");
+
+        /// <summary>
+        /// The log files in the vehicle's folder (the key), newest first: count of them from the
+        /// first on.
+        /// </summary>
+        internal List<LogFile> ListLogFiles(string vehicleKey, int first, int count)
+        {
+            if (string.IsNullOrEmpty(vehicleKey) || !Directory.Exists(vehicleKey))
+                return new List<LogFile>();
+            return Directory.GetFiles(vehicleKey, "*", SearchOption.AllDirectories)
+                .OrderByDescending(File.GetLastWriteTimeUtc)
+                .Skip(first).Take(count)
+                .Select(path => new LogFile(path)).ToList();
+        }
+
+        /// <summary>
+        /// What a log's row shows: the start time and duration of a parsed name, else the file's
+        /// name and size.
+        /// </summary>
+        internal LogFileInfo GetLogFileInfo(LogFile file, __nab897fbdedfa502b2d839b6a.LogFileName fileName)
+        {
+            if (fileName == null)
+                return new LogFileInfo(file, null, file.GetName(), file.GetFileSize());
+            return new LogFileInfo(file, fileName, fileName.GetStartTime().ToString(), Format(fileName.GetDuration()));
         }
 
         /// <summary>Takes up the settings again after the vehicle in use changed.</summary>
@@ -36,6 +75,52 @@ namespace Protocol
                     File.Delete(file);
             }
         }
+    }
+
+    /// <summary>A data log file of a vehicle.</summary>
+    internal class LogFile
+    {
+        private readonly string path;
+
+        internal LogFile(string path)
+        {
+            this.path = path;
+        }
+
+        internal string GetPath() => path;
+
+        internal string GetName() => Path.GetFileNameWithoutExtension(path);
+
+        /// <summary>The size of the file, for showing.</summary>
+        internal string GetFileSize() => new FileInfo(path).Length + " B";
+    }
+
+    /// <summary>A log file with what its row shows.</summary>
+    internal class LogFileInfo
+    {
+        private readonly LogFile file;
+        private readonly __nab897fbdedfa502b2d839b6a.LogFileName fileName;
+        private readonly string name;
+        private readonly string subtitle;
+
+        internal LogFileInfo(LogFile file, __nab897fbdedfa502b2d839b6a.LogFileName fileName, string name, string subtitle)
+        {
+            this.file = file;
+            this.fileName = fileName;
+            this.name = name;
+            this.subtitle = subtitle;
+        }
+
+        internal LogFile GetFile() => file;
+
+        internal __nab897fbdedfa502b2d839b6a.LogFileName GetFileName() => fileName;
+
+        internal string GetName() => name;
+
+        internal string GetSubtitle() => subtitle;
+
+        /// <summary>A log that cannot be read any more (its file is gone) is read-only.</summary>
+        internal bool IsReadOnly() => !File.Exists(file.GetPath());
     }
 
     /// <summary>What the logging settings say to the logs.</summary>
@@ -71,7 +156,8 @@ namespace Protocol
     internal enum LogKind
     {
         Manual,
-        Automatic
+        Automatic,
+        None
     }
 
     /// <summary>
@@ -102,4 +188,25 @@ namespace Protocol
         /// <summary>The releases of parameter definitions the adapter settings refer to; none yet.</summary>
         internal IEnumerable<Tuple<string, string, string>> GetReleaseMap() => Enumerable.Empty<Tuple<string, string, string>>();
     }
+}
+
+namespace Protocol
+{
+    /// <summary>How a vehicle is named on screen.</summary>
+    internal static class VehicleFormatter
+    {
+        internal static string GetDescription(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle) => vehicle.GetDescriptor();
+    }
+
+    /// <summary>The keys of the values an activity is started with.</summary>
+    internal static class ExtraKeys
+    {
+        internal const string Arguments = nameof(Arguments);
+        internal const string FilePath = nameof(FilePath);
+    }
+}
+
+// The extension methods of the dialogs (SingleChoiceDialog names the namespace; none is called yet).
+namespace WelmeBex.Mobile.Utilities.Extensions
+{
 }

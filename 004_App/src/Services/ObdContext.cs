@@ -103,6 +103,8 @@ namespace ConnectionTypes
 
         internal UnitSettings GetUnitSettings() => unitSettings;
 
+        internal UnitSettings GetPreferences() => unitSettings;
+
         /// <summary>The phone the app runs on, as the servers are told it.</summary>
         internal string GetDeviceInfo() => Android.OS.Build.Manufacturer + " " + Android.OS.Build.Model;
 
@@ -209,6 +211,9 @@ namespace ConnectionTypes
         internal void SetUnitSystem(Core.UnitSystem value) => unitSystem = value;
 
         internal Core.UnitSystem GetUnitSystem() => unitSystem;
+
+        /// <summary>Distances show in kilometres (primary) or miles (alternate).</summary>
+        internal Core.UnitSystem GetDistanceUnit() => unitSystem;
     }
 
     /// <summary>The options the session runs with.</summary>

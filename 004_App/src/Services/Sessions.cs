@@ -79,5 +79,12 @@ namespace ConnectionTypes
         }
 
         internal void AddFailureHandler(EventHandler<ErrorEventArgs> handler) => failureHandlers += handler;
+
+        /// <summary>A distance in kilometres in the unit system's distance unit.</summary>
+        internal static double Convert(double kilometers, Core.UnitSystem unit) =>
+            unit == Core.UnitSystem.Alternate ? Core.UnitConversions.KilometersToMiles(kilometers) : kilometers;
+
+        internal static string GetUnitName(Core.UnitSystem unit) =>
+            unit == Core.UnitSystem.Alternate ? Resources2.StringResources.MilesUnit() : Resources2.StringResources.KilometersUnit();
     }
 }

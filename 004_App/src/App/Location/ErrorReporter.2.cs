@@ -20,6 +20,10 @@ namespace App.Location
 
         internal void Report(Exception exception) => LogException(exception);
 
+        internal void Exception(Exception exception) => LogException(exception);
+
+        internal void AlertException(Context context, Exception exception) => ShowAlertInActivity(context as Android.App.Activity, exception);
+
         internal void Log(Exception exception) => LogException(exception);
 
         internal void LogError(Exception exception) => LogException(exception);

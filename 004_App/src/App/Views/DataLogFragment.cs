@@ -15,12 +15,13 @@ using Path = System.IO.Path;
 using App.Colors;
 using App.Dialogs.Adapters;
 using App.Location;
-using Components;
+using c;
 using ConnectionTypes;
 using Dialogs;
 using Logging;
 using Protocol;
-using Vehicles;
+using Vehicle2 = __n4a64a107f0cb32536e5bce6c.Vehicle2;
+using __nab897fbdedfa502b2d839b6a;
 
 using WelmeBex.Mobile.Applications;
 using WelmeBex.Mobile.Applications.Maps.Google;

@@ -89,8 +89,11 @@ namespace WelmeBex.Mobile.Applications.Logs
     public class LogsActivity : TabbedActivity
     {
         internal override int TitleResourceId => Resource.String.logs;
-        protected override string[] GetTabTitles() => new string[0];
-        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.LogsText };
+        protected override FragmentFactory[] GetTabFragments() => new[]
+        {
+            new FragmentFactory(() => new global::App.Views.DataLogFragment(), "datalogs", "datalogs"),
+        };
     }
 }
 

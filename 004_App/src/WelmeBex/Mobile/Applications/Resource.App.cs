@@ -27,12 +27,21 @@ namespace WelmeBex.Mobile.Applications
             public const int mtf_summary_item = 2131427612;
             public const int fragment_freeze_frame = 2131427404;
             public const int listview_menulayout = 2131427533;
+            public const int DataLogList = 2131427620;
+            public const int ListItem_DataLog = 2131427621;
+            public const int ListItem_FileDetails = 2131427622;
         }
 
         public partial class Id
         {
             public const int menuPager = 2131230700;
             public const int menuPages = 2131230701;
+            public const int DataLogList_Progress = 2131230900;
+            public const int DataLogList_ActiveVehicle = 2131230901;
+            public const int ListItemDataLog_DataLog = 2131230902;
+            public const int ListItemDataLog_TimeInfo = 2131230903;
+            public const int EnableLoggingMenuItem = 2131230904;
+            public const int DisableLoggingMenuItem = 2131230905;
             public const int tabbed_activity_tabs = 2131230980;
             public const int tabbed_activity_pager = 2131230982;
             public const int menu_button1 = 2131230910;
@@ -96,6 +105,7 @@ namespace WelmeBex.Mobile.Applications
             public const int vehicle_info_menu = 2131558427;
             public const int mtfmenu = 2131558460;
             public const int freeze_frame_menu = 2131558403;
+            public const int datalogs = 2131558470;
         }
 
         public partial class Drawable
@@ -135,6 +145,8 @@ namespace WelmeBex.Mobile.Applications
             public const int disconnect = 2131820709;
             public const int refresh = 2131820710;
             public const int readiness_standard = 2131820711;
+            public const int enable_logging = 2131820712;
+            public const int disable_logging = 2131820713;
         }
     }
 }
