@@ -88,6 +88,20 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void LogsAsksForAVehicleAndOffersToStartLoggingOnceConnected()
+		{
+			using var simulator = new Adapter.Simulator();
+			int port = simulator.Start();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, AcceptedDataFolder(Wifi(port)));
+			Connect(driver);
+
+			string screen = driver.Tap("Logs");
+			Assert.Contains("[Logs]", screen);
+			Assert.Contains(WelmeBex.Resources.General.Strings.VehicleMustBeSelectedToOpenLogsText, screen);
+			Assert.Contains("Enable logging", driver.Menu());
+		}
+
+		[Fact]
 		public void StartShowsTheHomeMenuWithItsTwoPages()
 		{
 			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, AcceptedDataFolder());
