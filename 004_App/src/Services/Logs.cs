@@ -119,8 +119,8 @@ namespace Protocol
 
         internal string GetSubtitle() => subtitle;
 
-        /// <summary>A log that cannot be read any more (its file is gone) is read-only.</summary>
-        internal bool IsReadOnly() => !File.Exists(file.GetPath());
+        /// <summary>A log whose file is marked read-only.</summary>
+        internal bool IsReadOnly() => (File.GetAttributes(file.GetPath()) & FileAttributes.ReadOnly) != 0;
     }
 
     /// <summary>What the logging settings say to the logs.</summary>
