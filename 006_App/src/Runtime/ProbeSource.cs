@@ -1,3 +1,4 @@
+using Core;
 namespace Runtime
 {
     /// <summary>
@@ -5,5 +6,9 @@ namespace Runtime
     /// </summary>
     public class ProbeSource
     {
+        /// <summary>
+        /// The vehicle's profile.
+        /// </summary>
+        public ProfileNode Profile { get; set; }
     }
 }
