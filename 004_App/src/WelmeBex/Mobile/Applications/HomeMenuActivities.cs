@@ -2,8 +2,8 @@ using Android.App;
 using Dialogs;
 using App.Location;
 
-// The activities the home menu opens. Each is a tabbed screen; the tabs come with the screens they
-// show, which are not in the build yet (see the README), so each shows its title only for now.
+// The activities the home menu opens. Each is a tabbed screen with a tab for each of its screens in
+// the build; Dashboard, Maps and Performance have none yet (see the README) and show their title only.
 
 namespace WelmeBex.Mobile.Applications.Settings
 {
