@@ -102,8 +102,16 @@ namespace App.Tests
 		}
 
 		[Fact]
-		public void StartShowsTheHomeMenuWithItsTwoPages()
+		public void StartStopsAtTheLicenceAgreementUntilItIsAcceptedThenShowsTheHomeMenu()
 		{
+			// Each start on Android is a new process: the once-per-process prompt flag starts unset.
+			typeof(DialogHelper).GetField("haveDisplayedPrompts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+			using (var fresh = AppDriver.Start(typeof(AppBootstrap).Assembly, null))
+			{
+				Assert.Contains("(the app has no activity open)", fresh.Screen());
+				Assert.DoesNotContain("[ Settings ]", fresh.Tap("Settings"));
+			}
+
 			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, AcceptedDataFolder());
 			Assert.Contains("Send anonymous usage", driver.Screen());
 			string home = driver.Tap("Don't allow");

@@ -51,7 +51,7 @@ namespace Android.Host
 			Android.Content.SharedPreferences.Forget();
 			ResourceTable.Load(app);
 			Looper.MainLooper.Clear();
-			Looper.UnhandledError += Report;
+			Looper.UnhandledError += Crash;
 			var ready = new ManualResetEventSlim();
 			ui = new Thread(() => { ready.Set(); Looper.MainLooper.Loop(stop.Token); }) { IsBackground = true, Name = "main" };
 			ui.Start();
@@ -74,6 +74,15 @@ namespace Android.Host
 		}
 
 		static void Report(Exception e) => HostState.Message("[error] " + e.GetType().Name + ": " + e.Message + " " + (System.Environment.GetEnvironmentVariable("HOST_STACK") == null ? e.StackTrace?.Split('\n').FirstOrDefault()?.Trim() : e.ToString()));
+
+		// An exception nothing caught on the UI thread ends the app, as on Android: no activity or dialog stays open.
+		static void Crash(Exception e)
+		{
+			Report(e);
+			HostState.Message("[host] the app stopped");
+			HostState.Activities.Clear();
+			HostState.Overlays.Clear();
+		}
 
 		// Runs work on the UI thread and waits for it.
 		T Run<T>(Func<T> work)
@@ -212,7 +221,7 @@ namespace Android.Host
 
 		public void Dispose()
 		{
-			Looper.UnhandledError -= Report;
+			Looper.UnhandledError -= Crash;
 			stop.Cancel();
 			ui?.Join(2000);
 		}

@@ -34,12 +34,13 @@ namespace WelmeBex.Mobile.Applications
                 var connection = AppBootstrap.Database.__n6d245736afaea20d5dc092b9();
                 DeviceConnected = connection.__n5925620626ac26f181b2470f();
                 connection.__ndf806bab47fc9862732070c5((sender, e) => RunOnUiThread(() => { DeviceConnected = e.IsConnected(); InvalidateOptionsMenu(); }));
-                DialogHelper.EnsureConsent(this, dialogManager, null);
             }
             catch (Exception e)
             {
                 AppBootstrap.ErrorReporter.ReportException(e);
             }
+            // The licence agreement is not caught: if it cannot be asked, the app stops here.
+            DialogHelper.EnsureConsent(this, dialogManager, null);
         }
 
         /// <summary>The page tabs carry no text: they mark the pages.</summary>
