@@ -170,19 +170,4 @@ namespace Dialogs
 
     #endregion Internal Methods
   }
-
-  internal class ContextHolder
-  {
-    private readonly Context context;
-
-    internal ContextHolder(Context ctx)
-    {
-      context = ctx;
-    }
-
-    internal Context Context
-    {
-      get { return this.context; }
-    }
-  }
 }

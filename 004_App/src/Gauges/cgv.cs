@@ -12,7 +12,7 @@ namespace Gauges
             // Reports whether the value has moved more than 0.001 from the last drawn value, so a
             // redraw is requested only for a visible change; the new value is then stored as the
             // baseline.
-            bool result = !__n4d7b3ef7300acf70c892d832.__n44224029cde5cc30babca408.__na070867a8377f899c136dc99(((GaugeBaseView)this).Value, BZa, 0.001);
+            bool result = !NumericUtilities.DoubleExtensions.NearlyEquals(((GaugeBaseView)this).Value, BZa, 0.001);
             BZa = ((GaugeBaseView)this).Value;
             // These copies shift the stored state forward after each step, so the next call
             // compares against the value just drawn.

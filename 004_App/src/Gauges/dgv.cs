@@ -77,15 +77,15 @@ namespace Gauges
             return result;
         }
 
-        internal override double GetValueAtLevel(global::App.Location.U smoothingPasses)
+        internal override double GetValueAtLevel(global::App.Location.GaugeSmoothing smoothingPasses)
         {
             // Any smoothing level other than None is treated as Low for this gauge.
             switch (smoothingPasses)
             {
-                case global::App.Location.U.None:
-                    return base.GetValueAtLevel(global::App.Location.U.None);
+                case global::App.Location.GaugeSmoothing.None:
+                    return base.GetValueAtLevel(global::App.Location.GaugeSmoothing.None);
                 default:
-                    return base.GetValueAtLevel(global::App.Location.U.Low);
+                    return base.GetValueAtLevel(global::App.Location.GaugeSmoothing.Low);
             }
         }
 

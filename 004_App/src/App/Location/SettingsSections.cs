@@ -14,6 +14,7 @@ namespace App.Location
     internal static readonly string ShowMenuButtonKey = nameof(ShowMenuButton);
     internal static readonly string TripContinuationTimeKey = nameof(TripContinuationTime);
     internal static readonly string ConnectionOptionKey = nameof(ConnectionOption);
+    internal static readonly string GaugeSmoothingKey = nameof(DashboardGaugeSmoothing);
 
     internal ConnectionPreferences(ISharedPreferences preferences) : base(preferences)
     {
@@ -103,6 +104,13 @@ namespace App.Location
     }
 
     internal int cZd { get { return this.LaunchCount; } set { this.LaunchCount = value; } }
+
+    /// <summary>How much the dashboard's gauges smooth the values they show.</summary>
+    internal GaugeSmoothing DashboardGaugeSmoothing
+    {
+      get { return (GaugeSmoothing)this.jU(GaugeSmoothingKey, (int)GaugeSmoothing.Low); }
+      set { this.jv(GaugeSmoothingKey, (int)value); }
+    }
 
     internal bool ConnectionOption
     {

@@ -1,0 +1,45 @@
+using Android.Graphics;
+
+namespace Gauges
+{
+    internal partial class RadialGauge
+    {
+        private c model;
+
+        private PanelLayoutLocation layout;
+
+        private double currentValue;
+
+        /// <summary>Whether the next value starts the min and max markers anew.</summary>
+        private bool resetPending = true;
+
+        private double DisplayValue;
+
+        private double DisplayMin;
+
+        private double DisplayMax;
+
+        private double AnimatedMin;
+
+        private double AnimatedMax;
+
+        private __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0 needleAnimator;
+
+        private __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0 minAnimator;
+
+        private __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0 maxAnimator;
+
+        /// <summary>The rule the shown value meets, whose colour fills the face.</summary>
+        private ThresholdRule activeBand;
+
+        private bool bandChanged;
+
+        private Path markerPath;
+
+        private Path needlePath;
+
+        private Path textPath;
+
+        private Path sectionPath;
+    }
+}

@@ -1,0 +1,27 @@
+using Android.Graphics;
+
+namespace Gauges
+{
+    internal partial class dgv
+    {
+        private B bgk;
+
+        /// <summary>The value fed, and the value shown on the way to it.</summary>
+        protected double BZa;
+
+        private double a;
+
+        private __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0 bgi;
+
+        /// <summary>The rule the shown value meets, whose colour fills the panel.</summary>
+        private ThresholdRule bgj;
+
+        private bool bln;
+
+        private Path bgl;
+
+        private float bgm;
+
+        private Typeface bgn;
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Text.RegularExpressions;
+using Android.Host;
+using Core;
+using Dialogs;
+using Gauges;
+using B = Gauges.B;
+using WelmeBex.Mobile.Applications.Dashboard;
+using Xunit;
+
+namespace App.Tests
+{
+	[Collection("host")]
+	public class GaugeTests
+	{
+		/// <summary>A digital gauge whose colour the test can read.</summary>
+		private class Probe : dgv
+		{
+			internal Probe(B model) : base(new ContextHolder(Xamarin.Essentials.Platform.CurrentActivity), model, null)
+			{
+			}
+
+			internal Color? Colour => GetBackgroundColor();
+		}
+
+		private static ThresholdRule Rule(ComparisonOperator comparison, double value, ComparisonOperator limitComparison, double limit, Color colour) =>
+			new ThresholdRule { Comparison = comparison, Value = value, LimitComparison = limitComparison, Limit = limit, Highlight = colour };
+
+		[Fact]
+		public void TheRpmDialShowsTheSimulatorsValueAndThenTheValueFedInItsUnit()
+		{
+			using var simulator = new Adapter.Simulator();
+			int port = simulator.Start();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(StartTests.Wifi(port)));
+			StartTests.Connect(driver);
+			driver.Tap("Dashboard");
+			string screen = driver.Screen();
+			for (int i = 0; i < 20 && !Regex.IsMatch(screen, @"rpm [1-9]\d*\b"); i++)
+				screen = driver.Wait(TimeSpan.FromMilliseconds(250));
+			Assert.Matches(@"rpm [1-9]\d*\b", screen);
+
+			driver.Run(() => ((DashboardActivity)Xamarin.Essentials.Platform.CurrentActivity).OnParameterValue(ParameterTable.Find(PID.Standard, 0x0C, 0), 2500));
+			// The dial's needle and value move there in steps, as the smoothing setting says.
+			screen = driver.Screen();
+			for (int i = 0; i < 20 && !screen.Contains("rpm 2500"); i++)
+				screen = driver.Wait(TimeSpan.FromMilliseconds(250));
+			Assert.Contains("rpm 2500", screen);
+		}
+
+		[Fact]
+		public void AThresholdRulesComparisonPicksTheColour()
+		{
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
+			var model = new B();
+			model.Style.cZb.Rules.Add(Rule(ComparisonOperator.GreaterThan, 4000, ComparisonOperator.Always, 0, Color.Red));
+			model.Style.cZb.Rules.Add(Rule(ComparisonOperator.LessThan, 1000, ComparisonOperator.Always, 0, Color.Blue));
+			model.Style.cZb.Rules.Add(Rule(ComparisonOperator.GreaterThan, 1000, ComparisonOperator.LessThan, 4000, Color.Green));
+			Color? ColourAt(Probe probe, double value)
+			{
+				probe.Value = value;
+				probe.ResetValue();
+				return probe.Colour;
+			}
+			driver.Run(() =>
+			{
+				var probe = new Probe(model);
+				Assert.Equal(Color.Red, ColourAt(probe, 5000));
+				Assert.Equal(Color.Blue, ColourAt(probe, 500));
+				Assert.Equal(Color.Green, ColourAt(probe, 2000));
+				Assert.Null(ColourAt(probe, 1000));
+			});
+		}
+
+		[Fact]
+		public void ASavedDashboardReadsBackEqual()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "gauges-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			Dashboard dashboard = Dashboard.CreateDefault();
+			((GaugeModel)dashboard.Gauges[1].Model).cZa = ValueFormat.BZB;
+			((GaugeModel)dashboard.Gauges[1].Model).Style.cZB.cZa.Add(new ColorStop { Position = 120, Spread = 255, Tint = Color.Red });
+			((D)dashboard.Gauges[3].Model).cZC = e.BZA;
+			dashboard.Gauges[2].Model.cZb = 1;
+			dashboard.Gauges[2].Model.cZB = "F1";
+			string first = Path.Combine(folder, "first.xml"), second = Path.Combine(folder, "second.xml");
+			dashboard.Save(first);
+
+			Dashboard.Load(first).Save(second);
+
+			Assert.Equal(File.ReadAllText(first), File.ReadAllText(second));
+			Assert.Contains("F1", File.ReadAllText(second));
+		}
+	}
+}
