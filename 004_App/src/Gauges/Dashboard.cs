@@ -275,12 +275,20 @@ namespace Gauges
             {
                 foreach (ParameterDefinition parameter in parameters)
                 {
-                    SensorValue read = AppBootstrap.Platform2.GetPidService().Read(ConnectionTypes.ItemDetails.GetCatalog().Get(parameter)).Value;
-                    BackgroundRunner.RunOnUiThread(activity, () =>
+                    try
                     {
-                        foreach (KeyValuePair<SensorParameter, double> value in read.Values)
-                            OnParameterValue(value.Key, value.Value);
-                    });
+                        SensorValue read = AppBootstrap.Platform2.GetPidService().Read(ConnectionTypes.ItemDetails.GetCatalog().Get(parameter)).Value;
+                        BackgroundRunner.RunOnUiThread(activity, () =>
+                        {
+                            foreach (KeyValuePair<SensorParameter, double> value in read.Values)
+                                OnParameterValue(value.Key, value.Value);
+                        });
+                    }
+                    catch (Exception ex)
+                    {
+                        // A parameter the vehicle does not answer keeps its gauge at its range.
+                        AppBootstrap.ErrorReporter.LogException(ex);
+                    }
                 }
             });
         }
