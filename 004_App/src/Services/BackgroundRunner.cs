@@ -86,6 +86,24 @@ namespace Dialogs
 
         internal static void Ll(Action action) => Run(action);
 
+        /// <summary>Runs the action on a worker thread; its failure is shown in the activity.</summary>
+        internal static void LL(Activity activity, Action action)
+        {
+            Task.Run(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e)
+                {
+                    AppBootstrap.Profile?.ShowError(activity, e);
+                }
+            });
+        }
+
+        internal static void Ln(Activity activity, Action action) => RunOnUiThread(activity, action);
+
         internal static void LM(Action action) => RunOnMainThread(action);
 
         internal static void LM(Activity activity, Action action) => RunOnUiThread(activity, action);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using ErrorEventArgs = Reporting.ErrorEventArgs;
 
 namespace Mapping
@@ -153,40 +154,157 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal void Initialize(string value) => dataFolder = value;
     }
 
-    /// <summary>The parameter definitions of each vehicle.</summary>
+    /// <summary>
+    /// The vehicle database: the vehicles the user added, their stored scan results and the one in
+    /// use, kept in a file of the database folder. It starts empty; no maker's database is read.
+    /// </summary>
     internal static class DescriptorCatalog
     {
+        private const string FileName = "vehicles.json";
+
+        private static readonly object sync = new object();
+
         private static string directory;
+
+        private static volatile bool initialized;
 
         private static readonly List<Vehicle2> releases = new List<Vehicle2>();
 
-        internal static void Initialize(string value) => directory = value;
-
         private static readonly List<Vehicle2> vehicles = new List<Vehicle2>();
 
+        private static readonly Dictionary<Vehicle2, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>> modules = new Dictionary<Vehicle2, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>>();
+
+        private static Vehicle2 inUse;
+
+        private class Record
+        {
+            public string Key, Name, Vin, Make, Model, Engine;
+            public int Year;
+            public List<KeyValuePair<int, string>> Modules;
+        }
+
+        private class Document
+        {
+            public List<Record> Vehicles = new List<Record>();
+            public string InUse;
+        }
+
+        /// <summary>Loads the vehicles kept in the folder.</summary>
+        internal static void Initialize(string value)
+        {
+            lock (sync)
+            {
+                initialized = false;
+                directory = value;
+                vehicles.Clear();
+                modules.Clear();
+                inUse = null;
+                string path = Path.Combine(directory, FileName);
+                var document = File.Exists(path) ? Newtonsoft.Json.JsonConvert.DeserializeObject<Document>(File.ReadAllText(path)) : new Document();
+                foreach (var record in document.Vehicles)
+                {
+                    var vehicle = new Vehicle2(record.Key, record.Name) { Vin = record.Vin, Make = record.Make, Model = record.Model, Engine = record.Engine, Year = record.Year };
+                    vehicles.Add(vehicle);
+                    if (record.Modules != null)
+                        modules[vehicle] = record.Modules.Select(m => new ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b(m.Key, m.Value)).ToList();
+                    if (record.Key == document.InUse)
+                        inUse = vehicle;
+                }
+                initialized = true;
+            }
+        }
+
+        internal static bool IsInitialized() => initialized;
+
+        private static void Save()
+        {
+            var document = new Document { InUse = inUse?.__ndf64216f3c6ce6bd94f87973() };
+            foreach (var v in vehicles)
+                document.Vehicles.Add(new Record
+                {
+                    Key = v.__ndf64216f3c6ce6bd94f87973(), Name = v.__n676ed0bd9956ea0524d443d3(), Vin = v.Vin, Make = v.Make, Model = v.Model, Engine = v.Engine, Year = v.Year,
+                    Modules = modules.TryGetValue(v, out var found) ? found.Select(m => new KeyValuePair<int, string>(m.Address, m.Name)).ToList() : null
+                });
+            File.WriteAllText(Path.Combine(directory, FileName), Newtonsoft.Json.JsonConvert.SerializeObject(document));
+        }
+
         /// <summary>The vehicles (year, make, model) the catalog describes.</summary>
-        internal static IList<Vehicle2> __n5d99171015bafa41c08f0dd4() => vehicles;
+        internal static IList<Vehicle2> __n5d99171015bafa41c08f0dd4()
+        {
+            lock (sync)
+                return vehicles.ToList();
+        }
 
         /// <summary>The releases of parameter definitions the catalog holds.</summary>
         internal static IList<Vehicle2> GetReleases() => releases;
 
-        private static readonly Dictionary<Vehicle2, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>> modules = new Dictionary<Vehicle2, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>>();
+        /// <summary>Whether a vehicle with the VIN is stored already.</summary>
+        internal static bool __n8da4287cde6f87d70683982b(string vin)
+        {
+            lock (sync)
+                return vehicles.Any(v => string.Equals(v.Vin, vin, StringComparison.OrdinalIgnoreCase));
+        }
 
-        /// <summary>Forgets the definitions of the vehicle.</summary>
+        /// <summary>
+        /// The builds of the stored vehicles whose VIN has the pattern of the one given (all but
+        /// the check digit and serial number), one for each distinct make, model, year and engine.
+        /// </summary>
+        internal static List<Vehicle3> Lookup(string vin)
+        {
+            string Pattern(string v) => v.Substring(0, 8) + v.Substring(9, 2);
+            lock (sync)
+                return vehicles.Where(v => !string.IsNullOrEmpty(v.Make) && v.Vin != null && string.Equals(Pattern(v.Vin), Pattern(vin), StringComparison.OrdinalIgnoreCase))
+                    .GroupBy(v => v.GetDisplayName()).Select(g => new Vehicle3(g.First())).ToList();
+        }
+
+        /// <summary>Stores the vehicle, or its changed details.</summary>
+        internal static void Store(Vehicle2 vehicle)
+        {
+            lock (sync)
+            {
+                if (!vehicles.Contains(vehicle))
+                    vehicles.Add(vehicle);
+                Save();
+            }
+        }
+
+        /// <summary>The vehicle in use when the app last ran, or null.</summary>
+        internal static Vehicle2 GetInUse() => inUse;
+
+        /// <summary>Keeps the vehicle (stored if new), or none, as the one in use.</summary>
+        internal static void SetInUse(Vehicle2 vehicle)
+        {
+            lock (sync)
+            {
+                if (vehicle != null && !vehicles.Contains(vehicle))
+                    vehicles.Add(vehicle);
+                inUse = vehicle;
+                Save();
+            }
+        }
+
+        /// <summary>Forgets the vehicle and its definitions.</summary>
         internal static void __n3f59c9fcbc6fa168b9e4f7c7(Vehicle2 vehicle)
         {
-            lock (modules)
+            lock (sync)
+            {
                 modules.Remove(vehicle);
+                vehicles.Remove(vehicle);
+                if (inUse == vehicle)
+                    inUse = null;
+                Save();
+            }
         }
 
         /// <summary>Keeps the modules a network scan found on the vehicle.</summary>
         internal static void __n661a4250e8ba1549e074aad1(Vehicle2 vehicle, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> found, bool merge)
         {
-            lock (modules)
+            lock (sync)
             {
                 if (!merge || !modules.ContainsKey(vehicle))
                     modules[vehicle] = new List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>();
                 modules[vehicle].AddRange(found);
+                Save();
             }
         }
 

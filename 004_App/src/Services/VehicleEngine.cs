@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 
 namespace __n4a64a107f0cb32536e5bce6c
@@ -30,6 +31,13 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal string GetDeviceName() => description;
 
         internal string GetDescriptor() => description;
+
+        /// <summary>The build: year, make, model and engine where known, else the description.</summary>
+        internal string GetDisplayName()
+        {
+            string build = string.Join(" ", new[] { Year > 0 ? Year.ToString() : null, Make, Model, Engine }.Where(p => !string.IsNullOrEmpty(p)));
+            return build.Length > 0 ? build : description;
+        }
 
         /// <summary>The vehicle's identification number.</summary>
         internal string Vin { get; set; }
@@ -78,6 +86,39 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal string FileTag { get; set; }
     }
 
+    /// <summary>How a vehicle being added is identified: eO, by the VIN the user typed.</summary>
+    internal enum __n67df21b268fabeed13b2f2e4
+    {
+        eO
+    }
+
+    /// <summary>
+    /// A vehicle build a VIN may stand for, offered when the VIN matches several: its details and
+    /// whether enhanced add-ons cover its make.
+    /// </summary>
+    internal class Vehicle3
+    {
+        private readonly Vehicle2 details;
+
+        internal Vehicle3(Vehicle2 details)
+        {
+            this.details = details;
+        }
+
+        internal Vehicle2 GetDetails() => details;
+
+        internal bool IsEnhanced { get; private set; }
+
+        /// <summary>Looks up whether an add-on family covers the make, and returns the build.</summary>
+        internal Vehicle2 RetrieveEnhancedCoverageFlag()
+        {
+            var service = DescriptorService.GetInstance();
+            string make = details.Make;
+            IsEnhanced = service.__ne2ee9cbda7717001c3d506e4(make) || service.__n44c2bfa7ad82befcf4a38863(make) || service.__n140b5c5f161d4b22f81bf4f1(make);
+            return details;
+        }
+    }
+
     /// <summary>
     /// The arguments of a finished scan: the message to show.
     /// </summary>
@@ -101,7 +142,6 @@ namespace __n4a64a107f0cb32536e5bce6c
     {
         protected readonly ConnectionTypes.__n42628d1218bfd5b6c3630f97 __n6b80940134feac882f8e6779;
         protected readonly __n4d7b3ef7300acf70c892d832.BillingService __ne5a8db0c2f1b198cb96b9aad;
-        private readonly List<Vehicle2> vehicles = new List<Vehicle2>();
         private Vehicle2 current;
         private bool loading;
         private bool started;
@@ -122,10 +162,41 @@ namespace __n4a64a107f0cb32536e5bce6c
 
         internal void AddCompletedHandler(EventHandler handler) => completed += handler;
 
-        /// <summary>Starts following the connection; the vehicle in use stays until one is selected.</summary>
+        /// <summary>Starts following the connection with the vehicle in use when the app last ran.</summary>
         internal void Start()
         {
             started = true;
+            Vehicle2 stored = DescriptorCatalog.GetInUse();
+            if (stored != null)
+                __n40c26a20c21be8f89ff9f57a(stored, false);
+        }
+
+        /// <summary>
+        /// Adds a vehicle by its name and VIN. A VIN whose pattern matches one stored build gives
+        /// the vehicle that build; several give no build, and the candidates come out for a choice.
+        /// </summary>
+        internal Vehicle2 __nd1fcd99474318afb07ef7cf0(string name, string vin, __n67df21b268fabeed13b2f2e4 source, out bool multipleMatches, out List<Vehicle3> possibleVehicles)
+        {
+            ArgumentException.ThrowIfNullOrWhiteSpace(name);
+            vin = vin.ToUpperInvariant();
+            possibleVehicles = DescriptorCatalog.Lookup(vin);
+            multipleMatches = possibleVehicles.Count > 1;
+            var vehicle = new Vehicle2(vin, name.Trim()) { Vin = vin };
+            if (possibleVehicles.Count == 1)
+                TakeBuild(vehicle, possibleVehicles[0].GetDetails());
+            else
+                DescriptorCatalog.Store(vehicle);
+            return vehicle;
+        }
+
+        /// <summary>Gives the vehicle the year, make, model and engine of the build, and stores it.</summary>
+        internal void TakeBuild(Vehicle2 vehicle, Vehicle2 build)
+        {
+            vehicle.Year = build.Year;
+            vehicle.Make = build.Make;
+            vehicle.Model = build.Model;
+            vehicle.Engine = build.Engine;
+            DescriptorCatalog.Store(vehicle);
         }
 
         internal bool IsStarted => started;
@@ -157,8 +228,7 @@ namespace __n4a64a107f0cb32536e5bce6c
         /// <summary>Makes the vehicle the one in use (null for none) and loads it.</summary>
         internal void __n40c26a20c21be8f89ff9f57a(Vehicle2 vehicle, bool rescan)
         {
-            if (vehicle != null && !vehicles.Contains(vehicle))
-                vehicles.Add(vehicle);
+            DescriptorCatalog.SetInUse(vehicle);
             current = vehicle;
             loading = vehicle != null;
             __n2eb67e751903c434dfdad9cb(EventArgs.Empty);
@@ -197,5 +267,16 @@ namespace __n4a64a107f0cb32536e5bce6c
 
         /// <summary>Raised when a vehicle's data cannot be read while its engine runs.</summary>
         protected abstract void OnActivityStopped(EventArgs args);
+    }
+}
+
+namespace ConnectionTypes
+{
+    /// <summary>The rules of a vehicle identification number.</summary>
+    internal static class __ne406116321ed2b4e99f05fd8
+    {
+        /// <summary>Whether the text is a VIN: 17 letters and digits, without I, O and Q.</summary>
+        internal static bool __n373b322681432b0dd9f145d0(string vin) =>
+            vin != null && System.Text.RegularExpressions.Regex.IsMatch(vin, "^[A-HJ-NPR-Z0-9]{17}$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
     }
 }

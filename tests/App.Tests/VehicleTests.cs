@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using Android.Content;
+using Android.Host;
+using Dialogs;
+using WelmeBex.Mobile.Applications;
+using WelmeBex.Resources.General;
+using Xunit;
+using __n4a64a107f0cb32536e5bce6c;
+
+namespace App.Tests
+{
+	[Collection("host")]
+	public class VehicleTests
+	{
+		private const string Vin = "1SXAB12C3LS123456";
+
+		/// <summary>Opens the activity as the settings and the home menu open theirs.</summary>
+		private static string Open(AppDriver driver, Type activity)
+		{
+			driver.Run(() => StaticApplication.cZc.StartActivity(new Intent(StaticApplication.cZc, activity)));
+			return driver.Screen();
+		}
+
+		private static string OpenEditor(AppDriver driver) => Open(driver, typeof(WelmeBex.Mobile.Applications.Settings.VehicleEditorActivity));
+
+		/// <summary>Waits until the condition, asked on the UI thread, holds.</summary>
+		private static bool Until(AppDriver driver, Func<bool> condition)
+		{
+			for (int i = 0; i < 40; i++)
+			{
+				bool done = false;
+				driver.Run(() => done = condition());
+				if (done)
+					return true;
+				driver.Wait(TimeSpan.FromMilliseconds(100));
+			}
+			return false;
+		}
+
+		/// <summary>The screen once it shows the text, or after a few seconds.</summary>
+		private static string ScreenWith(AppDriver driver, string text)
+		{
+			string screen = driver.Screen();
+			for (int i = 0; i < 40 && !screen.Contains(text); i++)
+				screen = driver.Wait(TimeSpan.FromMilliseconds(100));
+			return screen;
+		}
+
+		[Fact]
+		public void AnAddedVehicleChosenInTheEditorIsKeptAcrossStartsAndDeletedWithItsFolder()
+		{
+			string folder = StartTests.AcceptedDataFolder();
+			string vehicleFolder = null;
+			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
+			{
+				Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
+				driver.Run(() => AppBootstrap.Engine.__nd1fcd99474318afb07ef7cf0("Test car", Vin, __n67df21b268fabeed13b2f2e4.eO, out _, out _));
+				Assert.Contains("( ) Test car", OpenEditor(driver));
+				Assert.Contains("(x) Test car", driver.Tap("Test car"));
+				Open(driver, typeof(WelmeBex.Mobile.Applications.Logs.LogsActivity));
+				Assert.Contains(Strings.NoLogFilesForActiveVehicleText, ScreenWith(driver, Strings.NoLogFilesForActiveVehicleText));
+			}
+
+			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
+			{
+				Assert.True(Until(driver, () => AppBootstrap.Engine.__nce7e445306329e40294bef5d() != null));
+				driver.Run(() => vehicleFolder = AppBootstrap.Engine.GetVehicleDirectory(AppBootstrap.Engine.__nce7e445306329e40294bef5d()));
+				Assert.Contains("(x) Test car", OpenEditor(driver));
+				driver.Tap(Strings.DeleteText);
+				string screen = driver.Tap(Strings.YesText);
+				Assert.DoesNotContain("Test car", screen);
+				Assert.True(Until(driver, () => !Directory.Exists(vehicleFolder)));
+				driver.Run(() => Assert.Null(AppBootstrap.Engine.__nce7e445306329e40294bef5d()));
+			}
+
+			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
+			{
+				Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
+				driver.Run(() => Assert.Empty(DescriptorCatalog.__n5d99171015bafa41c08f0dd4()));
+			}
+		}
+
+		[Fact]
+		public void AnAddWithAnEmptyNameIsRefusedAndStoresNothing()
+		{
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
+			Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
+			Exception error = null;
+			driver.Run(() => error = Record.Exception(() => AppBootstrap.Engine.__nd1fcd99474318afb07ef7cf0(" ", Vin, __n67df21b268fabeed13b2f2e4.eO, out _, out _)));
+			Assert.IsType<ArgumentException>(error);
+			driver.Run(() => Assert.False(DescriptorCatalog.__n8da4287cde6f87d70683982b(Vin)));
+		}
+	}
+}
