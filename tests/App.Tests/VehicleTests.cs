@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Android.Content;
 using Android.Host;
 using Dialogs;
@@ -77,7 +78,7 @@ namespace App.Tests
 			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
 			{
 				Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
-				driver.Run(() => Assert.Empty(DescriptorCatalog.__n5d99171015bafa41c08f0dd4()));
+				driver.Run(() => Assert.False(DescriptorCatalog.__n8da4287cde6f87d70683982b(Vin)));
 			}
 		}
 
@@ -90,6 +91,29 @@ namespace App.Tests
 			driver.Run(() => error = Record.Exception(() => AppBootstrap.Engine.__nd1fcd99474318afb07ef7cf0(" ", Vin, __n67df21b268fabeed13b2f2e4.eO, out _, out _)));
 			Assert.IsType<ArgumentException>(error);
 			driver.Run(() => Assert.False(DescriptorCatalog.__n8da4287cde6f87d70683982b(Vin)));
+		}
+
+		[Fact]
+		public void AVinOfAStoredBuildTakesItAndOneOfSeveralBuildsIsLeftToChoose()
+		{
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
+			Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
+			driver.Run(() =>
+			{
+				var engine = AppBootstrap.Engine;
+				var first = engine.__nd1fcd99474318afb07ef7cf0("First", "2HGFA16508H000001", __n67df21b268fabeed13b2f2e4.eO, out _, out _);
+				engine.TakeBuild(first, new Vehicle2("b", "b") { Make = "Make", Model = "One" });
+				var second = engine.__nd1fcd99474318afb07ef7cf0("Second", "2HGFA16518H000002", __n67df21b268fabeed13b2f2e4.eO, out bool several, out _);
+				Assert.False(several);
+				Assert.Equal("One", second.Model);
+				engine.TakeBuild(second, new Vehicle2("b", "b") { Make = "Make", Model = "Two" });
+				var third = engine.__nd1fcd99474318afb07ef7cf0("Third", "2HGFA16528H000003", __n67df21b268fabeed13b2f2e4.eO, out several, out var builds);
+				Assert.True(several);
+				Assert.Equal(new[] { "Make One", "Make Two" }, builds.Select(b => b.GetDetails().GetDisplayName()).OrderBy(n => n));
+				Assert.Null(third.Make);
+				foreach (var vehicle in new[] { first, second, third })
+					engine.ClearVehicleData(vehicle);
+			});
 		}
 	}
 }
