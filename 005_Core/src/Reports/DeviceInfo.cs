@@ -16,7 +16,7 @@ namespace Reports
     /// The <see cref="DeviceInfo"/> may be saved to and loaded from XML.
     /// </remarks>
     [RootName(LabelTable.LabelKey.Code)]
-    [WelmeBex.Preserve(AllMembers = true)]
+    [Android.Runtime.Preserve(AllMembers = true)]
     public class DeviceInfo
     {
         /// <summary>
