@@ -1,4 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using App.Sampling;
 using Com.Ftdi.J2xx;
+using ConnectionTypes;
+using Core;
+using Physics;
 using Xunit;
 
 namespace App.Tests
@@ -17,6 +24,40 @@ namespace App.Tests
 			Assert.Equal(0x1234, written.ADeviceTypeValue);
 			Assert.Equal(5, other.CBus0);
 			Assert.Equal(0, other.ADeviceTypeValue);
+		}
+
+		[Fact]
+		public void The_fuel_rate_comes_from_the_air_flow_or_from_the_manifold_pressure_read_from_the_car()
+		{
+			var simulator = new Adapter.Simulator();
+			var context = new __n42628d1218bfd5b6c3630f97();
+			DeviceConnection connection = context.__n6d245736afaea20d5dc092b9();
+			var recorder = new Recorder();
+			var tracker = new FuelRateTracker(recorder, context);
+			try
+			{
+				connection.__n5e616377e56927715466704e(ConnectionMode.Wifi);
+				connection.__n30af02500764dc059f48aee2(new IpEndpoint(IPAddress.Loopback, simulator.Start()), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+				var values = new Dictionary<int, double>();
+				foreach (int pid in new[] { 0x0B, 0x0C, 0x0F, 0x10 })
+					values[pid] = connection.Session.Read(ParameterTable.Find(PID.Standard, pid, 0), Core.UnitSystem.Primary).Values[0].Value;
+				DateTime start = DateTime.UtcNow;
+
+				recorder.Record(values, start);
+				double byAirFlow = values[0x10] * 3600 / (14.7 * 737);
+				Assert.Equal(byAirFlow, tracker.Rate, 6);
+
+				tracker.dwt(PidKind.IntakeManifoldPressure);
+				recorder.Record(values, start.AddHours(0.5));
+				double airFlow = values[0x0B] * 2 * 0.65 * values[0x0C] / 120 / (8.314 * (values[0x0F] + 273.15)) * 28.97;
+				Assert.Equal(airFlow * 3600 / (14.7 * 737), tracker.Rate, 6);
+				Assert.Equal(byAirFlow / 2, tracker.Total, 6);
+			}
+			finally
+			{
+				connection.__nc74f4365dd22971ee0cc40ce();
+				simulator.Stop();
+			}
 		}
 	}
 }

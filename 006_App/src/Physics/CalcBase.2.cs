@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ConnectionTypes;
 namespace Physics
 {
@@ -5,6 +6,19 @@ namespace Physics
     {
         /// <summary>The fuel the calculation is for.</summary>
         public __n8aabab9ba98811ca008e8883 Kind { get; set; }
+
+        /// <summary>Mass of air burnt with one gram of gasoline, and grams of gasoline in a litre.</summary>
+        protected const double AirFuelRatio = 14.7;
+        protected const double FuelDensity = 737;
+
+        /// <summary>The service 01 PIDs whose values the calculation reads.</summary>
+        internal abstract int[] Pids { get; }
+
+        /// <summary>
+        /// The fuel rate in litres an hour from the values read, by PID, in metric units; null
+        /// when a value it needs is missing.
+        /// </summary>
+        internal abstract double? Compute(IReadOnlyDictionary<int, double> values);
     }
 }
 

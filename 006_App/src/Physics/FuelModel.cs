@@ -12,5 +12,11 @@ namespace Physics
         public FuelModel()
         {
         }
+
+        /// <summary>The engine's displacement in litres: the model's base ratio.</summary>
+        internal double Displacement => ratio;
+
+        /// <summary>The share of the displacement filled each intake: the model's density factor.</summary>
+        internal double Efficiency => density;
     }
 }

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using App.Sampling;
 using Runtime;
 using Workflow;
-using __n421dd6c30feb9149b349ae67;
+using ConnectionTypes;
+using Reporting;
 
 namespace Physics
 {
@@ -23,7 +24,7 @@ namespace Physics
         private bool isRunning;
         private double fuelRate;
         private CalcBase activeCalc;
-        private readonly Dictionary<CalcMethod, CalcBase> calculators = new Dictionary<CalcMethod, CalcBase>();
+        private readonly Dictionary<PidKind, CalcBase> calculators = new Dictionary<PidKind, CalcBase>();
         private readonly Recorder recorder;
         private ProbeSource probe;
         /// <summary>
@@ -36,18 +37,18 @@ namespace Physics
         private EventHandler<ErrorEventArgs> errorOccurred;
         private EventHandler resetOccurred;
 
-        public FuelRateTracker(Recorder recorder, __n42628d1218bfd5b6c3630f97 adapter)
+        internal FuelRateTracker(Recorder recorder, __n42628d1218bfd5b6c3630f97 adapter)
         {
             this.recorder = recorder;
             this.dvt = adapter;
-            // CalcMethod.None maps to null, so looking up that method gives no calculator.
-            this.calculators.Add(CalcMethod.None, null);
-            this.calculators.Add(CalcMethod.MassAirFlow, new MassAirFlowCalc());
-            this.calculators.Add(CalcMethod.IntakeManifoldPressure, new ManifoldPressureCalc());
-            this.calculators.Add(CalcMethod.DirectFuelRate, new DirectFuelRateCalc());
+            // PidKind.None maps to null, so looking up that method gives no calculator.
+            this.calculators.Add(PidKind.None, null);
+            this.calculators.Add(PidKind.MassAirFlow, new MassAirFlowCalc());
+            this.calculators.Add(PidKind.IntakeManifoldPressure, new ManifoldPressureCalc());
+            this.calculators.Add(PidKind.DirectFuelRate, new DirectFuelRateCalc());
             // Mass air flow is the method selected at construction.
-            this.dwt(CalcMethod.MassAirFlow);
-            this.dvt.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(new EventHandler<__n421dd6c30feb9149b349ae67.__n9a7dbdbc9fc7f21d24a9935b>(this.dxo));
+            this.dwt(PidKind.MassAirFlow);
+            this.dvt.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(new EventHandler<ConnectionChangedEventArgs>(this.dxo));
             this.recorder.gxl += new EventHandler<StatusEventArgs>(this.dxn);
             // The tracker is given to the recorder after both subscriptions are in place.
             this.recorder.bga(this);

@@ -1,0 +1,83 @@
+using System;
+using ConnectionTypes;
+using App.Sampling;
+
+namespace Physics
+{
+    public partial class FuelRateTracker
+    {
+        private readonly __n42628d1218bfd5b6c3630f97 dvt;
+        private double total;
+        private EventHandler valueChanged;
+
+        public event EventHandler ValueChanged
+        {
+            add { lock (eventLock) valueChanged += value; }
+            remove { lock (eventLock) valueChanged -= value; }
+        }
+
+        /// <summary>Litres an hour, as last computed.</summary>
+        internal double Rate
+        {
+            get { lock (rateLock) return fuelRate; }
+        }
+
+        /// <summary>Litres burnt since the tracking started.</summary>
+        internal double Total
+        {
+            get { lock (rateLock) return total; }
+        }
+
+        /// <summary>Selects the calculation; None stops the rate.</summary>
+        internal void dwt(PidKind method)
+        {
+            lock (rateLock)
+                activeCalc = calculators[method];
+        }
+
+        /// <summary>A new connection starts the tracking afresh; a lost one stops it.</summary>
+        private void dxo(object sender, ConnectionChangedEventArgs e)
+        {
+            lock (sampleLock)
+            {
+                isRunning = e.IsConnected();
+                firstSampleTime = null;
+                lastSampleTime = null;
+                lock (rateLock)
+                {
+                    fuelRate = 0;
+                    total = 0;
+                }
+            }
+            resetOccurred?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Each recorded pass gives the rate; the fuel burnt since the pass before is added to the
+        /// total at the rate then.
+        /// </summary>
+        private void dxn(object sender, StatusEventArgs e)
+        {
+            double rate, burnt;
+            lock (sampleLock)
+            {
+                double? computed = isRunning ? activeCalc?.Compute(e.Values) : null;
+                if (computed == null)
+                    return;
+                lock (rateLock)
+                {
+                    if (lastSampleTime.HasValue)
+                        total += fuelRate * (e.Time - lastSampleTime.Value).TotalHours;
+                    fuelRate = computed.Value * multiplier;
+                    rate = fuelRate;
+                    burnt = total;
+                }
+                firstSampleTime ??= e.Time;
+                lastSampleTime = e.Time;
+            }
+            rateChanged?.Invoke(this, new ValueArgs(rate));
+            totalChanged?.Invoke(this, new ValueArgs(burnt));
+            valueChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}
