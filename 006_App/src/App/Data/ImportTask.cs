@@ -2,6 +2,7 @@ using System;
 using App.Reporting;
 using App.Sampling;
 using Core;
+using ConnectionTypes;
 using Resources.Embedded;
 
 namespace App.Data
@@ -16,7 +17,7 @@ namespace App.Data
 		/// <summary>
 		/// Keeps the connection, recorder and host it is given; nothing is checked for null.
 		/// </summary>
-		public ImportTask(DeviceConnection connection, Recorder recorder, IReportHost host)
+		internal ImportTask(DeviceConnection connection, Recorder recorder, IReportHost host)
 		{
 			this.connection = connection;
 			this.recorder   = recorder;

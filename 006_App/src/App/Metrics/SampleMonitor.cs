@@ -4,6 +4,8 @@ using App.Calculations;
 using App.Sampling;
 using Core;
 using Physics;
+using ConnectionTypes;
+using TimeProvider = App.Calculations.TimeProvider;
 
 namespace App.Metrics
 {
