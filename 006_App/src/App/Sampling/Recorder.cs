@@ -5,7 +5,7 @@ namespace App.Sampling
 {
 	/// <summary>
 	/// Records the values read from the vehicle, one pass at a time: each pass is reported through
-	/// <see cref="gxl"/>, and the sources handed to it are recorded beside them.
+	/// <see cref="gxl"/>. It keeps the sources of derived values handed to it.
 	/// </summary>
 	public class Recorder
 	{
@@ -14,7 +14,7 @@ namespace App.Sampling
 		/// <summary>A pass of values was recorded.</summary>
 		public event EventHandler<StatusEventArgs> gxl;
 
-		/// <summary>Adds a source whose values are recorded with the vehicle's.</summary>
+		/// <summary>Adds a source of derived values (a fuel-rate tracker hands itself over).</summary>
 		public void bga(DataSourceBase source)
 		{
 			lock (sources)
