@@ -199,15 +199,18 @@ namespace ConnectionTypes
         /// <summary>The monitors' status (service 01, PID 01).</summary>
         internal MonitorStatus ReadMonitorStatus() => MonitorStatus.Parse(Session.Request(new StartMessage(0x01), Timeout));
 
-        internal SupportResult Read(SupportRequest request, object progress) => new SupportResult(CodeResult.Read(Session, 0x03, TroubleCodeStatus3.None));
+        internal SupportResult Read(SupportRequest request, object progress) => new SupportResult(CodeResult.Read(Session, 0x03, TroubleCodeStatus3.Stored));
 
         internal FreezeFrameCollection Read(SupportResult support) => FreezeFrameCollection.Read(Session, units.GetUnitSystem());
 
         internal FreezeFrameCollection ReadFreezeFrames(SupportResult support) => Read(support);
 
-        internal ListResult ReadPending() => new ListResult(CodeResult.Read(Session, 0x07, TroubleCodeStatus3.None));
+        internal ListResult ReadPending() => new ListResult(CodeResult.Read(Session, 0x07, TroubleCodeStatus3.Pending));
 
-        internal CountResult ReadPermanent() => new CountResult(CodeResult.Read(Session, 0x0A, TroubleCodeStatus3.None));
+        internal CountResult ReadPermanent() => new CountResult(CodeResult.Read(Session, 0x0A, TroubleCodeStatus3.Permanent));
+
+        /// <summary>Clears the stored and pending codes and the lamp (service 04); the modules answer with no data.</summary>
+        internal void ClearCodes() => Session.Request(new CommandMessage(0x04), Timeout);
 
         internal VehicleReport ReadVehicleReport() => VehicleReport.Read(Session);
 

@@ -1,4 +1,6 @@
+using c;
 using App.Dialogs.Adapters;
+using StoredSetting = Core.TroubleCodeStatus;
 
 namespace App.Fragments
 {

@@ -26,11 +26,12 @@ namespace WelmeBex.Mobile.Applications.Diagnostics
     public class DiagnosticsActivity : TabbedActivity
     {
         internal override int TitleResourceId => Resource.String.diagnostics;
-        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.GeneralInformationText, WelmeBex.Resources.General.Strings.FreezeFrameText };
+        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.GeneralInformationText, WelmeBex.Resources.General.Strings.FreezeFrameText, GetString(Resource.String.trouble_codes) };
         protected override FragmentFactory[] GetTabFragments() => new[]
         {
             new FragmentFactory(() => new global::App.Vehicle.VehicleInfoFragment(), "vehicleinfo", "vehicleinfo"),
             new FragmentFactory(() => new global::App.Fragments.FreezeFrameFragment(), "freezeframe", "freezeframe"),
+            new FragmentFactory(() => new global::App.Fragments.StoredItemFragment(), "troublecodes", "troublecodes"),
         };
     }
 }

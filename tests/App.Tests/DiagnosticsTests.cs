@@ -1,0 +1,67 @@
+using System;
+using System.Linq;
+using System.Net;
+using Android.Host;
+using ConnectionTypes;
+using Core;
+using Dialogs;
+using Reporting;
+using Xunit;
+
+namespace App.Tests
+{
+	/// <summary>Trouble codes and test results read from the simulated car.</summary>
+	[Collection("host")]
+	public class DiagnosticsTests
+	{
+		/// <summary>A reader over a connection to the simulator.</summary>
+		static StatusReader Connect(Adapter.Simulator simulator, DeviceConnection connection)
+		{
+			connection.__n5e616377e56927715466704e(ConnectionMode.Wifi);
+			connection.__n30af02500764dc059f48aee2(new IpEndpoint(IPAddress.Loopback, simulator.Start()), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+			return new StatusReader(connection, new UnitSettings());
+		}
+
+		[Fact]
+		public void CodesOverCanAndOverAMultiFrameAnswerDecodeToTheirLettersAndNumbers()
+		{
+			using var simulator = new Adapter.Simulator();
+			simulator.Car.Pending.AddRange(new[] { "C0123", "B1A34", "U0100" });
+			var connection = new DeviceConnection(new StatusNotifier());
+			var reader = Connect(simulator, connection);
+
+			var stored = reader.Read(null, null).Codes;
+			var pending = reader.ReadPending().Codes;
+			connection.__nc74f4365dd22971ee0cc40ce();
+
+			Assert.Equal(new[] { "P0301", "P0420" }, stored.Select(c => c.DisplayCode));
+			Assert.All(stored, c => Assert.Equal(TroubleCodeStatus3.Stored, c.StorageStatus));
+			Assert.Equal(new[] { "P0171", "C0123", "B1A34", "U0100" }, pending.Select(c => c.DisplayCode));
+			Assert.Equal(TroubleCodeType.Network, pending[3].CodeType);
+		}
+
+		[Fact]
+		public void ClearingAfterTheWarningSendsService04AndReadsBackNone()
+		{
+			using var simulator = new Adapter.Simulator();
+			int port = simulator.Start();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(StartTests.Wifi(port)));
+			StartTests.Connect(driver);
+			driver.Tap("Diagnostics");
+			driver.Tap("No");
+			driver.Tab("Trouble codes");
+
+			Assert.Contains(WelmeBex.Resources.General.Strings.FunctionsAffectingVehicleOperationWarning, driver.Menu("Clear codes"));
+			driver.Tap("No");
+			Assert.True(simulator.Car.Mil);
+
+			driver.Menu("Clear codes");
+			driver.Tap("Yes");
+			driver.Wait(TimeSpan.FromSeconds(1));
+			Assert.False(simulator.Car.Mil);
+			TroubleCodeList after = null;
+			driver.Run(() => after = AppBootstrap.Platform2.GetReader().Read(null, null).Codes);
+			Assert.Empty(after);
+		}
+	}
+}
