@@ -41,6 +41,23 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void TestResultsOfService06CarryTheirLimitsAndPassOrFail()
+		{
+			using var simulator = new Adapter.Simulator();
+			var connection = new DeviceConnection(new StatusNotifier());
+			var results = Connect(simulator, connection).ReadTestResults();
+			connection.__nc74f4365dd22971ee0cc40ce();
+
+			Assert.Equal(simulator.Car.Tests.Count, results.Count);
+			var sensor = results[0];
+			Assert.IsType<TestResultO2>(sensor);
+			Assert.Equal((3689, "3279 - 4098", "", true), (sensor.GetScore(), sensor.GetPassedText(), sensor.GetFailedText(), sensor.HasPassed()));
+			var catalyst = results.Single(r => r.Monitor == 0x21);
+			Assert.Equal(("> 256", false), (catalyst.GetFailedText(), catalyst.HasPassed()));
+			Assert.Equal(EnumDisplay.GetDisplayName(MonitorId.ExhaustGasMonitorBank1Sensor1), sensor.GetComponent());
+		}
+
+		[Fact]
 		public void ClearingAfterTheWarningSendsService04AndReadsBackNone()
 		{
 			using var simulator = new Adapter.Simulator();

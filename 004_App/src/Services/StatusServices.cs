@@ -212,6 +212,9 @@ namespace ConnectionTypes
         /// <summary>Clears the stored and pending codes and the lamp (service 04); the modules answer with no data.</summary>
         internal void ClearCodes() => Session.Request(new CommandMessage(0x04), Timeout);
 
+        /// <summary>The results of the on-board monitors' tests (service 06).</summary>
+        internal List<TestResult> ReadTestResults() => TestResult.Read(Session, Timeout);
+
         internal VehicleReport ReadVehicleReport() => VehicleReport.Read(Session);
 
         internal IEnumerable<ItemDetails> GetSupportedPids() =>
