@@ -6,6 +6,8 @@ using ConnectionTypes;
 using Core;
 using Dialogs;
 using Reporting;
+using WelmeBex.Mobile.Applications;
+using WelmeBex.Mobile.Applications.Settings;
 using Xunit;
 
 namespace App.Tests
@@ -20,6 +22,14 @@ namespace App.Tests
 			connection.__n5e616377e56927715466704e(ConnectionMode.Wifi);
 			connection.__n30af02500764dc059f48aee2(new IpEndpoint(IPAddress.Loopback, simulator.Start()), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
 			return new StatusReader(connection, new UnitSettings());
+		}
+
+		/// <summary>The app started behind the agreement and connected to the simulator.</summary>
+		static AppDriver Connected(Adapter.Simulator simulator)
+		{
+			var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(StartTests.Wifi(simulator.Start())));
+			StartTests.Connect(driver);
+			return driver;
 		}
 
 		[Fact]
@@ -61,9 +71,7 @@ namespace App.Tests
 		public void ClearingAfterTheWarningSendsService04AndReadsBackNone()
 		{
 			using var simulator = new Adapter.Simulator();
-			int port = simulator.Start();
-			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(StartTests.Wifi(port)));
-			StartTests.Connect(driver);
+			using var driver = Connected(simulator);
 			driver.Tap("Diagnostics");
 			driver.Tap("No");
 			driver.Tab("Trouble codes");
@@ -79,6 +87,24 @@ namespace App.Tests
 			TroubleCodeList after = null;
 			driver.Run(() => after = AppBootstrap.Platform2.GetReader().Read(null, null).Codes);
 			Assert.Empty(after);
+		}
+	
+		[Fact]
+		public void TheSupportedParameterViewerOpenedWithTheVehiclesScanGroupsItByRange()
+		{
+			using var simulator = new Adapter.Simulator();
+			using var driver = Connected(simulator);
+			System.Collections.Generic.List<PidSupport.SyncItem> groups = null;
+			driver.Run(() =>
+			{
+				ListViewActivityBase.PendingItems = groups = PidSupport.SyncItem.FromScan(AppBootstrap.Platform2.GetReader().GetSupportedPids());
+				Xamarin.Essentials.Platform.CurrentActivity.StartActivity(typeof(SupportedPIDsViewerActivity));
+			});
+
+			Assert.Contains(WelmeBex.Resources.General.Strings.SAEPidsText, driver.Screen());
+			Assert.Null(ListViewActivityBase.PendingItems);
+			Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, groups.Select(g => (g.GetDetails()[0].GetId() - 1) / 32));
+			Assert.All(groups, g => Assert.Single(g.GetDetails().Select(d => (d.GetId() - 1) / 32).Distinct()));
 		}
 	}
 }

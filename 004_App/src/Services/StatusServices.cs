@@ -110,6 +110,11 @@ namespace ConnectionTypes
     {
         private static readonly ItemCatalog catalog = new ItemCatalog();
 
+        // The number and name of the parameter under the names the supported-parameter list gives them.
+        internal int GetPid() => GetId();
+
+        internal string GetDescription() => Definition.Name;
+
         internal ItemDetails(ParameterDefinition definition)
         {
             Definition = definition;

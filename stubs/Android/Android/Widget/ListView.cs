@@ -128,13 +128,21 @@ namespace Android.Widget
 		}
 	}
 
-	public class AbsListView : AdapterView
+	/// <summary>An adapter view whose adapter is of the type given.</summary>
+	public abstract class AdapterView<T> : AdapterView where T : IAdapter
+	{
+		protected AdapterView(Context context) : base(context) { }
+		protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public abstract T Adapter { get; set; }
+	}
+
+	public class AbsListView : AdapterView<IListAdapter>
 	{
 		readonly HashSet<int> checkedItems = new HashSet<int>();
 		public AbsListView(Context context) : base(context) { }
 		public AbsListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-		public virtual IListAdapter Adapter { get => (IListAdapter)RawAdapter; set => RawAdapter = value; }
+		public override IListAdapter Adapter { get => (IListAdapter)RawAdapter; set => RawAdapter = value; }
 		public ChoiceMode ChoiceMode { get; set; }
 		public int CheckedItemPosition { get { foreach (var i in checkedItems) return i; return -1; } }
 		public void SetItemChecked(int position, bool value)

@@ -6,6 +6,7 @@ namespace WelmeBex.Mobile.Applications
         {
             public const int fragment_stored_items = 2131427140;
             public const int test_result_row = 2131427584;
+            public const int supported_pids_viewer = 2131427364;
         }
 
         public partial class Id
@@ -13,6 +14,7 @@ namespace WelmeBex.Mobile.Applications
             public const int stored_items_progress = 2131231140;
             public const int stored_items_refresh = 2131231141;
             public const int stored_items_clear = 2131231142;
+            public const int supported_pids_list = 2131230739;
             public const int test_result_failed = 2131231338;
             public const int test_result_passed = 2131231339;
             public const int test_result_title = 2131231340;

@@ -48,7 +48,7 @@ public class SupportedPIDsViewerActivity : ListViewActivityBase
 					foreach (ConnectionTypes.ItemDetails item2 in item.GetDetails())
 					{
 						// Excluded items are hidden, but their group header is still shown.
-						if (!ConnectionTypes.ItemFilters.IsExcluded(item2))
+						if (!ConnectionTypes.ItemFilter.IsHidden(item2))
 						{
 							string text = string.Format(StringTable.ReadText5900Len28(), item2.GetPid(), item2.GetDescription());
 							list.Add(new DetailItem(text, string.Empty));
