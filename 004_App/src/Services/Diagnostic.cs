@@ -78,6 +78,19 @@ namespace __nafd335e41d3bbca938bfd9e1
 
         /// <summary>Whether the user has still to choose: a group has no choice yet.</summary>
         internal bool __n1e34c5feabdcda86579442d4() => groups.Any(group => group.GetSelectedItem() == null);
+
+        // The chosen features as the feature viewer reads them: a clear leaves every group to be chosen again.
+        internal bool HasFeatures() => groups.Any(group => group.GetSelectedItem() != null);
+
+        internal bool IsClearInProgress() => __n1e34c5feabdcda86579442d4();
+
+        internal IEnumerable<string> GetFeatures() => groups.Where(group => group.GetSelectedItem() != null).Select(group => group.GetSelectedItem().GetDisplayText());
+
+        internal void ClearCodes()
+        {
+            foreach (ChoiceGroup group in groups)
+                group.SelectItem(null);
+        }
     }
 
     /// <summary>One question of the feature choice: its options and the one picked.</summary>

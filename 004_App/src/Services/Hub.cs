@@ -33,6 +33,15 @@ namespace __nafd335e41d3bbca938bfd9e1
 
         internal ChoiceGroupProvider __nb7a507b0ea69def06ccfcf0c() => features;
 
+        internal ChoiceGroupProvider GetFeatureProvider() => features;
+
+        /// <summary>
+        /// Whether the vehicle (its profile, protocol search, identification number and network)
+        /// is reached now: the hub holds the one connection of the vehicle in use, open while the
+        /// adapter is.
+        /// </summary>
+        internal bool IsConnected(string profile, bool autoConnect, string deviceId, string dataSource) => AppBootstrap.Database.GetConnection().IsConnected();
+
         /// <summary>Whether the vehicle's networks must be scanned before connecting.</summary>
         internal bool __n5be144e2b0b7426086bb8e02() => networks.Count == 0;
 

@@ -69,6 +69,15 @@ namespace __n4a64a107f0cb32536e5bce6c
 
         internal string __n5e0f3303c56631002695b3de() => NetworkName;
 
+        // The vehicle's connection under the names the feature viewer gives it.
+        internal string GetDeviceProfile() => key;
+
+        internal bool GetAutoConnect() => NetworkProtocol == null;
+
+        internal string GetDeviceId() => Vin;
+
+        internal string GetDataSource() => NetworkName;
+
         // The release of the parameter definitions the vehicle's make uses.
         internal string Version { get; set; }
         internal string Release { get; set; }
