@@ -82,8 +82,11 @@ namespace App.Tests
 
 			driver.Menu("Clear codes");
 			driver.Tap("Yes");
-			driver.Wait(TimeSpan.FromSeconds(1));
+			for (int i = 0; i < 20 && simulator.Car.Mil; i++)
+				driver.Wait(TimeSpan.FromMilliseconds(250));
 			Assert.False(simulator.Car.Mil);
+			// The tab reads the codes again after the clear; the test's own read comes after it.
+			driver.Wait(TimeSpan.FromSeconds(1));
 			TroubleCodeList after = null;
 			driver.Run(() => after = AppBootstrap.Platform2.GetReader().Read(null, null).Codes);
 			Assert.Empty(after);
