@@ -231,3 +231,50 @@ namespace App.Tests
 		}
 	}
 }
+
+namespace App.Tests
+{
+	/// <summary>The store's and the adapter's own screens, opened as their callers open them.</summary>
+	[Collection("host")]
+	public class StoreScreenTests
+	{
+		static string Open(AppDriver driver, Type screen)
+		{
+			driver.Run(() => WelmeBex.Mobile.Applications.StaticApplication.cZc.StartActivity(new Android.Content.Intent(WelmeBex.Mobile.Applications.StaticApplication.cZc, screen)));
+			return driver.Wait(TimeSpan.FromMilliseconds(100));
+		}
+
+		static string OpenProduct(AppDriver driver, string productId)
+		{
+			var product = new InAppBillingProduct { ProductId = productId, Name = "Enhanced 2015 (Diagnostics)", LocalizedPrice = "$9.99" };
+			WelmeBex.Mobile.Applications.Settings.IAPProductDetailsActivity.SelectedItem = new ProductViewModel(new ProductItem(product, false, true, null));
+			return Open(driver, typeof(WelmeBex.Mobile.Applications.Settings.IAPProductDetailsActivity));
+		}
+
+		static string WaitFor(AppDriver driver, Func<string, bool> done)
+		{
+			for (int i = 0; i < 40 && !done(driver.Screen()); i++)
+				driver.Wait(TimeSpan.FromMilliseconds(250));
+			return driver.Screen();
+		}
+
+		[Fact]
+		public void ARecordedPurchaseRestoredInTheProductScreenShowsOwnedAndUnlocksItsFeature()
+		{
+			LocalStore.Reset();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
+			string feature = AddOnStore.h.bv(2015);
+			string product = ProductStore.AddProductPrefix(feature);
+			string screen = OpenProduct(driver, product);
+			Assert.Contains("Not owned", screen);
+			Assert.False(AppBootstrap.Collectors.GetLicenseStatus(feature).IsValid());
+
+			LocalStore.RecordPurchase(product);
+			driver.Tap("Restore");
+			screen = WaitFor(driver, s => !s.Contains("Not owned"));
+			Assert.Contains("Owned", screen);
+			Assert.DoesNotContain("Buy", screen);
+			Assert.True(AppBootstrap.Collectors.GetLicenseStatus(feature).IsValid());
+		}
+	}
+}

@@ -41,6 +41,12 @@ namespace AddOnStore
         internal bool IsInitialized { get; private set; }
 
         /// <summary>
+        /// Prices are hidden until the billing store has answered: before that they are not the
+        /// store's current ones.
+        /// </summary>
+        internal bool ArePricesHidden => !IsInitialized;
+
+        /// <summary>
         /// Determines if a device has a feature from the set of features.
         /// </summary>
         /// <returns>True if the device identifier has a feature in the set.</returns>
@@ -100,7 +106,7 @@ namespace AddOnStore
             return null;
         }
 
-        private bool IsOwnedOrLicensed(string productIdentifier)
+        internal bool IsOwnedOrLicensed(string productIdentifier)
         {
             return IsPurchased(productIdentifier) || IsFeatureOwned(productIdentifier);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using AdapterLicensing;
 
 namespace AddOnStore
@@ -17,6 +18,23 @@ namespace AddOnStore
 		internal List<DownloadProgress> Downloads { get; set; }
 
 		internal List<string> SupportedVehicles { get; set; } = new List<string>();
+
+		/// <summary>The percentage of the running (else the last) download; 0 without one.</summary>
+		internal float Progress => CurrentDownload?.Percentage ?? 0;
+
+		/// <summary>How far the download is, or why it failed.</summary>
+		internal string FormattedDownloadStatusString
+		{
+			get
+			{
+				DownloadProgress download = CurrentDownload;
+				if (download == null)
+					return string.Empty;
+				return download.State == OperationState.Failed ? download.ErrorMessage : download.Percentage + "%";
+			}
+		}
+
+		DownloadProgress CurrentDownload => Downloads?.FirstOrDefault(x => x.State == OperationState.Running || x.State == OperationState.Downloading) ?? Downloads?.LastOrDefault();
 	}
 
 	/// <summary>An add-on with its products, as the store screen lists it.</summary>
@@ -28,6 +46,9 @@ namespace AddOnStore
 		internal bool UsesSharedDatabase { get; set; }
 		internal List<ProductViewModel> Products { get; set; }
 		internal Dictionary<string, ProductViewModel> ProductsById { get; set; }
+
+		/// <summary>How many of the user's vehicles the group's products cover.</summary>
+		internal int SupportedVehicleCount => Products.SelectMany(x => x.SupportedVehicles ?? new List<string>()).Distinct().Count();
 	}
 
 	internal class ProductEventArgs : EventArgs

@@ -16,14 +16,14 @@ namespace SettingsFragments
     /// restore-purchases row.
     /// </summary>
     [c.ComponentName("iaca")]
-    class IapCategoryListAdapter : ArrayAdapter<ProductCategory>
+    class IapCategoryListAdapter : ArrayAdapter<ProductGroup>
     {
 		readonly List<object>	items;
 		readonly int			itemLayoutResource;
 
 		public override int		Count => this.items.Count;
 
-		internal			IapCategoryListAdapter(Context context, int resource, IList<ProductCategory> categories) : base(context, resource, categories)
+		internal			IapCategoryListAdapter(Context context, int resource, IList<ProductGroup> categories) : base(context, resource, categories)
 		{
 			this.items = BuildItems(categories);
 			this.itemLayoutResource = resource;
@@ -34,7 +34,7 @@ namespace SettingsFragments
 		/// For n categories the list holds 2n + 2 rows. For example, 3 categories give 8 rows, and
 		/// even an empty list gives the spacer and the restore row.
 		/// </summary>
-		List<object> BuildItems(IList<ProductCategory> categories)
+		List<object> BuildItems(IList<ProductGroup> categories)
         {
 			List<object>	list = new List<object>();
 			foreach (var category in categories)
@@ -148,7 +148,7 @@ namespace SettingsFragments
 
 		View GetCategoryView(int position, ref View convertView)
 		{
-			var category = this.items[position] as ProductCategory;
+			var category = this.items[position] as ProductGroup;
 			ListItemHolder holder = null;
 
 			if (convertView == null)
@@ -179,7 +179,7 @@ namespace SettingsFragments
 		}
 
 
-		void BindCategory(ListItemHolder holder, ProductCategory category)
+		void BindCategory(ListItemHolder holder, ProductGroup category)
 		{
 			holder.NameText.Text = category.Name;
 			holder.Category = category;
@@ -187,7 +187,7 @@ namespace SettingsFragments
 		}
 
 
-		void UpdateVehicleCount(ListItemHolder holder, ProductCategory category)
+		void UpdateVehicleCount(ListItemHolder holder, ProductGroup category)
         {
 			var	count = category.SupportedVehicleCount;
 			holder.CountText.Text = count == 1 ? Strings.YouHaveOneVehicleSupportedByTheseAddOnsText : string.Format(Strings.YouHaveMultipleVehiclesSupportedByTheseAddOnsFormatString, count);
@@ -279,7 +279,7 @@ namespace SettingsFragments
 			{
 				if (RestoreState.IsEnabled)
 				{
-					AppBootstrap.Index.RestorePurchases();
+					AppBootstrap.Index.ReconnectBilling();
 				}
 
 				SetRestoreEnabled(false);
@@ -307,7 +307,7 @@ namespace SettingsFragments
 			internal LinearLayout		Root { get; set; }
 			internal TextView			NameText { get; set; }
 			internal TextView			CountText { get; set; }
-			internal ProductCategory	Category { get; set; }
+			internal ProductGroup	Category { get; set; }
 		}
 
 

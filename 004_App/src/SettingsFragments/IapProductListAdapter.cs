@@ -17,10 +17,10 @@ namespace SettingsFragments
     /// count and lookups follow that list and not the items handed to the base adapter.
     /// </summary>
     [c.ComponentName("iapa")]
-    class IapProductListAdapter : ArrayAdapter<ShopItem>
+    class IapProductListAdapter : ArrayAdapter<ProductViewModel>
     {
 		/// <summary>
-		/// Holds ShopItem entries, plus any String entries, which render as header rows. GetView
+		/// Holds ProductViewModel entries, plus any String entries, which render as header rows. GetView
 		/// tells the two apart by type.
 		/// </summary>
 		readonly List<object>	items;
@@ -46,7 +46,7 @@ namespace SettingsFragments
 		/// firstCompleted and secondCompleted run in that order when a row's button is in the
 		/// Complete state. Both must be non-null, since they are invoked without a check.
 		/// </summary>
-		internal			IapProductListAdapter(Context context, int resource, ProductCategory category, Action firstCompleted, Action secondCompleted) : base(context, resource, category.Items)
+		internal			IapProductListAdapter(Context context, int resource, ProductGroup category, Action firstCompleted, Action secondCompleted) : base(context, resource, category.Products)
 		{
 			this.items = BuildItems(category);
 			this.itemLayoutResource = resource;
@@ -55,10 +55,10 @@ namespace SettingsFragments
 		}
 
 
-		List<object> BuildItems(ProductCategory category)
+		List<object> BuildItems(ProductGroup category)
         {
 			var	list = new List<object>();
-			list.AddRange(category.Items);
+			list.AddRange(category.Products);
 			return list;
         }
 
@@ -139,7 +139,7 @@ namespace SettingsFragments
 
 		View GetItemView(int position, ref View convertView)
 		{
-			var item = this.items[position] as ShopItem;
+			var item = this.items[position] as ProductViewModel;
 			ListItemHolder holder = null;
 
 			if (convertView == null)
@@ -172,9 +172,9 @@ namespace SettingsFragments
 		}
 
 
-		void BindItem(ListItemHolder holder, ShopItem item)
+		void BindItem(ListItemHolder holder, ProductViewModel item)
 		{
-			holder.NameText.Text = item.Product.DisplayName;
+			holder.NameText.Text = item.Item.DisplayName;
 			holder.Item = item;
 			UpdateItemState(holder, item);
 		}
@@ -185,7 +185,7 @@ namespace SettingsFragments
 		/// outranks every store state, and the installed check comes after the download and update
 		/// checks, so an installed add-on with an update still shows the download button.
 		/// </summary>
-		void UpdateItemState(ListItemHolder holder, ShopItem item)
+		void UpdateItemState(ListItemHolder holder, ProductViewModel item)
         {
 			if (item.Downloads != null)
 			{
@@ -208,7 +208,7 @@ namespace SettingsFragments
 			}
 
 			// Restorable or active products offer a download even before the index is consulted.
-			if (item.Product.IsRestorable || item.Product.IsActive)
+			if (item.Item.IsRestorable || item.Item.IsActive)
 			{
 				ShowDownloadAvailable(holder, item);
 				return;
@@ -216,31 +216,31 @@ namespace SettingsFragments
 
 			// Consumables get the Complete button state. Pressing it runs the two completion
 			// callbacks rather than a download.
-			if (item.Product.IsConsumable)
+			if (item.Item.IsConsumable)
 			{
 				ShowStopButton(holder, item);
 				return;
 			}
 
-			if (item.Product.NeedsAttention)
+			if (item.Item.NeedsAttention)
 			{
 				ShowPurchased(holder, item);
 				return;
 			}
 
-			if (AppBootstrap.Index.IsDownloadAvailable(item.Product))
+			if (AppBootstrap.Index.CanDownload(item.Item))
 			{
 				ShowDownloadAvailable(holder, item);
 				return;
 			}
 
-			if (AppBootstrap.Index.IsUpdateAvailable(item.Product))
+			if (AppBootstrap.Index.NeedsUpdate(item.Item))
 			{
 				ShowDownloadAvailable(holder, item);
 				return;
 			}
 
-			if (AppBootstrap.Index.IsInstalled(item.Product))
+			if (AppBootstrap.Index.CanRestore(item.Item))
 			{
 				ShowPurchased(holder, item);
 				return;
@@ -254,7 +254,7 @@ namespace SettingsFragments
 		/// The button's Tag carries the product and state, so the click handler needs no position
 		/// lookup.
 		/// </summary>
-		void ShowDownloading(ListItemHolder holder, ShopItem item)
+		void ShowDownloading(ListItemHolder holder, ProductViewModel item)
 		{
 			holder.StatusIcon.Visibility = ViewStates.Gone;
 			holder.ActionButton.Visibility = ViewStates.Visible;
@@ -274,12 +274,12 @@ namespace SettingsFragments
 			holder.ProgressText.Text = item.FormattedDownloadStatusString;
 			holder.ProgressText.SetTextColor(Color.White);
 			holder.CountText.Visibility = ViewStates.Invisible;
-			var	productAndButtonStateHolder = new ProductAndButtonStateHolder(item.Product, ButtonState.Downloading);
+			var	productAndButtonStateHolder = new ProductAndButtonStateHolder(item.Item, ButtonState.Downloading);
 			holder.ActionButton.Tag = productAndButtonStateHolder;
 		}
 
 
-		void ShowDownloadFailed(ListItemHolder holder, ShopItem item)
+		void ShowDownloadFailed(ListItemHolder holder, ProductViewModel item)
 		{
 			holder.StatusIcon.Visibility = ViewStates.Gone;
 			holder.ActionButton.Visibility = ViewStates.Visible;
@@ -295,12 +295,12 @@ namespace SettingsFragments
 			holder.ProgressText.SetTextColor(Color.Red);
 			holder.CountText.Visibility = ViewStates.Invisible;
 			// Pending makes the button restart the download, so this row acts as a retry.
-			var	productAndButtonStateHolder = new ProductAndButtonStateHolder(item.Product, ButtonState.Pending);
+			var	productAndButtonStateHolder = new ProductAndButtonStateHolder(item.Item, ButtonState.Pending);
 			holder.ActionButton.Tag = productAndButtonStateHolder;
 		}
 
 
-		void ShowDownloadAvailable(ListItemHolder holder, ShopItem item)
+		void ShowDownloadAvailable(ListItemHolder holder, ProductViewModel item)
 		{
 			holder.StatusIcon.Visibility = ViewStates.Gone;
 			holder.ActionButton.Visibility = ViewStates.Visible;
@@ -309,12 +309,12 @@ namespace SettingsFragments
 			holder.DownloadProgress.Visibility = ViewStates.Gone;
 			holder.ProgressText.Visibility = ViewStates.Invisible;
 			holder.CountText.Visibility = ViewStates.Invisible;
-			var	productAndButtonStateHolder = new ProductAndButtonStateHolder(item.Product, ButtonState.Pending);
+			var	productAndButtonStateHolder = new ProductAndButtonStateHolder(item.Item, ButtonState.Pending);
 			holder.ActionButton.Tag = productAndButtonStateHolder;
 		}
 
 
-		void ShowStopButton(ListItemHolder holder, ShopItem item)
+		void ShowStopButton(ListItemHolder holder, ProductViewModel item)
 		{
 			holder.StatusIcon.Visibility = ViewStates.Gone;
 			holder.ActionButton.Visibility = ViewStates.Visible;
@@ -323,12 +323,12 @@ namespace SettingsFragments
 			holder.DownloadProgress.Visibility = ViewStates.Gone;
 			holder.ProgressText.Visibility = ViewStates.Invisible;
 			holder.CountText.Visibility = ViewStates.Invisible;
-			var	productAndButtonStateHolder = new ProductAndButtonStateHolder(item.Product, ButtonState.Complete);
+			var	productAndButtonStateHolder = new ProductAndButtonStateHolder(item.Item, ButtonState.Complete);
 			holder.ActionButton.Tag = productAndButtonStateHolder;
 		}
 
 
-		void ShowPurchased(ListItemHolder holder, ShopItem item)
+		void ShowPurchased(ListItemHolder holder, ProductViewModel item)
 		{
 			holder.StatusIcon.Visibility = ViewStates.Visible;
 			holder.ActionButton.Visibility = ViewStates.Gone;
@@ -341,11 +341,11 @@ namespace SettingsFragments
 		}
 
 
-		void ShowPrice(ListItemHolder holder, ShopItem item)
+		void ShowPrice(ListItemHolder holder, ProductViewModel item)
 		{
 			holder.ActionButton.Visibility = ViewStates.Gone;
 			holder.StatusIcon.Visibility = ViewStates.Gone;
-			holder.StatusText.Text = item.Product.LocalizedPrice;
+			holder.StatusText.Text = item.Item.LocalizedPrice;
 			// Invisible, not Gone, keeps the row layout stable when prices are hidden.
 			holder.StatusText.Visibility = !AppBootstrap.Index.ArePricesHidden ? ViewStates.Visible : ViewStates.Invisible;
 			var	vehicles = item.SupportedVehicles;
@@ -426,7 +426,7 @@ namespace SettingsFragments
 						{
 							case ButtonState.Ready:
 							case ButtonState.Pending:
-								AppBootstrap.Index.StartDownload(tag.Product.ProductId);
+								AppBootstrap.Index.HandleDownloadRequest(tag.Product.ProductId);
 								break;
 
 							case ButtonState.Downloading:
@@ -487,7 +487,7 @@ namespace SettingsFragments
 			internal ImageButton	ActionButton { get; set; }
 			internal ProgressBar	DownloadProgress { get; set; }
 			internal TextView		ProgressText { get; set; }
-			internal ShopItem		Item { get; set; }
+			internal ProductViewModel		Item { get; set; }
 		}
 	}
 }
