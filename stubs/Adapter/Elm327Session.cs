@@ -28,14 +28,16 @@ namespace Adapter
 		static readonly Regex Accepted = new Regex("^(M[01]|AT[012]|ST[0-9A-F]{2}|R[01]|CFC[01]|D[01]|V[01]|AL|NL|PC|LP|CRA[0-9A-FX]{3}|CF[0-9A-F]{3}|CM[0-9A-F]{3}|AR)$");
 
 		readonly Car car;
+		readonly DeviceSettings settings;
 		bool echo, linefeeds, spaces, headers, formatting, auto, found;
 		int protocol, storedProtocol;
 		bool storedAuto = true;
 		string header, last;
 
-		public Elm327Session(Car car)
+		public Elm327Session(Car car, DeviceSettings settings = null)
 		{
 			this.car = car;
+			this.settings = settings ?? new DeviceSettings();
 			Reset();
 		}
 
@@ -55,11 +57,14 @@ namespace Adapter
 			if (echo)
 				output.Append(line).Append('\r');
 			string command = new string(line.Where(c => c > ' ').ToArray()).ToUpperInvariant();
+			string setting = settings.Process(line.Trim());
 			if (command.Length == 0)
 				command = last;
 			else
 				last = command;
-			if (command != null)
+			if (setting != null)
+				output.Append(setting).Append("\r\r");
+			else if (command != null)
 				output.Append(Execute(command)).Append("\r\r");
 			output.Append('>');
 			return linefeeds ? output.Replace("\r", "\r\n").ToString() : output.ToString();

@@ -24,6 +24,9 @@ namespace Adapter
 
 		public Car Car { get; } = new Car();
 
+		/// <summary>The settings the adapter keeps across connections (Bluetooth name and class, sleep and wake-up).</summary>
+		public DeviceSettings Settings { get; } = new DeviceSettings();
+
 		public int Port { get; private set; }
 
 		/// <summary>Starts listening on the loopback address; 0 picks a free port. Returns the port.</summary>
@@ -72,7 +75,7 @@ namespace Adapter
 
 		void Serve(TcpClient client)
 		{
-			var session = new Elm327Session(Car);
+			var session = new Elm327Session(Car, Settings);
 			var line = new StringBuilder();
 			var buffer = new byte[1024];
 			try

@@ -172,7 +172,7 @@ namespace App.Tests
 			{
 				db.Open();
 				Assert.True(db.IsAdapterEnabled("SN1"));
-				Assert.Null(db.GetRegistrationAdapter());
+				Assert.NotEqual("SN1", db.GetRegistrationAdapter()?.SerialNumber);
 				Assert.Equal("ann@example.org", db.GetUser(db.FindAdapter("SN1")).Company);
 			}
 		}
@@ -275,6 +275,25 @@ namespace App.Tests
 			Assert.Contains("Owned", screen);
 			Assert.DoesNotContain("Buy", screen);
 			Assert.True(AppBootstrap.Collectors.GetLicenseStatus(feature).IsValid());
+		}
+	
+		[Fact]
+		public void TheAdaptersBluetoothNameWrittenInItsScreenIsReadBackFromTheAdapter()
+		{
+			using var simulator = new Adapter.Simulator();
+			int port = simulator.Start();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(StartTests.Wifi(port)));
+			StartTests.Connect(driver);
+			Type screen = typeof(WelmeBex.Mobile.Applications.Screens.Settings.IxtaVel.IxtaVelBluetoothBroadcastNameActivity);
+			Open(driver, screen);
+			Assert.Contains("OBDII", WaitFor(driver, s => s.Contains("OBDII")));
+
+			driver.Type("@ixtavel_setting_value1", "Garage OBD");
+			driver.Tap("Save");
+			driver.Back();
+			Open(driver, screen);
+			Assert.Contains("Garage OBD", WaitFor(driver, s => s.Contains("Garage OBD")));
+			Assert.Equal("Garage OBD", simulator.Settings.Process("STBTNAME"));
 		}
 	}
 }

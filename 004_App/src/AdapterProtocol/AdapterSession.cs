@@ -150,6 +150,28 @@ namespace AdapterProtocol
         }
 
         /// <summary>
+        /// The firmware version the extended interpreter gives after its name (" v4.3.0"), or empty.
+        /// </summary>
+        internal string GetFirmwareSuffix()
+        {
+            string answer = Command("STI");
+            int v = answer.LastIndexOf(" v", StringComparison.Ordinal);
+            return v < 0 ? string.Empty : answer.Substring(v);
+        }
+
+        /// <summary>A setting the adapter keeps: its command alone reads it.</summary>
+        internal string ReadSetting(string command)
+        {
+            return Command(command);
+        }
+
+        /// <summary>Writes a setting the adapter keeps (its command, a space, the value); false when the adapter refuses the value.</summary>
+        internal bool WriteSetting(string command, string value)
+        {
+            return Command(command + " " + value) == "OK";
+        }
+
+        /// <summary>
         /// The kind of adapter: Generic when the interpreter does not know the extended
         /// identification commands; otherwise the kind whose description begins its device
         /// identifier, else the extended interpreter's generic kind.

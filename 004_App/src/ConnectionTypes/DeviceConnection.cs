@@ -232,7 +232,7 @@ namespace ConnectionTypes
                 {
                     throw new __nb6ab33666ebe6081591b2ed2(Strings.UnsupportedScantoolDetectedText);
                 }
-                adapter = new DeviceInformation(kind, AdapterSession.Description(kind), attempt.GetSerialNumber(), attempt.Connection.DeviceAddress);
+                adapter = new DeviceInformation(kind, AdapterSession.Description(kind) + attempt.GetFirmwareSuffix(), attempt.GetSerialNumber(), attempt.Connection.DeviceAddress);
                 Report(stage, null);
                 stage = onVehicleResult;
                 attempt.ConnectVehicle();

@@ -47,8 +47,11 @@ namespace WelmeBex.Mobile.Applications
             public const int iap_details_restore = 2131239155;
             public const int ixtavel_firmware_version = 2131239156;
             public const int ixtavel_firmware_update = 2131239157;
-            public const int ixtavel_setting_value = 2131239158;
-            public const int ixtavel_setting_save = 2131239159;
+            public const int ixtavel_setting_label1 = 2131239158;
+            public const int ixtavel_setting_value1 = 2131239159;
+            public const int ixtavel_setting_label2 = 2131239160;
+            public const int ixtavel_setting_value2 = 2131239161;
+            public const int ixtavel_setting_save = 2131239162;
         }
 
         public partial class Drawable
@@ -63,6 +66,15 @@ namespace WelmeBex.Mobile.Applications
         {
             public const int iap_owned = 2131820950;
             public const int iap_not_owned = 2131820951;
+            public const int ixtavel_firmware_none = 2131820952;
+            public const int ixtavel_save = 2131820953;
+            public const int ixtavel_setting_refused = 2131820954;
+            public const int ixtavel_bluetooth_name = 2131820955;
+            public const int ixtavel_bluetooth_cod = 2131820956;
+            public const int ixtavel_sleep = 2131820957;
+            public const int ixtavel_wakeup = 2131820958;
+            public const int ixtavel_sleep_wakeup = 2131820959;
+            public const int ixtavel_firmware_version = 2131820960;
         }
     }
 }

@@ -51,10 +51,15 @@ namespace WelmeBex.Mobile.Applications.Settings.IxtaVel
         {
             base.OnCreate(savedInstanceState);
             SetTitle(WelmeBex.Resources.IxtaVel.Strings.IxtaVelRegistrationText);
+            // The form finds the adapter waiting for registration and its user in the database.
+            new global::IxtaVelAdapters.RegistrationDialog(null, null, false).ShowRegistrationForm(this);
         }
     }
 
-    /// <summary>The firmware updates of the connected adapter.</summary>
+    /// <summary>
+    /// The firmware updates of the connected adapter: its version, and the required firmware the
+    /// catalog offers for it, if it is newer.
+    /// </summary>
     [Activity]
     public class IxtaVelFirmwareUpdatesActivity : AppCompatActivity
     {
@@ -62,6 +67,31 @@ namespace WelmeBex.Mobile.Applications.Settings.IxtaVel
         {
             base.OnCreate(savedInstanceState);
             SetTitle(WelmeBex.Resources.IxtaVel.Strings.FirmwareUpdatesText);
+            SetContentView(Resource.Layout.ixtavel_firmware);
+            AdapterLicensing.DeviceInformation adapter = AppBootstrap.Database.__n6575dbc7b42ca7a733d65bc1();
+            AdapterLicensing.DeviceRecord device = adapter == null || string.IsNullOrEmpty(adapter.GetSerialNumber()) ? null : AdapterLicensing.DeviceDatabase.CreateDeviceFromRecord(AppBootstrap.DatabaseDirectory, adapter);
+            if (device == null)
+            {
+                DialogHelper.ShowMessage(this, WelmeBex.Resources.General.Strings.NotConnectedMessage, Title, Finish);
+                return;
+            }
+            FindViewById<TextView>(Resource.Id.ixtavel_firmware_version).Text = GetString(Resource.String.ixtavel_firmware_version) + ": " + device.FirmwareVersion;
+            BackgroundRunner.Run(() =>
+            {
+                AdapterLicensing.CatalogItem update = null;
+                try
+                {
+                    AdapterLicensing.UpdateCatalog.SyncDevices(AppBootstrap.DataFolder, device.SerialNumber);
+                    update = AdapterLicensing.UpdateCatalog.FindRequiredItem(AppBootstrap.DataFolder, device);
+                }
+                catch (System.Exception e)
+                {
+                    AppBootstrap.ErrorReporter.Report(e);
+                }
+                RunOnUiThread(() => FindViewById<TextView>(Resource.Id.ixtavel_firmware_update).Text = update != null && device.IsNewerThan(update.Version)
+                    ? WelmeBex.Resources.General.Strings.UpdateAvailableText + ": " + update.Version + "\n" + WelmeBex.Resources.IxtaVel.Strings.IxtaVelFirmwareUpdaterLocationInstructions
+                    : GetString(Resource.String.ixtavel_firmware_none));
+            });
         }
     }
 }
