@@ -132,7 +132,7 @@ internal class MainSettingsPreferencesFragment : PreferenceFragmentBase
 			}
 			else if (preference.Key == StringTable.ReadText21684Len54())
 			{
-				StartActivity(new Android.Content.Intent((Android.Content.Context)(object)Activity, typeof(OBDLinkFirmwareUpdatesActivity)));
+				StartActivity(new Android.Content.Intent((Android.Content.Context)(object)Activity, typeof(WelmeBex.Mobile.Applications.Settings.IxtaVel.IxtaVelFirmwareUpdatesActivity)));
 			}
 			else if (preference.Key == StringTable.ReadText20718Len62())
 			{
