@@ -52,7 +52,14 @@ namespace WelmeBex.Mobile.Applications.Settings.IxtaVel
             base.OnCreate(savedInstanceState);
             SetTitle(WelmeBex.Resources.IxtaVel.Strings.IxtaVelRegistrationText);
             // The form finds the adapter waiting for registration and its user in the database.
-            new global::IxtaVelAdapters.RegistrationDialog(null, null, false).ShowRegistrationForm(this);
+            try
+            {
+                new global::IxtaVelAdapters.RegistrationDialog(null, null, false).ShowRegistrationForm(this);
+            }
+            catch (System.Exception e)
+            {
+                AppBootstrap.ErrorReporter.Report(e);
+            }
         }
     }
 
