@@ -21,14 +21,17 @@ namespace App.Tests
 	{
 		/// <summary>
 		/// A data folder where the user has accepted the licence agreement: the app is started
-		/// once, the acceptance is recorded through the app's own settings, and the app is closed.
+		/// once, the acceptance (and, unless firstRun, the end of the first run) is recorded
+		/// through the app's own settings, and the app is closed.
 		/// </summary>
-		private static string AcceptedDataFolder(Action settings = null)
+		internal static string AcceptedDataFolder(Action settings = null, bool firstRun = false)
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
 			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
 			{
 				driver.Run(() => AppBootstrap.Config.ConnectionSection.AcceptedLicenseVersion = LicenseDialog.LicenseVersion);
+				if (!firstRun)
+					driver.Run(() => AppBootstrap.Preferences2.AppSettings.IsFirstRun = false);
 				if (settings != null)
 					driver.Run(settings);
 			}

@@ -129,6 +129,13 @@ namespace ConnectionTypes
             opening?.Cancel();
         }
 
+        /// <summary>Stops a connection under way and closes the link.</summary>
+        internal void TearDownOBDDataCollectionDevice()
+        {
+            __n80dbee4a8e4c04e0d91c165c();
+            __nc74f4365dd22971ee0cc40ce();
+        }
+
         /// <summary>True while linked to the vehicle.</summary>
         internal bool __n5925620626ac26f181b2470f()
         {

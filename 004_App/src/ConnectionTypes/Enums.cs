@@ -2,8 +2,8 @@ namespace ConnectionTypes
 {
     /// <summary>
     /// How the app reaches the adapter. Stored by name in the settings (PreferenceStore.Mode).
-    /// The setup wizard's two kinds of adapter share their values with the resolver's
-    /// Alternate and Default.
+    /// The setup wizard's two kinds of adapter are the resolver's Default and Alternate: an
+    /// ELM327 is paired and reached over Bluetooth; the kind the wizard does not pair, over Wi-Fi.
     /// </summary>
     public enum ConnectionMode
     {
@@ -14,11 +14,11 @@ namespace ConnectionTypes
         Demo,
         Mock,
         Serial,
-        Alternate,
-        Default,
-        ELM327 = Alternate,
-        OBDLinkDevice = Default,
-        Automatic
+        Automatic,
+        Alternate = Wifi,
+        Default = Bluetooth,
+        ELM327 = Default,
+        OBDLinkDevice = Alternate
     }
 
     /// <summary>

@@ -622,10 +622,10 @@ namespace Dialogs
         {
             try
             {
-                if (e.__n677fa56f9dd5ae464e74c509())
+                if (e.WasPairedSuccessfully())
                 {
                     AppBootstrap.Config.cZa.cZA = ConnectionTypes.ConnectionMode.Bluetooth;
-                    AppBootstrap.Config.cZa.hu(e.__n7c34225eee4d62e2dba4b1e0().Address);
+                    AppBootstrap.Config.cZa.SetBluetoothDeviceAddress(e.GetPairedDevice().Address);
                     RaiseConnected(EventArgs.Empty);
                 }
             }

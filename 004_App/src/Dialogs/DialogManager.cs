@@ -328,7 +328,7 @@ namespace Dialogs
                                     this.activity.StartActivity(
                                         new Android.Content.Intent(this.activity,
                                             typeof(global::WelmeBex.Mobile.Applications.Screens.Settings.
-                                                IxtaVel.IxtaVelSetupWizardRootActivity)));
+                                                OBDLink.OBDLinkSetupWizardRootActivity)));
                                     Dismiss(dialogId);
                                 }
                                 catch (Exception ex2)

@@ -14,10 +14,14 @@ namespace PairingEvents
         private static readonly BluetoothPairingHub instance = new BluetoothPairingHub();
         private readonly BluetoothPairingManager manager = BluetoothPairingManager.Instance;
         private EventHandler<PairingCompleteEventArgs> pairingComplete;
+        private EventHandler<DiscoveryFinishedEventArgs> devicesFound;
+        private EventHandler<DiscoveryFinishedEventArgs> discoveryFinished;
 
         private BluetoothPairingHub()
         {
             manager.BondStateChanged += (sender, e) => pairingComplete?.Invoke(this, new PairingCompleteEventArgs(e.GetDevice(), e.GetIsBonded()));
+            manager.DeviceAdded += (sender, e) => devicesFound?.Invoke(this, new DiscoveryFinishedEventArgs(manager.DiscoveredDevices));
+            manager.DevicesUpdated += (sender, e) => discoveryFinished?.Invoke(this, new DiscoveryFinishedEventArgs(manager.DiscoveredDevices));
         }
 
         internal enum StartPairingStatus
@@ -46,6 +50,28 @@ namespace PairingEvents
         internal void RemovePairingCompleteHandler(EventHandler<PairingCompleteEventArgs> handler) => pairingComplete -= handler;
 
         internal void __nc4121f2d90bed78548da3b23(EventHandler<PairingCompleteEventArgs> handler) => RemovePairingCompleteHandler(handler);
+
+        internal void AddDevicesFoundHandler(EventHandler<DiscoveryFinishedEventArgs> handler) => devicesFound += handler;
+
+        internal void RemoveDevicesFoundHandler(EventHandler<DiscoveryFinishedEventArgs> handler) => devicesFound -= handler;
+
+        internal void AddDiscoveryFinishedHandler(EventHandler<DiscoveryFinishedEventArgs> handler) => discoveryFinished += handler;
+
+        internal void RemoveDiscoveryFinishedHandler(EventHandler<DiscoveryFinishedEventArgs> handler) => discoveryFinished -= handler;
+
+        /// <summary>
+        /// With startDiscovery, a new search over the adapter (false without one); otherwise the
+        /// devices found so far are handed on again.
+        /// </summary>
+        internal bool FindDevices(BluetoothAdapter adapter, bool startDiscovery)
+        {
+            if (startDiscovery)
+                return manager.BeginDiscovery(adapter, true);
+            devicesFound?.Invoke(this, new DiscoveryFinishedEventArgs(manager.DiscoveredDevices));
+            return true;
+        }
+
+        internal void CancelDiscovery(BluetoothAdapter adapter) => manager.StopDiscovery(adapter);
 
         /// <summary>
         /// Starts bonding with the device: Started when bonding began or the device was bonded
@@ -77,8 +103,21 @@ namespace PairingEvents
             this.bonded = bonded;
         }
 
-        internal bool __n677fa56f9dd5ae464e74c509() => bonded;
+        internal bool WasPairedSuccessfully() => bonded;
 
-        internal BluetoothDevice __n7c34225eee4d62e2dba4b1e0() => device;
+        internal BluetoothDevice GetPairedDevice() => device;
+    }
+
+    /// <summary>The devices a search has found.</summary>
+    internal class DiscoveryFinishedEventArgs : EventArgs
+    {
+        private readonly System.Collections.Generic.List<BluetoothDevice> devices;
+
+        internal DiscoveryFinishedEventArgs(System.Collections.Generic.List<BluetoothDevice> devices)
+        {
+            this.devices = devices;
+        }
+
+        internal System.Collections.Generic.List<BluetoothDevice> GetDevices() => devices;
     }
 }

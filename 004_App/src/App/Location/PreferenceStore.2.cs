@@ -63,7 +63,7 @@ namespace App.Location
     }
 
     /// <summary>Remembers the Bluetooth device to connect to.</summary>
-    internal void hu(string address) => this.ApplyProfile(address);
+    internal void SetBluetoothDeviceAddress(string address) => this.ApplyProfile(address);
 
     /// <summary>Whether the session keeps logging while no screen shows values.</summary>
     internal bool SessionMode

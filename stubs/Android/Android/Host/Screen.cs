@@ -284,7 +284,8 @@ namespace Android.Host
 				bool enabled = !(lv.Adapter is IListAdapter la) || la.IsEnabled(i);
 				if (enabled)
 				{
-					Action click = () => lv.PerformItemClick(row, position, lv.Adapter.GetItemId(position));
+					// A row that handles its own clicks takes the tap, as on Android; otherwise the list does.
+					Action click = row.HasOnClickListeners ? () => row.PerformClick() : () => lv.PerformItemClick(row, position, lv.Adapter.GetItemId(position));
 					foreach (var t in rowText) Target(t, click);
 					Target(string.Join(" | ", rowText), click);
 					if (lv.HasItemLongClick) Target("long " + rowText.FirstOrDefault(), () => lv.PerformItemLongClick(row, position, lv.Adapter.GetItemId(position)));

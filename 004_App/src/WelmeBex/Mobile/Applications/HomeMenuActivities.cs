@@ -102,6 +102,10 @@ namespace OBDLink
     /// <summary>The steps of setting up an adapter and its connection.</summary>
     internal static class InterfaceAndConnectionSetupHelper
     {
+        /// <summary>One entry for each kind of adapter, in the order the kinds are declared.</summary>
+        internal static System.Collections.Generic.List<ResourceLookup.ResourceResolver> GetSetupItems() =>
+            System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(
+                System.Enum.GetValues<ResourceLookup.WarningIndicatorStyle>(), kind => new ResourceLookup.ResourceResolver(kind)));
     }
 }
 

@@ -41,6 +41,9 @@ namespace WelmeBex.Mobile.Applications
             }
             // The licence agreement is not caught: if it cannot be asked, the app stops here.
             DialogHelper.EnsureConsent(this, dialogManager, null);
+            // Behind the agreement, a first run goes on to the adapter setup wizard.
+            if (!DialogHelper.ConsentGiven && AppBootstrap.Preferences2.AppSettings.IsFirstRun)
+                StartActivity(new Android.Content.Intent(this, typeof(Screens.Settings.OBDLink.OBDLinkSetupWizardRootActivity)));
         }
 
         /// <summary>The page tabs carry no text: they mark the pages.</summary>

@@ -19,6 +19,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             var text = new TextView(this);
             text.Text = WelmeBex.Resources.General.Strings.LocationPermissionRequiredText;
             SetContentView(text);
+            AppBootstrap.Preferences2.Instance.LocationDisclosureShown = true;
         }
     }
 
@@ -62,20 +63,6 @@ namespace WelmeBex.Mobile.Applications.Settings.IxtaVel
         {
             base.OnCreate(savedInstanceState);
             SetTitle(WelmeBex.Resources.IxtaVel.Strings.FirmwareUpdatesText);
-        }
-    }
-}
-
-namespace WelmeBex.Mobile.Applications.Screens.Settings.IxtaVel
-{
-    /// <summary>The setup wizard of an adapter and its connection.</summary>
-    [Activity]
-    public class IxtaVelSetupWizardRootActivity : AppCompatActivity
-    {
-        protected override void OnCreate(Bundle savedInstanceState)
-        {
-            base.OnCreate(savedInstanceState);
-            SetTitle(WelmeBex.Resources.IxtaVel.Strings.ConnectionWizardCaption);
         }
     }
 }

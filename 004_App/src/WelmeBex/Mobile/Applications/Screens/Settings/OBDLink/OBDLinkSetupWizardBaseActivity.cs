@@ -143,7 +143,7 @@ namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
             {
                 // The debug log is read from the interface setup screen's shared helper, so every
                 // wizard step sends the same log.
-                DebugMailer.SendDebugEmail(this, null, OBDLinkSetupWizardInterfaceSetupActivity.SetupHelper.DebugLog);
+                DebugMailer.SendDebugEmail(this, null, OBDLinkSetupWizardInterfaceSetupActivity.SetupHelper.KindTitle);
                 return;
             }
             catch (Exception exc)

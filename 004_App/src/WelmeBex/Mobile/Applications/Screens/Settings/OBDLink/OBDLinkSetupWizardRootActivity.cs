@@ -18,6 +18,7 @@ using WelmeBex.Resources.OBDLink;
 using Dialogs;
 using OBDLinkAdapters;
 using ResourceLookup;
+using OBDLink;
 
 namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
 {
@@ -28,6 +29,20 @@ namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
         private ListView _lv;
         private PermissionRequester _androidXPermissionManager;
 
+        protected override void OnCreate(Bundle p_bundle)
+        {
+            try
+            {
+                base.OnCreate(p_bundle);
+                SetContentView(Resource.Layout.activity_obdlink_setup_wizard_root);
+                Initialize();
+                AskForLocationPermission();
+            }
+            catch (Exception ex)
+            {
+                AppBootstrap.ErrorReporter.HandleException(ex);
+            }
+        }
         public override bool OnCreateOptionsMenu(IMenu p_menu)
         {
             try

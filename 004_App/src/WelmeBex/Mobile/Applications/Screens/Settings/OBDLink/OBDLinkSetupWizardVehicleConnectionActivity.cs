@@ -50,7 +50,7 @@ namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
                 // wizard as not completed.
                 if (_stepTag == VehicleConnectionStep.TestConnectionFailed || _stepTag == VehicleConnectionStep.TestConnectionPassed)
                 {
-                    AppBootstrap.Platform2.GetCurrentDevice().TearDownOBDDataCollectionDevice();
+                    AppBootstrap.Platform2.GetConnection().TearDownOBDDataCollectionDevice();
                     ReturnToMain(false);
                 }
                 else if (_stepTag == VehicleConnectionStep.SetupComplete)
@@ -59,7 +59,7 @@ namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
                 {
                     // From the earlier steps, Back stops collection and returns to the interface
                     // setup screen, which is still on the back stack.
-                    AppBootstrap.Platform2.GetCurrentDevice().TearDownOBDDataCollectionDevice();
+                    AppBootstrap.Platform2.GetConnection().TearDownOBDDataCollectionDevice();
                     _stepTag = VehicleConnectionStep.Start;
                     Finish(); // Go back to OBDLinkSetupWizardInterfaceSetupActivity
                 }
@@ -122,7 +122,7 @@ namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
                         // unstarted. The screen waits at Start with only the Cancel button.
                         if (SetupHelper.KindPriority == ConnectionTypes.ConnectionMode.OBDLinkDevice && !PermissionChecker.HasLocationPermission)
                             break;
-                        AppBootstrap.ConnectionService.InitializeOBDDataCollectionDevice(DoPassiveScan, DoActiveScan);
+                        AppBootstrap.ConnectionService.TryConnect(DoPassiveScan, DoActiveScan);
                         break;
                     case VehicleConnectionStep.ConnectDeviceAndPowerVehicle:
                         SetToNextStepButtonStyle(_btnSkip);
@@ -188,7 +188,7 @@ namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
                     case VehicleConnectionStep.Start:
                     case VehicleConnectionStep.ConnectDeviceAndPowerVehicle:
                     case VehicleConnectionStep.KeyInIgnition:
-                        AppBootstrap.Platform2.GetCurrentDevice().TearDownOBDDataCollectionDevice();
+                        AppBootstrap.Platform2.GetConnection().TearDownOBDDataCollectionDevice();
                         ReturnToMain(false);
                         break;
                     case VehicleConnectionStep.TestConnectionFailed:
@@ -247,6 +247,9 @@ namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
             {
                 BackgroundRunner.RunOnMainThread(() =>
                 {
+                    // Only while the test still waits for the vehicle: its result may have come first.
+                    if (_stepTag != VehicleConnectionStep.ConnectDeviceAndPowerVehicle)
+                        return;
                     _stepTag = VehicleConnectionStep.KeyInIgnition;
                     ExitWizard();
                 });
