@@ -531,9 +531,9 @@ namespace Dialogs
                     var pairingStatus = PairingEvents.BluetoothPairingHub.StartPairingStatus.InProgress;
                     if (btDevice != null)
                     {
-                        PairingEvents.BluetoothPairingHub.__nda4d3da1daaceba9b7263545().__n26efb5fe1cf5146b8d7b2de6(StaticApplication.cZc);
-                        PairingEvents.BluetoothPairingHub.__nda4d3da1daaceba9b7263545().__nd07400438cfd07dc15a94730(OnPairComplete);
-                        PairingEvents.BluetoothPairingHub.__nda4d3da1daaceba9b7263545().__ncc97143d46fed65bdd851da9(btDevice, ref pairingStatus);
+                        PairingEvents.BluetoothPairingHub.GetInstance().RegisterReceivers(StaticApplication.cZc);
+                        PairingEvents.BluetoothPairingHub.GetInstance().AddPairingCompleteHandler(OnPairComplete);
+                        PairingEvents.BluetoothPairingHub.GetInstance().StartPairing(btDevice, ref pairingStatus);
                     }
 
                     // Once pairing starts, the mode is switched to Bluetooth and the connection
@@ -635,8 +635,8 @@ namespace Dialogs
             }
             finally
             {
-                PairingEvents.BluetoothPairingHub.__nda4d3da1daaceba9b7263545().__nc4121f2d90bed78548da3b23(OnPairComplete);
-                PairingEvents.BluetoothPairingHub.__nda4d3da1daaceba9b7263545().__ne9d31eb5bb41ae57fd2a9537(StaticApplication.cZc);
+                PairingEvents.BluetoothPairingHub.GetInstance().RemovePairingCompleteHandler(OnPairComplete);
+                PairingEvents.BluetoothPairingHub.GetInstance().UnregisterReceivers(StaticApplication.cZc);
             }
         }
 

@@ -33,23 +33,13 @@ namespace PairingEvents
 
         internal static BluetoothPairingHub GetInstance() => instance;
 
-        internal static BluetoothPairingHub __nda4d3da1daaceba9b7263545() => instance;
-
         internal void RegisterReceivers(Activity activity) => manager.RegisterPairingReceiver(activity);
-
-        internal void __n26efb5fe1cf5146b8d7b2de6(Activity activity) => RegisterReceivers(activity);
 
         internal void UnregisterReceivers(Activity activity) => manager.UnregisterPairingReceiver(activity);
 
-        internal void __ne9d31eb5bb41ae57fd2a9537(Activity activity) => UnregisterReceivers(activity);
-
         internal void AddPairingCompleteHandler(EventHandler<PairingCompleteEventArgs> handler) => pairingComplete += handler;
 
-        internal void __nd07400438cfd07dc15a94730(EventHandler<PairingCompleteEventArgs> handler) => AddPairingCompleteHandler(handler);
-
         internal void RemovePairingCompleteHandler(EventHandler<PairingCompleteEventArgs> handler) => pairingComplete -= handler;
-
-        internal void __nc4121f2d90bed78548da3b23(EventHandler<PairingCompleteEventArgs> handler) => RemovePairingCompleteHandler(handler);
 
         internal void AddDevicesFoundHandler(EventHandler<DiscoveryFinishedEventArgs> handler) => devicesFound += handler;
 
@@ -87,8 +77,6 @@ namespace PairingEvents
             manager.TryStartPairing(device, out BluetoothPairingManager.StartPairingStatus started);
             status = started == BluetoothPairingManager.StartPairingStatus.Failed ? StartPairingStatus.InProgress : StartPairingStatus.Started;
         }
-
-        internal void __ncc97143d46fed65bdd851da9(BluetoothDevice device, ref StartPairingStatus status) => StartPairing(device, ref status);
     }
 
     /// <summary>The end of a pairing: the device, and whether it is bonded now.</summary>
