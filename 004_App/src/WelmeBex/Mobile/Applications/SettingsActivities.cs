@@ -19,6 +19,7 @@ namespace WelmeBex.Mobile.Applications.Settings
             var text = new TextView(this);
             text.Text = WelmeBex.Resources.General.Strings.LocationPermissionRequiredText;
             SetContentView(text);
+            AppBootstrap.Preferences2.Instance.LocationDisclosureShown = true;
         }
     }
 
@@ -99,20 +100,6 @@ namespace WelmeBex.Mobile.Applications.Settings.IxtaVel
                     ? WelmeBex.Resources.General.Strings.UpdateAvailableText + ": " + update.Version + "\n" + WelmeBex.Resources.IxtaVel.Strings.IxtaVelFirmwareUpdaterLocationInstructions
                     : GetString(Resource.String.ixtavel_firmware_none));
             });
-        }
-    }
-}
-
-namespace WelmeBex.Mobile.Applications.Screens.Settings.IxtaVel
-{
-    /// <summary>The setup wizard of an adapter and its connection.</summary>
-    [Activity]
-    public class IxtaVelSetupWizardRootActivity : AppCompatActivity
-    {
-        protected override void OnCreate(Bundle savedInstanceState)
-        {
-            base.OnCreate(savedInstanceState);
-            SetTitle(WelmeBex.Resources.IxtaVel.Strings.ConnectionWizardCaption);
         }
     }
 }
