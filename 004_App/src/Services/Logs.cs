@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using App.Location;
@@ -13,21 +14,50 @@ namespace Protocol
     {
         private readonly string dataFolder;
         private readonly ISettingsSource settings;
-        private bool loggingActive;
+        private readonly Sensors.SessionManager session;
+        private LogFormat format;
 
         internal DurationFormatter(string dataFolder, ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, Sensors.SessionManager session, ConnectionTypes.DistanceFormatter sync, ErrorReporter reporter, ISettingsSource settings)
         {
             this.dataFolder = dataFolder;
             this.settings = settings;
+            this.session = session;
         }
 
         internal bool IsLoggingEnabled() => settings.IsEnabled;
 
-        internal bool IsLoggingActive() => loggingActive;
+        internal bool IsLoggingActive() => session.IsLogging;
 
-        internal void EnableLogging() => loggingActive = true;
+        /// <summary>Starts a log of the standard items in the folder of the vehicle in use.</summary>
+        internal void EnableLogging()
+        {
+            var standard = ConnectionTypes.ItemDetails.GetStandardItems();
+            session.StartLogging(new DataLog(settings.DataPath, GetLogFormat(), (LoggingInterval)settings.MaxLevel,
+                new ConnectionTypes.ItemDetails[] { standard.Primary, standard.Secondary }));
+        }
 
-        internal void DisableLogging() => loggingActive = false;
+        internal void DisableLogging() => session.StopLogging();
+
+        private string FormatPath => Path.Combine(dataFolder, "logformat");
+
+        /// <summary>The log format, kept in the data folder as its two numbers.</summary>
+        internal LogFormat GetLogFormat()
+        {
+            if (format == null)
+            {
+                string[] numbers = File.Exists(FormatPath) ? File.ReadAllText(FormatPath).Split(' ') : new string[0];
+                format = numbers.Length == 2
+                    ? new LogFormat((LogFormat.TimeFormat)int.Parse(numbers[0]), (LogFormat.NumberOfDecimals)int.Parse(numbers[1]))
+                    : new LogFormat(LogFormat.TimeFormat.Elapsed, LogFormat.NumberOfDecimals.Two);
+            }
+            return format;
+        }
+
+        internal void SetLogFormat(LogFormat value)
+        {
+            format = value;
+            File.WriteAllText(FormatPath, (int)value.GetTimeFormat() + " " + (int)value.GetNumberOfDecimals());
+        }
 
         /// <summary>A duration as hours, minutes and seconds.</summary>
         internal static string Format(TimeSpan duration) => ((int)duration.TotalHours) + duration.ToString(@"\:mm\:ss");
@@ -93,6 +123,114 @@ namespace Protocol
 
         /// <summary>The size of the file, for showing.</summary>
         internal string GetFileSize() => new FileInfo(path).Length + " B";
+    }
+
+    /// <summary>How a data log writes times and values.</summary>
+    internal class LogFormat
+    {
+        internal enum TimeFormat
+        {
+            Elapsed,
+            TimeOfDay
+        }
+
+        internal enum NumberOfDecimals
+        {
+            Zero,
+            One,
+            Two,
+            Three
+        }
+
+        private readonly TimeFormat time;
+        private readonly NumberOfDecimals decimals;
+
+        internal LogFormat(TimeFormat time, NumberOfDecimals decimals)
+        {
+            this.time = time;
+            this.decimals = decimals;
+        }
+
+        internal TimeFormat GetTimeFormat() => time;
+
+        internal NumberOfDecimals GetNumberOfDecimals() => decimals;
+
+        /// <summary>A line of the log: the time (seconds since the start, or the time of day), the parameter and its value.</summary>
+        internal string Format(DateTime start, ConnectionTypes.SensorValueItem value)
+        {
+            DateTime at = value.GetTime();
+            string when = time == TimeFormat.Elapsed
+                ? (at - start).TotalSeconds.ToString("F3", CultureInfo.InvariantCulture)
+                : at.ToString("HH:mm:ss.fff", CultureInfo.InvariantCulture);
+            return when + "," + value.Name + "," + value.GetValue().ToString("F" + (int)decimals, CultureInfo.InvariantCulture);
+        }
+    }
+
+    /// <summary>
+    /// A data log being written: asks the session for its items and writes each value read, at
+    /// most one a parameter each interval, to a file named by its start and, once closed, its
+    /// end (LogFileName's form; no location is logged).
+    /// </summary>
+    internal class DataLog : Logging.PidRequirements
+    {
+        private readonly string folder;
+        private readonly LogFormat format;
+        private readonly TimeSpan interval;
+        private readonly ConnectionTypes.ItemDetails[] items;
+        private readonly Dictionary<ConnectionTypes.ItemDetails, DateTime> written = new Dictionary<ConnectionTypes.ItemDetails, DateTime>();
+        private readonly DateTime start = DateTime.Now;
+        private readonly string path;
+        private StreamWriter writer;
+
+        internal DataLog(string folder, LogFormat format, LoggingInterval interval, ConnectionTypes.ItemDetails[] items)
+        {
+            this.folder = folder;
+            this.format = format;
+            this.interval = TimeSpan.FromMilliseconds((int)interval);
+            this.items = items;
+            Directory.CreateDirectory(folder);
+            path = Path.Combine(folder, Name(start));
+            writer = new StreamWriter(path);
+        }
+
+        public ConnectionTypes.ItemDetails[] RequiredPids => items;
+
+        /// <summary>A log's items stay as they began.</summary>
+        public event EventHandler RequiredPIDsChanged { add { } remove { } }
+
+        internal string GetPath() => path;
+
+        private string Name(DateTime end) => string.Join("_", start.ToString("yyyyMMddHHmmss"), end.ToString("yyyyMMddHHmmss"), "0", "n") + ".csv";
+
+        internal void Write(IEnumerable<ConnectionTypes.SensorValueItem> values)
+        {
+            lock (written)
+            {
+                if (writer == null)
+                    return;
+                foreach (ConnectionTypes.SensorValueItem value in values)
+                {
+                    if (written.TryGetValue(value.GetId(), out DateTime last) && value.GetTime() - last < interval)
+                        continue;
+                    written[value.GetId()] = value.GetTime();
+                    writer.WriteLine(format.Format(start, value));
+                }
+                writer.Flush();
+            }
+        }
+
+        /// <summary>Closes the file and names it by its end.</summary>
+        internal void Close()
+        {
+            lock (written)
+            {
+                writer?.Dispose();
+                writer = null;
+            }
+            string closed = Path.Combine(folder, Name(DateTime.Now));
+            if (closed != path)
+                File.Move(path, closed);
+        }
     }
 
     /// <summary>A log file with what its row shows.</summary>

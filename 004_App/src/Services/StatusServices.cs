@@ -119,7 +119,25 @@ namespace ConnectionTypes
 
         internal int GetId() => Definition.SensorNumber;
 
+        internal string GetDisplayName() => Definition.Name;
+
         internal static ItemCatalog GetCatalog() => catalog;
+
+        /// <summary>The items a screen shows before any is chosen: engine speed and vehicle speed.</summary>
+        internal static StandardItems GetStandardItems() => new StandardItems();
+
+        internal static StandardItems Defaults() => GetStandardItems();
+    }
+
+    internal class StandardItems
+    {
+        internal ItemDetails Primary => ItemDetails.GetCatalog().Get(ParameterTable.Find(PID.Standard, 0x0C, 0));
+
+        internal ItemDetails Secondary => ItemDetails.GetCatalog().Get(ParameterTable.Find(PID.Standard, 0x0D, 0));
+
+        internal ItemDetails PrimaryPid => Primary;
+
+        internal ItemDetails SecondaryPid => Secondary;
     }
 
     /// <summary>A parameter of the standard (SAE) set.</summary>

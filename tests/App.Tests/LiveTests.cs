@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Android.Host;
+using ConnectionTypes;
+using Core;
+using Dialogs;
+using Xunit;
+
+namespace App.Tests
+{
+	/// <summary>The session's reads of live values, over the simulator, as the app connects to it.</summary>
+	[Collection("host")]
+	public class LiveTests
+	{
+		private sealed class Requester : Logging.PidRequirements
+		{
+			internal Requester(params int[] pids)
+			{
+				RequiredPids = pids.Select(pid => ItemDetails.GetCatalog().Get(ParameterTable.Find(PID.Standard, pid, 0))).ToArray();
+			}
+
+			public ItemDetails[] RequiredPids { get; }
+
+			public event EventHandler RequiredPIDsChanged { add { } remove { } }
+		}
+
+		/// <summary>The numbers of the parameters whose values the session raised within the time.</summary>
+		private static HashSet<int> ReadFor(TimeSpan time)
+		{
+			var read = new HashSet<int>();
+			EventHandler<Logging.ChangeEventArgs> handler = (sender, e) =>
+			{
+				lock (read)
+					read.UnionWith(e.Values().Select(v => v.GetId().GetId()));
+			};
+			AppBootstrap.Session.ValuesChanged += handler;
+			Thread.Sleep(time);
+			AppBootstrap.Session.ValuesChanged -= handler;
+			lock (read)
+				return new HashSet<int>(read);
+		}
+
+		private static AppDriver Connected(Adapter.Simulator simulator)
+		{
+			var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(StartTests.Wifi(simulator.Start())));
+			StartTests.Connect(driver);
+			return driver;
+		}
+
+		[Fact]
+		public void TheSessionReadsTheUnionOfItsRequestersAndStopsWhenTheLastLeaves()
+		{
+			using var simulator = new Adapter.Simulator();
+			using var driver = Connected(simulator);
+			var engine = new Requester(0x0C, 0x0D);
+			var coolant = new Requester(0x0D, 0x05);
+			AppBootstrap.Session.AddPidRequester(engine);
+			AppBootstrap.Session.AddPidRequester(coolant);
+
+			Assert.Equal(new[] { 0x05, 0x0C, 0x0D }, ReadFor(TimeSpan.FromSeconds(2)).OrderBy(n => n));
+			AppBootstrap.Session.RemovePidRequester(engine);
+			ReadFor(TimeSpan.FromMilliseconds(500));
+			Assert.Equal(new[] { 0x05, 0x0D }, ReadFor(TimeSpan.FromSeconds(1)).OrderBy(n => n));
+			AppBootstrap.Session.RemovePidRequester(coolant);
+			ReadFor(TimeSpan.FromMilliseconds(500));
+			Assert.Empty(ReadFor(TimeSpan.FromSeconds(1)));
+		}
+
+		[Fact]
+		public void AParameterTheVehicleLacksIsDroppedAndTheOthersGoOn()
+		{
+			using var simulator = new Adapter.Simulator();
+			using var driver = Connected(simulator);
+			// The simulated car has no fuel pressure (PID 0A).
+			var requester = new Requester(0x0A, 0x0C);
+			AppBootstrap.Session.AddPidRequester(requester);
+
+			ReadFor(TimeSpan.FromSeconds(1));
+			Assert.Equal(new[] { 0x0C }, AppBootstrap.Session.GetRequestedPids().Select(item => item.GetId()));
+			Assert.Equal(new[] { 0x0C }, ReadFor(TimeSpan.FromSeconds(1)));
+			AppBootstrap.Session.StopAllActivities();
+		}
+
+		[Fact]
+		public void LoggingFromTheLogsMenuWritesTheDecodedValuesInTheChosenFormat()
+		{
+			using var simulator = new Adapter.Simulator();
+			using var driver = Connected(simulator);
+			var vehicle = new __n4a64a107f0cb32536e5bce6c.Vehicle2("simulated", "Simulated car");
+			driver.Run(() =>
+			{
+				AppBootstrap.Engine.__n40c26a20c21be8f89ff9f57a(vehicle, false);
+				AppBootstrap.Synchronizer.SetLogFormat(new Protocol.LogFormat(Protocol.LogFormat.TimeFormat.TimeOfDay, Protocol.LogFormat.NumberOfDecimals.One));
+			});
+			driver.Tap("Logs");
+			driver.Menu("Enable logging");
+			driver.Wait(TimeSpan.FromSeconds(3));
+			driver.Menu("Disable logging");
+			driver.Wait(TimeSpan.FromMilliseconds(500));
+
+			string file = Directory.GetFiles(AppBootstrap.Engine.GetVehicleKey(vehicle), "*", SearchOption.AllDirectories).Single();
+			Assert.NotNull(__nab897fbdedfa502b2d839b6a.LogFileName.Parse(Path.GetFileName(file)));
+			string[] lines = File.ReadAllLines(file);
+			Assert.All(lines, line => Assert.Matches(@"^\d\d:\d\d:\d\d\.\d{3},\w+,-?\d+\.\d$", line));
+			string rpm = ParameterTable.Find(PID.Standard, 0x0C, 0).Name;
+			double[] rpms = lines.Select(line => line.Split(',')).Where(f => f[1] == rpm).Select(f => double.Parse(f[2], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+			Assert.InRange(rpms.Length, 2, 4);
+			Assert.All(rpms, value => Assert.InRange(value, 500, 7000));
+		}
+	}
+}
