@@ -300,6 +300,9 @@ public class Strings
     /// <summary>Looks up the text stored under GpsNotAvailableWarning.</summary>
     public static string GpsNotAvailableWarning => ResourceManager.GetString("GpsNotAvailableWarning", Culture);
 
+    /// <summary>Looks up the text stored under GraphText.</summary>
+    public static string GraphText => ResourceManager.GetString("GraphText", Culture);
+
     /// <summary>Looks up the text stored under GraphItemFormatString.</summary>
     public static string GraphItemFormatString => ResourceManager.GetString("GraphItemFormatString", Culture);
 
@@ -599,6 +602,9 @@ public class Strings
 
     /// <summary>Looks up the text stored under StopBuggingMeText.</summary>
     public static string StopBuggingMeText => ResourceManager.GetString("StopBuggingMeText", Culture);
+
+    /// <summary>Looks up the text stored under StatisticsText.</summary>
+    public static string StatisticsText => ResourceManager.GetString("StatisticsText", Culture);
 
     /// <summary>Looks up the text stored under SummaryText.</summary>
     public static string SummaryText => ResourceManager.GetString("SummaryText", Culture);

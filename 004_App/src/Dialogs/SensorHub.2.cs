@@ -10,12 +10,17 @@
 using System;
 using Android.Content;
 using Android.Hardware;
+using Sensors;
 
 namespace Dialogs
 {
 	internal partial class SensorHub
 		: Java.Lang.Object, ISensorEventListener
 	{
+		// The sensors registered with the platform, and the readers that want them.
+		private readonly System.Collections.Generic.HashSet<SensorType2> activeSensors;
+		private readonly System.Collections.Generic.List<SensorRequirements> sensorReaders;
+
 		/// <summary>
 		/// Holds a fixed array of required sensors; the array given to the constructor is kept and
 		/// returned as is.

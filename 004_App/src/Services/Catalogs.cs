@@ -108,6 +108,10 @@ namespace Sensors
         internal static void Load(string directory)
         {
         }
+
+        internal static SensorItemSet For(Core.UnitSystem units) => SensorItemCatalog.GetItems(units);
+
+        internal static SensorItemSet Create(Core.UnitSystem units) => SensorItemCatalog.GetItems(units);
     }
 }
 

@@ -31,6 +31,17 @@ namespace __nafd335e41d3bbca938bfd9e1
         /// <summary>The connection scans any vehicle's networks (the scan below).</summary>
         internal bool IsScanSupported() => true;
 
+        /// <summary>The control modules an enhanced add-on found; none without one.</summary>
+        internal List<Modules.VehicleModule> GetEcus() => new List<Modules.VehicleModule>();
+
+        internal IList<Modules.VehicleModule> GetModules(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context) => GetEcus();
+
+        internal IList<Modules.ModuleGroup> GetModuleGroups() => new List<Modules.ModuleGroup>();
+
+        internal IList<Modules.ModulePid> GetModulePids(Modules.VehicleModule module) => new List<Modules.ModulePid>();
+
+        internal string GetName() => string.Empty;
+
         internal ChoiceGroupProvider __nb7a507b0ea69def06ccfcf0c() => features;
 
         /// <summary>Whether the vehicle's networks must be scanned before connecting.</summary>

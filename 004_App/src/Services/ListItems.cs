@@ -9,7 +9,7 @@ namespace Logging
     /// An item of the workspace (a sensor, a group, a map), kept as one XML element. Each kind
     /// registers a factory that reads its element back.
     /// </summary>
-    internal abstract class ListItem
+    internal abstract class ListItem : App.Location.FilterableItem
     {
         private static readonly Dictionary<string, ItemFactory> factories = new Dictionary<string, ItemFactory>();
 
@@ -38,6 +38,25 @@ namespace Logging
         protected abstract string ElementName { get; }
 
         protected abstract void WriteContent(XmlWriter writer, CultureInfo culture);
+
+        /// <summary>The item as shown: its element's text.</summary>
+        internal virtual string GetName()
+        {
+            var text = new System.Text.StringBuilder();
+            using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { ConformanceLevel = ConformanceLevel.Fragment }))
+                WriteContent(writer, CultureInfo.InvariantCulture);
+            return text.ToString();
+        }
+
+        public string GetDisplayName() => GetName();
+
+        /// <summary>Two items are the same when they are of one kind and written alike.</summary>
+        internal bool IsSameItem(ListItem other) => other != null && other.ElementName == ElementName && other.GetName() == GetName();
+
+        /// <summary>Forgets what was read for the item; an item that keeps nothing has nothing to forget.</summary>
+        internal virtual void ClearData()
+        {
+        }
     }
 
     /// <summary>Creates the items of one kind from their XML elements.</summary>
@@ -60,9 +79,25 @@ namespace Logging
         internal SensorItem(string key)
         {
             Key = key;
+            Details = ConnectionTypes.ItemDetails.Find(key);
+        }
+
+        /// <summary>A parameter of the vehicle, by its parameter table entry's key.</summary>
+        internal SensorItem(ConnectionTypes.ItemDetails details)
+        {
+            Key = details.GetDisplayName();
+            Details = details;
         }
 
         internal string Key { get; }
+
+        internal ConnectionTypes.ItemDetails Details { get; }
+
+        internal ConnectionTypes.ItemDetails Definition() => Details;
+
+        internal ConnectionTypes.ItemDetails GetId() => Details;
+
+        internal ConnectionTypes.ItemDetails GetPid() => Details;
 
         protected override string ElementName => nameof(SensorItem);
 

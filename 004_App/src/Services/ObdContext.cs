@@ -110,6 +110,17 @@ namespace ConnectionTypes
 
         internal SessionSettings GetSettings() => settings;
 
+        internal SessionSettings Settings() => settings;
+
+        internal DeviceConnection Connection() => connection;
+
+        private PidRegistry registry;
+
+        internal PidRegistry GetPidRegistry() => registry ??= new PidRegistry(connection, GetReader());
+
+        /// <summary>An ELM327 adapter offers no user-defined parameters.</summary>
+        internal bool HasFeature(Feature feature) => false;
+
         internal Account GetAccount() => account;
 
         internal Dialogs.CloudStorage GetCloud() => Dialogs.CloudStorage.Current;
@@ -227,6 +238,8 @@ namespace ConnectionTypes
         }
 
         internal Core.UnitSystem GetUnitSystem() => units.GetUnitSystem();
+
+        internal Core.UnitSystem UnitSystem() => units.GetUnitSystem();
 
         internal bool GeneralOption { get; private set; }
         internal bool ConnectionOption { get; private set; }

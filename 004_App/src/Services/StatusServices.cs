@@ -119,7 +119,11 @@ namespace ConnectionTypes
 
         internal int GetId() => Definition.SensorNumber;
 
-        internal string GetDisplayName() => Definition.Name;
+        internal virtual string GetDisplayName() => Definition.Name;
+
+        /// <summary>The standard parameter whose key is given, or null.</summary>
+        internal static ItemDetails Find(string key) =>
+            catalog.Get(ModelComponent.ModelPresets.Items.FirstOrDefault(definition => definition.Name == key));
 
         internal static ItemCatalog GetCatalog() => catalog;
 
@@ -127,6 +131,19 @@ namespace ConnectionTypes
         internal static StandardItems GetStandardItems() => new StandardItems();
 
         internal static StandardItems Defaults() => GetStandardItems();
+
+        /// <summary>The unit system the phone's sensor values are given in.</summary>
+        internal static Core.UnitSystem GetDefault() => Dialogs.AppBootstrap.Platform2.GetUnitSettings().GetUnitSystem();
+
+        internal static Core.UnitSystem SensorGroup() => GetDefault();
+
+        internal static Core.UnitSystem GetCurrentUnits() => GetDefault();
+
+        internal static CalculatedPidStore GetCalculatedPidStore() => new CalculatedPidStore();
+
+        internal static ItemCatalog GetStandardPids() => catalog;
+
+        internal virtual PidCategory GetCategory() => PidCategory.Standard;
     }
 
     internal class StandardItems
@@ -170,6 +187,11 @@ namespace ConnectionTypes
         internal ItemDetails RangeB => Get(ParameterTable.Find(PID.Standard, 0x40, 0));
         internal ItemDetails RangeC => Get(ParameterTable.Find(PID.Standard, 0x60, 0));
         internal ItemDetails RangeD => Get(ParameterTable.Find(PID.Standard, 0x80, 0));
+
+        internal ItemDetails ExcludedPidA => RangeA;
+        internal ItemDetails ExcludedPidB => RangeB;
+        internal ItemDetails ExcludedPidC => RangeC;
+        internal ItemDetails ExcludedPidD => RangeD;
     }
 
     internal static class ItemFilter

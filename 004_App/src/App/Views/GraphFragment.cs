@@ -8,7 +8,10 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using App.Location;
+using ColorUtilities;
 using Dialogs;
+using Logging;
+using Sensors;
 using WelmeBex.Mobile.Applications;
 using WelmeBex.Mobile.Applications.Adapters;
 using OxyPlot;
@@ -29,7 +32,7 @@ namespace App.Views
       {
       }
 
-      public PlotGraphCollection(GraphConfiguration graphConfiguration, ConnectionTypes.ConfigData unitSystem) : base(graphConfiguration, unitSystem)
+      public PlotGraphCollection(GraphConfiguration graphConfiguration, Core.UnitSystem unitSystem) : base(graphConfiguration, unitSystem)
       {
       }
 
@@ -716,8 +719,8 @@ namespace App.Views
           yAxis.PositionTier = (Int32) tier;
           if (yAxis.PositionTier > 0)
           {
-            yAxis.MajorGridlineStyle = LineStyle.Hidden;
-            yAxis.MinorGridlineStyle = LineStyle.Hidden;
+            yAxis.MajorGridlineStyle = LineStyle.None;
+            yAxis.MinorGridlineStyle = LineStyle.None;
             yAxis.TickStyle = TickStyle.Outside;
             return;
           }
@@ -741,8 +744,8 @@ namespace App.Views
               TextColor = OxyColors.Transparent,
               TickStyle = TickStyle.None,
               MinorTickSize = 0d,
-              MinorGridlineStyle = LineStyle.Hidden,
-              MajorGridlineStyle = LineStyle.Hidden,
+              MinorGridlineStyle = LineStyle.None,
+              MajorGridlineStyle = LineStyle.None,
               StartPosition = yAxis.StartPosition - 0.015,
               EndPosition = yAxis.StartPosition,
               ExtraGridlineColor = ToOxyColor(ThemeColors.Palette.Gray),
@@ -1275,7 +1278,7 @@ namespace App.Views
       {
         // Redraws only when the collection reports that it took values, which avoids a UI post for
         // every ignored sample.
-        if (_graphCollection.IsRunning() && _graphCollection.AddValues(ConnectionTypes.Clock.Now(), e.Values()))
+        if (_graphCollection.IsRunning() && _graphCollection.AddValues(Core.Clock.Now(), e.Values()))
         {
           BackgroundRunner.RunOnUiThread(HostActivity, () =>
           {

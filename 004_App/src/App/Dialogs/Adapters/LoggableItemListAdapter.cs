@@ -4,6 +4,8 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using App.Location;
+using c;
+using Logging;
 using Dialogs;
 using WelmeBex.Mobile.Applications.Adapters;
 using WelmeBex.Mobile.Applications.Components;
@@ -17,7 +19,7 @@ namespace App.Dialogs.Adapters
         private Protocol.SelectionConfiguration configurationManager;
 
         public LoggableItemListAdapter(Context context, int resourceId, IList<ItemSection> items,
-            Protocol.SelectionConfiguration configurationManager, ISectionSelectionManager selectionManager, bool useSingleSelector)
+            Protocol.SelectionConfiguration configurationManager, ISelectionManager selectionManager, bool useSingleSelector)
             : base(context, resourceId, items, selectionManager, useSingleSelector)
         {
             this.configurationManager = configurationManager;
