@@ -18,6 +18,8 @@ namespace ConnectionTypes
         {
             return connected;
         }
+
+        public bool Connected => connected;
     }
 
     /// <summary>
@@ -81,5 +83,42 @@ namespace ConnectionTypes
         {
             return vin;
         }
+    }
+}
+
+namespace ConnectionTypes
+{
+    /// <summary>Raised when location updates start or stop.</summary>
+    public class LocationConnectionEventArgs : EventArgs
+    {
+        public LocationConnectionEventArgs(bool connected)
+        {
+            Connected = connected;
+        }
+
+        public bool Connected { get; }
+    }
+
+    /// <summary>The phone's location as a connection: up while location updates run.</summary>
+    internal class GpsConnection
+    {
+        internal event EventHandler ConnectionChanged;
+
+        internal event EventHandler<LocationConnectionEventArgs> LocationConnectionChanged;
+
+        internal void Raise(bool connected)
+        {
+            ConnectionChanged?.Invoke(this, EventArgs.Empty);
+            LocationConnectionChanged?.Invoke(this, new LocationConnectionEventArgs(connected));
+        }
+    }
+}
+
+namespace Dialogs
+{
+    /// <summary>Told of each location read.</summary>
+    internal interface IOnLocationChangedListener
+    {
+        void OnLocationChanged(Location2.LocationReading location);
     }
 }

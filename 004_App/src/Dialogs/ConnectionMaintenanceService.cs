@@ -6,6 +6,7 @@ using Android.Gms.Location;
 using Android.Gms.Common.Apis;
 using Android.Runtime;
 using System.Linq;
+using Location2;
 
 namespace Dialogs
 {

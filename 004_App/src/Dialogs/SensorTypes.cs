@@ -54,6 +54,9 @@ namespace Sensors
         internal SensorLoggable(SensorDefinition definition) : base(definition)
         {
         }
+
+        /// <summary>The phone's sensors are not read from the vehicle.</summary>
+        internal override ConnectionTypes.ItemDetails[] GetRequiredPids() => null;
     }
 
     /// <summary>The values of the phone's sensors.</summary>

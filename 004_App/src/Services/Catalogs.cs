@@ -25,11 +25,93 @@ namespace Trips
         }
     }
 
-    /// <summary>Statistics of the values read, for export.</summary>
+    /// <summary>Statistics of the values read, for export: each parameter's extremes and latest value.</summary>
     internal class DataExporter
     {
+        private readonly Dictionary<ConnectionTypes.ItemDetails, __n4d7b3ef7300acf70c892d832.ReadingRange> ranges = new Dictionary<ConnectionTypes.ItemDetails, __n4d7b3ef7300acf70c892d832.ReadingRange>();
+
         internal DataExporter(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, Sensors.SessionManager session)
         {
+            session.AddValueReceivedHandler(OnValueReceived);
+        }
+
+        private void OnValueReceived(object sender, Logging.ValueReceivedEventArgs e)
+        {
+            lock (ranges)
+            {
+                if (!ranges.TryGetValue(e.GetValue().GetId(), out var range))
+                    ranges[e.GetValue().GetId()] = range = new __n4d7b3ef7300acf70c892d832.ReadingRange();
+                range.Add(e.GetValue().GetValue());
+            }
+        }
+
+        /// <summary>What was read of the parameter so far, or null when nothing was.</summary>
+        internal __n4d7b3ef7300acf70c892d832.ReadingRange GetStatistics(ConnectionTypes.ItemDetails item)
+        {
+            lock (ranges)
+                return ranges.TryGetValue(item, out var range) ? range.Copy() : null;
+        }
+
+        internal void ClearStatistics()
+        {
+            lock (ranges)
+                ranges.Clear();
+        }
+    }
+}
+
+namespace __n4d7b3ef7300acf70c892d832
+{
+    /// <summary>The values read of a parameter: their extremes and the latest.</summary>
+    internal class ReadingRange
+    {
+        private Statistics statistics = new Statistics();
+        private Latest latest = new Latest();
+
+        internal Statistics GetStatistics() => statistics;
+
+        internal Latest GetLatest() => latest;
+
+        internal void Add(double value)
+        {
+            statistics = new Statistics(Math.Min(statistics.HasMinimum() ? statistics.GetMinimum() : value, value), Math.Max(statistics.HasMaximum() ? statistics.GetMaximum() : value, value));
+            latest = new Latest(value);
+        }
+
+        internal ReadingRange Copy() => new ReadingRange { statistics = statistics, latest = latest };
+
+        internal class Statistics
+        {
+            private readonly double? minimum;
+            private readonly double? maximum;
+
+            internal Statistics(double? minimum = null, double? maximum = null)
+            {
+                this.minimum = minimum;
+                this.maximum = maximum;
+            }
+
+            internal bool HasMinimum() => minimum.HasValue;
+
+            internal double GetMinimum() => minimum.Value;
+
+            internal bool HasMaximum() => maximum.HasValue;
+
+            internal double GetMaximum() => maximum.Value;
+        }
+
+        internal class Latest
+        {
+            private readonly double? value;
+
+            internal Latest(double? value = null)
+            {
+                this.value = value;
+            }
+
+            internal bool HasValue() => value.HasValue;
+
+            internal double GetValue() => value.Value;
         }
     }
 }
@@ -83,9 +165,92 @@ namespace Location2
         }
     }
 
-    /// <summary>Whether and how the phone's location is followed.</summary>
-    internal class LocationSettings
+    /// <summary>
+    /// Whether and how the phone's location is followed: starts the location service and binds
+    /// to it, and passes on the locations it reads.
+    /// </summary>
+    internal class LocationSettings : Java.Lang.Object, Android.Content.IServiceConnection
     {
+        /// <summary>The milliseconds and metres between location updates.</summary>
+        internal const int UpdateInterval = 1000;
+        internal const float MinUpdateDistance = 0f;
+
+        private Dialogs.LocationService service;
+
+        internal event EventHandler<LocationEventArgs> LocationChanged;
+
+        /// <summary>Whether location updates are active.</summary>
+        internal bool cZB => service != null && service.IsActive;
+
+        /// <summary>The last location read, or null.</summary>
+        internal LocationReading cZa { get; private set; }
+
+        /// <summary>Logs take the location while logging is on and the location may be read.</summary>
+        internal bool ShouldUpdateLocation => Dialogs.AppBootstrap.Config.Logging.IsEnabled && Dialogs.PermissionChecker.HasLocationPermission;
+
+        /// <summary>Starts the location service; once bound, it reads locations.</summary>
+        internal void Start()
+        {
+            var intent = new Android.Content.Intent(Android.App.Application.Context, typeof(Dialogs.LocationService));
+            Android.App.Application.Context.StartService(intent);
+            Android.App.Application.Context.BindService(intent, this, Android.Content.Bind.AutoCreate);
+        }
+
+        internal void StartLocationUpdates()
+        {
+            if (service == null)
+                Start();
+            else if (!service.IsActive)
+                service.StartLocationUpdates();
+        }
+
+        internal void StopLocationUpdates()
+        {
+            service?.StopLocationUpdates();
+            Dialogs.AppBootstrap.Platform2.GetGpsConnection().Raise(false);
+        }
+
+        public void OnServiceConnected(Android.Content.ComponentName name, Android.OS.IBinder binder)
+        {
+            service = ((Dialogs.ServiceBinder)binder).Service;
+            service.LocationChanged += OnLocationChanged;
+            service.StartLocationUpdates();
+            Dialogs.AppBootstrap.Platform2.GetGpsConnection().Raise(true);
+        }
+
+        public void OnServiceDisconnected(Android.Content.ComponentName name)
+        {
+            if (service != null)
+                service.LocationChanged -= OnLocationChanged;
+            service = null;
+        }
+
+        private void OnLocationChanged(object sender, LocationEventArgs e)
+        {
+            cZa = e.Location;
+            LocationChanged?.Invoke(this, e);
+        }
+    }
+
+    /// <summary>A location the phone read.</summary>
+    internal class LocationReading
+    {
+        internal double Longitude { get; set; }
+        internal double Latitude { get; set; }
+        internal double Altitude { get; set; }
+        internal float Bearing { get; set; }
+        internal float Speed { get; set; }
+        internal float Accuracy { get; set; }
+    }
+
+    internal class LocationEventArgs : EventArgs
+    {
+        internal LocationEventArgs(LocationReading location)
+        {
+            Location = location;
+        }
+
+        internal LocationReading Location { get; }
     }
 }
 

@@ -16,6 +16,12 @@ namespace __nafd335e41d3bbca938bfd9e1
         private readonly bool elevated;
         private readonly bool alwaysConnect;
 
+        /// <summary>The values of the network's parameters as rows show them.</summary>
+        internal static class ValueFormatter
+        {
+            internal static string Format(ConnectionTypes.GroupItem item, bool withUnits) => Dialogs.ValueFormatter.FormatValue(item, withUnits);
+        }
+
         internal __n452ba1ddef80246c48be7690(string name, ConnectionTypes.__nbe09b0ecdafb69ffca8464eb protocol, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules, bool elevated, bool alwaysConnect)
         {
             this.name = name;

@@ -53,9 +53,42 @@ namespace Logging
         /// <summary>Two items are the same when they are of one kind and written alike.</summary>
         internal bool IsSameItem(ListItem other) => other != null && other.ElementName == ElementName && other.GetName() == GetName();
 
+        /// <summary>The vehicle's parameters the item needs read; null for none.</summary>
+        internal virtual ConnectionTypes.ItemDetails[] GetRequiredPids() => null;
+
         /// <summary>Forgets what was read for the item; an item that keeps nothing has nothing to forget.</summary>
         internal virtual void ClearData()
         {
+        }
+    }
+
+    internal static class XmlHelper
+    {
+        /// <summary>The first of the nodes with the name, or null.</summary>
+        internal static XmlNode FindNode(string name, XmlNodeList nodes) => System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<XmlNode>(nodes), node => node.Name == name);
+    }
+
+    /// <summary>Lets something happen at most once an interval.</summary>
+    internal class RateLimiter
+    {
+        private readonly TimeSpan interval;
+        private DateTime last = DateTime.MinValue;
+
+        internal RateLimiter(int milliseconds)
+        {
+            interval = TimeSpan.FromMilliseconds(milliseconds);
+        }
+
+        /// <summary>True, and the interval begins again, once the interval has passed.</summary>
+        internal bool IsElapsed()
+        {
+            lock (this)
+            {
+                if (DateTime.Now - last < interval)
+                    return false;
+                last = DateTime.Now;
+                return true;
+            }
         }
     }
 
@@ -98,6 +131,11 @@ namespace Logging
         internal ConnectionTypes.ItemDetails GetId() => Details;
 
         internal ConnectionTypes.ItemDetails GetPid() => Details;
+
+        internal override ConnectionTypes.ItemDetails[] GetRequiredPids() => Details == null ? null : new[] { Details };
+
+        /// <summary>Whether the item stands for the same parameter as the other.</summary>
+        internal bool References(SensorItem other) => other != this && other.Details == Details;
 
         protected override string ElementName => nameof(SensorItem);
 

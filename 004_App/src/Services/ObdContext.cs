@@ -114,6 +114,16 @@ namespace ConnectionTypes
 
         internal DeviceConnection Connection() => connection;
 
+        internal __n42628d1218bfd5b6c3630f97 GetCurrent() => this;
+
+        private readonly GpsConnection gps = new GpsConnection();
+
+        internal GpsConnection GetGpsConnection() => gps;
+
+        internal DeviceConnection GetDeviceConnection() => connection;
+
+        internal UnitsManager GetUnitsManager() => new UnitsManager(unitSettings);
+
         private PidRegistry registry;
 
         internal PidRegistry GetPidRegistry() => registry ??= new PidRegistry(connection, GetReader());

@@ -144,6 +144,10 @@ namespace ConnectionTypes
         internal static ItemCatalog GetStandardPids() => catalog;
 
         internal virtual PidCategory GetCategory() => PidCategory.Standard;
+
+        internal Core.MeasureUnit GetUnitType() => Definition.Unit;
+
+        internal int GetDecimalPlaces() => 2;
     }
 
     internal class StandardItems
@@ -299,6 +303,34 @@ namespace ConnectionTypes
         Exit
     }
 
+    /// <summary>Shows a unit's values in a unit system: the converter and the unit's symbol.</summary>
+    internal class UnitsProvider
+    {
+        private readonly Core.ChannelSettings converter;
+
+        internal UnitsProvider(Core.MeasureUnit unit, Core.UnitSystem system)
+        {
+            Core.ValueGroup group = unit == Core.MeasureUnit.None ? null : Core.UnitCatalog.ForUnit(unit);
+            converter = group == null ? null : system == Core.UnitSystem.Alternate ? group.AlternateUnitsConverter : group.UIUnitsConverter;
+        }
+
+        internal Func<double, double> GetConverter() => value => converter == null ? value : converter.FnConvert(value);
+
+        internal string GetUnitLabel() => converter?.DisplayUnit ?? string.Empty;
+    }
+
+    internal class UnitsManager
+    {
+        private readonly UnitSettings settings;
+
+        internal UnitsManager(UnitSettings settings)
+        {
+            this.settings = settings;
+        }
+
+        internal UnitsProvider GetUnitsProvider(Core.MeasureUnit unit) => new UnitsProvider(unit, settings.GetUnitSystem());
+    }
+
     /// <summary>A row of a list of choices: its title, description and kind.</summary>
     internal class StatusItem
     {
@@ -325,7 +357,14 @@ namespace Dialogs
 {
     internal static class ValueFormatter
     {
-        /// <summary>A sensor row's value: the session keeps no readings of its items, so none is available.</summary>
-        internal static string FormatValue(ConnectionTypes.GroupItem item, bool withUnits) => WelmeBex.Resources.General.Strings.NotAvailableText;
+        /// <summary>A value read, in the unit system it was read in (with its unit); none for any other row.</summary>
+        internal static string FormatValue(ConnectionTypes.GroupItem item, bool withUnits)
+        {
+            if (!(item is ConnectionTypes.SensorValueItem value) || value.GetId().Definition == null)
+                return WelmeBex.Resources.General.Strings.NotAvailableText;
+            var units = new ConnectionTypes.UnitsProvider(value.GetId().GetUnitType(), value.GetUnits());
+            string text = Math.Round(units.GetConverter()(value.GetValue()), value.GetId().GetDecimalPlaces()).ToString();
+            return withUnits ? text + " " + units.GetUnitLabel() : text;
+        }
     }
 }

@@ -145,7 +145,7 @@ namespace App.Fragments
             {
                 loading = true;
                 var progressDialog = DialogHelper.ShowBusyDialog(Activity, General.Strings.LoadingConfigurationCaption, "",
-                    ProgressPanel.ProgressStyle.Simple, null);
+                    padad.ProgressStyle.Simple, null);
                 BackgroundRunner.QueueWork(
                     delegate
                     {

@@ -13,7 +13,13 @@ namespace LoggableItems
     {
         internal SensorListItem(Sensors.SensorDefinition definition) : base(definition)
         {
+            this.definition = definition;
         }
+
+        private readonly Sensors.SensorDefinition definition;
+
+        /// <summary>The sensor giving the value, and the value's name.</summary>
+        internal new (Sensors.SensorType2 SensorType, string Name) Details => (definition.SensorType(), definition.GetDisplayName());
     }
 
     /// <summary>A fuel figure as the item lists offer it.</summary>
@@ -159,6 +165,14 @@ namespace Trips
 
 namespace Location2
 {
+    /// <summary>A figure of the phone's location (the location service gives it).</summary>
+    internal class GpsItem : ItemDetails
+    {
+        internal GpsItem(Core.ParameterDefinition definition) : base(definition)
+        {
+        }
+    }
+
     /// <summary>The location figures the lists offer; the location service fills it.</summary>
     internal class LocationPidCatalog : IEnumerable<ItemDetails>
     {

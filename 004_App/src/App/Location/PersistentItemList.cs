@@ -4,6 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Globalization;
+using ConnectionTypes;
+using Logging;
+using LoggableItems;
+using Sensors;
 
 namespace App.Location
 {

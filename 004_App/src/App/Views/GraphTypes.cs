@@ -148,8 +148,7 @@ namespace App.Views
 
         /// <summary>The parameters of the enabled items (the phone's sensors are not read from the vehicle).</summary>
         internal ConnectionTypes.ItemDetails[] RequiredPids() => items
-            .Where(item => item.IsEnabled() && item.Item() is SensorItem && !(item.Item() is Sensors.SensorLoggable))
-            .Select(item => ((SensorItem)item.Item()).Details).Where(details => details != null).Distinct().ToArray();
+            .Where(item => item.IsEnabled()).SelectMany(item => item.Item().GetRequiredPids() ?? new ConnectionTypes.ItemDetails[0]).Distinct().ToArray();
 
         public IEnumerator<GraphItem> GetEnumerator() => items.GetEnumerator();
 

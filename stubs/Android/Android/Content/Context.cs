@@ -51,6 +51,7 @@ namespace Android.Content
 		public virtual ComponentName StartService(Intent service) => HostState.StartService(service);
 		public virtual ComponentName StartForegroundService(Intent service) => HostState.StartService(service);
 		public virtual bool StopService(Intent service) => HostState.StopService(service);
+		public virtual bool BindService(Intent service, IServiceConnection conn, Bind flags) => HostState.BindService(service, conn);
 		public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter) { BroadcastReceiver.Register(receiver, filter); return null; }
 		public virtual void UnregisterReceiver(BroadcastReceiver receiver) => BroadcastReceiver.Unregister(receiver);
 		public virtual void SendBroadcast(Intent intent) => BroadcastReceiver.Send(this, intent);
@@ -67,6 +68,16 @@ namespace Android.Content
 		protected ContextWrapper(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 		public Context BaseContext { get; private set; }
 	}
+
+	/// <summary>Told when a bound service is connected (its binder) and disconnected.</summary>
+	public interface IServiceConnection : Android.Runtime.IJavaObject
+	{
+		void OnServiceConnected(ComponentName name, Android.OS.IBinder service);
+		void OnServiceDisconnected(ComponentName name);
+	}
+
+	[Flags]
+	public enum Bind { AutoCreate = 1 }
 
 	public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 32768, MultiProcess = 4 }
 

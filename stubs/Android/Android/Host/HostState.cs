@@ -164,17 +164,26 @@ namespace Android.Host
 
 		public static ComponentName StartService(Intent intent)
 		{
-			Post(() =>
-			{
-				if (!services.TryGetValue(intent.Component, out var service))
-				{
-					service = (Service)Activator.CreateInstance(intent.Component, true);
-					services[intent.Component] = service;
-					service.OnCreate();
-				}
-				service.OnStartCommand(intent, 0, 1);
-			});
+			Post(() => Running(intent).OnStartCommand(intent, 0, 1));
 			return new ComponentName(PackageName, intent.Component.FullName);
+		}
+
+		/// <summary>Hands the connection the running (else a new) service's binder.</summary>
+		public static bool BindService(Intent intent, IServiceConnection connection)
+		{
+			Post(() => connection.OnServiceConnected(new ComponentName(PackageName, intent.Component.FullName), Running(intent).OnBind(intent)));
+			return true;
+		}
+
+		static Service Running(Intent intent)
+		{
+			if (!services.TryGetValue(intent.Component, out var service))
+			{
+				service = (Service)Activator.CreateInstance(intent.Component, true);
+				services[intent.Component] = service;
+				service.OnCreate();
+			}
+			return service;
 		}
 
 		public static bool StopService(Intent intent)

@@ -4,6 +4,7 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using c;
+using __nafd335e41d3bbca938bfd9e1;
 
 namespace App.Dialogs.Adapters
 {

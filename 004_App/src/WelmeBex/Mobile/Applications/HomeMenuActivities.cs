@@ -64,11 +64,12 @@ namespace WelmeBex.Mobile.Applications.Monitors
     public class MonitorsActivity : TabbedActivity
     {
         internal override int TitleResourceId => Resource.String.monitors;
-        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.MonitorsText, WelmeBex.Resources.General.Strings.GraphText };
+        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.MonitorsText, WelmeBex.Resources.General.Strings.GraphText, WelmeBex.Resources.General.Strings.StatisticsText };
         protected override FragmentFactory[] GetTabFragments() => new[]
         {
             new FragmentFactory(() => new global::App.Vehicle.ReadinessFragment(), "readiness", "readiness"),
             new FragmentFactory(() => new global::App.Views.GraphFragment(), "graph", "gcf"),
+            new FragmentFactory(() => new global::App.Fragments.ConfigurationFragment(), "statistics", "pgsf"),
         };
     }
 }

@@ -23,6 +23,11 @@ namespace WelmeBex.Mobile.Applications
             public const int loggable_item_name = 2131230895;
             public const int loggable_item_single = 2131230893;
             public const int loggable_item_check = 2131230892;
+            public const int statistics_item_latest = 2131231061;
+            public const int statistics_item_maximum = 2131231062;
+            public const int statistics_item_minimum = 2131231063;
+            public const int statistics_item_name = 2131231064;
+            public const int statistics_item_value = 2131231065;
             public const int statistics_reset = 2131231057;
             public const int statistics_edit = 2131231058;
             public const int graph_settings = 2131230840;

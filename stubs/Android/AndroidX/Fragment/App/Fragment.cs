@@ -8,7 +8,7 @@ using LState = AndroidX.Lifecycle.Lifecycle.State;
 
 namespace AndroidX.Fragment.App
 {
-	public class Fragment : Java.Lang.Object, ILifecycleOwner
+	public class Fragment : Java.Lang.Object, ILifecycleOwner, AndroidX.Activity.Result.IActivityResultCaller
 	{
 		internal LState State = LState.Initialized;
 		internal LState MaxState = LState.Resumed;
