@@ -71,6 +71,24 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void TheGraphTabPlotsEngineSpeedAsTheSimulatorGivesIt()
+		{
+			using var simulator = new Adapter.Simulator();
+			using var driver = Connected(simulator);
+			driver.Tap("Monitors");
+			driver.Tab(WelmeBex.Resources.General.Strings.GraphText);
+			driver.Wait(TimeSpan.FromSeconds(1));
+			driver.Menu("Start");
+			driver.Wait(TimeSpan.FromSeconds(2));
+
+			string rpm = ParameterTable.Find(PID.Standard, 0x0C, 0).Name;
+			Match shown = Regex.Match(driver.Screen(), Regex.Escape(rpm) + @": ([\d.]+)");
+			Assert.True(shown.Success);
+			Assert.InRange(double.Parse(shown.Groups[1].Value, System.Globalization.CultureInfo.CurrentCulture), 500, 7000);
+			driver.Menu("Stop");
+		}
+
+		[Fact]
 		public void AParameterTheVehicleLacksIsDroppedAndTheOthersGoOn()
 		{
 			using var simulator = new Adapter.Simulator();

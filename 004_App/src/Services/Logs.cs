@@ -10,7 +10,7 @@ namespace Protocol
     /// <summary>
     /// The data logs: where they are kept, and their deletion.
     /// </summary>
-    internal class DurationFormatter
+    internal class DurationFormatter : SelectionConfiguration
     {
         private readonly string dataFolder;
         private readonly ISettingsSource settings;
@@ -28,12 +28,50 @@ namespace Protocol
 
         internal bool IsLoggingActive() => session.IsLogging;
 
-        /// <summary>Starts a log of the standard items in the folder of the vehicle in use.</summary>
+        private PersistentItemList items;
+
+        /// <summary>The logged items, kept in the data folder; the standard items until others are chosen.</summary>
+        private PersistentItemList Items()
+        {
+            if (items == null)
+            {
+                string folder = Path.Combine(dataFolder, "logging");
+                Directory.CreateDirectory(folder);
+                items = new PersistentItemList(folder);
+                if (!items.Load())
+                {
+                    var standard = ConnectionTypes.ItemDetails.GetStandardItems();
+                    items.AddItem(new Logging.SensorItem(standard.Primary));
+                    items.AddItem(new Logging.SensorItem(standard.Secondary));
+                }
+            }
+            return items;
+        }
+
+        public void AddItem(Logging.ListItem item)
+        {
+            Items().AddItem(item);
+            Items().Save();
+        }
+
+        public bool ContainsItem(Logging.ListItem item) => Items().ContainsItem(item);
+
+        public void RemoveItem(Logging.ListItem item)
+        {
+            Items().RemoveItem(item);
+            Items().Save();
+        }
+
+        public void ClearItems()
+        {
+            Items().Clear();
+            Items().Save();
+        }
+
+        /// <summary>Starts a log of the logged items in the folder of the vehicle in use.</summary>
         internal void EnableLogging()
         {
-            var standard = ConnectionTypes.ItemDetails.GetStandardItems();
-            session.StartLogging(new DataLog(settings.DataPath, GetLogFormat(), (LoggingInterval)settings.MaxLevel,
-                new ConnectionTypes.ItemDetails[] { standard.Primary, standard.Secondary }));
+            session.StartLogging(new DataLog(settings.DataPath, GetLogFormat(), (LoggingInterval)settings.MaxLevel, Items().GetPids()));
         }
 
         internal void DisableLogging() => session.StopLogging();
