@@ -172,7 +172,7 @@ namespace Sensors
             lock (gate)
             {
                 requested = requesters.SelectMany(r => r.RequiredPids ?? new ConnectionTypes.ItemDetails[0])
-                    .Where(item => item != null && !lacking.Contains(item)).Distinct().ToArray();
+                    .Where(item => item?.Definition != null && !lacking.Contains(item)).Distinct().ToArray();
                 if (requested.Length > 0 && reader == null && context.GetConnection().Session != null)
                 {
                     reader = new Thread(Read) { IsBackground = true };
