@@ -104,6 +104,31 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void TheStatisticsHoldTheExtremesOfTheValuesReadUntilCleared()
+		{
+			using var simulator = new Adapter.Simulator();
+			using var driver = Connected(simulator);
+			var requester = new Requester(0x0C);
+			ItemDetails rpm = requester.RequiredPids[0];
+			var read = new List<double>();
+			AppBootstrap.Session.AddValueReceivedHandler((sender, e) => { lock (read) read.Add(e.GetValue().GetValue()); });
+			AppBootstrap.Session.AddPidRequester(requester);
+			Thread.Sleep(2000);
+			AppBootstrap.Session.RemovePidRequester(requester);
+			Thread.Sleep(500);
+
+			var range = AppBootstrap.Exporter.GetStatistics(rpm);
+			lock (read)
+			{
+				Assert.Equal(read.Min(), range.GetStatistics().GetMinimum());
+				Assert.Equal(read.Max(), range.GetStatistics().GetMaximum());
+				Assert.Equal(read.Last(), range.GetLatest().GetValue());
+			}
+			AppBootstrap.Exporter.ClearStatistics();
+			Assert.Null(AppBootstrap.Exporter.GetStatistics(rpm));
+		}
+
+		[Fact]
 		public void LoggingFromTheLogsMenuWritesTheDecodedValuesInTheChosenFormat()
 		{
 			using var simulator = new Adapter.Simulator();
