@@ -110,6 +110,27 @@ namespace ConnectionTypes
 
         internal SessionSettings GetSettings() => settings;
 
+        internal SessionSettings Settings() => settings;
+
+        internal DeviceConnection Connection() => connection;
+
+        internal __n42628d1218bfd5b6c3630f97 GetCurrent() => this;
+
+        private readonly GpsConnection gps = new GpsConnection();
+
+        internal GpsConnection GetGpsConnection() => gps;
+
+        internal DeviceConnection GetDeviceConnection() => connection;
+
+        internal UnitsManager GetUnitsManager() => new UnitsManager(unitSettings);
+
+        private PidRegistry registry;
+
+        internal PidRegistry GetPidRegistry() => registry ??= new PidRegistry(connection, GetReader());
+
+        /// <summary>An ELM327 adapter offers no user-defined parameters.</summary>
+        internal bool HasFeature(Feature feature) => false;
+
         internal Account GetAccount() => account;
 
         internal Dialogs.CloudStorage GetCloud() => Dialogs.CloudStorage.Current;
@@ -227,6 +248,8 @@ namespace ConnectionTypes
         }
 
         internal Core.UnitSystem GetUnitSystem() => units.GetUnitSystem();
+
+        internal Core.UnitSystem UnitSystem() => units.GetUnitSystem();
 
         internal bool GeneralOption { get; private set; }
         internal bool ConnectionOption { get; private set; }

@@ -124,7 +124,46 @@ namespace ConnectionTypes
 
         internal int GetId() => Definition.SensorNumber;
 
+        internal virtual string GetDisplayName() => Definition.Name;
+
+        /// <summary>The standard parameter whose key is given, or null.</summary>
+        internal static ItemDetails Find(string key) =>
+            catalog.Get(ModelComponent.ModelPresets.Items.FirstOrDefault(definition => definition.Name == key));
+
         internal static ItemCatalog GetCatalog() => catalog;
+
+        /// <summary>The items a screen shows before any is chosen: engine speed and vehicle speed.</summary>
+        internal static StandardItems GetStandardItems() => new StandardItems();
+
+        internal static StandardItems Defaults() => GetStandardItems();
+
+        /// <summary>The unit system the phone's sensor values are given in.</summary>
+        internal static Core.UnitSystem GetDefault() => Dialogs.AppBootstrap.Platform2.GetUnitSettings().GetUnitSystem();
+
+        internal static Core.UnitSystem SensorGroup() => GetDefault();
+
+        internal static Core.UnitSystem GetCurrentUnits() => GetDefault();
+
+        internal static CalculatedPidStore GetCalculatedPidStore() => new CalculatedPidStore();
+
+        internal static ItemCatalog GetStandardPids() => catalog;
+
+        internal virtual PidCategory GetCategory() => PidCategory.Standard;
+
+        internal Core.MeasureUnit GetUnitType() => Definition.Unit;
+
+        internal int GetDecimalPlaces() => 2;
+    }
+
+    internal class StandardItems
+    {
+        internal ItemDetails Primary => ItemDetails.GetCatalog().Get(ParameterTable.Find(PID.Standard, 0x0C, 0));
+
+        internal ItemDetails Secondary => ItemDetails.GetCatalog().Get(ParameterTable.Find(PID.Standard, 0x0D, 0));
+
+        internal ItemDetails PrimaryPid => Primary;
+
+        internal ItemDetails SecondaryPid => Secondary;
     }
 
     /// <summary>A parameter of the standard (SAE) set.</summary>
@@ -157,6 +196,11 @@ namespace ConnectionTypes
         internal ItemDetails RangeB => Get(ParameterTable.Find(PID.Standard, 0x40, 0));
         internal ItemDetails RangeC => Get(ParameterTable.Find(PID.Standard, 0x60, 0));
         internal ItemDetails RangeD => Get(ParameterTable.Find(PID.Standard, 0x80, 0));
+
+        internal ItemDetails ExcludedPidA => RangeA;
+        internal ItemDetails ExcludedPidB => RangeB;
+        internal ItemDetails ExcludedPidC => RangeC;
+        internal ItemDetails ExcludedPidD => RangeD;
     }
 
     internal static class ItemFilter
@@ -270,6 +314,34 @@ namespace ConnectionTypes
         Exit
     }
 
+    /// <summary>Shows a unit's values in a unit system: the converter and the unit's symbol.</summary>
+    internal class UnitsProvider
+    {
+        private readonly Core.ChannelSettings converter;
+
+        internal UnitsProvider(Core.MeasureUnit unit, Core.UnitSystem system)
+        {
+            Core.ValueGroup group = unit == Core.MeasureUnit.None ? null : Core.UnitCatalog.ForUnit(unit);
+            converter = group == null ? null : system == Core.UnitSystem.Alternate ? group.AlternateUnitsConverter : group.UIUnitsConverter;
+        }
+
+        internal Func<double, double> GetConverter() => value => converter == null ? value : converter.FnConvert(value);
+
+        internal string GetUnitLabel() => converter?.DisplayUnit ?? string.Empty;
+    }
+
+    internal class UnitsManager
+    {
+        private readonly UnitSettings settings;
+
+        internal UnitsManager(UnitSettings settings)
+        {
+            this.settings = settings;
+        }
+
+        internal UnitsProvider GetUnitsProvider(Core.MeasureUnit unit) => new UnitsProvider(unit, settings.GetUnitSystem());
+    }
+
     /// <summary>A row of a list of choices: its title, description and kind.</summary>
     internal class StatusItem
     {
@@ -296,7 +368,14 @@ namespace Dialogs
 {
     internal static class ValueFormatter
     {
-        /// <summary>A sensor row's value: the session keeps no readings of its items, so none is available.</summary>
-        internal static string FormatValue(ConnectionTypes.GroupItem item, bool withUnits) => WelmeBex.Resources.General.Strings.NotAvailableText;
+        /// <summary>A value read, in the unit system it was read in (with its unit); none for any other row.</summary>
+        internal static string FormatValue(ConnectionTypes.GroupItem item, bool withUnits)
+        {
+            if (!(item is ConnectionTypes.SensorValueItem value) || value.GetId().Definition == null)
+                return WelmeBex.Resources.General.Strings.NotAvailableText;
+            var units = new ConnectionTypes.UnitsProvider(value.GetId().GetUnitType(), value.GetUnits());
+            string text = Math.Round(units.GetConverter()(value.GetValue()), value.GetId().GetDecimalPlaces()).ToString();
+            return withUnits ? text + " " + units.GetUnitLabel() : text;
+        }
     }
 }
