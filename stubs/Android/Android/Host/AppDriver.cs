@@ -178,7 +178,8 @@ namespace Android.Host
 				var top = HostState.Top;
 				if (top == null) return;
 				if (top.MenuOpen) { top.MenuOpen = false; return; }
-				var overlay = HostState.Overlays.LastOrDefault();
+				// A dialog of an activity below the top one stays with it.
+				var overlay = HostState.Overlays.LastOrDefault(o => !(o is Dialog dialog) || HostState.OwnerOf(dialog) == top);
 				switch (overlay)
 				{
 					case Dialog d: d.OnBackPressed(); return;

@@ -86,6 +86,7 @@ namespace Android.Host
 			{
 				foreach (var above in Activities.Skip(Activities.IndexOf(existing) + 1).ToArray()) Destroy(above);
 				existing.DeliverNewIntent(intent);
+				if (existing.State < AndroidX.Lifecycle.Lifecycle.State.Started) existing.PerformStart(true);
 				existing.PerformResume();
 				return;
 			}
