@@ -49,7 +49,7 @@ namespace Dialogs
 
             new AlertDialog.Builder(context)
                 .SetTitle(title)
-                .SetSingleChoiceItems(options.Select(t => ConnectionTypes.EnumText.GetDisplayName(t)).ToArray(), selectedIndex, ItemClicked)
+                .SetSingleChoiceItems(options.Select(t => ConnectionTypes.EnumText.ToText(t)).ToArray(), selectedIndex, ItemClicked)
                 .Show()
                 ;
         }

@@ -69,6 +69,10 @@ namespace Dialogs
 
         internal static void StartTask(Action action) => Run(action);
 
+        internal static void RunAsync(Action action) => Run(action);
+
+        internal static void Start(Action action) => Run(action);
+
         internal static void RunLongRunning(Func<Task> work)
         {
             Task.Factory.StartNew(async () =>

@@ -81,6 +81,14 @@ namespace Location2
         internal void Initialize()
         {
         }
+
+        /// <summary>
+        /// Gives every vehicle the same dashboards. The dashboards are kept by the dashboard screens,
+        /// which are not in the build yet: until they are, there are none to link.
+        /// </summary>
+        internal void LinkAllDashboards()
+        {
+        }
     }
 
     /// <summary>Whether and how the phone's location is followed.</summary>

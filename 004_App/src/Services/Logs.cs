@@ -170,6 +170,17 @@ namespace Protocol
         internal LogWriter(string dataFolder)
         {
             this.dataFolder = dataFolder;
+            CommandSettings = new AdapterCommandSettings(Path.Combine(dataFolder, "adapter_commands.json"));
+        }
+
+        /// <summary>The commands the adapter is started and driven with (the advanced settings).</summary>
+        internal AdapterCommandSettings CommandSettings { get; }
+
+        /// <summary>Closes the open adapter, so that the next connection uses the changed settings.</summary>
+        internal void CloseAdapter()
+        {
+            if (Dialogs.AppBootstrap.Database.GetCurrent().IsConnected())
+                Dialogs.AppBootstrap.Preferences.DisconnectAsync().Wait();
         }
 
         /// <summary>The file the conversation with the adapter is logged to.</summary>

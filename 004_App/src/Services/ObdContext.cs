@@ -80,6 +80,12 @@ namespace ConnectionTypes
 
         internal DeviceConnection GetAdapter() => connection;
 
+        internal DeviceConnection GetCurrent() => connection;
+
+        internal AdapterSettings GetAdapterSettings() => adapterSettings;
+
+        private readonly AdapterSettings adapterSettings = new AdapterSettings();
+
         internal DeviceConnection GetConnectionState() => connection;
 
         internal __n42628d1218bfd5b6c3630f97 GetOptions() => this;

@@ -138,7 +138,7 @@ namespace SettingsFragments
                 // Joins the items one per line, so the text box shows a list like "A", "B" as two
                 // lines. With a single item, Aggregate returns it as it is. The Count check above
                 // avoids calling Aggregate on an empty list, which throws.
-                initializationListTextBox.Text = AppBootstrap.Logger.CommandSettings.GetCustomStartupSequence().Aggregate((i, j) => string.Format(StringTable.ReadText11724Len18(), i, Environment.NewLine, j));
+                initializationListTextBox.Text = AppBootstrap.Logger.CommandSettings.GetCustomStartupSequence().Aggregate((i, j) => string.Format(StringTable.ReadText11724Len18(), i, System.Environment.NewLine, j));
             }
 
             builder.SetView(view);
@@ -191,7 +191,7 @@ namespace SettingsFragments
             var unsupportedCommandsTextBox = view.FindViewById<EditText>(Resource.Id.TB_UnsupportedCommands);
             if (AppBootstrap.Logger.CommandSettings.GetUnsupportedCommands().Count > 0)
             {
-                unsupportedCommandsTextBox.Text = AppBootstrap.Logger.CommandSettings.GetUnsupportedCommands().Aggregate((i, j) => string.Format(StringTable.ReadText11724Len18(), i, Environment.NewLine, j));
+                unsupportedCommandsTextBox.Text = AppBootstrap.Logger.CommandSettings.GetUnsupportedCommands().Aggregate((i, j) => string.Format(StringTable.ReadText11724Len18(), i, System.Environment.NewLine, j));
             }
             var rememberUnsupportedCommandsCheckBox = view.FindViewById<CheckBox>(Resource.Id.CB_RememberUnsupportedCommands);
             rememberUnsupportedCommandsCheckBox.Checked = AppBootstrap.Logger.CommandSettings.GetRememberUnsupportedCommands();

@@ -30,6 +30,14 @@ namespace App.Location
 
         internal PreferenceStore Settings => general;
 
+        internal ConnectionPreferences Connection => connection;
+
+        internal ConnectionPreferences ApplicationSettings => connection;
+
+        internal DevicePreferences Device => device;
+
+        internal ConfigFileStore ConfigFiles => logging;
+
         internal ConnectionPreferences Display => connection;
 
         /// <summary>

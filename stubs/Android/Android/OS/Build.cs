@@ -28,6 +28,10 @@ namespace Android.OS
 	{
 		public const string MediaMounted = "mounted";
 		public static string ExternalStorageState => MediaMounted;
+		public const string DirectoryDocuments = "Documents";
+		public const string DirectoryDownloads = "Download";
+		// The shared folders sit in the app's data folder, under storage/.
+		public static Java.IO.File GetExternalStoragePublicDirectory(string type) => Android.Host.HostState.Folder("storage/" + type);
 	}
 
 	public interface IBinder : Android.Runtime.IJavaObject { }

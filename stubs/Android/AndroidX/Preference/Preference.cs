@@ -66,10 +66,12 @@ namespace AndroidX.Preference
 
 		// Reads the stored value when the preference joins a screen; an absent value takes the default and is stored.
 		internal virtual void Attach() { }
+		// As AndroidX: the initial value is set only from a stored value or a default.
+		internal bool HasInitialValue => DefaultValue != null || (Key != null && Persistent && SharedPreferences.Contains(Key));
 
-		protected string GetPersistedString(string defaultReturnValue) => Key == null || !Persistent ? defaultReturnValue : SharedPreferences.GetString(Key, defaultReturnValue);
+		protected virtual string GetPersistedString(string defaultReturnValue) => Key == null || !Persistent ? defaultReturnValue : SharedPreferences.GetString(Key, defaultReturnValue);
 		protected bool GetPersistedBoolean(bool defaultReturnValue) => Key == null || !Persistent ? defaultReturnValue : SharedPreferences.GetBoolean(Key, defaultReturnValue);
-		protected bool PersistString(string value) { if (Key == null || !Persistent) return false; SharedPreferences.Edit().PutString(Key, value).Apply(); return true; }
+		protected virtual bool PersistString(string value) { if (Key == null || !Persistent) return false; SharedPreferences.Edit().PutString(Key, value).Apply(); return true; }
 		protected bool PersistBoolean(bool value) { if (Key == null || !Persistent) return false; SharedPreferences.Edit().PutBoolean(Key, value).Apply(); return true; }
 		protected bool PersistInt(int value) { if (Key == null || !Persistent) return false; SharedPreferences.Edit().PutInt(Key, value).Apply(); return true; }
 		protected int GetPersistedInt(int defaultReturnValue) => Key == null || !Persistent ? defaultReturnValue : SharedPreferences.GetInt(Key, defaultReturnValue);
@@ -156,7 +158,7 @@ namespace AndroidX.Preference
 			get => isChecked;
 			set { isChecked = value; PersistBoolean(value); }
 		}
-		internal override void Attach() => Checked = GetPersistedBoolean(DefaultValue is bool b ? b : DefaultValue is string s && bool.TryParse(s, out var v) && v);
+		internal override void Attach() { if (HasInitialValue) Checked = GetPersistedBoolean(DefaultValue is bool b ? b : DefaultValue is string s && bool.TryParse(s, out var v) && v); }
 		protected override void OnClick()
 		{
 			var value = !Checked;
@@ -203,7 +205,7 @@ namespace AndroidX.Preference
 			get => text;
 			set { text = value; PersistString(value); }
 		}
-		internal override void Attach() => Text = GetPersistedString(DefaultValue?.ToString());
+		internal override void Attach() { if (HasInitialValue) Text = GetPersistedString(DefaultValue?.ToString()); }
 		protected override void OnClick()
 		{
 			var field = new Android.Widget.EditText(Context) { Id = Android.Host.LayoutBuilder.IdOf("@+id/edit"), Text = Text ?? "" };

@@ -27,7 +27,17 @@ namespace AndroidX.Preference
 		public Android.Widget.ListView ListView { get; private set; }
 
 		public abstract void OnCreatePreferences(Bundle savedInstanceState, string rootKey);
-		public virtual bool OnPreferenceTreeClick(Preference preference) => false;
+		// As AndroidX: an entry naming a fragment opens it in place of this screen, on the back stack.
+		public virtual bool OnPreferenceTreeClick(Preference preference)
+		{
+			if (preference.Fragment_ == null) return false;
+			var type = HostState.AppAssembly?.GetTypes().FirstOrDefault(t => t.FullName == preference.Fragment_
+				|| t.GetCustomAttributes(typeof(Android.Runtime.RegisterAttribute), false).Cast<Android.Runtime.RegisterAttribute>().Any(r => r.Name == preference.Fragment_))
+				?? throw new Java.Lang.RuntimeException("Unable to instantiate fragment " + preference.Fragment_ + ": make sure class name exists");
+			var fragment = (AndroidX.Fragment.App.Fragment)Activator.CreateInstance(type, true);
+			ParentFragmentManager.BeginTransaction().Replace(((View)RequireView().Parent).Id, fragment).AddToBackStack(null).Commit();
+			return true;
+		}
 		public virtual void OnDisplayPreferenceDialog(Preference preference) { }
 
 		public override void OnCreate(Bundle savedInstanceState)
@@ -133,6 +143,7 @@ namespace AndroidX.Preference
 			if (Attr(e, "isPreferenceVisible") == "false" || Attr(e, "visible") == "false") p.Visible = false;
 			if (Attr(e, "persistent") == "false") p.Persistent = false;
 			if (Attr(e, "dependency") is string dep) p.Dependency = dep;
+			if (Attr(e, "fragment") is string fragment) p.Fragment_ = fragment;
 			if (Attr(e, "defaultValue") is string def) p.DefaultValue = ResourceTable.Text(def);
 			if (p is DialogPreference d) d.DialogTitle = ResourceTable.Text(Attr(e, "dialogTitle")) ?? d.DialogTitle;
 			if (p is TwoStatePreference t) { t.SummaryOn = ResourceTable.Text(Attr(e, "summaryOn")); t.SummaryOff = ResourceTable.Text(Attr(e, "summaryOff")); }

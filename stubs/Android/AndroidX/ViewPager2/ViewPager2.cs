@@ -76,6 +76,8 @@ namespace AndroidX.ViewPager2.Adapter
 	{
 		readonly FragmentManager manager;
 		readonly Dictionary<int, Fragment> pages = new Dictionary<int, Fragment>();
+		// As on Android, each page's fragment sits in a holder view of its own id inside the pager.
+		readonly Dictionary<int, Android.Widget.FrameLayout> holders = new Dictionary<int, Android.Widget.FrameLayout>();
 		Widget.ViewPager2 pager;
 
 		protected FragmentStateAdapter(FragmentActivity fragmentActivity) { manager = fragmentActivity.SupportFragmentManager; }
@@ -91,6 +93,8 @@ namespace AndroidX.ViewPager2.Adapter
 		{
 			foreach (var f in pages.Values) manager.Remove(f);
 			pages.Clear();
+			foreach (var h in holders.Values) pager?.RemoveView(h);
+			holders.Clear();
 			if (pager != null) Android.Host.HostState.Post(() => pager.SetCurrentItem(pager.CurrentItem, false));
 		}
 		public void NotifyItemChanged(int position) => NotifyDataSetChanged();
@@ -102,7 +106,7 @@ namespace AndroidX.ViewPager2.Adapter
 		}
 
 		internal bool Has(int position) => pages.ContainsKey(position);
-		internal View PageView(int position) => pages.TryGetValue(position, out var f) ? f.View : null;
+		internal View PageView(int position) => holders.TryGetValue(position, out var h) ? h : null;
 
 		// Creates the page's fragment on first show; the shown page is resumed, the others wait started.
 		internal void ShowPage(int position)
@@ -112,14 +116,16 @@ namespace AndroidX.ViewPager2.Adapter
 				fragment = CreateFragment(position);
 				if (fragment == null) return;
 				pages[position] = fragment;
-				manager.Add(fragment, pager.Id, "f" + GetItemId(position));
+				var holder = holders[position] = new Android.Widget.FrameLayout(pager.Context) { Id = View.GenerateViewId() };
+				pager.AddView(holder);
+				manager.Add(fragment, holder.Id, "f" + GetItemId(position));
 			}
 			foreach (var kv in pages)
 			{
 				var cap = kv.Key == position ? LState.Resumed : LState.Started;
 				var target = manager.Target < cap ? manager.Target : cap;
 				kv.Value.MaxState = cap;
-				if (kv.Value.State != target && kv.Value.State > LState.Initialized) kv.Value.MoveTo(target, pager);
+				if (kv.Value.State != target && kv.Value.State > LState.Initialized) kv.Value.MoveTo(target, holders[kv.Key]);
 			}
 			pager.Invalidate();
 		}

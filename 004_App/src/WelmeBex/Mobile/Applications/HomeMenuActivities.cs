@@ -17,6 +17,21 @@ namespace WelmeBex.Mobile.Applications.Settings
             new FragmentFactory(() => new SettingsFragments.SettingsPreferencesFragment(), "settings", "settings"),
             new FragmentFactory(() => new SettingsFragments.SettingsAboutFragment(), "about", "about"),
         };
+
+        /// <summary>Set when a log format entry is tapped; the logging settings save the format when they close.</summary>
+        internal static bool LogFormatChanged;
+
+        /// <summary>Picks the files of a settings export or import (registered while the activity is created).</summary>
+        internal ActivityResultBridge TransferSource { get; private set; }
+
+        protected override void OnCreate(Android.OS.Bundle bundle)
+        {
+            TransferSource = new ActivityResultBridge(this);
+            base.OnCreate(bundle);
+        }
+
+        /// <summary>Builds the settings screens again, so that they show imported values.</summary>
+        internal void ReloadSettings() => viewPager2.Adapter.NotifyDataSetChanged();
     }
 }
 

@@ -36,6 +36,8 @@ namespace AndroidX.Fragment.App
 		internal void Add(Fragment f, int containerId, string tag)
 		{
 			f.Manager = this;
+			// A fragment added again (a replaced one the back stack brings back) is created anew.
+			if (f.State == LState.Destroyed) f.State = LState.Initialized;
 			f.ContainerId = containerId;
 			f.Tag = tag ?? f.Tag;
 			fragments.Add(f);

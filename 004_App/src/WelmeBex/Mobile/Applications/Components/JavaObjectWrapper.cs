@@ -11,7 +11,7 @@ namespace WelmeBex.Mobile.Applications.Components
     /// Wraps a managed value in a Java object so it can be passed where Android expects a
     /// Java.Lang.Object.
     /// </summary>
-    public class JavaObjectWrapper<T> : Object
+    public class JavaObjectWrapper<T> : Java.Lang.Object
     {
         internal readonly T Value;
         public JavaObjectWrapper(T Object)

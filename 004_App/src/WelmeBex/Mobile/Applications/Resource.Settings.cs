@@ -1,0 +1,25 @@
+namespace WelmeBex.Mobile.Applications
+{
+    public partial class Resource
+    {
+        public partial class Xml
+        {
+            /// <summary>The advanced settings screen (advanced_preferences).</summary>
+            public const int settingsadvanced = advanced_preferences;
+        }
+
+        public partial class Layout
+        {
+            public const int settingsadvancedcustomsequence = 2131427700;
+            public const int settingsadvancedunsupportedcommands = 2131427701;
+        }
+
+        public partial class Id
+        {
+            public const int TB_InitializationList = 2131231900;
+            public const int TB_UnsupportedCommands = 2131231901;
+            public const int CB_RememberUnsupportedCommands = 2131231902;
+            public const int CB_EnableUnsupportedCommands = 2131231903;
+        }
+    }
+}
