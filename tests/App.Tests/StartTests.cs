@@ -23,7 +23,7 @@ namespace App.Tests
 		/// A data folder where the user has accepted the licence agreement: the app is started
 		/// once, the acceptance is recorded through the app's own settings, and the app is closed.
 		/// </summary>
-		private static string AcceptedDataFolder(Action settings = null)
+		internal static string AcceptedDataFolder(Action settings = null)
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
 			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
@@ -36,14 +36,14 @@ namespace App.Tests
 		}
 
 		/// <summary>Wi-Fi chosen in the settings, at the address and port given.</summary>
-		private static Action Wifi(int port) => () =>
+		internal static Action Wifi(int port) => () =>
 		{
 			AppBootstrap.Config.GeneralSection.Mode = ConnectionTypes.ConnectionMode.Wifi;
 			AppBootstrap.Config.GeneralSection.Endpoint = new ConnectionTypes.IpEndpoint(System.Net.IPAddress.Loopback, port);
 		};
 
 		/// <summary>Connects from the home screen's menu, agreeing to register the adapter.</summary>
-		private static string Connect(AppDriver driver)
+		internal static string Connect(AppDriver driver)
 		{
 			driver.Tap("Don't allow");
 			driver.Menu("Connect");

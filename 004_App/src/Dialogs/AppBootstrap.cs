@@ -444,7 +444,7 @@ namespace Dialogs
     {
       SessionManager.SetSharedMode(Config.GeneralSection.SharedMode);
       Session.SetSessionMode(Config.GeneralSection.SessionMode);
-      Database.GetUnitSettings().SetUnitSystem(Config.LoggingSection.UnitSystem);
+      Config.Connection.ApplySelection(new SelectionState(Config.Connection.Selection));
       Database.GetSettings().ApplyGeneralOption(Config.GeneralSection.GeneralOption);
       Database.GetSettings().ApplyConnectionOption(Config.ConnectionSection.ConnectionOption);
       Database.GetSettings().ApplyDisplayOption(Config.GeneralSection.DisplayOption);
