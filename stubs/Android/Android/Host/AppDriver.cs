@@ -85,7 +85,8 @@ namespace Android.Host
 		}
 
 		// Runs work on the UI thread and waits for it.
-		T Run<T>(Func<T> work)
+		/// <summary>Runs work on the UI thread and returns its result.</summary>
+		public T Run<T>(Func<T> work)
 		{
 			if (Looper.MainLooper.IsCurrentThread) return work();
 			T result = default;
