@@ -14,6 +14,12 @@ namespace WelmeBex.Mobile.Applications
             public const int settingsadvancedunsupportedcommands = 2131427701;
         }
 
+        public partial class String
+        {
+            public const int about_web_page_title = 2131820769;
+            public const int about_website_title = 2131820545;
+        }
+
         public partial class Id
         {
             public const int TB_InitializationList = 2131231900;

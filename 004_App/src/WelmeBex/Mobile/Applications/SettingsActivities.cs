@@ -1,11 +1,12 @@
+using System;
+using System.Collections.Generic;
 using Android.App;
 using Android.OS;
 using Android.Widget;
 using AndroidX.AppCompat.App;
 using Dialogs;
 
-// Screens the connection's dialogs open. Their own screens are not built yet (see the README):
-// each shows what it is for and goes back.
+// Screens the connection's dialogs and the settings open.
 
 namespace WelmeBex.Mobile.Applications.Settings
 {
@@ -22,22 +23,110 @@ namespace WelmeBex.Mobile.Applications.Settings
         }
     }
 
-    // The screens the settings open: their own files are missing, so each is empty for now.
+    /// <summary>The unit each kind of value is shown in, under the unit system the settings chose.</summary>
     [Activity]
-    public class UnitsConfigurationActivity : AppCompatActivity { }
+    public class UnitsConfigurationActivity : AppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetTitle("Units");
+            bool alternate = AppBootstrap.Database.GetUnitSettings().GetUnitSystem() == Core.UnitSystem.Alternate;
+            var rows = new List<string>();
+            foreach (Core.MeasureUnit unit in Enum.GetValues(typeof(Core.MeasureUnit)))
+            {
+                try
+                {
+                    Core.ValueGroup group = Core.UnitCatalog.ForUnit(unit);
+                    rows.Add(unit + ": " + (alternate ? group.AlternateUnitsConverter : group.UIUnitsConverter).ModalityDescription);
+                }
+                catch (KeyNotFoundException)
+                {
+                    // A kind of value with no unit group has no unit to show.
+                }
+            }
+            SetContentView(new ListView(this) { Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, rows) });
+        }
+    }
 
+    /// <summary>
+    /// The user's cloud storage. Signing in is a service the app does not build here, so the
+    /// storage stays unlinked and the screen says so.
+    /// </summary>
     [Activity]
-    public class DropboxActivity : AppCompatActivity { }
+    public class DropboxActivity : AppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetTitle("Cloud storage");
+            SetContentView(new TextView(this) { Text = CloudStorage.Current.IsLinked ? "Linked to cloud storage." : "Not signed in: cloud storage is not linked." });
+        }
+    }
 
+    /// <summary>The app's information, and the adapter's while one is connected.</summary>
     [Activity]
-    public class InformationActivity : AppCompatActivity { }
+    public class InformationActivity : AppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetTitle(WelmeBex.Resources.General.Strings.GeneralInformationText);
+            var lines = new List<string>
+            {
+                GetString(Resource.String.app_name) + " " + PackageManager.GetPackageInfo(PackageName, 0).VersionName,
+                "Android " + Build.VERSION.Release + ", " + Build.Model,
+            };
+            var connection = AppBootstrap.Database.GetCurrent();
+            if (connection.IsConnected())
+            {
+                var adapter = connection.Adapter;
+                lines.Add("Adapter: " + adapter.GetDescription());
+                lines.Add("Serial number: " + adapter.GetSerialNumber());
+            }
+            else
+                lines.Add("No adapter is connected.");
+            SetContentView(new ListView(this) { Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, lines) });
+        }
+    }
 
+    /// <summary>A web page: its title and address come with the intent.</summary>
     [Activity]
     public class WebviewActivity : AppCompatActivity
     {
         internal const string TitleExtra = "title";
         internal const string UrlExtra = "url";
         internal const string AllowNavigationExtra = "allowNavigation";
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetTitle(Intent.GetIntExtra(TitleExtra, Resource.String.app_name));
+            var page = new Android.Webkit.WebView(this);
+            // Only a page that may be left follows its links itself; the others stay on their own address.
+            if (Intent.GetBooleanExtra(AllowNavigationExtra, false))
+                page.SetWebViewClient(new Android.Webkit.WebViewClient());
+            page.LoadUrl(Intent.GetStringExtra(UrlExtra));
+            SetContentView(page);
+        }
+    }
+
+    /// <summary>The app's help: the tips its screens give.</summary>
+    [Activity]
+    public class HelpActivity : AppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetTitle("Help");
+            var tips = new[]
+            {
+                WelmeBex.Resources.Tips.Strings.DashboardTip1Text, WelmeBex.Resources.Tips.Strings.DashboardTip2Text,
+                WelmeBex.Resources.Tips.Strings.MapTip1Text, WelmeBex.Resources.Tips.Strings.MonitorTestsTip1Text,
+                WelmeBex.Resources.Tips.Strings.TripStatsTip1Text,
+            };
+            SetContentView(new ListView(this) { Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, tips) });
+        }
     }
 }
 
