@@ -92,8 +92,28 @@ namespace Location2
     }
 
     /// <summary>Whether and how the phone's location is followed.</summary>
-    internal class LocationSettings
+    internal class LocationSettings : Java.Lang.Object, Android.Locations.ILocationListener
     {
+        /// <summary>The location is followed while data logging is on: the logs record where they were taken.</summary>
+        internal bool ShouldUpdateLocation => Dialogs.AppBootstrap.Config.Device.IsEnabled;
+
+        /// <summary>The last location the phone reported.</summary>
+        internal Android.Locations.Location LastLocation { get; private set; }
+
+        private static Android.Locations.LocationManager Manager =>
+            (Android.Locations.LocationManager)Android.App.Application.Context.GetSystemService(Android.Content.Context.LocationService);
+
+        internal void StartLocationUpdates() => Manager.RequestLocationUpdates(Android.Locations.LocationManager.GpsProvider, 1000, 0, this);
+
+        internal void StopLocationUpdates() => Manager.RemoveUpdates(this);
+
+        public void OnLocationChanged(Android.Locations.Location location) => LastLocation = location;
+
+        public void OnProviderDisabled(string provider) { }
+
+        public void OnProviderEnabled(string provider) { }
+
+        public void OnStatusChanged(string provider, Android.Locations.Availability status, Android.OS.Bundle extras) { }
     }
 }
 
@@ -169,6 +189,9 @@ namespace __n4a64a107f0cb32536e5bce6c
         private static readonly List<Vehicle2> releases = new List<Vehicle2>();
 
         internal static void Initialize(string value) => directory = value;
+
+        /// <summary>Whether the catalog knows where its definitions are kept.</summary>
+        internal static bool IsInitialized() => directory != null;
 
         private static readonly List<Vehicle2> vehicles = new List<Vehicle2>();
 

@@ -23,6 +23,25 @@ namespace Protocol
 
         internal bool IsLoggingEnabled() => settings.IsEnabled;
 
+        private App.Reporting.DisplayOptions logFormat;
+
+        private string LoggingConfigurationPath => Path.Combine(dataFolder, "logging_format.json");
+
+        /// <summary>How times and numbers are written into the logs (kept in the data folder).</summary>
+        internal App.Reporting.DisplayOptions GetLogFormat() =>
+            logFormat ??= File.Exists(LoggingConfigurationPath) ? ReadLogFormat() : new App.Reporting.DisplayOptions();
+
+        private App.Reporting.DisplayOptions ReadLogFormat()
+        {
+            var saved = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(LoggingConfigurationPath));
+            return new App.Reporting.DisplayOptions(saved["TimeFormat"].ToObject<App.Reporting.DisplayOptions.TimeFormat>(), saved["NumberOfDecimals"].ToObject<App.Reporting.DisplayOptions.NumberOfDecimals>());
+        }
+
+        internal void SetLogFormat(App.Reporting.DisplayOptions value) => logFormat = value;
+
+        internal void SaveLoggingConfiguration() =>
+            File.WriteAllText(LoggingConfigurationPath, Newtonsoft.Json.JsonConvert.SerializeObject(new { TimeFormat = GetLogFormat().GetTimeFormat(), NumberOfDecimals = GetLogFormat().GetNumberOfDecimals() }));
+
         internal bool IsLoggingActive() => loggingActive;
 
         internal void EnableLogging() => loggingActive = true;
@@ -138,7 +157,7 @@ namespace Protocol
     /// <summary>Which values are logged.</summary>
     internal enum ItemCollection
     {
-        Standard,
+        Manual,
         OBDLink
     }
 

@@ -12,6 +12,7 @@ using App;
 using App.Location;
 using Dialogs;
 using OBDLinkAdapters;
+using IxtaVelAdapters;
 
 namespace SettingsFragments;
 
@@ -108,7 +109,7 @@ internal class MainSettingsPreferencesFragment : PreferenceFragmentBase
 			{
 				// The vehicle editor needs the descriptor catalog loaded. Until then the user is
 				// asked to try again later.
-				if (!VehicleData.DescriptorCatalog.IsInitialized())
+				if (!__n4a64a107f0cb32536e5bce6c.DescriptorCatalog.IsInitialized())
 				{
 					DialogHelper.ShowMessage(base.Activity, Strings.VehicleDatabaseInitializingTryAgainSoonText, Strings.VehicleDatabaseInitializingCaption, null);
 				}

@@ -49,7 +49,7 @@ internal class SettingsLoggingPreferencesFragment : PreferenceFragmentBase, ISto
 			for (int i = 0; i < array.Length; i++)
 			{
 				array2[i] = array[i].ToString();
-				array3[i] = ConnectionTypes.Descriptions.GetText(array[i]);
+				array3[i] = ConnectionTypes.EnumText.ToText(array[i]);
 				if (currentMode == array[i])
 				{
 					// If the stored mode matches no enum member, num stays 0 and the first mode is
@@ -77,9 +77,9 @@ internal class SettingsLoggingPreferencesFragment : PreferenceFragmentBase, ISto
 			timeFormatPreference = (ListPreference)(object)FindPreference(StringTable.ReadText35434Len66());
 			// Time format and decimals come from the synchronizer's current log format, not from
 			// shared preferences.
-			PopulateEnumPreference(typeof(Protocol.LogFormat.TimeFormat), timeFormatPreference, 0, (int)AppBootstrap.Synchronizer.GetLogFormat().GetTimeFormat());
+			PopulateEnumPreference(typeof(App.Reporting.DisplayOptions.TimeFormat), timeFormatPreference, 0, (int)AppBootstrap.Synchronizer.GetLogFormat().GetTimeFormat());
 			decimalsPreference = (ListPreference)(object)FindPreference(StringTable.ReadText34116Len78());
-			PopulateEnumPreference(typeof(Protocol.LogFormat.NumberOfDecimals), decimalsPreference, 0, (int)AppBootstrap.Synchronizer.GetLogFormat().GetNumberOfDecimals());
+			PopulateEnumPreference(typeof(App.Reporting.DisplayOptions.NumberOfDecimals), decimalsPreference, 0, (int)AppBootstrap.Synchronizer.GetLogFormat().GetNumberOfDecimals());
 		}
 		catch (Exception ex)
 		{
@@ -128,7 +128,7 @@ internal class SettingsLoggingPreferencesFragment : PreferenceFragmentBase, ISto
 				{
 					// Both values are parsed back from the list entries as ints. This depends on
 					// PopulateEnumPreference storing integer strings.
-					AppBootstrap.Synchronizer.SetLogFormat(new Protocol.LogFormat((Protocol.LogFormat.TimeFormat)int.Parse(timeFormatPreference.Value), (Protocol.LogFormat.NumberOfDecimals)int.Parse(decimalsPreference.Value)));
+					AppBootstrap.Synchronizer.SetLogFormat(new App.Reporting.DisplayOptions((App.Reporting.DisplayOptions.TimeFormat)int.Parse(timeFormatPreference.Value), (App.Reporting.DisplayOptions.NumberOfDecimals)int.Parse(decimalsPreference.Value)));
 					SettingsActivity.LogFormatChanged = false;
 					BackgroundRunner.Run(AppBootstrap.Synchronizer.SaveLoggingConfiguration);
 				}

@@ -145,8 +145,9 @@ namespace App.Location
     /// <summary>Which values are logged.</summary>
     internal Protocol.ItemCollection LoggingMode
     {
-      get { return (Protocol.ItemCollection)this.jU(LoggingModeKey, 0); }
-      set { this.jv(LoggingModeKey, (int)value); }
+      // Kept as the member's name, as the logging settings' list stores it.
+      get { return System.Enum.TryParse(this.jT(LoggingModeKey, null), out Protocol.ItemCollection mode) ? mode : Protocol.ItemCollection.Manual; }
+      set { this.ju(LoggingModeKey, value.ToString()); }
     }
 
     /// <summary>Whether logging starts by itself or by hand.</summary>
@@ -158,8 +159,9 @@ namespace App.Location
 
     internal Protocol.LoggingInterval LoggingInterval
     {
-      get { return (Protocol.LoggingInterval)this.jU(LoggingIntervalKey, (int)Protocol.LoggingInterval.Second); }
-      set { this.jv(LoggingIntervalKey, (int)value); }
+      // Kept as the number in text, as the logging settings' list stores it.
+      get { return int.TryParse(this.jT(LoggingIntervalKey, null), out int interval) ? (Protocol.LoggingInterval)interval : Protocol.LoggingInterval.Second; }
+      set { this.ju(LoggingIntervalKey, ((int)value).ToString()); }
     }
 
     internal Protocol.ItemCollection Items => LoggingMode;

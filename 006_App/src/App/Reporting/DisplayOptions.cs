@@ -22,6 +22,10 @@ namespace App.Reporting
 			this.numberOfDecimals = numberOfDecimals;
 		}
 
+		public TimeFormat GetTimeFormat() => timeFormat;
+
+		public NumberOfDecimals GetNumberOfDecimals() => numberOfDecimals;
+
 		/// <summary>
 		/// Auto comes first so it is the default value (0); the other members' descriptions give
 		/// the digit count.
