@@ -13,6 +13,8 @@ namespace Android.Host
 		public static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
 		static readonly Dictionary<int, (string kind, string name)> byId = new Dictionary<int, (string, string)>();
 		static readonly Dictionary<string, int> byName = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+		// Every name of an id: a resource the app knows under two names is read from the file of either.
+		static readonly Dictionary<int, List<string>> names = new Dictionary<int, List<string>>();
 		static readonly Dictionary<string, string> files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 		static readonly Dictionary<string, XElement> values = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
 		static Assembly app;
@@ -21,7 +23,7 @@ namespace Android.Host
 		public static void Load(Assembly assembly)
 		{
 			app = assembly;
-			byId.Clear(); byName.Clear(); files.Clear(); values.Clear();
+			byId.Clear(); byName.Clear(); names.Clear(); files.Clear(); values.Clear();
 			var designer = assembly.GetCustomAttributes<Android.Runtime.ResourceDesignerAttribute>().Select(a => assembly.GetType(a.FullName)).Where(t => t != null);
 			var others = assembly.GetTypes().Where(t => t.Name == "Resource" && !t.IsNested);
 			foreach (var type in designer.Concat(others).Distinct())
@@ -53,6 +55,8 @@ namespace Android.Host
 		static void Add(string kind, string name, int id)
 		{
 			byId.TryAdd(id, (kind, name));
+			if (!names.TryGetValue(id, out var all)) names[id] = all = new List<string>();
+			all.Add(name);
 			byName.TryAdd(kind + "/" + name, id);
 		}
 
@@ -73,7 +77,8 @@ namespace Android.Host
 		public static XDocument Xml(string kind, int id)
 		{
 			var (k, name) = Name(id);
-			if (!files.TryGetValue(kind + "/" + name, out var resource))
+			string resource = null;
+			if (!names[id].Any(n => files.TryGetValue(kind + "/" + n, out resource)))
 				throw new Android.Content.Res.Resources.NotFoundException($"{kind}/{name}.xml is not among the app's resources");
 			return Read(resource);
 		}
