@@ -6,7 +6,6 @@ using AndroidX.Preference;
 using WelmeBex.Resources.General;
 using WelmeBex.Mobile.Applications.Screens.Settings.OBDLink;
 using WelmeBex.Mobile.Applications.Settings;
-using WelmeBex.Mobile.Applications.Settings.OBDLink;
 using c;
 using App;
 using App.Location;
@@ -133,7 +132,7 @@ internal class MainSettingsPreferencesFragment : PreferenceFragmentBase
 			}
 			else if (preference.Key == StringTable.ReadText21684Len54())
 			{
-				StartActivity(new Android.Content.Intent((Android.Content.Context)(object)Activity, typeof(OBDLinkFirmwareUpdatesActivity)));
+				StartActivity(new Android.Content.Intent((Android.Content.Context)(object)Activity, typeof(WelmeBex.Mobile.Applications.Settings.IxtaVel.IxtaVelFirmwareUpdatesActivity)));
 			}
 			else if (preference.Key == StringTable.ReadText20718Len62())
 			{
