@@ -137,7 +137,7 @@ namespace App.Tests
 			driver.Run(() =>
 			{
 				AppBootstrap.Engine.__n40c26a20c21be8f89ff9f57a(vehicle, false);
-				AppBootstrap.Synchronizer.SetLogFormat(new Protocol.LogFormat(Protocol.LogFormat.TimeFormat.TimeOfDay, Protocol.LogFormat.NumberOfDecimals.One));
+				AppBootstrap.Synchronizer.SetLogFormat(new App.Reporting.DisplayOptions(App.Reporting.DisplayOptions.TimeFormat.DateAndTime, App.Reporting.DisplayOptions.NumberOfDecimals.One));
 			});
 			driver.Tap("Logs");
 			driver.Menu("Enable logging");
@@ -148,7 +148,7 @@ namespace App.Tests
 			string file = Directory.GetFiles(AppBootstrap.Engine.GetVehicleKey(vehicle), "*", SearchOption.AllDirectories).Single();
 			Assert.NotNull(__nab897fbdedfa502b2d839b6a.LogFileName.Parse(Path.GetFileName(file)));
 			string[] lines = File.ReadAllLines(file);
-			Assert.All(lines, line => Assert.Matches(@"^\d\d:\d\d:\d\d\.\d{3},\w+,-?\d+\.\d$", line));
+			Assert.All(lines, line => Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3},\w+,-?\d+\.\d$", line));
 			string rpm = ParameterTable.Find(PID.Standard, 0x0C, 0).Name;
 			double[] rpms = lines.Select(line => line.Split(',')).Where(f => f[1] == rpm).Select(f => double.Parse(f[2], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 			Assert.InRange(rpms.Length, 2, 4);

@@ -15,7 +15,6 @@ namespace Protocol
         private readonly string dataFolder;
         private readonly ISettingsSource settings;
         private readonly Sensors.SessionManager session;
-        private LogFormat format;
 
         internal DurationFormatter(string dataFolder, ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, Sensors.SessionManager session, ConnectionTypes.DistanceFormatter sync, ErrorReporter reporter, ISettingsSource settings)
         {
@@ -25,6 +24,25 @@ namespace Protocol
         }
 
         internal bool IsLoggingEnabled() => settings.IsEnabled;
+
+        private App.Reporting.DisplayOptions logFormat;
+
+        private string LoggingConfigurationPath => Path.Combine(dataFolder, "logging_format.json");
+
+        /// <summary>How times and numbers are written into the logs (kept in the data folder).</summary>
+        internal App.Reporting.DisplayOptions GetLogFormat() =>
+            logFormat ??= File.Exists(LoggingConfigurationPath) ? ReadLogFormat() : new App.Reporting.DisplayOptions();
+
+        private App.Reporting.DisplayOptions ReadLogFormat()
+        {
+            var saved = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(LoggingConfigurationPath));
+            return new App.Reporting.DisplayOptions(saved["TimeFormat"].ToObject<App.Reporting.DisplayOptions.TimeFormat>(), saved["NumberOfDecimals"].ToObject<App.Reporting.DisplayOptions.NumberOfDecimals>());
+        }
+
+        internal void SetLogFormat(App.Reporting.DisplayOptions value) => logFormat = value;
+
+        internal void SaveLoggingConfiguration() =>
+            File.WriteAllText(LoggingConfigurationPath, Newtonsoft.Json.JsonConvert.SerializeObject(new { TimeFormat = GetLogFormat().GetTimeFormat(), NumberOfDecimals = GetLogFormat().GetNumberOfDecimals() }));
 
         internal bool IsLoggingActive() => session.IsLogging;
 
@@ -76,28 +94,6 @@ namespace Protocol
 
         internal void DisableLogging() => session.StopLogging();
 
-        private string FormatPath => Path.Combine(dataFolder, "logformat");
-
-        /// <summary>The log format, kept in the data folder as its two numbers.</summary>
-        internal LogFormat GetLogFormat()
-        {
-            if (format == null)
-            {
-                string[] numbers = File.Exists(FormatPath) ? File.ReadAllText(FormatPath).Split(' ') : new string[0];
-                format = numbers.Length == 2
-                    ? new LogFormat((LogFormat.TimeFormat)int.Parse(numbers[0]), (LogFormat.NumberOfDecimals)int.Parse(numbers[1]))
-                    : new LogFormat(LogFormat.TimeFormat.Elapsed, LogFormat.NumberOfDecimals.Two);
-            }
-            return format;
-        }
-
-        internal void SetLogFormat(LogFormat value)
-        {
-            format = value;
-            File.WriteAllText(FormatPath, (int)value.GetTimeFormat() + " " + (int)value.GetNumberOfDecimals());
-        }
-
-        /// <summary>A duration as hours, minutes and seconds.</summary>
         internal static string Format(TimeSpan duration) => ((int)duration.TotalHours) + duration.ToString(@"\:mm\:ss");
 
         /// <summary>
@@ -164,55 +160,10 @@ namespace Protocol
     }
 
     /// <summary>How a data log writes times and values.</summary>
-    internal class LogFormat
-    {
-        internal enum TimeFormat
-        {
-            Elapsed,
-            TimeOfDay
-        }
-
-        internal enum NumberOfDecimals
-        {
-            Zero,
-            One,
-            Two,
-            Three
-        }
-
-        private readonly TimeFormat time;
-        private readonly NumberOfDecimals decimals;
-
-        internal LogFormat(TimeFormat time, NumberOfDecimals decimals)
-        {
-            this.time = time;
-            this.decimals = decimals;
-        }
-
-        internal TimeFormat GetTimeFormat() => time;
-
-        internal NumberOfDecimals GetNumberOfDecimals() => decimals;
-
-        /// <summary>A line of the log: the time (seconds since the start, or the time of day), the parameter and its value.</summary>
-        internal string Format(DateTime start, ConnectionTypes.SensorValueItem value)
-        {
-            DateTime at = value.GetTime();
-            string when = time == TimeFormat.Elapsed
-                ? (at - start).TotalSeconds.ToString("F3", CultureInfo.InvariantCulture)
-                : at.ToString("HH:mm:ss.fff", CultureInfo.InvariantCulture);
-            return when + "," + value.Name + "," + value.GetValue().ToString("F" + (int)decimals, CultureInfo.InvariantCulture);
-        }
-    }
-
-    /// <summary>
-    /// A data log being written: asks the session for its items and writes each value read, at
-    /// most one a parameter each interval, to a file named by its start and, once closed, its
-    /// end (LogFileName's form; no location is logged).
-    /// </summary>
     internal class DataLog : Logging.PidRequirements
     {
         private readonly string folder;
-        private readonly LogFormat format;
+        private readonly App.Reporting.DisplayOptions format;
         private readonly TimeSpan interval;
         private readonly ConnectionTypes.ItemDetails[] items;
         private readonly Dictionary<ConnectionTypes.ItemDetails, DateTime> written = new Dictionary<ConnectionTypes.ItemDetails, DateTime>();
@@ -220,7 +171,7 @@ namespace Protocol
         private readonly string path;
         private StreamWriter writer;
 
-        internal DataLog(string folder, LogFormat format, LoggingInterval interval, ConnectionTypes.ItemDetails[] items)
+        internal DataLog(string folder, App.Reporting.DisplayOptions format, LoggingInterval interval, ConnectionTypes.ItemDetails[] items)
         {
             this.folder = folder;
             this.format = format;
@@ -251,13 +202,25 @@ namespace Protocol
                     if (written.TryGetValue(value.GetId(), out DateTime last) && value.GetTime() - last < interval)
                         continue;
                     written[value.GetId()] = value.GetTime();
-                    writer.WriteLine(format.Format(start, value));
+                    writer.WriteLine(Line(value));
                 }
                 writer.Flush();
             }
         }
 
         /// <summary>Closes the file and names it by its end.</summary>
+        /// <summary>A value's line: its time (seconds since the start, or the date and time), its name and its value.</summary>
+        private string Line(ConnectionTypes.SensorValueItem value)
+        {
+            DateTime at = value.GetTime();
+            string when = format.GetTimeFormat() == App.Reporting.DisplayOptions.TimeFormat.Seconds
+                ? (at - start).TotalSeconds.ToString("F3", CultureInfo.InvariantCulture)
+                : at.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+            var decimals = format.GetNumberOfDecimals();
+            string number = decimals == App.Reporting.DisplayOptions.NumberOfDecimals.Auto ? value.GetValue().ToString(CultureInfo.InvariantCulture) : value.GetValue().ToString("F" + (int)decimals, CultureInfo.InvariantCulture);
+            return when + "," + value.Name + "," + number;
+        }
+
         internal void Close()
         {
             lock (written)
@@ -314,7 +277,7 @@ namespace Protocol
     /// <summary>Which values are logged.</summary>
     internal enum ItemCollection
     {
-        Standard,
+        Manual,
         OBDLink
     }
 
@@ -346,6 +309,17 @@ namespace Protocol
         internal LogWriter(string dataFolder)
         {
             this.dataFolder = dataFolder;
+            CommandSettings = new AdapterCommandSettings(Path.Combine(dataFolder, "adapter_commands.json"));
+        }
+
+        /// <summary>The commands the adapter is started and driven with (the advanced settings).</summary>
+        internal AdapterCommandSettings CommandSettings { get; }
+
+        /// <summary>Closes the open adapter, so that the next connection uses the changed settings.</summary>
+        internal void CloseAdapter()
+        {
+            if (Dialogs.AppBootstrap.Database.IsConnected())
+                Dialogs.AppBootstrap.Preferences.DisconnectAsync().Wait();
         }
 
         /// <summary>The file the conversation with the adapter is logged to.</summary>
