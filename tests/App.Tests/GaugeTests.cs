@@ -3,11 +3,9 @@ using System.Drawing;
 using System.IO;
 using System.Text.RegularExpressions;
 using Android.Host;
-using Core;
 using Dialogs;
 using Gauges;
 using B = Gauges.B;
-using WelmeBex.Mobile.Applications.Dashboard;
 using Xunit;
 
 namespace App.Tests
@@ -28,25 +26,32 @@ namespace App.Tests
 		private static ThresholdRule Rule(ComparisonOperator comparison, double value, ComparisonOperator limitComparison, double limit, Color colour) =>
 			new ThresholdRule { Comparison = comparison, Value = value, LimitComparison = limitComparison, Limit = limit, Highlight = colour };
 
+		/// <summary>The engine speed the dial shows once it lies in the range, or null when it does not come.</summary>
+		private static int? ShownRpm(AppDriver driver, int min, int max)
+		{
+			string screen = driver.Screen();
+			for (int i = 0; i < 40; i++, screen = driver.Wait(TimeSpan.FromMilliseconds(250)))
+			{
+				Match shown = Regex.Match(screen, @"rpm (\d+)\b");
+				if (shown.Success && int.Parse(shown.Groups[1].Value) is int rpm && rpm >= min && rpm <= max)
+					return rpm;
+			}
+			return null;
+		}
+
 		[Fact]
-		public void TheRpmDialShowsTheSimulatorsValueAndThenTheValueFedInItsUnit()
+		public void TheRpmDialFollowsTheSimulatorsValueInItsUnit()
 		{
 			using var simulator = new Adapter.Simulator();
 			int port = simulator.Start();
 			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(StartTests.Wifi(port)));
 			StartTests.Connect(driver);
 			driver.Tap("Dashboard");
-			string screen = driver.Screen();
-			for (int i = 0; i < 20 && !Regex.IsMatch(screen, @"rpm [1-9]\d*\b"); i++)
-				screen = driver.Wait(TimeSpan.FromMilliseconds(250));
-			Assert.Matches(@"rpm [1-9]\d*\b", screen);
+			// The car idles first (780 to 1050 rpm), then drives in town (1350 rpm and more).
+			Assert.NotNull(ShownRpm(driver, 700, 1100));
 
-			driver.Run(() => ((DashboardActivity)Xamarin.Essentials.Platform.CurrentActivity).OnParameterValue(ParameterTable.Find(PID.Standard, 0x0C, 0), 2500));
-			// The dial's needle and value move there in steps, as the smoothing setting says.
-			screen = driver.Screen();
-			for (int i = 0; i < 20 && !screen.Contains("rpm 2500"); i++)
-				screen = driver.Wait(TimeSpan.FromMilliseconds(250));
-			Assert.Contains("rpm 2500", screen);
+			simulator.Car.Advance(60);
+			Assert.NotNull(ShownRpm(driver, 1300, 7000));
 		}
 
 		[Fact]

@@ -185,7 +185,7 @@ namespace Gauges
     /// <see cref="OnParameterValue"/> and <see cref="OnHeading"/>; each gauge then steps its shown
     /// value towards the new one.
     /// </summary>
-    internal class DashboardFragment : AndroidX.Fragment.App.Fragment
+    internal class DashboardFragment : AndroidX.Fragment.App.Fragment, Logging.PidRequirements
     {
         private const int StepMillis = 40;
         private const int MaxSteps = 50;
@@ -216,10 +216,27 @@ namespace Gauges
             return panel;
         }
 
-        public override void OnResume()
+        /// <summary>The gauges' parameters, which the session reads while the dashboard is shown.</summary>
+        public ConnectionTypes.ItemDetails[] RequiredPids =>
+            gauges.Select(g => g.Key.Parameter).Where(p => p != null).Distinct().Select(p => (ConnectionTypes.ItemDetails)ConnectionTypes.ItemDetails.GetCatalog().Get(p)).ToArray();
+
+        /// <summary>The gauges do not change while the dashboard is shown.</summary>
+        public event EventHandler RequiredPIDsChanged { add { } remove { } }
+
+        public override void OnStart()
         {
-            base.OnResume();
-            ReadFirstValues();
+            base.OnStart();
+            AppBootstrap.Session.ValuesChanged += Session_ValuesChanged;
+            AppBootstrap.Tracker.LocationChanged += Tracker_LocationChanged;
+            AppBootstrap.Session.AddPidRequester(this);
+        }
+
+        public override void OnStop()
+        {
+            AppBootstrap.Session.RemovePidRequester(this);
+            AppBootstrap.Session.ValuesChanged -= Session_ValuesChanged;
+            AppBootstrap.Tracker.LocationChanged -= Tracker_LocationChanged;
+            base.OnStop();
         }
 
         public override void OnDestroyView()
@@ -266,31 +283,14 @@ namespace Gauges
                 animating.Remove(view);
         }
 
-        /// <summary>Reads each parameter once through the connection, so the gauges show a first value.</summary>
-        private void ReadFirstValues()
+        /// <summary>The values the session read (on its thread), shown on the UI thread.</summary>
+        private void Session_ValuesChanged(object sender, Logging.ChangeEventArgs e) => BackgroundRunner.PostToMainThread(() =>
         {
-            List<ParameterDefinition> parameters = gauges.Select(g => g.Key.Parameter).Where(p => p != null).Distinct().ToList();
-            var activity = Activity;
-            BackgroundRunner.Run(() =>
-            {
-                foreach (ParameterDefinition parameter in parameters)
-                {
-                    try
-                    {
-                        SensorValue read = AppBootstrap.Platform2.GetPidService().Read(ConnectionTypes.ItemDetails.GetCatalog().Get(parameter)).Value;
-                        BackgroundRunner.RunOnUiThread(activity, () =>
-                        {
-                            foreach (KeyValuePair<SensorParameter, double> value in read.Values)
-                                OnParameterValue(value.Key, value.Value);
-                        });
-                    }
-                    catch (Exception ex)
-                    {
-                        // A parameter the vehicle does not answer keeps its gauge at its range.
-                        AppBootstrap.ErrorReporter.LogException(ex);
-                    }
-                }
-            });
-        }
+            foreach (ConnectionTypes.SensorValueItem value in e.Values())
+                OnParameterValue(value.GetId().Definition, value.GetValue());
+        });
+
+        /// <summary>The heading is the bearing of the location the tracker read.</summary>
+        private void Tracker_LocationChanged(object sender, Location2.LocationEventArgs e) => BackgroundRunner.PostToMainThread(() => OnHeading(e.Location.Bearing));
     }
 }

@@ -41,19 +41,12 @@ namespace WelmeBex.Mobile.Applications.Dashboard
     [Activity]
     public class DashboardActivity : TabbedActivity
     {
-        private global::Gauges.DashboardFragment gauges;
         internal override int TitleResourceId => Resource.String.dashboard;
         protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.DashboardText };
         protected override FragmentFactory[] GetTabFragments() => new[]
         {
-            new FragmentFactory(() => gauges = new global::Gauges.DashboardFragment(), "dashboard", "dashboard"),
+            new FragmentFactory(() => new global::Gauges.DashboardFragment(), "dashboard", "dashboard"),
         };
-
-        /// <summary>A parameter's new value (in the unit of its ParameterTable entry), for the gauges bound to it.</summary>
-        internal void OnParameterValue(Core.SensorParameter parameter, double value) => gauges?.OnParameterValue(parameter, value);
-
-        /// <summary>The heading in degrees, for the compass.</summary>
-        internal void OnHeading(double degrees) => gauges?.OnHeading(degrees);
     }
 }
 
