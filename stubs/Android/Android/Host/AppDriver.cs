@@ -161,7 +161,7 @@ namespace Android.Host
 				if (string.IsNullOrEmpty(title)) return;
 				top.MenuOpen = false;
 				var item = top.OptionsMenu.Items.FirstOrDefault(i => i.IsVisible && string.Equals(i.TitleFormatted, title, StringComparison.OrdinalIgnoreCase))
-					?? top.OptionsMenu.Items.FirstOrDefault(i => i.IsVisible && i.TitleFormatted?.IndexOf(title, StringComparison.OrdinalIgnoreCase) >= 0);
+					?? top.OptionsMenu.Items.FirstOrDefault(i => i.IsVisible && i.TitleFormatted?.StartsWith(title, StringComparison.OrdinalIgnoreCase) == true);
 				if (item == null) HostState.Message("[host] no menu item " + title);
 				else if (!item.IsEnabled) HostState.Message("[host] menu item disabled: " + title);
 				else Menus.Select(top, item);
