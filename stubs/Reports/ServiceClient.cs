@@ -103,6 +103,8 @@ namespace WelmeBex.Services
 
         public string Text { get; }
 
+        public string GetDisplayText() => Text;
+
         public override string ToString() => Type + "\t" + (Text ?? string.Empty).Replace('\n', ' ').Replace('\r', ' ');
 
         internal static ListEntry Parse(string line)

@@ -47,24 +47,6 @@ namespace TripTracking
         ThirtyMinutes = 30,
         OneHour = 60
     }
-
-    /// <summary>Follows the trips the vehicle makes.</summary>
-    internal static class TripMonitor
-    {
-        private static ContinuationTime continuationTime;
-        private static string databaseDirectory;
-        private static EventHandler<ErrorEventArgs> failureHandlers;
-
-        internal static void Initialize(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, Sensors.SessionManager session, ConnectionTypes.DistanceFormatter sync, Location2.LocationSettings tracker, Dialogs.VehicleCache engine)
-        {
-        }
-
-        internal static void SetContinuationTime(ContinuationTime value) => continuationTime = value;
-
-        internal static void SetDatabaseDirectory(string value) => databaseDirectory = value;
-
-        internal static void AddFailureHandler(EventHandler<ErrorEventArgs> handler) => failureHandlers += handler;
-    }
 }
 
 namespace Location2
@@ -162,7 +144,7 @@ namespace __n4a64a107f0cb32536e5bce6c
     /// The vehicle database: the vehicles the user added, their stored scan results and the one in
     /// use, kept in a file of the database folder. It starts empty; no maker's database is read.
     /// </summary>
-    internal static class DescriptorCatalog
+    internal static partial class DescriptorCatalog
     {
         private const string FileName = "vehicles.json";
 
@@ -377,15 +359,6 @@ namespace __nab897fbdedfa502b2d839b6a
 
         /// <summary>Forgets the log names of the vehicle key.</summary>
         internal static void __n2169a4a162e4f9b724d8abb3(string key)
-        {
-        }
-    }
-
-    /// <summary>The trips of each vehicle.</summary>
-    internal static class __nc555eab45d08845ae9f10d45
-    {
-        /// <summary>Forgets the trips of the vehicle.</summary>
-        internal static void __n2169a4a162e4f9b724d8abb3(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle)
         {
         }
     }

@@ -95,7 +95,7 @@ namespace ConnectionTypes
 namespace ConnectionTypes
 {
     /// <summary>How errors are told to the user.</summary>
-    internal static class __nec5a5dd5b2490113c458b7f1
+    internal static partial class __nec5a5dd5b2490113c458b7f1
     {
         /// <summary>The message of the error and of each cause, a line each.</summary>
         internal static string __n546d591ab2ba677d940ae212(Exception exception)

@@ -215,7 +215,7 @@ namespace ConnectionTypes
     }
 
     /// <summary>The unit system values are shown in.</summary>
-    internal class UnitSettings
+    internal partial class UnitSettings
     {
         private Core.UnitSystem unitSystem = Core.UnitSystem.Primary;
 
@@ -279,7 +279,7 @@ namespace Descriptors
     /// <summary>
     /// The diagnostic context under the name the start gives it.
     /// </summary>
-    internal class ObdContext : ConnectionTypes.__n42628d1218bfd5b6c3630f97
+    internal partial class ObdContext : ConnectionTypes.__n42628d1218bfd5b6c3630f97
     {
     }
 }

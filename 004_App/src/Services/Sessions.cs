@@ -19,7 +19,7 @@ namespace Sensors
     /// <summary>
     /// The session that reads values from the vehicle for the screens that show them.
     /// </summary>
-    internal class SessionManager : __n4d7b3ef7300acf70c892d832.__n7c2f2290b282a9630f38a244
+    internal partial class SessionManager : __n4d7b3ef7300acf70c892d832.__n7c2f2290b282a9630f38a244
     {
         private static bool sharedMode;
         private readonly ConnectionTypes.__n42628d1218bfd5b6c3630f97 context;
@@ -263,7 +263,7 @@ namespace ConnectionTypes
     /// <summary>
     /// Turns the distances and fuel the session reads into trip figures.
     /// </summary>
-    internal class DistanceFormatter
+    internal partial class DistanceFormatter
     {
         private EventHandler<ErrorEventArgs> failureHandlers;
 

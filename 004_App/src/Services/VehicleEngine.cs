@@ -8,7 +8,7 @@ namespace __n4a64a107f0cb32536e5bce6c
     /// <summary>
     /// A vehicle the app knows: its identification and the folder its data is kept in.
     /// </summary>
-    internal class Vehicle2
+    internal partial class Vehicle2
     {
         private readonly string key;
         private readonly string description;

@@ -68,6 +68,11 @@ namespace App.Location
 
         internal void js(ErrorDialogHost host) => ClearHost(host);
 
+        /// <summary>The message log: the entries logged so far.</summary>
+        internal System.Collections.Generic.IList<WelmeBex.Services.ListEntry> jN() => GetMessages();
+
+        internal void jn() => Refresh();
+
         /// <summary>The file the conversation with the adapter is logged to.</summary>
         internal string CommunicationLogFilePath() => AppBootstrap.Logger?.LogFilePath;
     }

@@ -6,7 +6,7 @@ namespace App.Location
   /// <summary>
   /// The app's own settings: the licence the user accepted, the screen and the trip settings.
   /// </summary>
-  internal class ConnectionPreferences : y
+  internal partial class ConnectionPreferences : y
   {
     internal static readonly string AcceptedLicenseVersionKey = nameof(AcceptedLicenseVersion);
     internal static readonly string KeepScreenOnKey = nameof(KeepScreenOn);

@@ -8,16 +8,15 @@ using Android.Widget;
 
 namespace App.Views
 {
-	[ComponentName("mlf")]
-	internal class ItemListFragment
+	internal partial class ItemListFragment
 		: WelmeBex.Mobile.Applications.BaseListFragment
 	{
 		private class ItemArrayAdapter
-			: Android.Widget.ArrayAdapter<Protocol.ListEntry>
+			: Android.Widget.ArrayAdapter<WelmeBex.Services.ListEntry>
 		{
-			private IList<Protocol.ListEntry> items;
+			private IList<WelmeBex.Services.ListEntry> items;
 
-			internal ItemArrayAdapter(Android.Content.Context context, int textViewResourceId, IList<Protocol.ListEntry> objects)
+			internal ItemArrayAdapter(Android.Content.Context context, int textViewResourceId, IList<WelmeBex.Services.ListEntry> objects)
 				: base(context, textViewResourceId, objects)
 			{
 				items = objects;

@@ -10,13 +10,25 @@
 #pragma warning disable IDE0060
 
 using System;
+using Vehicle2 = __n4a64a107f0cb32536e5bce6c.Vehicle2;
 
 namespace App.Views
 {
-	[ComponentName("trf")]
 	internal partial class MetricListFragment
 		: AndroidX.Fragment.App.ListFragment, Android.Views.View.IOnClickListener
 	{
+		private readonly __n4d7b3ef7300acf70c892d832.RateLimiter a;
+
+		partial class TripMeterRowItem
+		{
+			private readonly ConnectionTypes.MetricSource cwr;
+		}
+
+		partial class TotalRowItem
+		{
+			private readonly Vehicle2 cwx;
+		}
+
 		/// <summary>
 		/// Reads distance, fuel and economy straight from the live device on each calculation.
 		/// </summary>

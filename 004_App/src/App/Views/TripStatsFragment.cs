@@ -20,6 +20,9 @@ using AndroidX.AppCompat.App;
 
 namespace App.Views
 {
+    using d = c.d;
+    using e = c.e;
+
     /// <summary>
     /// View for viewing vehicle trip stats
     /// </summary>

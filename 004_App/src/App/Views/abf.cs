@@ -13,6 +13,8 @@ using ConnectionTypes;
 using Dialogs;
 using __n4a64a107f0cb32536e5bce6c;
 using __n4d7b3ef7300acf70c892d832;
+using Logging;
+using Vehicle2 = __n4a64a107f0cb32536e5bce6c.Vehicle2;
 
 namespace App.Views
 {
@@ -316,7 +318,7 @@ namespace App.Views
             }
         }
 
-        internal partial class TripMeterRowItem : App.Dialogs.Adapters.b
+        internal partial class TripMeterRowItem : App.Dialogs.Adapters.CustomViewItem
         {
             internal TripMeterRowItem(Context context, View.IOnClickListener listener, MetricSource meter, int tripNum)
             {
@@ -351,7 +353,7 @@ namespace App.Views
             private readonly View.IOnClickListener clickListener;
         }
 
-        internal partial class TotalRowItem : App.Dialogs.Adapters.b
+        internal partial class TotalRowItem : App.Dialogs.Adapters.CustomViewItem
         {
             internal TotalRowItem(Context context, View.IOnClickListener listener, Vehicle2 vehicle)
             {

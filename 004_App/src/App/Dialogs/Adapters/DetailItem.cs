@@ -10,7 +10,7 @@ namespace App.Dialogs.Adapters
         internal DetailItem(string name, string value, bool nameValueOnSameLine)
         {
             Name = name;
-            Value = value;
+            cZA = value;
             NameValueOnSameLine = nameValueOnSameLine;
         }
 
@@ -18,7 +18,9 @@ namespace App.Dialogs.Adapters
 
         internal string Title => Name;
 
-        internal string Value { get; }
+        internal string Value => cZA;
+
+        internal virtual string cZA { get; set; }
 
         /// <summary>Whether the value is shown beside the name rather than under it.</summary>
         internal bool NameValueOnSameLine { get; }

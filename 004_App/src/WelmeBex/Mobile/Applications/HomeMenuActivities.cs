@@ -89,8 +89,12 @@ namespace WelmeBex.Mobile.Applications.Performance
     public class PerformanceActivity : TabbedActivity
     {
         internal override int TitleResourceId => Resource.String.performance;
-        protected override string[] GetTabTitles() => new string[0];
-        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
+        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.TripText, WelmeBex.Resources.General.Strings.StatisticsText };
+        protected override FragmentFactory[] GetTabFragments() => new[]
+        {
+            new FragmentFactory(() => new global::App.Views.MetricListFragment(), "trips", "trf"),
+            new FragmentFactory(() => new global::App.Views.TripStatsFragment(), "tripstats", "tsv"),
+        };
     }
 }
 
@@ -100,10 +104,11 @@ namespace WelmeBex.Mobile.Applications.Logs
     public class LogsActivity : TabbedActivity
     {
         internal override int TitleResourceId => Resource.String.logs;
-        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.LogsText };
+        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.LogsText, GetString(Resource.String.message_log) };
         protected override FragmentFactory[] GetTabFragments() => new[]
         {
             new FragmentFactory(() => new global::App.Views.DataLogFragment(), "datalogs", "datalogs"),
+            new FragmentFactory(() => new global::App.Views.ItemListFragment(), "messages", "mlf"),
         };
     }
 }

@@ -1,0 +1,128 @@
+using System;
+using System.Linq;
+using Android.Host;
+using ConnectionTypes;
+using Dialogs;
+using TripTracking;
+using Xunit;
+using __n4a64a107f0cb32536e5bce6c;
+using Vehicle2 = __n4a64a107f0cb32536e5bce6c.Vehicle2;
+using Grouping = __n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec;
+using TripRecord = __nab897fbdedfa502b2d839b6a.__n25dfd29c09617dcc9852281c;
+using TripStats = __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45;
+
+namespace App.Tests
+{
+	[Collection("host")]
+	public class PerformanceTests
+	{
+		private static readonly DateTime T0 = new DateTime(2026, 3, 2, 10, 0, 0);
+
+		/// <summary>Starts the app with a new vehicle in use, runs the test, and deletes the vehicle.</summary>
+		private static void WithVehicle(Action<AppDriver, Vehicle2> test)
+		{
+			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder()))
+			{
+				for (int i = 0; i < 40 && !AppBootstrap.Engine.IsStarted; i++)
+					driver.Wait(TimeSpan.FromMilliseconds(100));
+				Vehicle2 vehicle = null;
+				driver.Run(() =>
+				{
+					vehicle = AppBootstrap.Engine.__nd1fcd99474318afb07ef7cf0("Trip car", "1SXAB12C3LS654321", __n4a64a107f0cb32536e5bce6c.__n67df21b268fabeed13b2f2e4.eO, out _, out _);
+					AppBootstrap.Engine.__n40c26a20c21be8f89ff9f57a(vehicle, false);
+				});
+				try
+				{
+					test(driver, vehicle);
+				}
+				finally
+				{
+					driver.Run(() => AppBootstrap.Engine.ClearVehicleData(vehicle));
+				}
+			}
+		}
+
+		/// <summary>A round of the session's values: the speed (km/h) at the time.</summary>
+		private static void Speed(DateTime time, double kmh)
+		{
+			var item = ItemDetails.GetStandardItems().Secondary;
+			TripMonitor.OnValues(null, new Logging.ChangeEventArgs(new[] { new SensorValueItem(item, time, kmh, Core.UnitSystem.Primary) }));
+		}
+
+		private static void Disconnected() => TripMonitor.OnConnectionChanged(null, new ConnectionChangedEventArgs(false));
+
+		[Fact]
+		public void TripMetersAddTheDistanceTheSpeedGivesOverTime()
+		{
+			WithVehicle((driver, vehicle) =>
+			{
+				Speed(T0, 60);
+				Speed(T0.AddMinutes(1), 60);
+				Speed(T0.AddMinutes(2), 120);
+				var trips = vehicle.__nb2da282964c8c06e793aab9a();
+				// One minute at 60 km/h, then one minute from 60 to 120 km/h.
+				foreach (var meter in trips.__nb001b6942c406b45d05afd5c().__nb001b6942c406b45d05afd5c())
+					Assert.Equal(2.5, meter.GetDistance(), 6);
+				Assert.Equal(2.5, vehicle.GetTripTotals().GetDistance(), 6);
+				Assert.Equal(TimeSpan.FromMinutes(2), trips.Trips.Single().End - trips.Trips.Single().Start);
+				Disconnected();
+			});
+		}
+
+		[Fact]
+		public void ATripResumedWithinTheContinuationTimeGoesOnAndOneAfterItStartsAnew()
+		{
+			WithVehicle((driver, vehicle) =>
+			{
+				TripMonitor.SetContinuationTime(ContinuationTime.OneMinute);
+				try
+				{
+					Speed(T0, 30);
+					Speed(T0.AddSeconds(10), 30);
+					Disconnected();
+					Speed(T0.AddSeconds(40), 30);
+					Speed(T0.AddSeconds(50), 30);
+					Disconnected();
+					var trips = vehicle.__nb2da282964c8c06e793aab9a().Trips;
+					Assert.Equal(T0.AddSeconds(50), trips.Single().End);
+					Speed(T0.AddMinutes(5), 30);
+					Disconnected();
+					Assert.Equal(2, trips.Count);
+					Assert.Equal(T0.AddMinutes(5), trips[1].Start);
+				}
+				finally
+				{
+					TripMonitor.SetContinuationTime(ContinuationTime.None);
+				}
+			});
+		}
+
+		[Fact]
+		public void TheStatisticsGroupTripsByDayWeekAndMonth()
+		{
+			WithVehicle((driver, vehicle) =>
+			{
+				DateTime monday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
+				var trips = vehicle.__nb2da282964c8c06e793aab9a().Trips;
+				DateTime[] starts = { monday.AddMinutes(1), monday.AddMinutes(2), monday.AddDays(-1), monday.AddDays(-35), monday.AddDays(-400) };
+				for (int i = 0; i < starts.Length; i++)
+					trips.Add(new TripRecord { Start = starts[i], End = starts[i].AddMinutes(10), Distance = 1 << i });
+
+				double Sum(Grouping grouping, int page) => TripStats.__n494788fd3d4d71b5f9c61a35(vehicle, grouping, page).Sum(g => g.__nc3aa577ab0cfe05e8a3177b5().Distance);
+
+				var days = TripStats.__n494788fd3d4d71b5f9c61a35(vehicle, Grouping.Day, 0).ToList();
+				var monday2 = days.Single(g => g.__nc3aa577ab0cfe05e8a3177b5().Start == monday);
+				Assert.Equal(3, monday2.__nc3aa577ab0cfe05e8a3177b5().Distance);
+				Assert.Equal(TimeSpan.FromMinutes(20), monday2.__nc3aa577ab0cfe05e8a3177b5().End - monday);
+
+				var weeks = TripStats.__n494788fd3d4d71b5f9c61a35(vehicle, Grouping.Week, 0).Select(g => g.__nc3aa577ab0cfe05e8a3177b5()).ToList();
+				Assert.Equal(new[] { monday.AddDays(-35), monday.AddDays(-7), monday }, weeks.Select(r => r.Start));
+				Assert.Equal(new[] { 8d, 4d, 3d }, weeks.Select(r => r.Distance));
+
+				Assert.Equal(15, Sum(Grouping.Month, 0));
+				Assert.Equal(16, Sum(Grouping.Month, 1));
+				Assert.All(TripStats.__n494788fd3d4d71b5f9c61a35(vehicle, Grouping.Month, 0), g => Assert.All(g, t => Assert.Equal(g.__nc3aa577ab0cfe05e8a3177b5().Start, new DateTime(t.Start.Year, t.Start.Month, 1))));
+			});
+		}
+	}
+}
