@@ -71,6 +71,24 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void TheGraphTabPlotsEngineSpeedAsTheSimulatorGivesIt()
+		{
+			using var simulator = new Adapter.Simulator();
+			using var driver = Connected(simulator);
+			driver.Tap("Monitors");
+			driver.Tab(WelmeBex.Resources.General.Strings.GraphText);
+			driver.Wait(TimeSpan.FromSeconds(1));
+			driver.Menu("Start");
+			driver.Wait(TimeSpan.FromSeconds(2));
+
+			string rpm = ParameterTable.Find(PID.Standard, 0x0C, 0).Name;
+			Match shown = Regex.Match(driver.Screen(), Regex.Escape(rpm) + @": ([\d.]+)");
+			Assert.True(shown.Success);
+			Assert.InRange(double.Parse(shown.Groups[1].Value, System.Globalization.CultureInfo.CurrentCulture), 500, 7000);
+			driver.Menu("Stop");
+		}
+
+		[Fact]
 		public void AParameterTheVehicleLacksIsDroppedAndTheOthersGoOn()
 		{
 			using var simulator = new Adapter.Simulator();
@@ -83,6 +101,31 @@ namespace App.Tests
 			Assert.Equal(new[] { 0x0C }, AppBootstrap.Session.GetRequestedPids().Select(item => item.GetId()));
 			Assert.Equal(new[] { 0x0C }, ReadFor(TimeSpan.FromSeconds(1)));
 			AppBootstrap.Session.StopAllActivities();
+		}
+
+		[Fact]
+		public void TheStatisticsHoldTheExtremesOfTheValuesReadUntilCleared()
+		{
+			using var simulator = new Adapter.Simulator();
+			using var driver = Connected(simulator);
+			var requester = new Requester(0x0C);
+			ItemDetails rpm = requester.RequiredPids[0];
+			var read = new List<double>();
+			AppBootstrap.Session.AddValueReceivedHandler((sender, e) => { lock (read) read.Add(e.GetValue().GetValue()); });
+			AppBootstrap.Session.AddPidRequester(requester);
+			Thread.Sleep(2000);
+			AppBootstrap.Session.RemovePidRequester(requester);
+			Thread.Sleep(500);
+
+			var range = AppBootstrap.Exporter.GetStatistics(rpm);
+			lock (read)
+			{
+				Assert.Equal(read.Min(), range.GetStatistics().GetMinimum());
+				Assert.Equal(read.Max(), range.GetStatistics().GetMaximum());
+				Assert.Equal(read.Last(), range.GetLatest().GetValue());
+			}
+			AppBootstrap.Exporter.ClearStatistics();
+			Assert.Null(AppBootstrap.Exporter.GetStatistics(rpm));
 		}
 
 		[Fact]

@@ -553,31 +553,6 @@ namespace __n4d7b3ef7300acf70c892d832
             return true;
         }
     }
-
-    /// <summary>Lets one event through per interval (milliseconds); the others are dropped.</summary>
-    internal class RateLimiter
-    {
-        private readonly TimeSpan interval;
-        private DateTime last = DateTime.MinValue;
-
-        internal RateLimiter(int milliseconds)
-        {
-            interval = TimeSpan.FromMilliseconds(milliseconds);
-        }
-
-        /// <summary>Whether the event may pass now.</summary>
-        internal bool __n75d2f6c955c9cf70a02da88f()
-        {
-            lock (this)
-            {
-                DateTime now = DateTime.UtcNow;
-                if (now - last < interval)
-                    return false;
-                last = now;
-                return true;
-            }
-        }
-    }
 }
 
 namespace Sensors
@@ -612,5 +587,14 @@ namespace ConnectionTypes
     partial class UnitSettings
     {
         internal Core.UnitSystem __n9d3546e5c294b580bbdcee52() => GetUnitSystem();
+    }
+}
+
+namespace Logging
+{
+    partial class RateLimiter
+    {
+        /// <summary>Whether the event may pass now.</summary>
+        internal bool __n75d2f6c955c9cf70a02da88f() => IsElapsed();
     }
 }

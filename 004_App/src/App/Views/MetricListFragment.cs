@@ -17,7 +17,7 @@ namespace App.Views
 	internal partial class MetricListFragment
 		: AndroidX.Fragment.App.ListFragment, Android.Views.View.IOnClickListener
 	{
-		private readonly __n4d7b3ef7300acf70c892d832.RateLimiter a;
+		private readonly Logging.RateLimiter a;
 
 		partial class TripMeterRowItem
 		{
