@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Android.Host;
+using WelmeBex.Mobile.Applications;
 using ConnectionTypes;
 using Dialogs;
 using TripTracking;
@@ -123,6 +124,32 @@ namespace App.Tests
 				Assert.Equal(16, Sum(Grouping.Month, 1));
 				Assert.All(TripStats.__n494788fd3d4d71b5f9c61a35(vehicle, Grouping.Month, 0), g => Assert.All(g, t => Assert.Equal(g.__nc3aa577ab0cfe05e8a3177b5().Start, new DateTime(t.Start.Year, t.Start.Month, 1))));
 			});
+		}
+
+		[Fact]
+		public void TheMapRouteHoldsTheLocationsReceivedInOrder()
+		{
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
+			var received = new System.Collections.Generic.List<(double, double)>();
+			EventHandler<Location2.LocationEventArgs> collect = (sender, e) => { lock (received) received.Add((e.Location.Latitude, e.Location.Longitude)); };
+			driver.Run(() =>
+			{
+				AppBootstrap.Tracker.LocationChanged += collect;
+				StaticApplication.cZc.StartActivity(new Android.Content.Intent(StaticApplication.cZc, typeof(WelmeBex.Mobile.Applications.Maps.Google.MapPane)));
+			});
+			driver.Wait(TimeSpan.FromSeconds(4));
+			driver.Run(() => AppBootstrap.Tracker.StopLocationUpdates());
+			driver.Wait(TimeSpan.FromMilliseconds(500));
+			var route = new System.Collections.Generic.List<(double, double)>();
+			driver.Run(() =>
+			{
+				AppBootstrap.Tracker.LocationChanged -= collect;
+				var map = StaticApplication.CurrentActivity.FindViewById<Android.Gms.Maps.MapView>(WelmeBex.Mobile.Applications.Resource.Id.map).Map;
+				foreach (var line in map.Polylines)
+					route.AddRange(line.Points.Skip(route.Count == 0 ? 0 : 1).Select(p => (p.Latitude, p.Longitude)));
+			});
+			Assert.InRange(route.Count, 3, received.Count);
+			Assert.Equal(received.Skip(received.Count - route.Count), route);
 		}
 	}
 }

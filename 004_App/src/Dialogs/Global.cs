@@ -845,7 +845,7 @@ namespace Dialogs
 
 namespace Dialogs
 {
-    internal class TipsPresenter
+    internal partial class TipsPresenter
     {
         public TipsPresenter(global::App.Location.PreferenceStore2 preferences)
         {

@@ -10,7 +10,7 @@ namespace Protocol
     /// <summary>
     /// The data logs: where they are kept, and their deletion.
     /// </summary>
-    internal class DurationFormatter : SelectionConfiguration
+    internal partial class DurationFormatter : SelectionConfiguration
     {
         private readonly string dataFolder;
         private readonly ISettingsSource settings;

@@ -19,7 +19,7 @@ using System.Text;
 #nullable enable
 namespace App.Location
 {
-    internal class PreferenceSettings : y
+    internal partial class PreferenceSettings : y
     {
         #region Constants and Fields
 

@@ -13,11 +13,12 @@ using WelmeBex.Resources.General;
 using Xamarin.Essentials;
 using App.Colors;
 using Dialogs;
+using App.Views;
 
 namespace App.Location
 {
     [c.ComponentName("cmma")]
-    public abstract class LocationMapActivity : LocationActivityBase
+    internal abstract class LocationMapActivity : LocationActivityBase
     {
         protected ImageButton menuButton;
         protected TextView infoText;
@@ -197,7 +198,7 @@ namespace App.Location
                     AppBootstrap.Notifier.MT(this);
                     mapPresenter.qv();
                 }
-                Dialogs.a.Jb(Dialogs.a.CZa.CZA.BZa);
+                global::Dialogs.a.Jb(global::Dialogs.a.CZa.CZA.BZa);
             }
             catch (System.Exception ex)
             {
@@ -264,7 +265,7 @@ namespace App.Location
             }
         }
 
-        protected void ShowLocationInfo(__n4d7b3ef7300acf70c892d832.FilterableItem fna)
+        protected void ShowLocationInfo(FilterableItem fna)
         {
             if (fna != null)
             {
@@ -272,7 +273,7 @@ namespace App.Location
                 // When the item has no unit text only its name is shown; otherwise name and unit
                 // are combined through the format string.
                 var bca = string.IsNullOrEmpty(value) ? fna.__nb5fdf3f56ae63088b9030ed7() : string.Format((string)StringTable.ReadText38940Len18(), fna.__nb5fdf3f56ae63088b9030ed7(), value);
-                var width1 = Bounds.GetBounds(fna, true);
+                var width1 = Bounds.GetBounds((Logging.ListItem)fna, true);
                 // The bounds are narrowed to float for the colour bar; null input clears the text
                 // but leaves the bar's previous bounds as they were.
                 UpdateInfo(bca, (float)width1.__n3eb7e6d1676873c81d51aba1(), (float)width1.__n87e6a36a04ae664cd75cdf8f());

@@ -28,7 +28,7 @@ namespace App.Location
     }
 
     /// <summary>An item a menu counts when its filter matches it.</summary>
-    internal interface FilterableItem
+    internal partial interface FilterableItem
     {
         string GetDisplayName();
     }

@@ -27,3 +27,18 @@ namespace App.Location
     internal ConnectionPreferences cZB => connection;
   }
 }
+
+namespace App.Location
+{
+  partial class PreferenceSettings
+  {
+    /// <summary>How the map is drawn.</summary>
+    internal MapDisplayMode cZa { get { return StoredValue; } set { StoredValue = value; } }
+  }
+
+  partial class PreferenceStore2
+  {
+    /// <summary>The map's settings.</summary>
+    internal PreferenceSettings cZb => protocol;
+  }
+}

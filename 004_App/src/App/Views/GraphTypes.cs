@@ -57,7 +57,7 @@ namespace App.Views
         }
     }
 
-    internal class ValueRange
+    internal partial class ValueRange
     {
         private readonly double minimum;
         private readonly double maximum;

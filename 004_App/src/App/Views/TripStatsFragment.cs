@@ -22,6 +22,7 @@ namespace App.Views
 {
     using d = c.d;
     using e = c.e;
+    using a = c.a;
 
     /// <summary>
     /// View for viewing vehicle trip stats

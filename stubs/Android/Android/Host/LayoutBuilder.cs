@@ -129,6 +129,7 @@ namespace Android.Host
 			["androidx.constraintlayout.widget.ConstraintLayout"] = "Android.Widget.RelativeLayout",
 			["androidx.coordinatorlayout.widget.CoordinatorLayout"] = "Android.Widget.FrameLayout",
 			["com.google.android.material.appbar.AppBarLayout"] = "Android.Widget.LinearLayout",
+			["com.google.android.gms.maps.MapView"] = "Android.Gms.Maps.MapView",
 		};
 
 		// A view class by its XML name: a platform widget, a bound Java name, or an app class by full name.

@@ -167,6 +167,9 @@ namespace Android.Host
 				case ImageView iv:
 					if (iv.HasOnClickListeners) { Line("[" + (IdLabel(iv) ?? "image") + "]"); if (active) Target(IdLabel(iv), () => iv.PerformClick()); }
 					break;
+				case Android.Gms.Maps.MapView map:
+					Line(map.Map.ToString());
+					break;
 				case SeekBar sb:
 					Line($"<{IdLabel(sb) ?? "slider"} {sb.Progress}/{sb.Max}>");
 					break;

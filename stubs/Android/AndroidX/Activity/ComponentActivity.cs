@@ -8,7 +8,7 @@ using LState = AndroidX.Lifecycle.Lifecycle.State;
 
 namespace AndroidX.Activity
 {
-	public class ComponentActivity : Android.App.Activity, ILifecycleOwner
+	public class ComponentActivity : Android.App.Activity, ILifecycleOwner, Result.IActivityResultCaller
 	{
 		readonly List<(IMenuProvider provider, ILifecycleOwner owner, LState state)> providers = new List<(IMenuProvider, ILifecycleOwner, LState)>();
 

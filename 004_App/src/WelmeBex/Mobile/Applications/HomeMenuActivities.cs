@@ -58,14 +58,89 @@ namespace WelmeBex.Mobile.Applications.Dashboard
 
 namespace WelmeBex.Mobile.Applications.Maps.Google
 {
+    /// <summary>
+    /// The map: the route of the drive as the tracker reads it, each stretch in the colour of the
+    /// chosen item's value there (the colour bar shows the range), and the value on the info line.
+    /// </summary>
     [Activity]
-    public class MapPane : TabbedActivity
+    internal class MapPane : LocationMapActivity, Android.Gms.Maps.IOnMapReadyCallback
     {
-        internal override int TitleResourceId => Resource.String.maps;
-        protected override string[] GetTabTitles() => new string[0];
-        protected override FragmentFactory[] GetTabFragments() => new FragmentFactory[0];
-    }
+        private Android.Gms.Maps.MapView mapView;
+        private Android.Gms.Maps.GoogleMap map;
+        private Android.Gms.Maps.Model.LatLng last;
+        private double? value;
 
+        protected override void InitializeViews() => mapView = FindViewById<Android.Gms.Maps.MapView>(Resource.Id.map);
+
+        protected override void InitializeMap()
+        {
+            mapPresenter = new ExtraKeys(this);
+            AppBootstrap.Platform2.GetGpsConnection().ConnectionChanged += OnGpsConnectionChanged;
+            AppBootstrap.Synchronizer.__n14252a987eddfb1e5acb4380(OnValues);
+            mapView.GetMapAsync(this);
+        }
+
+        public void OnMapReady(Android.Gms.Maps.GoogleMap googleMap)
+        {
+            map = googleMap;
+            mapProvider = new GoogleMapProvider(map);
+            SetupMap();
+        }
+
+        protected override bool IsRouteActive() => mapPresenter.cZA;
+
+        protected override void ClearRoute()
+        {
+            last = null;
+            routeLine = null;
+        }
+
+        protected override void ShowMessage(string text) => infoText.Text = text;
+
+        protected override void RefreshMapState() => colorBar.Visibility = mapPresenter.cZA ? Android.Views.ViewStates.Gone : Android.Views.ViewStates.Visible;
+
+        internal void ClearRouteShown() => ClearMap();
+
+        /// <summary>Adds the location to the route, in the colour of the value read there, and centres the map on it.</summary>
+        internal override void AWenTL(Location2.LocationReading location)
+        {
+            if (map == null || location == null)
+                return;
+            var point = new Android.Gms.Maps.Model.LatLng(location.Latitude, location.Longitude);
+            int color = value.HasValue ? App.Colors.ColorRamp.ColorAt((float)value.Value, colorBar.cZb, colorBar.cZA, false).ToArgb() : Android.Graphics.Color.Gray.ToArgb();
+            if (routeLine != null && routeLine.Color == color)
+                routeLine.Points.Add(point);
+            else if (last != null)
+                routeLine = map.AddPolyline(new Android.Gms.Maps.Model.PolylineOptions().Add(last, point).InvokeColor(color));
+            last = point;
+            map.AnimateCamera(Android.Gms.Maps.CameraUpdateFactory.NewLatLngZoom(point, 16f));
+        }
+
+        internal override void bMjhZe(object sender, Location2.LocationEventArgs e) => RunOnUiThread(() => AWenTL(e.Location));
+
+        private void OnValues(object sender, Protocol.__n8f11b05da785e43e713d0377 e)
+        {
+            var item = AppBootstrap.Synchronizer.__na10390bf3d712e6733d47988();
+            foreach (var pair in e.__nd84b3a1734b4c2b2af1a8d37().__n1929ca8ee033e19fca69944b())
+                if (pair.Key.__n366b1f8715b28c70d27184a2(item))
+                    value = pair.Value;
+        }
+
+        /// <summary>Once the location service runs, the map follows it.</summary>
+        private void OnGpsConnectionChanged(object sender, System.EventArgs e) => RunOnUiThread(() =>
+        {
+            if (AppBootstrap.Tracker.cZB && !IsFinishing)
+                OnLocationPermissionGranted();
+        });
+
+        protected override void OnDestroy()
+        {
+            AppBootstrap.Platform2.GetGpsConnection().ConnectionChanged -= OnGpsConnectionChanged;
+            AppBootstrap.Synchronizer.__nc3820dc45a904388470cde95(OnValues);
+            mapPresenter?.Stop();
+            base.OnDestroy();
+        }
+    }
 }
 
 namespace WelmeBex.Mobile.Applications.Monitors

@@ -1,4 +1,4 @@
-// Stand-in for Android.Content.PM (Mono.Android): the package manager (only the app itself is installed), permissions, manifest enums.
+// Stand-in for Android.Content.PM (Mono.Android): the package manager (the app itself; every other app it asks about counts as installed, as the host stands in for other apps: the map and the apps intents go to), permissions, manifest enums.
 using System;
 
 namespace Android.Content.PM
@@ -12,7 +12,7 @@ namespace Android.Content.PM
 
 		public ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags)
 		{
-			if (packageName != Android.Host.HostState.PackageName) throw new NameNotFoundException(packageName);
+			if (packageName != Android.Host.HostState.PackageName) return new ApplicationInfo { PackageName = packageName };
 			return new ApplicationInfo { PackageName = packageName, DataDir = Android.Host.HostState.DataDir };
 		}
 
