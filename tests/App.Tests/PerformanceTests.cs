@@ -151,5 +151,22 @@ namespace App.Tests
 			Assert.InRange(route.Count, 3, received.Count);
 			Assert.Equal(received.Skip(received.Count - route.Count), route);
 		}
+	
+		[Fact]
+		public void TheMessageTabOfLogsListsTheAdaptersMessagesOfTheConnection()
+		{
+			using var simulator = new Adapter.Simulator();
+			int port = simulator.Start();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(StartTests.Wifi(port)));
+			StartTests.Connect(driver);
+			driver.Tap("Logs");
+			Assert.Contains("[Messages]", driver.Tab("Messages"));
+			driver.Run(() =>
+			{
+				var list = (AndroidX.Fragment.App.ListFragment)((AndroidX.Fragment.App.FragmentActivity)StaticApplication.CurrentActivity).SupportFragmentManager.Fragments.Single(f => f is AndroidX.Fragment.App.ListFragment && f.IsVisible);
+				var adapter = (Android.Widget.ArrayAdapter<WelmeBex.Services.ListEntry>)list.ListAdapter;
+				Assert.Contains(Enumerable.Range(0, adapter.Count).Select(i => adapter.GetItem(i).GetDisplayText()), text => text.StartsWith("ATZ"));
+			});
+		}
 	}
 }

@@ -68,8 +68,16 @@ namespace App.Location
 
         internal void js(ErrorDialogHost host) => ClearHost(host);
 
-        /// <summary>The message log: the entries logged so far.</summary>
-        internal System.Collections.Generic.IList<WelmeBex.Services.ListEntry> jN() => GetMessages();
+        /// <summary>The message log: the entries logged so far, then the conversation with the adapter.</summary>
+        internal System.Collections.Generic.IList<WelmeBex.Services.ListEntry> jN()
+        {
+            var messages = new System.Collections.Generic.List<WelmeBex.Services.ListEntry>(GetMessages());
+            string path = CommunicationLogFilePath();
+            if (path != null && System.IO.File.Exists(path))
+                foreach (string line in System.IO.File.ReadLines(path))
+                    messages.Add(new WelmeBex.Services.ListEntry(WelmeBex.Services.Common_ResponseType.LogAction_Verbose, line));
+            return messages;
+        }
 
         internal void jn() => Refresh();
 

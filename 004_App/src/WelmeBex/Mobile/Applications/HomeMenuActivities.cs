@@ -104,7 +104,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
         /// <summary>Adds the location to the route, in the colour of the value read there, and centres the map on it.</summary>
         internal override void AWenTL(Location2.LocationReading location)
         {
-            if (map == null || location == null)
+            if (map == null || location == null || mapPresenter.cZA)
                 return;
             var point = new Android.Gms.Maps.Model.LatLng(location.Latitude, location.Longitude);
             int color = value.HasValue ? App.Colors.ColorRamp.ColorAt((float)value.Value, colorBar.cZb, colorBar.cZA, false).ToArgb() : Android.Graphics.Color.Gray.ToArgb();
