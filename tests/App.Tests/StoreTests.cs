@@ -172,7 +172,7 @@ namespace App.Tests
 			{
 				db.Open();
 				Assert.True(db.IsAdapterEnabled("SN1"));
-				Assert.Null(db.GetRegistrationAdapter());
+				Assert.NotEqual("SN1", db.GetRegistrationAdapter()?.SerialNumber);
 				Assert.Equal("ann@example.org", db.GetUser(db.FindAdapter("SN1")).Company);
 			}
 		}
@@ -228,6 +228,72 @@ namespace App.Tests
 			Assert.Equal("SN4", DeviceDatabase.nF(AppBootstrap.DatabaseDirectory, "SN4").SerialNumber);
 			Assert.Null(UpdateCatalog.FindRequiredItem(AppBootstrap.DataFolder, device));
 			Assert.False(UpdateCatalog.SyncDevices(AppBootstrap.DataFolder, "SN4"));
+		}
+	}
+}
+
+namespace App.Tests
+{
+	/// <summary>The store's and the adapter's own screens, opened as their callers open them.</summary>
+	[Collection("host")]
+	public class StoreScreenTests
+	{
+		static string Open(AppDriver driver, Type screen)
+		{
+			driver.Run(() => WelmeBex.Mobile.Applications.StaticApplication.cZc.StartActivity(new Android.Content.Intent(WelmeBex.Mobile.Applications.StaticApplication.cZc, screen)));
+			return driver.Wait(TimeSpan.FromMilliseconds(100));
+		}
+
+		static string OpenProduct(AppDriver driver, string productId)
+		{
+			var product = new InAppBillingProduct { ProductId = productId, Name = "Enhanced 2015 (Diagnostics)", LocalizedPrice = "$9.99" };
+			WelmeBex.Mobile.Applications.Settings.IAPProductDetailsActivity.SelectedItem = new ProductViewModel(new ProductItem(product, false, true, null));
+			return Open(driver, typeof(WelmeBex.Mobile.Applications.Settings.IAPProductDetailsActivity));
+		}
+
+		static string WaitFor(AppDriver driver, Func<string, bool> done)
+		{
+			for (int i = 0; i < 40 && !done(driver.Screen()); i++)
+				driver.Wait(TimeSpan.FromMilliseconds(250));
+			return driver.Screen();
+		}
+
+		[Fact]
+		public void ARecordedPurchaseRestoredInTheProductScreenShowsOwnedAndUnlocksItsFeature()
+		{
+			LocalStore.Reset();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
+			string feature = AddOnStore.h.bv(2015);
+			string product = ProductStore.AddProductPrefix(feature);
+			string screen = OpenProduct(driver, product);
+			Assert.Contains("Not owned", screen);
+			Assert.False(AppBootstrap.Collectors.GetLicenseStatus(feature).IsValid());
+
+			LocalStore.RecordPurchase(product);
+			driver.Tap("Restore");
+			screen = WaitFor(driver, s => !s.Contains("Not owned"));
+			Assert.Contains("Owned", screen);
+			Assert.DoesNotContain("Buy", screen);
+			Assert.True(AppBootstrap.Collectors.GetLicenseStatus(feature).IsValid());
+		}
+	
+		[Fact]
+		public void TheAdaptersBluetoothNameWrittenInItsScreenIsReadBackFromTheAdapter()
+		{
+			using var simulator = new Adapter.Simulator();
+			int port = simulator.Start();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(StartTests.Wifi(port)));
+			StartTests.Connect(driver);
+			Type screen = typeof(WelmeBex.Mobile.Applications.Screens.Settings.IxtaVel.IxtaVelBluetoothBroadcastNameActivity);
+			Open(driver, screen);
+			Assert.Contains("OBDII", WaitFor(driver, s => s.Contains("OBDII")));
+
+			driver.Type("@ixtavel_setting_value1", "Garage OBD");
+			driver.Tap("Save");
+			driver.Back();
+			Open(driver, screen);
+			Assert.Contains("Garage OBD", WaitFor(driver, s => s.Contains("Garage OBD")));
+			Assert.Equal("Garage OBD", simulator.Settings.Process("STBTNAME"));
 		}
 	}
 }

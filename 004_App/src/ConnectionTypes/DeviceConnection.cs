@@ -129,6 +129,13 @@ namespace ConnectionTypes
             opening?.Cancel();
         }
 
+        /// <summary>Stops a connection under way and closes the link.</summary>
+        internal void TearDownOBDDataCollectionDevice()
+        {
+            __n80dbee4a8e4c04e0d91c165c();
+            __nc74f4365dd22971ee0cc40ce();
+        }
+
         /// <summary>True while linked to the vehicle.</summary>
         internal bool __n5925620626ac26f181b2470f()
         {
@@ -232,7 +239,7 @@ namespace ConnectionTypes
                 {
                     throw new __nb6ab33666ebe6081591b2ed2(Strings.UnsupportedScantoolDetectedText);
                 }
-                adapter = new DeviceInformation(kind, AdapterSession.Description(kind), attempt.GetSerialNumber(), attempt.Connection.DeviceAddress);
+                adapter = new DeviceInformation(kind, AdapterSession.Description(kind) + attempt.GetFirmwareSuffix(), attempt.GetSerialNumber(), attempt.Connection.DeviceAddress);
                 Report(stage, null);
                 stage = onVehicleResult;
                 attempt.ConnectVehicle();

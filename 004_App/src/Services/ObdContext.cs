@@ -80,6 +80,13 @@ namespace ConnectionTypes
 
         internal DeviceConnection GetAdapter() => connection;
 
+        /// <summary>Whether the adapter is connected.</summary>
+        internal bool IsConnected() => connection.IsConnected();
+
+        internal AdapterSettings GetAdapterSettings() => adapterSettings;
+
+        private readonly AdapterSettings adapterSettings = new AdapterSettings();
+
         internal DeviceConnection GetConnectionState() => connection;
 
         internal __n42628d1218bfd5b6c3630f97 GetOptions() => this;

@@ -6,12 +6,12 @@ using AndroidX.Preference;
 using WelmeBex.Resources.General;
 using WelmeBex.Mobile.Applications.Screens.Settings.OBDLink;
 using WelmeBex.Mobile.Applications.Settings;
-using WelmeBex.Mobile.Applications.Settings.OBDLink;
 using c;
 using App;
 using App.Location;
 using Dialogs;
 using OBDLinkAdapters;
+using IxtaVelAdapters;
 
 namespace SettingsFragments;
 
@@ -108,7 +108,7 @@ internal class MainSettingsPreferencesFragment : PreferenceFragmentBase
 			{
 				// The vehicle editor needs the descriptor catalog loaded. Until then the user is
 				// asked to try again later.
-				if (!VehicleData.DescriptorCatalog.IsInitialized())
+				if (!__n4a64a107f0cb32536e5bce6c.DescriptorCatalog.IsInitialized())
 				{
 					DialogHelper.ShowMessage(base.Activity, Strings.VehicleDatabaseInitializingTryAgainSoonText, Strings.VehicleDatabaseInitializingCaption, null);
 				}
@@ -132,7 +132,7 @@ internal class MainSettingsPreferencesFragment : PreferenceFragmentBase
 			}
 			else if (preference.Key == StringTable.ReadText21684Len54())
 			{
-				StartActivity(new Android.Content.Intent((Android.Content.Context)(object)Activity, typeof(OBDLinkFirmwareUpdatesActivity)));
+				StartActivity(new Android.Content.Intent((Android.Content.Context)(object)Activity, typeof(WelmeBex.Mobile.Applications.Settings.IxtaVel.IxtaVelFirmwareUpdatesActivity)));
 			}
 			else if (preference.Key == StringTable.ReadText20718Len62())
 			{

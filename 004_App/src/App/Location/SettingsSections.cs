@@ -14,7 +14,6 @@ namespace App.Location
     internal static readonly string ShowMenuButtonKey = nameof(ShowMenuButton);
     internal static readonly string TripContinuationTimeKey = nameof(TripContinuationTime);
     internal static readonly string ConnectionOptionKey = nameof(ConnectionOption);
-    internal static readonly string GaugeSmoothingKey = nameof(DashboardGaugeSmoothing);
 
     internal ConnectionPreferences(ISharedPreferences preferences) : base(preferences)
     {
@@ -105,13 +104,6 @@ namespace App.Location
 
     internal int cZd { get { return this.LaunchCount; } set { this.LaunchCount = value; } }
 
-    /// <summary>How much the dashboard's gauges smooth the values they show.</summary>
-    internal GaugeSmoothing DashboardGaugeSmoothing
-    {
-      get { return (GaugeSmoothing)this.jU(GaugeSmoothingKey, (int)GaugeSmoothing.Low); }
-      set { this.jv(GaugeSmoothingKey, (int)value); }
-    }
-
     internal bool ConnectionOption
     {
       get { return this.jV(ConnectionOptionKey, false); }
@@ -153,8 +145,9 @@ namespace App.Location
     /// <summary>Which values are logged.</summary>
     internal Protocol.ItemCollection LoggingMode
     {
-      get { return (Protocol.ItemCollection)this.jU(LoggingModeKey, 0); }
-      set { this.jv(LoggingModeKey, (int)value); }
+      // Kept as the member's name, as the logging settings' list stores it.
+      get { return System.Enum.TryParse(this.jT(LoggingModeKey, null), out Protocol.ItemCollection mode) ? mode : Protocol.ItemCollection.Manual; }
+      set { this.ju(LoggingModeKey, value.ToString()); }
     }
 
     /// <summary>Whether logging starts by itself or by hand.</summary>
@@ -166,8 +159,9 @@ namespace App.Location
 
     internal Protocol.LoggingInterval LoggingInterval
     {
-      get { return (Protocol.LoggingInterval)this.jU(LoggingIntervalKey, (int)Protocol.LoggingInterval.Second); }
-      set { this.jv(LoggingIntervalKey, (int)value); }
+      // Kept as the number in text, as the logging settings' list stores it.
+      get { return int.TryParse(this.jT(LoggingIntervalKey, null), out int interval) ? (Protocol.LoggingInterval)interval : Protocol.LoggingInterval.Second; }
+      set { this.ju(LoggingIntervalKey, ((int)value).ToString()); }
     }
 
     internal Protocol.ItemCollection Items => LoggingMode;

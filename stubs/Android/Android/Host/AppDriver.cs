@@ -85,7 +85,8 @@ namespace Android.Host
 		}
 
 		// Runs work on the UI thread and waits for it.
-		T Run<T>(Func<T> work)
+		/// <summary>Runs work on the UI thread and returns its result.</summary>
+		public T Run<T>(Func<T> work)
 		{
 			if (Looper.MainLooper.IsCurrentThread) return work();
 			T result = default;
@@ -178,7 +179,8 @@ namespace Android.Host
 				var top = HostState.Top;
 				if (top == null) return;
 				if (top.MenuOpen) { top.MenuOpen = false; return; }
-				var overlay = HostState.Overlays.LastOrDefault();
+				// A dialog of an activity below the top one stays with it.
+				var overlay = HostState.Overlays.LastOrDefault(o => !(o is Dialog dialog) || HostState.OwnerOf(dialog) == top);
 				switch (overlay)
 				{
 					case Dialog d: d.OnBackPressed(); return;

@@ -14,9 +14,24 @@ namespace WelmeBex.Mobile.Applications.Settings
         protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.SettingsText, WelmeBex.Resources.General.Strings.GeneralInformationText };
         protected override FragmentFactory[] GetTabFragments() => new[]
         {
-            new FragmentFactory(() => new SettingsFragments.SettingsPreferencesFragment(), "settings", "settings"),
+            new FragmentFactory(() => new SettingsFragments.MainSettingsPreferencesFragment(), "settings", "settings"),
             new FragmentFactory(() => new SettingsFragments.SettingsAboutFragment(), "about", "about"),
         };
+
+        /// <summary>Set when a log format entry is tapped; the logging settings save the format when they close.</summary>
+        internal static bool LogFormatChanged;
+
+        /// <summary>Picks the files of a settings export or import (registered while the activity is created).</summary>
+        internal ActivityResultBridge TransferSource { get; private set; }
+
+        protected override void OnCreate(Android.OS.Bundle bundle)
+        {
+            TransferSource = new ActivityResultBridge(this);
+            base.OnCreate(bundle);
+        }
+
+        /// <summary>Builds the settings screens again, so that they show imported values.</summary>
+        internal void ReloadSettings() => viewPager2.Adapter.NotifyDataSetChanged();
     }
 }
 
@@ -26,11 +41,12 @@ namespace WelmeBex.Mobile.Applications.Diagnostics
     public class DiagnosticsActivity : TabbedActivity
     {
         internal override int TitleResourceId => Resource.String.diagnostics;
-        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.GeneralInformationText, WelmeBex.Resources.General.Strings.FreezeFrameText };
+        protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.GeneralInformationText, WelmeBex.Resources.General.Strings.FreezeFrameText, GetString(Resource.String.trouble_codes) };
         protected override FragmentFactory[] GetTabFragments() => new[]
         {
             new FragmentFactory(() => new global::App.Vehicle.VehicleInfoFragment(), "vehicleinfo", "vehicleinfo"),
             new FragmentFactory(() => new global::App.Fragments.FreezeFrameFragment(), "freezeframe", "freezeframe"),
+            new FragmentFactory(() => new global::App.Fragments.StoredItemFragment(), "troublecodes", "troublecodes"),
         };
     }
 }
@@ -40,19 +56,12 @@ namespace WelmeBex.Mobile.Applications.Dashboard
     [Activity]
     public class DashboardActivity : TabbedActivity
     {
-        private global::Gauges.DashboardFragment gauges;
         internal override int TitleResourceId => Resource.String.dashboard;
         protected override string[] GetTabTitles() => new[] { WelmeBex.Resources.General.Strings.DashboardText };
         protected override FragmentFactory[] GetTabFragments() => new[]
         {
-            new FragmentFactory(() => gauges = new global::Gauges.DashboardFragment(), "dashboard", "dashboard"),
+            new FragmentFactory(() => new global::Gauges.DashboardFragment(), "dashboard", "dashboard"),
         };
-
-        /// <summary>A parameter's new value (in the unit of its ParameterTable entry), for the gauges bound to it.</summary>
-        internal void OnParameterValue(Core.SensorParameter parameter, double value) => gauges?.OnParameterValue(parameter, value);
-
-        /// <summary>The heading in degrees, for the compass.</summary>
-        internal void OnHeading(double degrees) => gauges?.OnHeading(degrees);
     }
 }
 
@@ -194,6 +203,10 @@ namespace OBDLink
     /// <summary>The steps of setting up an adapter and its connection.</summary>
     internal static class InterfaceAndConnectionSetupHelper
     {
+        /// <summary>One entry for each kind of adapter, in the order the kinds are declared.</summary>
+        internal static System.Collections.Generic.List<ResourceLookup.ResourceResolver> GetSetupItems() =>
+            System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(
+                System.Enum.GetValues<ResourceLookup.WarningIndicatorStyle>(), kind => new ResourceLookup.ResourceResolver(kind)));
     }
 }
 
