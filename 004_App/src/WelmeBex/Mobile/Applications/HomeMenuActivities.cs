@@ -2,8 +2,8 @@ using Android.App;
 using Dialogs;
 using App.Location;
 
-// The activities the home menu opens. Each is a tabbed screen with a tab for each of its screens in
-// the build; Dashboard, Maps and Performance have none yet (see the README) and show their title only.
+// The activities the home menu opens: each a tabbed screen with a tab for each of its screens, but
+// Maps, which opens the map screen (MapPane).
 
 namespace WelmeBex.Mobile.Applications.Settings
 {
