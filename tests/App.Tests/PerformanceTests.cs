@@ -137,7 +137,7 @@ namespace App.Tests
 				AppBootstrap.Tracker.LocationChanged += collect;
 				StaticApplication.cZc.StartActivity(new Android.Content.Intent(StaticApplication.cZc, typeof(WelmeBex.Mobile.Applications.Maps.Google.MapPane)));
 			});
-			driver.Wait(TimeSpan.FromSeconds(4));
+			driver.Wait(TimeSpan.FromSeconds(5));
 			driver.Run(() => AppBootstrap.Tracker.StopLocationUpdates());
 			driver.Wait(TimeSpan.FromMilliseconds(500));
 			var route = new System.Collections.Generic.List<(double, double)>();
