@@ -69,7 +69,7 @@ namespace Logging
     }
 
     /// <summary>Lets something happen at most once an interval.</summary>
-    internal class RateLimiter
+    internal partial class RateLimiter
     {
         private readonly TimeSpan interval;
         private DateTime last = DateTime.MinValue;

@@ -20,6 +20,10 @@ using AndroidX.AppCompat.App;
 
 namespace App.Views
 {
+    using d = c.d;
+    using e = c.e;
+    using a = c.a;
+
     /// <summary>
     /// View for viewing vehicle trip stats
     /// </summary>
