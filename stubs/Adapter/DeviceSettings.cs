@@ -1,5 +1,6 @@
-// Stand-in for the settings the adapter keeps in its own memory: its Bluetooth name and class of device, and when it
-// sleeps and wakes up on the battery's voltage. A command alone reads a setting; the command, a space and a value
+// Stand-in for the settings the adapter keeps in its own memory: its Bluetooth name and class of device, pairing
+// prevention and the Bluetooth protocol it offers standard OBD apps (0 or 1 each), and when it sleeps and wakes up on
+// the battery's voltage. A command alone reads a setting; the command, a space and a value
 // writes it ("OK"), unless the value is not one the adapter takes ("?").
 using System;
 using System.Collections.Generic;
@@ -15,12 +16,15 @@ namespace Adapter
 			["STBTCOD"] = new Regex("^[0-9A-Fa-f]{6}$"),
 			["STSLVLS"] = new Regex(@"^\d{1,2}\.\d{1,2}, ?\d{1,5}$"),
 			["STSLVLW"] = new Regex(@"^\d{1,2}\.\d{1,2}, ?\d{1,5}$"),
+			["STBTPP"] = new Regex("^[01]$"),
+			["STBTPROT"] = new Regex("^[01]$"),
 		};
 
 		readonly object gate = new object();
 		readonly Dictionary<string, string> values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
 		{
 			["STBTNAME"] = "OBDII", ["STBTCOD"] = "001F00", ["STSLVLS"] = "12.20, 600", ["STSLVLW"] = "13.20, 1",
+			["STBTPP"] = "0", ["STBTPROT"] = "0",
 		};
 
 		/// <summary>The answer to a setting's command line, or null when the line is no setting's.</summary>

@@ -171,6 +171,12 @@ namespace AdapterProtocol
             return Command(command + " " + value) == "OK";
         }
 
+        /// <summary>Resets the adapter (its interpreter's reset command).</summary>
+        internal void Reset()
+        {
+            Command("ATZ");
+        }
+
         /// <summary>
         /// The kind of adapter: Generic when the interpreter does not know the extended
         /// identification commands; otherwise the kind whose description begins its device

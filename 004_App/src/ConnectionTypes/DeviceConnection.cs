@@ -52,6 +52,16 @@ namespace ConnectionTypes
             get { return adapter; }
         }
 
+        /// <summary>The settings the connected adapter keeps; without a connection they cannot be read.</summary>
+        internal IxtaVelSettings GetIxtaVelSettings() => new IxtaVelSettings(session);
+
+        /// <summary>True when the connected adapter has a Bluetooth module: it answers for its Bluetooth name.</summary>
+        internal bool SupportsBluetooth()
+        {
+            AdapterSession open = session;
+            return open != null && open.ReadSetting("STBTNAME") != "?";
+        }
+
         internal void __n5e616377e56927715466704e(ConnectionMode mode)
         {
             this.mode = mode;

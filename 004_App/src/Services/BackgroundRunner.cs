@@ -71,6 +71,8 @@ namespace Dialogs
 
         internal static void RunAsync(Action action) => Run(action);
 
+        internal static void TryAsync(Action action) => Run(action);
+
         internal static void Start(Action action) => Run(action);
 
         internal static void RunLongRunning(Func<Task> work)

@@ -322,6 +322,16 @@ namespace Protocol
                 Dialogs.AppBootstrap.Preferences.DisconnectAsync().Wait();
         }
 
+        /// <summary>The adapter the app is connected to.</summary>
+        internal ConnectionTypes.DeviceConnection Adapter => Dialogs.AppBootstrap.Database.GetAdapter();
+
+        /// <summary>Resets the adapter, so that it takes the settings written to it, and closes the connection its reset ends.</summary>
+        internal void ResetAdapter()
+        {
+            Adapter.Session?.Reset();
+            CloseAdapter();
+        }
+
         /// <summary>The file the conversation with the adapter is logged to.</summary>
         internal string LogFilePath => Path.Combine(dataFolder, "communication.log");
 

@@ -80,6 +80,8 @@ namespace ConnectionTypes
 
         internal DeviceConnection GetAdapter() => connection;
 
+        internal DeviceConnection GetHardware() => connection;
+
         /// <summary>Whether the adapter is connected.</summary>
         internal bool IsConnected() => connection.IsConnected();
 

@@ -5,6 +5,7 @@ using Android.Runtime;
 using AndroidX.Preference;
 using App;
 using Dialogs;
+using Helpers;
 using WelmeBex.Mobile.Applications;
 using WelmeBex.Mobile.Applications.Screens.Settings.IxtaVel;
 using WelmeBex.Mobile.Applications.Settings;
@@ -46,7 +47,7 @@ namespace SettingsFragments
                 // GetIndex gives a position in the same GetValues order used for the entries. It
                 // is negative when the stored protocol is not among them, and the first entry is
                 // shown instead.
-                int currentBluetoothProtocolIndex = EnumHelper.GetIndex(AppBootstrap.Logger.Adapter.GetIxtaVelSettings().GetStandardOBDBluetoothProtocol());
+                int currentBluetoothProtocolIndex = EnumHelper.IndexOfValue(AppBootstrap.Logger.Adapter.GetIxtaVelSettings().GetStandardOBDBluetoothProtocol());
 
                 if (currentBluetoothProtocolIndex < 0)
                 { 

@@ -8,6 +8,8 @@ namespace App.Location
         internal PreferenceStore AppSettings => general;
 
         internal PreferenceStore CurrentConfiguration => general;
+
+        internal PreferenceStore Adapter => general;
     }
 
     internal partial class PreferenceStore
@@ -30,5 +32,7 @@ namespace App.Location
 
         /// <summary>The link to the adapter chosen in the setup wizard.</summary>
         internal ConnectionTypes.ConnectionMode InterfaceType { get { return this.Mode; } set { this.Mode = value; } }
+
+        internal ConnectionTypes.ConnectionMode Type => this.Mode;
     }
 }
