@@ -44,7 +44,7 @@ namespace SettingsFragments
                 string[] standardProtocolEntryValues = standardOBDBluetoothProtocols.Select(o => ((int)o).ToString()).ToArray();
                 string[] standardProtocolEntries = standardOBDBluetoothProtocols.Select(o => ResourceUtilities.GetDescription(o)).ToArray();
 
-                // GetIndex gives a position in the same GetValues order used for the entries. It
+                // IndexOfValue gives a position in the same GetValues order used for the entries. It
                 // is negative when the stored protocol is not among them, and the first entry is
                 // shown instead.
                 int currentBluetoothProtocolIndex = EnumHelper.IndexOfValue(AppBootstrap.Logger.Adapter.GetIxtaVelSettings().GetStandardOBDBluetoothProtocol());
