@@ -148,6 +148,8 @@ namespace App.Tests
 			string file = Directory.GetFiles(AppBootstrap.Engine.GetVehicleKey(vehicle), "*", SearchOption.AllDirectories).Single();
 			Assert.NotNull(__nab897fbdedfa502b2d839b6a.LogFileName.Parse(Path.GetFileName(file)));
 			string[] lines = File.ReadAllLines(file);
+			// The data folder is shared by the tests of one run: the vehicle goes with its logs.
+			driver.Run(() => AppBootstrap.Engine.ClearVehicleData(vehicle));
 			Assert.All(lines, line => Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3},\w+,-?\d+\.\d$", line));
 			string rpm = ParameterTable.Find(PID.Standard, 0x0C, 0).Name;
 			double[] rpms = lines.Select(line => line.Split(',')).Where(f => f[1] == rpm).Select(f => double.Parse(f[2], System.Globalization.CultureInfo.InvariantCulture)).ToArray();

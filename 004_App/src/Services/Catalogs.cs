@@ -148,8 +148,8 @@ namespace Location2
         }
 
         /// <summary>
-        /// Gives every vehicle the same dashboards. The dashboards are kept by the dashboard screens,
-        /// which are not in the build yet: until they are, there are none to link.
+        /// Gives every vehicle the same dashboards. The dashboard (Gauges.Dashboard) is one for the
+        /// app, kept in dashboard.xml, so every vehicle already has the same: nothing is left to link.
         /// </summary>
         internal void LinkAllDashboards()
         {
