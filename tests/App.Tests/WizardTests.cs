@@ -57,6 +57,18 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void TheWizardOpenedFromSettingsWhileConnectedRunsItsTest()
+		{
+			using var simulator = new Adapter.Simulator();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(StartTests.Wifi(simulator.Start())));
+			StartTests.Connect(driver);
+			driver.Tap("Settings");
+			driver.Tap("Connection wizard");
+
+			Assert.Contains("[ Done ]", SetUpWifi(driver));
+		}
+
+		[Fact]
 		public void TheConnectionTestFailsWithNothingListening()
 		{
 			var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);

@@ -52,6 +52,16 @@ namespace Dialogs
         }
 
         /// <summary>
+        /// The setup wizard's connection test: the data collection device in use is torn down
+        /// first, so a test started while connected (the wizard opened from Settings) runs.
+        /// </summary>
+        internal bool InitializeOBDDataCollectionDevice(Action<ConnectionTypes.ConnectionTestResult> onInterfaceConnectionResult, Action<ConnectionTypes.ConnectionTestResult> onVehicleConnectionResult)
+        {
+            AppBootstrap.Platform2.GetConnection().TearDownOBDDataCollectionDevice();
+            return TryConnect(onInterfaceConnectionResult, onVehicleConnectionResult);
+        }
+
+        /// <summary>
         /// Returns false without doing anything when an attempt is already running or either
         /// blocking state check is true. Returns true once the attempt has been handed off; results
         /// arrive only through the two callbacks.

@@ -122,7 +122,7 @@ namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
                         // unstarted. The screen waits at Start with only the Cancel button.
                         if (SetupHelper.KindPriority == ConnectionTypes.ConnectionMode.OBDLinkDevice && !PermissionChecker.HasLocationPermission)
                             break;
-                        AppBootstrap.ConnectionService.TryConnect(DoPassiveScan, DoActiveScan);
+                        AppBootstrap.ConnectionService.InitializeOBDDataCollectionDevice(DoPassiveScan, DoActiveScan);
                         break;
                     case VehicleConnectionStep.ConnectDeviceAndPowerVehicle:
                         SetToNextStepButtonStyle(_btnSkip);
