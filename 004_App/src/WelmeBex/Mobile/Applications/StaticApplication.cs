@@ -37,6 +37,8 @@ namespace WelmeBex.Mobile.Applications
         {
             base.OnCreate();
             RegisterActivityLifecycleCallbacks(this);
+            // The app's version (AppPath: the error reports and the debug e-mail) is the package's.
+            AppBootstrap.PathPrefix = PackageManager.GetPackageInfo(PackageName, 0).VersionName;
             AppBootstrap.Initialize(FilesDir.AbsolutePath, new PreferenceStore2(this));
         }
 
