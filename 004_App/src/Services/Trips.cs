@@ -200,8 +200,8 @@ namespace TripTracking
     /// </summary>
     internal static class TripMonitor
     {
-        private const double AirFuelRatio = 14.7;
-        private const double FuelGramsPerLiter = 745d;
+        /// <summary>The fuel rate from the air flow (Physics' mass-air-flow calculation).</summary>
+        private static readonly Physics.MassAirFlowCalc fuelRate = new Physics.MassAirFlowCalc();
 
         private static ContinuationTime continuationTime;
         private static string databaseDirectory;
@@ -305,7 +305,7 @@ namespace TripTracking
                     {
                         double seconds = Math.Max(0d, (time - lastTime.Value).TotalSeconds);
                         double kilometers = (lastSpeed + kmh) / 2d * seconds / 3600d;
-                        double liters = gramsPerSecond / AirFuelRatio / FuelGramsPerLiter * seconds;
+                        double liters = fuelRate.Compute(new Dictionary<int, double> { [0x10] = gramsPerSecond }).Value * seconds / 3600d;
                         foreach (var meter in trips.Meters.__nb001b6942c406b45d05afd5c())
                             meter.Add(kilometers, liters);
                         trips.Totals.Add(kilometers, liters);
