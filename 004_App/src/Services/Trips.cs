@@ -270,8 +270,9 @@ namespace TripTracking
                 if (speed == null || vehicle == null)
                     return;
                 bool alternate = speed.GetUnits() == UnitSystem.Alternate;
-                double kmh = alternate ? speed.GetValue() * 1.609344 : speed.GetValue();
-                double gramsPerSecond = air == null ? 0d : alternate ? air.GetValue() * 7.55987 : air.GetValue();
+                // Values read in the alternate units are taken back to metric by the unit conversions' factors.
+                double kmh = alternate ? speed.GetValue() / UnitConversions.milesPerKilometer : speed.GetValue();
+                double gramsPerSecond = air == null ? 0d : alternate ? air.GetValue() / UnitConversions.GramsPerSecondToPoundsPerMinute(1d) : air.GetValue();
                 Add(vehicle.__nb2da282964c8c06e793aab9a(), speed.GetTime(), kmh, gramsPerSecond);
             }
             catch (Exception ex)
