@@ -44,13 +44,13 @@ namespace App.Tests
 				DateTime start = DateTime.UtcNow;
 
 				recorder.Record(values, start);
-				double byAirFlow = values[0x10] * 3600 / (14.7 * 737);
+				double byAirFlow = values[0x10] * 3600 / (14.7 * 745);
 				Assert.Equal(byAirFlow, tracker.Rate, 6);
 
 				tracker.dwt(PidKind.IntakeManifoldPressure);
 				recorder.Record(values, start.AddHours(0.5));
 				double airFlow = values[0x0B] * 2 * 0.65 * values[0x0C] / 120 / (8.314 * (values[0x0F] + 273.15)) * 28.97;
-				Assert.Equal(airFlow * 3600 / (14.7 * 737), tracker.Rate, 6);
+				Assert.Equal(airFlow * 3600 / (14.7 * 745), tracker.Rate, 6);
 				Assert.Equal(byAirFlow / 2, tracker.Total, 6);
 			}
 			finally

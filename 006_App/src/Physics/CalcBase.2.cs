@@ -7,9 +7,12 @@ namespace Physics
         /// <summary>The fuel the calculation is for.</summary>
         public __n8aabab9ba98811ca008e8883 Kind { get; set; }
 
-        /// <summary>Mass of air burnt with one gram of gasoline, and grams of gasoline in a litre.</summary>
+        /// <summary>
+        /// Mass of air burnt with one gram of gasoline, and grams of gasoline in a litre (the fuel
+        /// density the unit conversions use).
+        /// </summary>
         protected const double AirFuelRatio = 14.7;
-        protected const double FuelDensity = 737;
+        protected static readonly double FuelDensity = Core.UnitConversions.LitersPerHourToKilogramsPerHour(1d) * 1000d;
 
         /// <summary>The service 01 PIDs whose values the calculation reads.</summary>
         internal abstract int[] Pids { get; }
