@@ -132,6 +132,9 @@ namespace Gauges
     /// <summary>The dashboard's gauges, kept as XML in the app's folder.</summary>
     internal class Dashboard
     {
+        /// <summary>The element that holds the gauges, in the file and in a settings export.</summary>
+        internal const string ElementName = "dashboard";
+
         internal List<DashboardGauge> Gauges { get; } = new List<DashboardGauge>();
 
         internal static string FilePath => Path.Combine(AppBootstrap.DataFolder, "dashboard.xml");
@@ -162,8 +165,14 @@ namespace Gauges
             }
             var document = new XmlDocument();
             document.Load(path);
+            return ReadXml(document.DocumentElement);
+        }
+
+        /// <summary>The dashboard an element written by <see cref="WriteXml"/> holds.</summary>
+        internal static Dashboard ReadXml(XmlNode element)
+        {
             var dashboard = new Dashboard();
-            foreach (XmlNode node in document.DocumentElement.SelectNodes("gauge"))
+            foreach (XmlNode node in element.SelectNodes("gauge"))
                 dashboard.Gauges.Add(DashboardGauge.ReadXml(node, CultureInfo.InvariantCulture));
             return dashboard;
         }
@@ -171,11 +180,33 @@ namespace Gauges
         internal void Save(string path)
         {
             using (XmlWriter writer = XmlWriter.Create(path, new XmlWriterSettings { Indent = true }))
+                WriteXml(writer);
+        }
+
+        internal void WriteXml(XmlWriter writer)
+        {
+            writer.WriteStartElement(ElementName);
+            foreach (DashboardGauge gauge in Gauges)
+                gauge.WriteXml(writer, CultureInfo.InvariantCulture);
+            writer.WriteEndElement();
+        }
+
+        /// <summary>
+        /// Takes the gauges of another dashboard: in place of its own where cleared; else each is
+        /// added, unless a gauge of the same kind on the same parameter stands, which it replaces
+        /// only where overwritten.
+        /// </summary>
+        internal void Merge(Dashboard imported, bool clear, bool overwrite)
+        {
+            if (clear)
+                Gauges.Clear();
+            foreach (DashboardGauge gauge in imported.Gauges)
             {
-                writer.WriteStartElement("dashboard");
-                foreach (DashboardGauge gauge in Gauges)
-                    gauge.WriteXml(writer, CultureInfo.InvariantCulture);
-                writer.WriteEndElement();
+                int existing = clear ? -1 : Gauges.FindIndex(g => g.Kind == gauge.Kind && g.Pid == gauge.Pid && g.Position == gauge.Position);
+                if (existing < 0)
+                    Gauges.Add(gauge);
+                else if (overwrite)
+                    Gauges[existing] = gauge;
             }
         }
     }

@@ -360,31 +360,53 @@ namespace __n4a64a107f0cb32536e5bce6c
                 inUse = null;
                 string path = Path.Combine(directory, FileName);
                 var document = File.Exists(path) ? Newtonsoft.Json.JsonConvert.DeserializeObject<Document>(File.ReadAllText(path)) : new Document();
-                foreach (var record in document.Vehicles)
-                {
-                    var vehicle = new Vehicle2(record.Key, record.Name) { Vin = record.Vin, Make = record.Make, Model = record.Model, Engine = record.Engine, Year = record.Year };
-                    vehicles.Add(vehicle);
-                    if (record.Modules != null)
-                        modules[vehicle] = record.Modules.Select(m => new ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b(m.Key, m.Value)).ToList();
-                    if (record.Key == document.InUse)
-                        inUse = vehicle;
-                }
+                Add(document, false);
                 initialized = true;
+            }
+        }
+
+        /// <summary>Keeps the document's vehicles; an imported one only if no vehicle kept has its key, and not as the one in use.</summary>
+        private static void Add(Document document, bool import)
+        {
+            foreach (var record in document.Vehicles.Where(r => !import || !vehicles.Any(v => v.__ndf64216f3c6ce6bd94f87973() == r.Key)))
+            {
+                var vehicle = new Vehicle2(record.Key, record.Name) { Vin = record.Vin, Make = record.Make, Model = record.Model, Engine = record.Engine, Year = record.Year };
+                vehicles.Add(vehicle);
+                if (record.Modules != null)
+                    modules[vehicle] = record.Modules.Select(m => new ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b(m.Key, m.Value)).ToList();
+                if (!import && record.Key == document.InUse)
+                    inUse = vehicle;
             }
         }
 
         internal static bool IsInitialized() => initialized;
 
-        private static void Save()
+        private static void Save() => File.WriteAllText(Path.Combine(directory, FileName), Export());
+
+        /// <summary>The vehicles as the file keeps them.</summary>
+        internal static string Export()
         {
-            var document = new Document { InUse = inUse?.__ndf64216f3c6ce6bd94f87973() };
-            foreach (var v in vehicles)
-                document.Vehicles.Add(new Record
-                {
-                    Key = v.__ndf64216f3c6ce6bd94f87973(), Name = v.__n676ed0bd9956ea0524d443d3(), Vin = v.Vin, Make = v.Make, Model = v.Model, Engine = v.Engine, Year = v.Year,
-                    Modules = modules.TryGetValue(v, out var found) ? found.Select(m => new KeyValuePair<int, string>(m.Address, m.Name)).ToList() : null
-                });
-            File.WriteAllText(Path.Combine(directory, FileName), Newtonsoft.Json.JsonConvert.SerializeObject(document));
+            lock (sync)
+            {
+                var document = new Document { InUse = inUse?.__ndf64216f3c6ce6bd94f87973() };
+                foreach (var v in vehicles)
+                    document.Vehicles.Add(new Record
+                    {
+                        Key = v.__ndf64216f3c6ce6bd94f87973(), Name = v.__n676ed0bd9956ea0524d443d3(), Vin = v.Vin, Make = v.Make, Model = v.Model, Engine = v.Engine, Year = v.Year,
+                        Modules = modules.TryGetValue(v, out var found) ? found.Select(m => new KeyValuePair<int, string>(m.Address, m.Name)).ToList() : null
+                    });
+                return Newtonsoft.Json.JsonConvert.SerializeObject(document);
+            }
+        }
+
+        /// <summary>Keeps the vehicles of an export (<see cref="Export"/>) that are not kept yet.</summary>
+        internal static void Import(string text)
+        {
+            lock (sync)
+            {
+                Add(Newtonsoft.Json.JsonConvert.DeserializeObject<Document>(text), true);
+                Save();
+            }
         }
 
         /// <summary>The vehicles (year, make, model) the catalog describes.</summary>

@@ -4,8 +4,10 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Xml.Linq;
+using System.Xml;
 using Dialogs;
+using Gauges;
+using __n4a64a107f0cb32536e5bce6c;
 using WelmeBex.Resources;
 
 namespace App.Location
@@ -53,13 +55,16 @@ namespace App.Location
 
   /// <summary>
   /// Writes the settings to a file and reads them back. The file holds the preference sections
-  /// (PreferenceStore2's entries); dashboards, vehicles, user-defined PIDs and alarms have no store
-  /// of their own in the settings, so an import reports them as not in the file.
+  /// (PreferenceStore2's entries), the dashboard (as dashboard.xml keeps it) and the vehicles (as
+  /// vehicles.json keeps them); user-defined PIDs and alarms have no store that keeps them, so an
+  /// import reports them as not in the file.
   /// </summary>
   internal static class SettingsTransfer
   {
     internal const string FileExtension = ".xml";
     internal const string FileType = "text/xml";
+
+    private const string VehiclesElement = "vehicles";
 
     private const SettingsKind PreferenceKinds = SettingsKind.Preferences | SettingsKind.Connections | SettingsKind.Logging;
 
@@ -67,10 +72,22 @@ namespace App.Location
     internal static string Export(string dataFolder, Stream stream, SettingsKind kinds)
     {
       string path = Path.Combine(dataFolder, "settings" + FileExtension);
+      var document = new XmlDocument();
       if ((kinds & PreferenceKinds) != 0)
+      {
         AppBootstrap.Config.SaveToFile(path);
+        document.Load(path);
+      }
       else
-        new XDocument(new XElement((string)StringTable.TextAt23592Len22())).Save(path);
+        document.AppendChild(document.CreateElement((string)StringTable.TextAt23592Len22()));
+      if (kinds.HasFlag(SettingsKind.Dashboards))
+      {
+        using (XmlWriter writer = document.DocumentElement.CreateNavigator().AppendChild())
+          Dashboard.Load(Dashboard.FilePath).WriteXml(writer);
+      }
+      if (kinds.HasFlag(SettingsKind.Vehicles))
+        document.DocumentElement.AppendChild(document.CreateElement(VehiclesElement)).InnerText = DescriptorCatalog.Export();
+      document.Save(path);
       if (stream != null)
       {
         using (FileStream file = File.OpenRead(path))
@@ -79,16 +96,34 @@ namespace App.Location
       return path;
     }
 
-    /// <summary>Reads the kinds selected from the file; a file that is not a settings file throws.</summary>
+    /// <summary>
+    /// Reads the kinds selected from the file; a file that is not a settings file throws. The
+    /// dashboard's gauges replace the dashboard's where the selection clears it, else they are
+    /// added to it, overwriting a gauge of the same kind on the same parameter only where the
+    /// selection says so; the vehicles not kept yet are added.
+    /// </summary>
     internal static ImportLog Import(string file, ImportSelection selection, Action<Action> runOnMainThread)
     {
       ImportLog log = new ImportLog();
       if ((selection.Kinds & PreferenceKinds) != 0)
         AppBootstrap.Config.LoadFromFile(file);
+      var document = new XmlDocument { XmlResolver = null };
+      document.Load(file);
+      XmlNode root = document[(string)StringTable.TextAt23592Len22()];
+      XmlNode dashboard = root?[Dashboard.ElementName], vehicles = root?[VehiclesElement];
+      if (selection.Kinds.HasFlag(SettingsKind.Dashboards) && dashboard != null)
+      {
+        Dashboard kept = Dashboard.Load(Dashboard.FilePath);
+        kept.Merge(Dashboard.ReadXml(dashboard), selection.ClearExistingDashboards, selection.OverwriteExistingDashboards);
+        kept.Save(Dashboard.FilePath);
+      }
+      if (selection.Kinds.HasFlag(SettingsKind.Vehicles) && vehicles != null)
+        DescriptorCatalog.Import(vehicles.InnerText);
       foreach (SettingsKind kind in Enum.GetValues(typeof(SettingsKind)))
       {
+        bool inFile = (PreferenceKinds & kind) != 0 || (kind == SettingsKind.Dashboards && dashboard != null) || (kind == SettingsKind.Vehicles && vehicles != null);
         if (kind != SettingsKind.All && selection.Kinds.HasFlag(kind))
-          log.Add(ResourceUtilities.GetDescription(kind) + ": " + ((PreferenceKinds & kind) != 0 ? "imported" : "not in the file"));
+          log.Add(ResourceUtilities.GetDescription(kind) + ": " + (inFile ? "imported" : "not in the file"));
       }
       return log;
     }
