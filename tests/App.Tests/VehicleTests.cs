@@ -23,10 +23,10 @@ namespace App.Tests
 			return driver.Screen();
 		}
 
-		private static string OpenEditor(AppDriver driver) => Open(driver, typeof(WelmeBex.Mobile.Applications.Settings.VehicleEditorActivity));
+		internal static string OpenEditor(AppDriver driver) => Open(driver, typeof(WelmeBex.Mobile.Applications.Settings.VehicleEditorActivity));
 
 		/// <summary>Waits until the condition, asked on the UI thread, holds.</summary>
-		private static bool Until(AppDriver driver, Func<bool> condition)
+		internal static bool Until(AppDriver driver, Func<bool> condition)
 		{
 			for (int i = 0; i < 40; i++)
 			{
