@@ -66,6 +66,42 @@ namespace App.Tests
 			Assert.Equal("00:1D:A5:00:00:01", connection.Adapter.__na81a694967021cea2c6cbfda());
 		}
 
+		static __n67df21b268fabeed13b2f2e4 UsbSettings()
+		{
+			var settings = new __n67df21b268fabeed13b2f2e4(AuthMode.__n9e52cd92026db42f1deabe7f(), AuthDefaults.__n9011d0a95f31372a374d2349);
+			settings.__n7c7c54460a811c399382fe0e(new AuthDefaults(new Android.App.Application()));
+			return settings;
+		}
+
+		[Fact]
+		public void ConnectsOverUsbThroughTheAttachedFtdiDeviceAndReadsAValue()
+		{
+			Environment.SetEnvironmentVariable("OBD_SIM_PORT", endpoint.__nf1dc2d5dc7b5bc869cf555f3().ToString());
+			connection.__n5e616377e56927715466704e(ConnectionMode.Usb);
+
+			connection.__n30af02500764dc059f48aee2(UsbSettings(), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+
+			Assert.InRange(Value(connection.Session.Read(ParameterTable.Find(PID.Standard, 0x0C, 0), UnitSystem.Primary)), 700, 1100);
+			Assert.Equal("OBD00001", connection.Adapter.__na81a694967021cea2c6cbfda());
+		}
+
+		[Fact]
+		public void WithNoUsbDeviceAttachedConnectingEndsInTheUsbNotFoundError()
+		{
+			Environment.SetEnvironmentVariable("OBD_USB_DETACHED", "1");
+			try
+			{
+				var error = Assert.Throws<ErrorCodedDeviceException>(() => connection.__n30af02500764dc059f48aee2(UsbSettings(), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null));
+
+				Assert.Equal(ConnectionError.UsbAdapterNotFoundAndroid, typeof(ErrorCodedDeviceException).GetField("error", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(error));
+				Assert.False(connection.__n5925620626ac26f181b2470f());
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("OBD_USB_DETACHED", null);
+			}
+		}
+
 		[Fact]
 		public void TheRegistrationSessionReadsSerialNumberAndHardwareKind()
 		{

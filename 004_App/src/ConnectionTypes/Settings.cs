@@ -87,6 +87,11 @@ namespace ConnectionTypes
         {
             this.context = context;
         }
+
+        internal Android.Content.Context Context
+        {
+            get { return context; }
+        }
     }
 
     /// <summary>
@@ -111,7 +116,7 @@ namespace ConnectionTypes
 
         internal override AdapterConnection CreateConnection(StatusNotifier notifier)
         {
-            return new UnavailableConnection(notifier, this, ConnectionError.UsbAdapterNotFoundAndroid);
+            return new Io.Buffers.StreamBuffer(notifier) { UsbSettings = this, Context = defaults.Context };
         }
     }
 
@@ -127,8 +132,8 @@ namespace ConnectionTypes
     }
 
     /// <summary>
-    /// A transport the app has no I/O for (USB serial, Bluetooth LE): connecting fails with the
-    /// error code of its kind.
+    /// A transport the app has no I/O for (Bluetooth LE): connecting fails with the error code of
+    /// its kind.
     /// </summary>
     internal class UnavailableConnection : AdapterConnection
     {

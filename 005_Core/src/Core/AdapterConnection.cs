@@ -56,13 +56,22 @@ namespace Core
 		/// </summary>
 		protected void StartReading(Stream stream, int bufferSize, Action<int> counted)
 		{
+			StartReading(buffer => stream.Read(buffer, 0, buffer.Length), bufferSize, counted);
+		}
+
+		/// <summary>
+		/// The same loop over a read that fills the buffer it is given and returns the count, 0 or
+		/// less at the end (a device that is no stream, <see cref="FtdiAdapter"/>).
+		/// </summary>
+		protected void StartReading(Func<byte[], int> read, int bufferSize, Action<int> counted)
+		{
 			var reader = new Thread(() =>
 			{
 				var buffer = new byte[bufferSize];
 				try
 				{
 					int n;
-					while ((n = stream.Read(buffer, 0, buffer.Length)) > 0)
+					while ((n = read(buffer)) > 0)
 					{
 						counted?.Invoke(n);
 						byte[] chunk = new byte[n];

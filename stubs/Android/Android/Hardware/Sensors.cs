@@ -1,4 +1,4 @@
-// Stand-in for Android.Hardware sensors (Mono.Android): motion sensors whose readings follow the simulated drive.
+// Stand-in for Android.Hardware sensors and USB (Mono.Android): motion sensors whose readings follow the simulated drive; the USB host's one attached device.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -112,16 +112,29 @@ namespace Android.Hardware
 
 namespace Android.Hardware.Usb
 {
+	// One attached device, the simulated adapter's FTDI USB serial chip (Com.Ftdi.J2xx's stand-in
+	// links it to the simulator); a test or try detaches it by setting OBD_USB_DETACHED.
 	public class UsbManager : Java.Lang.Object
 	{
-		public IDictionary<string, UsbDevice> DeviceList => new Dictionary<string, UsbDevice>();
+		internal static readonly UsbDevice Simulator = new UsbDevice(0x0403, 0x6015, "/dev/bus/usb/001/002", "OBDII USB", "OBD00001");
+
+		public IDictionary<string, UsbDevice> DeviceList => System.Environment.GetEnvironmentVariable("OBD_USB_DETACHED") != null
+			? new Dictionary<string, UsbDevice>()
+			: new Dictionary<string, UsbDevice> { [Simulator.DeviceName] = Simulator };
 		public bool HasPermission(UsbDevice device) => false;
 	}
 
 	public class UsbDevice : Java.Lang.Object
 	{
+		internal UsbDevice(int vendorId, int productId, string deviceName, string productName, string serialNumber)
+		{
+			VendorId = vendorId; ProductId = productId; DeviceName = deviceName; ProductName = productName; SerialNumber = serialNumber;
+		}
+
 		public int VendorId { get; }
 		public int ProductId { get; }
 		public string DeviceName { get; }
+		public string ProductName { get; }
+		public string SerialNumber { get; }
 	}
 }
