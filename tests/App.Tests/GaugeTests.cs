@@ -68,7 +68,7 @@ namespace App.Tests
 				probe.ResetValue();
 				return probe.Colour;
 			}
-			driver.Run(() =>
+			StartTests.Check(driver, () =>
 			{
 				var probe = new Probe(model);
 				Assert.Equal(Color.Red, ColourAt(probe, 5000));

@@ -38,6 +38,17 @@ namespace App.Tests
 			return folder;
 		}
 
+		/// <summary>
+		/// Runs checks on the UI thread; one that fails there fails the test (the driver's Run
+		/// only reports what its work throws, as the host does).
+		/// </summary>
+		internal static void Check(AppDriver driver, Action checks)
+		{
+			Exception failure = driver.Run(() => Record.Exception(checks));
+			if (failure != null)
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+		}
+
 		/// <summary>Wi-Fi chosen in the settings, at the address and port given.</summary>
 		internal static Action Wifi(int port) => () =>
 		{

@@ -72,13 +72,13 @@ namespace App.Tests
 				string screen = driver.Tap(Strings.YesText);
 				Assert.DoesNotContain("Test car", screen);
 				Assert.True(Until(driver, () => !Directory.Exists(vehicleFolder)));
-				driver.Run(() => Assert.Null(AppBootstrap.Engine.__nce7e445306329e40294bef5d()));
+				StartTests.Check(driver, () => Assert.Null(AppBootstrap.Engine.__nce7e445306329e40294bef5d()));
 			}
 
 			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
 			{
 				Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
-				driver.Run(() => Assert.False(DescriptorCatalog.__n8da4287cde6f87d70683982b(Vin)));
+				StartTests.Check(driver, () => Assert.False(DescriptorCatalog.__n8da4287cde6f87d70683982b(Vin)));
 			}
 		}
 
@@ -90,7 +90,7 @@ namespace App.Tests
 			Exception error = null;
 			driver.Run(() => error = Record.Exception(() => AppBootstrap.Engine.__nd1fcd99474318afb07ef7cf0(" ", Vin, __n67df21b268fabeed13b2f2e4.eO, out _, out _)));
 			Assert.IsType<ArgumentException>(error);
-			driver.Run(() => Assert.False(DescriptorCatalog.__n8da4287cde6f87d70683982b(Vin)));
+			StartTests.Check(driver, () => Assert.False(DescriptorCatalog.__n8da4287cde6f87d70683982b(Vin)));
 		}
 
 		[Fact]
@@ -98,7 +98,7 @@ namespace App.Tests
 		{
 			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
 			Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
-			driver.Run(() =>
+			StartTests.Check(driver, () =>
 			{
 				var engine = AppBootstrap.Engine;
 				var first = engine.__nd1fcd99474318afb07ef7cf0("First", "2HGFA16508H000001", __n67df21b268fabeed13b2f2e4.eO, out _, out _);

@@ -49,7 +49,7 @@ namespace App.Tests
 			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
 			{
 				Assert.Contains("[ Done ]", SetUpWifi(driver));
-				driver.Run(() => Assert.Equal(ConnectionTypes.ConnectionMode.Wifi, AppBootstrap.Config.GeneralSection.Mode));
+				StartTests.Check(driver, () => Assert.Equal(ConnectionTypes.ConnectionMode.Wifi, AppBootstrap.Config.GeneralSection.Mode));
 			}
 
 			using var next = AppDriver.Start(typeof(AppBootstrap).Assembly, folder);
@@ -80,7 +80,7 @@ namespace App.Tests
 			string screen = SetUpWifi(driver);
 			Assert.Contains("[ " + WelmeBex.Resources.General.Strings.TryAgainText + " ]", screen);
 			Assert.Contains(WelmeBex.Resources.General.Strings.ContactSupportCaption, screen);
-			driver.Run(() => Assert.True(AppBootstrap.Preferences2.AppSettings.IsFirstRun));
+			StartTests.Check(driver, () => Assert.True(AppBootstrap.Preferences2.AppSettings.IsFirstRun));
 		}
 	}
 }
