@@ -15,7 +15,8 @@ namespace AdapterProtocol
 {
     /// <summary>
     /// A conversation with the adapter: opens the transport its settings name, sets the command
-    /// interpreter up (reset, no echo, no linefeeds, no spaces, no headers, protocol), finds the
+    /// interpreter up (reset, no echo, no linefeeds, no spaces, no headers, the command settings'
+    /// timeout, protocol, their custom start-up sequence), finds the
     /// vehicle's protocol, and sends OBD-II requests as hex text, reading their answers back as
     /// bytes (ISO-TP messages of several frames joined).
     /// </summary>
@@ -27,6 +28,7 @@ namespace AdapterProtocol
 
         private readonly StatusNotifier notifier;
         private readonly StatusLogHandler log;
+        private readonly Protocol.AdapterCommandSettings commands;
         private ConnectionMode mode;
         private ConnectionSettings settings;
         private AdapterConnection connection;
@@ -34,10 +36,12 @@ namespace AdapterProtocol
         private __nbe09b0ecdafb69ffca8464eb protocol;
         private bool closing;
 
-        public AdapterSession(StatusNotifier notifier, StatusLogHandler log)
+        /// <summary>Without command settings the session sends the fixed set-up alone.</summary>
+        public AdapterSession(StatusNotifier notifier, StatusLogHandler log, Protocol.AdapterCommandSettings commands = null)
         {
             this.notifier = notifier;
             this.log = log;
+            this.commands = commands;
         }
 
         /// <summary>
@@ -102,19 +106,43 @@ namespace AdapterProtocol
             connection.Connect();
             try
             {
-                Command("ATZ");
-                foreach (string setup in new[] { "ATE0", "ATL0", "ATS0", "ATH0" })
+                foreach (string setup in StartupSequence(requested, automaticSearch))
                 {
-                    Command(setup);
+                    if (commands == null || commands.IsSent(setup))
+                    {
+                        if (Command(setup) == "?")
+                        {
+                            commands?.Refused(setup);
+                        }
+                    }
                 }
-                string number = ((int)requested).ToString("X", CultureInfo.InvariantCulture);
-                Command(requested != __nbe09b0ecdafb69ffca8464eb.Auto && automaticSearch ? "ATSPA" + number : "ATSP" + number);
             }
             catch (BaseDeviceException e) when (!(e is ConnectingCanceledException))
             {
                 throw new ErrorCodedDeviceException(Strings.ConnectionFailureText, connection.DeviceAddress, e,
                     e is ResponseTimeoutException ? ConnectionError.TimeoutConnectingToAdapter : ConnectionError.FailedToOpenCommunicationsWithAdapter);
             }
+        }
+
+        /// <summary>
+        /// The set-up commands in order. The command timeout is kept in milliseconds (the ELM327's
+        /// own default, 200) and the adapter takes it in units of 4 ms; the custom start-up
+        /// sequence comes last, while it is used.
+        /// </summary>
+        private List<string> StartupSequence(__nbe09b0ecdafb69ffca8464eb requested, bool automaticSearch)
+        {
+            var sequence = new List<string> { "ATZ", "ATE0", "ATL0", "ATS0", "ATH0" };
+            if (commands != null)
+            {
+                sequence.Add("ATST" + Math.Clamp(commands.GetELMCommandTimeout() / 4, 1, 0xFF).ToString("X2", CultureInfo.InvariantCulture));
+            }
+            string number = ((int)requested).ToString("X", CultureInfo.InvariantCulture);
+            sequence.Add(requested != __nbe09b0ecdafb69ffca8464eb.Auto && automaticSearch ? "ATSPA" + number : "ATSP" + number);
+            if (commands != null && commands.GetUseCustomStartupSequence())
+            {
+                sequence.AddRange(commands.GetCustomStartupSequence());
+            }
+            return sequence;
         }
 
         /// <summary>

@@ -180,6 +180,23 @@ namespace Protocol
     internal bool GetEnableUnsupportedCommands() => values.EnableUnsupportedCommands;
     internal void SetEnableUnsupportedCommands(bool value) { values.EnableUnsupportedCommands = value; Save(); }
 
+    /// <summary>Whether a start-up command is sent: not while it is listed as unsupported, unless unsupported commands are enabled.</summary>
+    internal bool IsSent(string command) => values.EnableUnsupportedCommands || !IsListed(command);
+
+    /// <summary>A command the adapter refused is listed as unsupported while such commands are remembered.</summary>
+    internal void Refused(string command)
+    {
+      if (values.RememberUnsupportedCommands && !IsListed(command))
+      {
+        values.UnsupportedCommands.Add(command);
+        Save();
+      }
+    }
+
+    /// <summary>A listed command matches whatever its spaces and case.</summary>
+    private bool IsListed(string command) =>
+      values.UnsupportedCommands.Exists(listed => AdapterProtocol.CommandChannel.Compact(listed) == AdapterProtocol.CommandChannel.Compact(command));
+
     internal Core.ProtocolType GetPreferredProtocol() => (Core.ProtocolType)(int)AppBootstrap.Config.GeneralSection.Protocol;
 
     /// <summary>A protocol the adapter cannot be told by number leaves the setting as it was.</summary>
