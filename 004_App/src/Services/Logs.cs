@@ -335,10 +335,11 @@ namespace Protocol
         /// <summary>The file the conversation with the adapter is logged to.</summary>
         internal string LogFilePath => Path.Combine(dataFolder, "communication.log");
 
-        /// <summary>Logs one line of the conversation with the adapter.</summary>
+        /// <summary>Logs one line of the conversation with the adapter, while its traffic is logged (the advanced settings).</summary>
         internal void cZa(string text, bool isDebugMessage)
         {
-            File.AppendAllText(LogFilePath, text + Environment.NewLine);
+            if (CommandSettings.GetAllowLoggingAdapterTraffic())
+                File.AppendAllText(LogFilePath, text + Environment.NewLine);
         }
 
         internal void Load()
