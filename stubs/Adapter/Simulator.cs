@@ -106,6 +106,14 @@ namespace Adapter
 			}
 		}
 
+		/// <summary>Closes every connection, as a link that is lost; the simulator goes on listening.</summary>
+		public void DropConnections()
+		{
+			lock (gate)
+				foreach (var client in clients)
+					client.Dispose();
+		}
+
 		/// <summary>Stops listening and closes every connection.</summary>
 		public void Stop()
 		{

@@ -133,14 +133,14 @@ namespace App.Tests
 		}
 
 		[Fact]
-		public void ALostLinkEndsTheConnectionAndIsReported()
+		public void ALostLinkEndsTheConnectionAndIsReportedWhileReconnectIsOff()
 		{
 			Connect();
 			var down = new System.Threading.ManualResetEventSlim();
 			string error = null;
 			connection.__n95cee872c44c906ec46f0fad((s, e) => { error = e.__nb6ab33666ebe6081591b2ed2(); down.Set(); });
 
-			simulator.Stop();
+			simulator.DropConnections();
 
 			Assert.True(down.Wait(5000));
 			Assert.False(connection.__n5925620626ac26f181b2470f());

@@ -92,6 +92,9 @@ namespace ConnectionTypes
 
         private bool reconnect;
 
+        /// <summary>Connects again as the last connection was made.</summary>
+        private Action again;
+
         /// <summary>Whether a lost connection is made again.</summary>
         internal void __nd988735a1f0d0bf0ca853fb3(bool value) => reconnect = value;
 
@@ -229,7 +232,7 @@ namespace ConnectionTypes
         private void Connect(ConnectionSettings settings, __nbe09b0ecdafb69ffca8464eb protocol, bool automaticSearch, StatusLogHandler log,
             Action<ConnectionTestResult> onInterfaceResult, Action<ConnectionTestResult> onVehicleResult)
         {
-            var attempt = new AdapterSession(notifier, log);
+            var attempt = new AdapterSession(notifier, log, Dialogs.AppBootstrap.Logger?.CommandSettings);
             lock (gate)
             {
                 if (state != ConnectionState.Disconnected)
@@ -261,6 +264,7 @@ namespace ConnectionTypes
                     opening = null;
                     state = ConnectionState.Connected;
                     sessionId++;
+                    again = () => Connect(settings, protocol, automaticSearch, log, null, null);
                 }
             }
             catch (Exception e)
@@ -305,7 +309,8 @@ namespace ConnectionTypes
         }
 
         /// <summary>
-        /// The transport closed by itself: the link is down, and the error is reported.
+        /// The transport closed by itself: the link is down. While lost connections are made
+        /// again, it is connected as before; else, or when that fails, the error is reported.
         /// </summary>
         private void OnLost(object sender, EventArgs e)
         {
@@ -317,6 +322,17 @@ namespace ConnectionTypes
                 }
             }
             __nc74f4365dd22971ee0cc40ce();
+            if (reconnect)
+            {
+                try
+                {
+                    again();
+                    return;
+                }
+                catch (Exception)
+                {
+                }
+            }
             errorOccurred?.Invoke(this, new __ne3b6962d182b62675d56be8a(Strings.CommunicationErrorText, Strings.ConnectionFailureText));
         }
     }
