@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Android.Host;
 using WelmeBex.Mobile.Applications;
@@ -157,16 +158,30 @@ namespace App.Tests
 		{
 			using var simulator = new Adapter.Simulator();
 			int port = simulator.Start();
-			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(StartTests.Wifi(port)));
-			StartTests.Connect(driver);
-			driver.Tap("Logs");
-			Assert.Contains("[Messages]", driver.Tab("Messages"));
-			driver.Run(() =>
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(() =>
 			{
-				var list = (AndroidX.Fragment.App.ListFragment)((AndroidX.Fragment.App.FragmentActivity)StaticApplication.CurrentActivity).SupportFragmentManager.Fragments.Single(f => f is AndroidX.Fragment.App.ListFragment && f.IsVisible);
-				var adapter = (Android.Widget.ArrayAdapter<WelmeBex.Services.ListEntry>)list.ListAdapter;
-				Assert.Contains(Enumerable.Range(0, adapter.Count).Select(i => adapter.GetItem(i).GetDisplayText()), text => text.StartsWith("ATZ"));
-			});
+				StartTests.Wifi(port)();
+				AppBootstrap.Logger.CommandSettings.SetAllowLoggingAdapterTraffic(true);
+			}));
+			string log = driver.Run(() => AppBootstrap.Logger.LogFilePath);
+			try
+			{
+				StartTests.Connect(driver);
+				driver.Tap("Logs");
+				Assert.Contains("[Messages]", driver.Tab("Messages"));
+				StartTests.Check(driver, () =>
+				{
+					var list = (AndroidX.Fragment.App.ListFragment)((AndroidX.Fragment.App.FragmentActivity)StaticApplication.CurrentActivity).SupportFragmentManager.Fragments.OfType<App.Views.ItemListFragment>().Single();
+					var adapter = (Android.Widget.ArrayAdapter<WelmeBex.Services.ListEntry>)list.ListAdapter;
+					Assert.Contains(Enumerable.Range(0, adapter.Count).Select(i => adapter.GetItem(i).GetDisplayText()), text => text.StartsWith("ATZ"));
+				});
+			}
+			finally
+			{
+				// The app's data folder is the process's first one: the next start logs no traffic again.
+				File.Delete(log);
+				File.Delete(Path.Combine(Path.GetDirectoryName(log), "adapter_commands.json"));
+			}
 		}
 	}
 }
