@@ -31,7 +31,13 @@ namespace Sensors
         {
             this.context = context;
             this.sessionMode = sessionMode;
+            FuelTracker = new Physics.FuelRateTracker(recorder, context);
         }
+
+        private readonly App.Sampling.Recorder recorder = new App.Sampling.Recorder();
+
+        /// <summary>The fuel rate of the rounds of values read.</summary>
+        internal Physics.FuelRateTracker FuelTracker { get; }
 
         internal static bool SharedMode => sharedMode;
 
@@ -51,6 +57,9 @@ namespace Sensors
         private readonly List<Logging.PidRequirements> requesters = new List<Logging.PidRequirements>();
         private readonly HashSet<ConnectionTypes.ItemDetails> lacking = new HashSet<ConnectionTypes.ItemDetails>();
         private ConnectionTypes.ItemDetails[] requested = new ConnectionTypes.ItemDetails[0];
+        private ConnectionTypes.ComputedItem[] computed = new ConnectionTypes.ComputedItem[0];
+        // Whether a location figure is wanted.
+        private bool following;
         private Thread reader;
         private Protocol.DataLog log;
         private EventHandler<Logging.ValueReceivedEventArgs> valueReceived;
@@ -166,19 +175,62 @@ namespace Sensors
 
         private void OnRequirementsChanged(object sender, EventArgs e) => Update();
 
-        /// <summary>Takes the union again, and starts the reads when there is something to read.</summary>
+        /// <summary>
+        /// Takes the union again, the computed figures standing for what they are computed from,
+        /// and starts the reads when there is something to read, and the location service when a
+        /// location figure is wanted.
+        /// </summary>
         private void Update()
         {
+            bool start;
             lock (gate)
             {
-                requested = requesters.SelectMany(r => r.RequiredPids ?? new ConnectionTypes.ItemDetails[0])
-                    .Where(item => item?.Definition != null && !lacking.Contains(item)).Distinct().ToArray();
+                ConnectionTypes.ItemDetails[] wanted = requesters.SelectMany(r => r.RequiredPids ?? new ConnectionTypes.ItemDetails[0])
+                    .Where(item => item?.Definition != null).Distinct().ToArray();
+                computed = wanted.OfType<ConnectionTypes.ComputedItem>().ToArray();
+                requested = wanted.Except(computed).Concat(computed.SelectMany(item => item.GetSources(this)))
+                    .Where(item => !lacking.Contains(item)).Distinct().ToArray();
                 if (requested.Length > 0 && reader == null && context.GetConnection().Session != null)
                 {
                     reader = new Thread(Read) { IsBackground = true };
                     reader.Start();
                 }
+                bool located = computed.OfType<Location2.GpsItem>().Any();
+                start = located && !following;
+                following = located;
             }
+            if (start)
+            {
+                Dialogs.AppBootstrap.Tracker.LocationChanged -= OnLocationChanged;
+                Dialogs.AppBootstrap.Tracker.LocationChanged += OnLocationChanged;
+                if (!Dialogs.AppBootstrap.Tracker.cZB)
+                    Dialogs.AppBootstrap.Tracker.StartLocationUpdates();
+            }
+        }
+
+        /// <summary>Gives the location figures wanted their values at a location read.</summary>
+        private void OnLocationChanged(object sender, Location2.LocationEventArgs e)
+        {
+            Location2.GpsItem[] items;
+            lock (gate)
+                items = computed.OfType<Location2.GpsItem>().ToArray();
+            Core.UnitSystem units = context.GetUnitSettings().GetUnitSystem();
+            Publish(items.Select(item => new ConnectionTypes.SensorValueItem(item, DateTime.Now, item.GetValue(e.Location), units)).ToList());
+        }
+
+        /// <summary>Records a round of the vehicle's values for the fuel tracker, and gives the computed figures wanted their values.</summary>
+        private void PublishComputed(List<ConnectionTypes.SensorValueItem> values, Core.UnitSystem units)
+        {
+            if (values.Count == 0)
+                return;
+            var round = values.GroupBy(v => v.GetId().GetId()).ToDictionary(g => g.Key, g => g.First().GetValue());
+            DateTime time = values[0].GetTime();
+            recorder.Record(round, time);
+            ConnectionTypes.ComputedItem[] items;
+            lock (gate)
+                items = computed;
+            Publish(items.Select(item => (item, value: item.Compute(this, round))).Where(figure => figure.value.HasValue)
+                .Select(figure => new ConnectionTypes.SensorValueItem(figure.item, time, figure.value.Value, units)).ToList());
         }
 
         /// <summary>
@@ -234,6 +286,7 @@ namespace Sensors
                     }
                 }
                 Publish(values);
+                PublishComputed(values, units);
             }
         }
 

@@ -242,6 +242,13 @@ namespace TripTracking
         /// <summary>The parameters trips are figured from.</summary>
         internal static Logging.PidRequirements Requirements => requester;
 
+        /// <summary>The figure (in metric units) of the trip going on; null while none goes on.</summary>
+        internal static double? Figure(Measure measure)
+        {
+            lock (gate)
+                return trip == null ? null : __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.__nb3decf00bbb87a3bdacd97eb(current.Vehicle, trip, measure, UnitSystem.Primary);
+        }
+
         /// <summary>Ends the trip when the connection closes.</summary>
         internal static void OnConnectionChanged(object sender, ConnectionTypes.ConnectionChangedEventArgs e)
         {

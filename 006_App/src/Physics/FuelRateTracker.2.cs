@@ -28,6 +28,12 @@ namespace Physics
             get { lock (rateLock) return total; }
         }
 
+        /// <summary>The service 01 PIDs the selected calculation reads.</summary>
+        internal int[] Pids
+        {
+            get { lock (rateLock) return activeCalc?.Pids ?? new int[0]; }
+        }
+
         /// <summary>Selects the calculation; None stops the rate.</summary>
         internal void dwt(PidKind method)
         {

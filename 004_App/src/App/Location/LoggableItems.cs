@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,12 +31,28 @@ namespace LoggableItems
         }
     }
 
-    /// <summary>The fuel figures the fuel tracker computes; none while it is out of the build.</summary>
+    /// <summary>
+    /// The fuel figures of the session's fuel tracker: its fuel rate, and the instant fuel economy
+    /// the rate gives at the vehicle speed.
+    /// </summary>
     internal class FuelParameters
     {
+        private static readonly ItemDetails[] items =
+        {
+            new ComputedItem(Core.EnumDisplay.GetDisplayName(Core.FuelMetric.FuelRate), Core.MeasureUnit.FuelRate, PidCategory.Standard,
+                session => Pids(session.FuelTracker.Pids), (session, round) => session.FuelTracker.Rate),
+            new ComputedItem(Core.EnumDisplay.GetDisplayName(Core.FuelMetric.InstantFuelEconomy), Core.MeasureUnit.FuelEconomy, PidCategory.Standard,
+                session => Pids(session.FuelTracker.Pids.Append(0x0D)),
+                (session, round) => round.TryGetValue(0x0D, out double kmh) ? DistanceFormatter.CalculateFuelEconomy(new MetricSource(kmh, session.FuelTracker.Rate)) : null)
+        };
+
         internal static FuelParameters Create(Core.UnitSystem units) => new FuelParameters();
 
-        internal IEnumerable<ItemDetails> GetItems() => Enumerable.Empty<ItemDetails>();
+        internal IEnumerable<ItemDetails> GetItems() => items;
+
+        /// <summary>The vehicle's parameters of the service 01 PIDs.</summary>
+        private static IEnumerable<ItemDetails> Pids(IEnumerable<int> pids) =>
+            pids.Select(pid => ItemDetails.GetCatalog().Get(Core.ParameterTable.Find(Core.PID.Standard, pid, 0)));
     }
 
     /// <summary>Which standard parameters the lists offer.</summary>
@@ -47,6 +64,34 @@ namespace LoggableItems
 
 namespace ConnectionTypes
 {
+    /// <summary>
+    /// A figure the app computes rather than reads from the vehicle (a fuel, trip or location
+    /// figure): the session reads the parameters it is computed from and gives it its value after
+    /// each round of them.
+    /// </summary>
+    internal class ComputedItem : ItemDetails
+    {
+        private readonly PidCategory category;
+        private readonly Func<Sensors.SessionManager, IEnumerable<ItemDetails>> sources;
+        private readonly Func<Sensors.SessionManager, IReadOnlyDictionary<int, double>, double?> compute;
+
+        internal ComputedItem(string name, Core.MeasureUnit unit, PidCategory category, Func<Sensors.SessionManager, IEnumerable<ItemDetails>> sources, Func<Sensors.SessionManager, IReadOnlyDictionary<int, double>, double?> compute)
+            : base(new Core.ParameterDefinition(name, -1, 0, false, null, Core.SignalLevel.High, unit, null, false))
+        {
+            this.category = category;
+            this.sources = sources;
+            this.compute = compute;
+        }
+
+        internal override PidCategory GetCategory() => category;
+
+        /// <summary>The vehicle's parameters the figure is computed from.</summary>
+        internal IEnumerable<ItemDetails> GetSources(Sensors.SessionManager session) => sources(session);
+
+        /// <summary>The figure after a round of the vehicle's values (by PID, in metric units); null while it has none.</summary>
+        internal double? Compute(Sensors.SessionManager session, IReadOnlyDictionary<int, double> round) => compute(session, round);
+    }
+
     internal enum PidCategory
     {
         Standard,
@@ -150,14 +195,24 @@ namespace Modules
 
 namespace Trips
 {
-    /// <summary>The trip figures the lists offer; the trip screens fill it.</summary>
+    using Measure = __nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e;
+
+    /// <summary>The trip figures the lists offer: each figure trips are charted by, of the trip the trip monitor follows.</summary>
     internal class TripPidCatalog : IEnumerable<ItemDetails>
     {
+        private static readonly ItemDetails[] items = Enum.GetValues<Measure>().Select(measure => (ItemDetails)new ComputedItem(
+            __nec5a5dd5b2490113c458b7f1.__n29ec147d65466035d38c8b42(measure), Unit(measure), PidCategory.Trip,
+            session => TripTracking.TripMonitor.Requirements.RequiredPids, (session, round) => TripTracking.TripMonitor.Figure(measure))).ToArray();
+
         internal static TripPidCatalog Create(Core.UnitSystem units) => new TripPidCatalog();
 
         internal IEnumerable<ItemDetails> GetItems() => this;
 
-        public IEnumerator<ItemDetails> GetEnumerator() => Enumerable.Empty<ItemDetails>().GetEnumerator();
+        /// <summary>The unit of a figure as the trip statistics give it in metric units.</summary>
+        private static Core.MeasureUnit Unit(Measure measure) => measure == Measure.Distance ? Core.MeasureUnit.Distance : measure == Measure.Time ? Core.MeasureUnit.Minutes :
+            measure == Measure.Fuel ? Core.MeasureUnit.FluidVolume : measure == Measure.FuelEconomy ? Core.MeasureUnit.FuelEconomy : Core.MeasureUnit.None;
+
+        public IEnumerator<ItemDetails> GetEnumerator() => ((IEnumerable<ItemDetails>)items).GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -165,22 +220,37 @@ namespace Trips
 
 namespace Location2
 {
-    /// <summary>A figure of the phone's location (the location service gives it).</summary>
-    internal class GpsItem : ItemDetails
+    /// <summary>A figure of the phone's location: the session gives it its value at each location the location service reads.</summary>
+    internal class GpsItem : ComputedItem
     {
-        internal GpsItem(Core.ParameterDefinition definition) : base(definition)
+        private readonly Func<LocationReading, double> value;
+
+        internal GpsItem(string name, Core.MeasureUnit unit, Func<LocationReading, double> value)
+            : base(name, unit, PidCategory.Location, session => Enumerable.Empty<ItemDetails>(), (session, round) => null)
         {
+            this.value = value;
         }
+
+        internal double GetValue(LocationReading location) => value(location);
     }
 
-    /// <summary>The location figures the lists offer; the location service fills it.</summary>
+    /// <summary>The location figures the lists offer: the location service's position, altitude, speed (m/s, as km/h) and bearing.</summary>
     internal class LocationPidCatalog : IEnumerable<ItemDetails>
     {
+        private static readonly ItemDetails[] items =
+        {
+            new GpsItem("Latitude", Core.MeasureUnit.Angle, location => location.Latitude),
+            new GpsItem("Longitude", Core.MeasureUnit.Angle, location => location.Longitude),
+            new GpsItem("Altitude", Core.MeasureUnit.Altitude, location => location.Altitude),
+            new GpsItem("Speed", Core.MeasureUnit.Speed, location => location.Speed * 3.6),
+            new GpsItem("Bearing", Core.MeasureUnit.Angle, location => location.Bearing)
+        };
+
         internal static LocationPidCatalog Create(Core.UnitSystem units) => new LocationPidCatalog();
 
         internal IEnumerable<ItemDetails> GetItems() => this;
 
-        public IEnumerator<ItemDetails> GetEnumerator() => Enumerable.Empty<ItemDetails>().GetEnumerator();
+        public IEnumerator<ItemDetails> GetEnumerator() => ((IEnumerable<ItemDetails>)items).GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
