@@ -21,6 +21,28 @@ namespace Protocol
             this.dataFolder = dataFolder;
             this.settings = settings;
             this.session = session;
+            this.reporter = reporter;
+            context.__n6d245736afaea20d5dc092b9().AddConnectionChangedHandler(OnConnectionChanged);
+        }
+
+        private readonly ErrorReporter reporter;
+
+        /// <summary>With logging control Automatic, a log starts when the connection opens with a vehicle in use, and ends with it.</summary>
+        private void OnConnectionChanged(object sender, ConnectionTypes.ConnectionChangedEventArgs e)
+        {
+            try
+            {
+                if (settings.Sensor != LogKind.Automatic)
+                    return;
+                if (!e.IsConnected())
+                    DisableLogging();
+                else if (settings.Location != null)
+                    EnableLogging();
+            }
+            catch (Exception ex)
+            {
+                reporter.LogException(ex);
+            }
         }
 
         internal bool IsLoggingEnabled() => settings.IsEnabled;
@@ -89,7 +111,7 @@ namespace Protocol
         /// <summary>Starts a log of the logged items in the folder of the vehicle in use.</summary>
         internal void EnableLogging()
         {
-            session.StartLogging(new DataLog(settings.DataPath, GetLogFormat(), (LoggingInterval)settings.MaxLevel, Items().GetPids()));
+            session.StartLogging(new DataLog(settings.DataPath, GetLogFormat(), (LoggingInterval)settings.MaxLevel, Items().GetPids(), settings.Location?.GetTripTotals()));
         }
 
         internal void DisableLogging() => session.StopLogging();
@@ -159,7 +181,10 @@ namespace Protocol
         internal string GetFileSize() => new FileInfo(path).Length + " B";
     }
 
-    /// <summary>How a data log writes times and values.</summary>
+    /// <summary>
+    /// How a data log writes times and values. It also reads what the trip monitor figures the
+    /// distance from: the vehicle's trip totals give the distance driven while logging.
+    /// </summary>
     internal class DataLog : Logging.PidRequirements
     {
         private readonly string folder;
@@ -169,14 +194,19 @@ namespace Protocol
         private readonly Dictionary<ConnectionTypes.ItemDetails, DateTime> written = new Dictionary<ConnectionTypes.ItemDetails, DateTime>();
         private readonly DateTime start = DateTime.Now;
         private readonly string path;
+        private readonly ConnectionTypes.MetricSource totals;
+        private readonly double startDistance;
+        private bool located;
         private StreamWriter writer;
 
-        internal DataLog(string folder, App.Reporting.DisplayOptions format, LoggingInterval interval, ConnectionTypes.ItemDetails[] items)
+        internal DataLog(string folder, App.Reporting.DisplayOptions format, LoggingInterval interval, ConnectionTypes.ItemDetails[] items, ConnectionTypes.MetricSource totals)
         {
             this.folder = folder;
             this.format = format;
             this.interval = TimeSpan.FromMilliseconds((int)interval);
-            this.items = items;
+            this.items = items.Concat(TripTracking.TripMonitor.Requirements.RequiredPids).Distinct().ToArray();
+            this.totals = totals;
+            startDistance = totals?.GetDistance() ?? 0d;
             Directory.CreateDirectory(folder);
             path = Path.Combine(folder, Name(start));
             writer = new StreamWriter(path);
@@ -189,7 +219,9 @@ namespace Protocol
 
         internal string GetPath() => path;
 
-        private string Name(DateTime end) => string.Join("_", start.ToString("yyyyMMddHHmmss"), end.ToString("yyyyMMddHHmmss"), "0", "n") + ".csv";
+        /// <summary>The file's name: its start and end, the distance driven (km) and whether it holds a location ("y") or not ("n").</summary>
+        private string Name(DateTime end) => string.Join("_", start.ToString("yyyyMMddHHmmss"), end.ToString("yyyyMMddHHmmss"),
+            ((totals?.GetDistance() ?? 0d) - startDistance).ToString("0.###", CultureInfo.InvariantCulture), located ? "y" : "n") + ".csv";
 
         internal void Write(IEnumerable<ConnectionTypes.SensorValueItem> values)
         {
@@ -202,6 +234,7 @@ namespace Protocol
                     if (written.TryGetValue(value.GetId(), out DateTime last) && value.GetTime() - last < interval)
                         continue;
                     written[value.GetId()] = value.GetTime();
+                    located |= value.GetId() is Location2.GpsItem;
                     writer.WriteLine(Line(value));
                 }
                 writer.Flush();
