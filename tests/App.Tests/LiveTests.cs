@@ -23,7 +23,7 @@ namespace App.Tests
 				RequiredPids = pids.Select(pid => ItemDetails.GetCatalog().Get(ParameterTable.Find(PID.Standard, pid, 0))).ToArray();
 			}
 
-			public ItemDetails[] RequiredPids { get; }
+			public ItemDetails[] RequiredPids { get; set; }
 
 			public event EventHandler RequiredPIDsChanged { add { } remove { } }
 		}
@@ -155,6 +155,129 @@ namespace App.Tests
 			double[] rpms = lines.Select(line => line.Split(',')).Where(f => f[1] == rpm).Select(f => double.Parse(f[2], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 			Assert.InRange(rpms.Length, 2, 4);
 			Assert.All(rpms, value => Assert.InRange(value, 500, 7000));
+		}
+
+		/// <summary>Starts the app with a vehicle in use; the test runs, then the vehicle goes with its logs.</summary>
+		private static void WithVehicle(AppDriver driver, Action<__n4a64a107f0cb32536e5bce6c.Vehicle2> test)
+		{
+			var vehicle = new __n4a64a107f0cb32536e5bce6c.Vehicle2("simulated", "Simulated car");
+			driver.Run(() => AppBootstrap.Engine.__n40c26a20c21be8f89ff9f57a(vehicle, false));
+			try
+			{
+				test(vehicle);
+			}
+			finally
+			{
+				driver.Run(() => AppBootstrap.Engine.ClearVehicleData(vehicle));
+			}
+		}
+
+		private static string LogFile(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle) =>
+			Directory.GetFiles(AppBootstrap.Engine.GetVehicleKey(vehicle), "*", SearchOption.AllDirectories).Single();
+
+		[Fact]
+		public void TheItemListsOfferTheFuelTripAndLocationFigures()
+		{
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
+			driver.Run(() =>
+			{
+				var sections = App.Location.PidSectionBuilder.SearchSections(App.Location.PidSectionBuilder.BuildPidSections(AppBootstrap.Synchronizer, App.Location.PidSectionBuilder.PidBuildOptions.None), "");
+				List<Logging.ListItem> Items(string title) => sections.Single(section => section.Title == title).Items;
+
+				Assert.Equal(LoggableItems.FuelParameters.Create(UnitSystem.Primary).GetItems(), Items(WelmeBex.Resources.General.Strings.FuelText).Select(item => ((LoggableItems.FuelListItem)item).GetPid()));
+				Assert.Equal(new[] { "Distance", "Time", "Fuel", "Fuel economy", "Fuel cost" }, Items(WelmeBex.Resources.General.Strings.TripText).Select(item => item.GetDisplayName()));
+				var location = Items(StringTable.GetSectionTitle());
+				Assert.Equal(5, location.Count);
+				Assert.All(location, item => Assert.IsType<Location2.GpsItem>(((Logging.SensorItem)item).GetPid()));
+				Assert.True(App.Location.PidSectionBuilder.HasMatchingPid(location[0]));
+			});
+		}
+
+		[Fact]
+		public void ALoggedLocationItemGetsTheSimulatedDrivesPositionAndMarksTheLogAsLocated()
+		{
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
+			WithVehicle(driver, vehicle =>
+			{
+				var latitude = Location2.LocationPidCatalog.Create(UnitSystem.Primary).First();
+				driver.Run(() =>
+				{
+					AppBootstrap.Synchronizer.ClearItems();
+					AppBootstrap.Synchronizer.AddItem(new Logging.SensorItem(latitude));
+					AppBootstrap.Synchronizer.EnableLogging();
+				});
+				driver.Wait(TimeSpan.FromSeconds(3));
+				driver.Run(() =>
+				{
+					AppBootstrap.Synchronizer.DisableLogging();
+					// The logged items are kept in the data folder the tests share: the list goes.
+					Directory.Delete(Path.Combine(AppBootstrap.DataFolder, "logging"), true);
+				});
+
+				string file = LogFile(vehicle);
+				Assert.False(__nab897fbdedfa502b2d839b6a.LogFileName.Parse(Path.GetFileName(file)).IsLocationMissing());
+				double[] latitudes = File.ReadAllLines(file).Select(line => line.Split(',')).Where(f => f[1] == latitude.GetDisplayName())
+					.Select(f => double.Parse(f[2], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+				Assert.NotEmpty(latitudes);
+				// The simulated drive circles 400 m north of its start point.
+				Assert.All(latitudes, value => Assert.InRange(value, 47.3769, 47.3769 + 800 / 111320.0));
+			});
+		}
+
+		[Fact]
+		public void AFuelItemGetsTheTrackersRateFromTheAirFlowRead()
+		{
+			using var simulator = new Adapter.Simulator();
+			using var driver = Connected(simulator);
+			var rate = LoggableItems.FuelParameters.Create(UnitSystem.Primary).GetItems().First();
+			var requester = new Requester();
+			requester.RequiredPids = new[] { rate };
+			var figures = new List<(double AirFlow, double Rate)>();
+			double airFlow = double.NaN;
+			EventHandler<Logging.ChangeEventArgs> handler = (sender, e) =>
+			{
+				foreach (var value in e.Values())
+				{
+					if (value.GetId().GetId() == 0x10)
+						airFlow = value.GetValue();
+					else if (value.GetId() == rate)
+						lock (figures)
+							figures.Add((airFlow, value.GetValue()));
+				}
+			};
+			AppBootstrap.Session.ValuesChanged += handler;
+			AppBootstrap.Session.AddPidRequester(requester);
+			Thread.Sleep(2000);
+			AppBootstrap.Session.RemovePidRequester(requester);
+			AppBootstrap.Session.ValuesChanged -= handler;
+
+			lock (figures)
+			{
+				Assert.NotEmpty(figures);
+				Assert.All(figures, figure => Assert.Equal(figure.AirFlow * 3600 / (14.7 * 745), figure.Rate, 6));
+				Assert.True(figures.Last().Rate > 0);
+			}
+		}
+
+		[Fact]
+		public void WithLoggingControlAutomaticConnectingStartsALogAndDisconnectingEndsIt()
+		{
+			using var simulator = new Adapter.Simulator();
+			int port = simulator.Start();
+			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder(() =>
+			{
+				StartTests.Wifi(port)();
+				AppBootstrap.Config.Device.LoggingControl = Protocol.LogKind.Automatic;
+			}));
+			WithVehicle(driver, vehicle =>
+			{
+				StartTests.Connect(driver);
+				Assert.True(AppBootstrap.Session.IsLogging);
+				driver.Menu("Disconnect");
+				driver.Wait(TimeSpan.FromMilliseconds(500));
+				Assert.False(AppBootstrap.Session.IsLogging);
+				Assert.NotNull(__nab897fbdedfa502b2d839b6a.LogFileName.Parse(Path.GetFileName(LogFile(vehicle))));
+			});
 		}
 	}
 }
