@@ -155,6 +155,8 @@ namespace App.Tests
 			double[] rpms = lines.Select(line => line.Split(',')).Where(f => f[1] == rpm).Select(f => double.Parse(f[2], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 			Assert.InRange(rpms.Length, 2, 4);
 			Assert.All(rpms, value => Assert.InRange(value, 500, 7000));
+			// The air flow is read for the distance driven, but it is not one of the logged items.
+			Assert.DoesNotContain(lines, line => line.Split(',')[1] == ParameterTable.Find(PID.Standard, 0x10, 0).Name);
 		}
 
 		/// <summary>Starts the app with a vehicle in use; the test runs, then the vehicle goes with its logs.</summary>
@@ -179,7 +181,7 @@ namespace App.Tests
 		public void TheItemListsOfferTheFuelTripAndLocationFigures()
 		{
 			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
-			driver.Run(() =>
+			StartTests.Check(driver, () =>
 			{
 				var sections = App.Location.PidSectionBuilder.SearchSections(App.Location.PidSectionBuilder.BuildPidSections(AppBootstrap.Synchronizer, App.Location.PidSectionBuilder.PidBuildOptions.None), "");
 				List<Logging.ListItem> Items(string title) => sections.Single(section => section.Title == title).Items;

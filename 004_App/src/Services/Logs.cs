@@ -182,8 +182,9 @@ namespace Protocol
     }
 
     /// <summary>
-    /// How a data log writes times and values. It also reads what the trip monitor figures the
-    /// distance from: the vehicle's trip totals give the distance driven while logging.
+    /// How a data log writes times and values: those of its items. It also reads what the trip
+    /// monitor figures the distance from: the vehicle's trip totals give the distance driven while
+    /// logging.
     /// </summary>
     internal class DataLog : Logging.PidRequirements
     {
@@ -191,6 +192,7 @@ namespace Protocol
         private readonly App.Reporting.DisplayOptions format;
         private readonly TimeSpan interval;
         private readonly ConnectionTypes.ItemDetails[] items;
+        private readonly ConnectionTypes.ItemDetails[] required;
         private readonly Dictionary<ConnectionTypes.ItemDetails, DateTime> written = new Dictionary<ConnectionTypes.ItemDetails, DateTime>();
         private readonly DateTime start = DateTime.Now;
         private readonly string path;
@@ -204,7 +206,8 @@ namespace Protocol
             this.folder = folder;
             this.format = format;
             this.interval = TimeSpan.FromMilliseconds((int)interval);
-            this.items = items.Concat(TripTracking.TripMonitor.Requirements.RequiredPids).Distinct().ToArray();
+            this.items = items;
+            required = items.Concat(TripTracking.TripMonitor.Requirements.RequiredPids).Distinct().ToArray();
             this.totals = totals;
             startDistance = totals?.GetDistance() ?? 0d;
             Directory.CreateDirectory(folder);
@@ -212,7 +215,7 @@ namespace Protocol
             writer = new StreamWriter(path);
         }
 
-        public ConnectionTypes.ItemDetails[] RequiredPids => items;
+        public ConnectionTypes.ItemDetails[] RequiredPids => required;
 
         /// <summary>A log's items stay as they began.</summary>
         public event EventHandler RequiredPIDsChanged { add { } remove { } }
@@ -231,7 +234,7 @@ namespace Protocol
                     return;
                 foreach (ConnectionTypes.SensorValueItem value in values)
                 {
-                    if (written.TryGetValue(value.GetId(), out DateTime last) && value.GetTime() - last < interval)
+                    if (!items.Contains(value.GetId()) || written.TryGetValue(value.GetId(), out DateTime last) && value.GetTime() - last < interval)
                         continue;
                     written[value.GetId()] = value.GetTime();
                     located |= value.GetId() is Location2.GpsItem;
