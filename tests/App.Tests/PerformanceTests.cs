@@ -44,23 +44,26 @@ namespace App.Tests
 			}
 		}
 
-		/// <summary>A round of the session's values: the speed (km/h) at the time.</summary>
-		private static void Speed(DateTime time, double kmh)
+		/// <summary>A round of the session's values: the speed (km/h, whatever units are shown) at the time.</summary>
+		private static void Speed(DateTime time, double kmh, Core.UnitSystem shown = null)
 		{
 			var item = ItemDetails.GetStandardItems().Secondary;
-			TripMonitor.OnValues(null, new Logging.ChangeEventArgs(new[] { new SensorValueItem(item, time, kmh, Core.UnitSystem.Primary) }));
+			TripMonitor.OnValues(null, new Logging.ChangeEventArgs(new[] { new SensorValueItem(item, time, kmh, shown ?? Core.UnitSystem.Primary) }));
 		}
 
 		private static void Disconnected() => TripMonitor.OnConnectionChanged(null, new ConnectionChangedEventArgs(false));
 
-		[Fact]
-		public void TripMetersAddTheDistanceTheSpeedGivesOverTime()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void TripMetersAddTheDistanceTheSpeedGivesOverTime(bool imperial)
 		{
+			Core.UnitSystem shown = imperial ? Core.UnitSystem.Alternate : Core.UnitSystem.Primary;
 			WithVehicle((driver, vehicle) =>
 			{
-				Speed(T0, 60);
-				Speed(T0.AddMinutes(1), 60);
-				Speed(T0.AddMinutes(2), 120);
+				Speed(T0, 60, shown);
+				Speed(T0.AddMinutes(1), 60, shown);
+				Speed(T0.AddMinutes(2), 120, shown);
 				var trips = vehicle.__nb2da282964c8c06e793aab9a();
 				// One minute at 60 km/h, then one minute from 60 to 120 km/h.
 				foreach (var meter in trips.__nb001b6942c406b45d05afd5c().__nb001b6942c406b45d05afd5c())

@@ -276,11 +276,8 @@ namespace TripTracking
                 Vehicle2 vehicle = engine.__nce7e445306329e40294bef5d();
                 if (speed == null || vehicle == null)
                     return;
-                bool alternate = speed.GetUnits() == UnitSystem.Alternate;
-                // Values read in the alternate units are taken back to metric by the unit conversions' factors.
-                double kmh = alternate ? speed.GetValue() / UnitConversions.milesPerKilometer : speed.GetValue();
-                double gramsPerSecond = air == null ? 0d : alternate ? air.GetValue() / UnitConversions.GramsPerSecondToPoundsPerMinute(1d) : air.GetValue();
-                Add(vehicle.__nb2da282964c8c06e793aab9a(), speed.GetTime(), kmh, gramsPerSecond);
+                // The session's values are in the parameters' own (metric) units, whatever units are shown.
+                Add(vehicle.__nb2da282964c8c06e793aab9a(), speed.GetTime(), speed.GetValue(), air == null ? 0d : air.GetValue());
             }
             catch (Exception ex)
             {
