@@ -129,6 +129,17 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void LogsWarnThatLoggingIsNotEnabledOnlyWhileLoggingControlIsNone()
+		{
+			using var simulator = new Adapter.Simulator();
+			using var driver = Connected(simulator);
+			Assert.DoesNotContain(WelmeBex.Resources.General.Strings.LoggingNotEnabledWarning, driver.Tap("Logs"));
+			driver.Back();
+			driver.Run(() => AppBootstrap.Config.Device.LoggingControl = Protocol.LogKind.None);
+			Assert.Contains(WelmeBex.Resources.General.Strings.LoggingNotEnabledWarning, driver.Tap("Logs"));
+		}
+
+		[Fact]
 		public void LoggingFromTheLogsMenuWritesTheDecodedValuesInTheChosenFormat()
 		{
 			using var simulator = new Adapter.Simulator();

@@ -130,17 +130,13 @@ namespace App.Location
     internal static readonly string LoggingModeKey = nameof(LoggingMode);
     internal static readonly string LoggingControlKey = nameof(LoggingControl);
     internal static readonly string LoggingIntervalKey = nameof(LoggingInterval);
-    internal static readonly string LoggingEnabledKey = nameof(IsEnabled);
 
     internal DevicePreferences(ISharedPreferences preferences) : base(preferences)
     {
     }
 
-    internal bool IsEnabled
-    {
-      get { return this.jV(LoggingEnabledKey, false); }
-      set { this.jw(LoggingEnabledKey, value); }
-    }
+    /// <summary>Whether logging is on: unless Logging control is set to none.</summary>
+    internal bool IsEnabled => LoggingControl != Protocol.LogKind.None;
 
     /// <summary>Which values are logged.</summary>
     internal Protocol.ItemCollection LoggingMode
@@ -174,7 +170,6 @@ namespace App.Location
     {
       return new List<x>
       {
-        new V(LoggingEnabledKey, () => this.IsEnabled, value => this.IsEnabled = value),
         new w<Protocol.ItemCollection>(LoggingModeKey, () => this.LoggingMode, value => this.LoggingMode = value),
         new w<Protocol.LogKind>(LoggingControlKey, () => this.LoggingControl, value => this.LoggingControl = value),
         new w<Protocol.LoggingInterval>(LoggingIntervalKey, () => this.LoggingInterval, value => this.LoggingInterval = value),
