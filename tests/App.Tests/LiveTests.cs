@@ -238,37 +238,60 @@ namespace App.Tests
 		}
 
 		[Fact]
-		public void AFuelItemGetsTheTrackersRateFromTheAirFlowRead()
+		public void TheFuelItemsGetTheTrackersFiguresFromTheAirFlowAndSpeedRead()
 		{
 			using var simulator = new Adapter.Simulator();
 			using var driver = Connected(simulator);
-			var rate = LoggableItems.FuelParameters.Create(UnitSystem.Primary).GetItems().First();
+			// The car drives after idling for 20 s.
+			simulator.Car.Advance(60);
+			var items = LoggableItems.FuelParameters.Create(UnitSystem.Primary).GetItems().ToArray();
+			Assert.Equal(Enum.GetValues<FuelMetric>().Select(metric => EnumDisplay.GetDisplayName(metric)), items.Select(item => item.GetDisplayName()));
 			var requester = new Requester();
-			requester.RequiredPids = new[] { rate };
-			var figures = new List<(double AirFlow, double Rate)>();
-			double airFlow = double.NaN;
+			requester.RequiredPids = items;
+			var figures = new List<(double AirFlow, double Speed, double Rate, double Total, double Distance, double Driven, double[] Values)>();
+			double airFlow = double.NaN, speed = double.NaN, driven = 0;
+			DateTime last = default;
+			Physics.FuelRateTracker tracker = AppBootstrap.Session.FuelTracker;
 			EventHandler<Logging.ChangeEventArgs> handler = (sender, e) =>
 			{
-				foreach (var value in e.Values())
+				var values = e.Values().ToList();
+				foreach (var value in values)
 				{
 					if (value.GetId().GetId() == 0x10)
 						airFlow = value.GetValue();
-					else if (value.GetId() == rate)
-						lock (figures)
-							figures.Add((airFlow, value.GetValue()));
+					else if (value.GetId().GetId() == 0x0D)
+					{
+						// The distance driven: each pass's speed held until the next pass (a pass is timed by its first value).
+						driven += last == default ? 0 : speed * (values[0].GetTime() - last).TotalHours;
+						speed = value.GetValue();
+						last = values[0].GetTime();
+					}
 				}
+				if (values.Count == items.Length && values.All(value => items.Contains(value.GetId())))
+					lock (figures)
+						figures.Add((airFlow, speed, tracker.Rate, tracker.Total, tracker.Distance, driven, items.Select(item => values.Single(value => value.GetId() == item).GetValue()).ToArray()));
 			};
 			AppBootstrap.Session.ValuesChanged += handler;
 			AppBootstrap.Session.AddPidRequester(requester);
-			Thread.Sleep(2000);
+			Thread.Sleep(3000);
 			AppBootstrap.Session.RemovePidRequester(requester);
 			AppBootstrap.Session.ValuesChanged -= handler;
 
 			lock (figures)
 			{
-				Assert.NotEmpty(figures);
-				Assert.All(figures, figure => Assert.Equal(figure.AirFlow * 3600 / (14.7 * 745), figure.Rate, 6));
-				Assert.True(figures.Last().Rate > 0);
+				Assert.True(figures.Count > 2);
+				Assert.All(figures, figure =>
+				{
+					Assert.Equal(figure.AirFlow * 3600 / (14.7 * 745), figure.Rate, 6);
+					Assert.Equal(figure.Speed > 0 ? figure.Rate * 100 / figure.Speed : 0, figure.Values[0], 6);
+					Assert.Equal(figure.Distance > 0 ? figure.Total * 100 / figure.Distance : 0, figure.Values[1], 6);
+					Assert.Equal(figure.Driven, figure.Distance, 6);
+					Assert.Equal(figure.Rate, figure.Values[2], 6);
+					Assert.Equal(figure.Speed > 0 ? figure.Rate * 2348 / figure.Speed : 0, figure.Values[3], 6);
+					Assert.Equal(figure.Total * 2348, figure.Values[4], 6);
+					Assert.Equal(figure.Rate * 2348 * 1000 / 3600, figure.Values[5], 6);
+				});
+				Assert.True(figures.Last().Rate > 0 && figures.Last().Total > 0 && figures.Last().Distance > 0);
 			}
 		}
 

@@ -40,6 +40,12 @@ namespace Core
 			get { return unit; }
 		}
 
+		/// <summary>The description; null for a parameter that has none.</summary>
+		public ParameterInfo Info
+		{
+			get { return info; }
+		}
+
 		/// <summary>The display range; null for a parameter that has none.</summary>
 		public PercentScale Range
 		{

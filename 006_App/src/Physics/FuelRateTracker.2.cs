@@ -8,6 +8,8 @@ namespace Physics
     {
         private readonly __n42628d1218bfd5b6c3630f97 dvt;
         private double total;
+        private double distance;
+        private double speed;
         private EventHandler valueChanged;
 
         public event EventHandler ValueChanged
@@ -26,6 +28,12 @@ namespace Physics
         internal double Total
         {
             get { lock (rateLock) return total; }
+        }
+
+        /// <summary>Kilometres driven in the same time, at the vehicle speeds of the passes that held one.</summary>
+        internal double Distance
+        {
+            get { lock (rateLock) return distance; }
         }
 
         /// <summary>The service 01 PIDs the selected calculation reads.</summary>
@@ -53,6 +61,8 @@ namespace Physics
                 {
                     fuelRate = 0;
                     total = 0;
+                    distance = 0;
+                    speed = 0;
                 }
             }
             resetOccurred?.Invoke(this, EventArgs.Empty);
@@ -60,7 +70,7 @@ namespace Physics
 
         /// <summary>
         /// Each recorded pass gives the rate; the fuel burnt since the pass before is added to the
-        /// total at the rate then.
+        /// total at the rate then, and the distance driven at the speed then.
         /// </summary>
         private void dxn(object sender, StatusEventArgs e)
         {
@@ -73,7 +83,11 @@ namespace Physics
                 lock (rateLock)
                 {
                     if (lastSampleTime.HasValue)
+                    {
                         total += fuelRate * (e.Time - lastSampleTime.Value).TotalHours;
+                        distance += speed * (e.Time - lastSampleTime.Value).TotalHours;
+                    }
+                    speed = e.Values.TryGetValue(0x0D, out double kmh) ? kmh : 0;
                     fuelRate = computed.Value * multiplier;
                     rate = fuelRate;
                     burnt = total;

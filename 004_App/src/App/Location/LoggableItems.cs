@@ -32,18 +32,32 @@ namespace LoggableItems
     }
 
     /// <summary>
-    /// The fuel figures of the session's fuel tracker: its fuel rate, and the instant fuel economy
-    /// the rate gives at the vehicle speed.
+    /// The fuel figures of the session's fuel tracker, one for each of the fuel readings: the fuel
+    /// rate, the fuel economy it gives at the vehicle speed (instant) and over the distance driven
+    /// (total), and the CO2 that burning the fuel gives.
     /// </summary>
     internal class FuelParameters
     {
-        private static readonly ItemDetails[] items =
+        /// <summary>Grams of CO2 a litre of gasoline gives when burnt (8,887 g a US gallon, the US EPA's figure).</summary>
+        private const double CO2PerLiter = 2348d;
+
+        private static readonly ItemDetails[] items = new Core.ReadingCollection().Select(reading => (ItemDetails)new ComputedItem(reading.Info.ToString(), reading.Unit, PidCategory.Standard,
+            session => Pids((Core.FuelMetric)reading.Id is Core.FuelMetric.FuelRate or Core.FuelMetric.TotalCO2 or Core.FuelMetric.CO2Flow ? session.FuelTracker.Pids : session.FuelTracker.Pids.Append(0x0D)),
+            Figure((Core.FuelMetric)reading.Id))).ToArray();
+
+        /// <summary>
+        /// A figure from the tracker's rate (l/h) and total (l) and the vehicle speed (km/h): fuel
+        /// economy in l/100 km, CO2 rate in g/km, CO2 in g, CO2 flow in mg/s. Economy and CO2 rate
+        /// are 0 at a standstill.
+        /// </summary>
+        private static Func<Sensors.SessionManager, IReadOnlyDictionary<int, double>, double?> Figure(Core.FuelMetric metric) => metric switch
         {
-            new ComputedItem(Core.EnumDisplay.GetDisplayName(Core.FuelMetric.FuelRate), Core.MeasureUnit.FuelRate, PidCategory.Standard,
-                session => Pids(session.FuelTracker.Pids), (session, round) => session.FuelTracker.Rate),
-            new ComputedItem(Core.EnumDisplay.GetDisplayName(Core.FuelMetric.InstantFuelEconomy), Core.MeasureUnit.FuelEconomy, PidCategory.Standard,
-                session => Pids(session.FuelTracker.Pids.Append(0x0D)),
-                (session, round) => round.TryGetValue(0x0D, out double kmh) ? DistanceFormatter.CalculateFuelEconomy(new MetricSource(kmh, session.FuelTracker.Rate)) : null)
+            Core.FuelMetric.InstantFuelEconomy => (session, round) => round.TryGetValue(0x0D, out double kmh) ? DistanceFormatter.CalculateFuelEconomy(new MetricSource(kmh, session.FuelTracker.Rate)) : null,
+            Core.FuelMetric.TotalFuelEconomy => (session, round) => DistanceFormatter.CalculateFuelEconomy(new MetricSource(session.FuelTracker.Distance, session.FuelTracker.Total)),
+            Core.FuelMetric.InstantCO2Rate => (session, round) => round.TryGetValue(0x0D, out double kmh) ? kmh > 0d ? session.FuelTracker.Rate * CO2PerLiter / kmh : 0d : null,
+            Core.FuelMetric.TotalCO2 => (session, round) => session.FuelTracker.Total * CO2PerLiter,
+            Core.FuelMetric.CO2Flow => (session, round) => session.FuelTracker.Rate * CO2PerLiter * 1000d / 3600d,
+            _ => (session, round) => session.FuelTracker.Rate
         };
 
         internal static FuelParameters Create(Core.UnitSystem units) => new FuelParameters();
