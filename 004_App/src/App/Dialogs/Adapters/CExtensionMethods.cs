@@ -484,10 +484,9 @@ namespace App.Dialogs.Adapters
         /// </summary>
         internal void SelectNetwork(System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> protocol, string groupingCode)
         {
-            // Every item is cast directly to ConnectionKind, so any other item type in the list,
-            // such as a header, throws InvalidCastException here. Protocol comparison uses lifted
-            // nullable equality: null matches null.
-            System.Collections.Generic.List<ConnectionKind> matches = System.Linq.Enumerable.ToList<ConnectionKind>(System.Linq.Enumerable.Select<global::App.RowPair<object, ConnectionKind>, ConnectionKind>(System.Linq.Enumerable.Where<global::App.RowPair<object, ConnectionKind>>(System.Linq.Enumerable.Select<object, global::App.RowPair<object, ConnectionKind>>((System.Collections.Generic.IEnumerable<object>)items, (System.Func<object, global::App.RowPair<object, ConnectionKind>>)((object item) => new global::App.RowPair<object, ConnectionKind>(item, (ConnectionKind)item))), (System.Func<global::App.RowPair<object, ConnectionKind>, bool>)((global::App.RowPair<object, ConnectionKind> pair) => pair.networkRow.Protocol == protocol)), (System.Func<global::App.RowPair<object, ConnectionKind>, ConnectionKind>)((global::App.RowPair<object, ConnectionKind> pair) => pair.networkRow)));
+            // Items that are not ConnectionKind, such as headers, are skipped. Protocol comparison
+            // uses lifted nullable equality: null matches null.
+            System.Collections.Generic.List<ConnectionKind> matches = System.Linq.Enumerable.ToList<ConnectionKind>(System.Linq.Enumerable.Select<global::App.RowPair<object, ConnectionKind>, ConnectionKind>(System.Linq.Enumerable.Where<global::App.RowPair<object, ConnectionKind>>(System.Linq.Enumerable.Select<object, global::App.RowPair<object, ConnectionKind>>((System.Collections.Generic.IEnumerable<object>)items, (System.Func<object, global::App.RowPair<object, ConnectionKind>>)((object item) => new global::App.RowPair<object, ConnectionKind>(item, item as ConnectionKind))), (System.Func<global::App.RowPair<object, ConnectionKind>, bool>)((global::App.RowPair<object, ConnectionKind> pair) => pair.networkRow != null && pair.networkRow.Protocol == protocol)), (System.Func<global::App.RowPair<object, ConnectionKind>, ConnectionKind>)((global::App.RowPair<object, ConnectionKind> pair) => pair.networkRow)));
 
             // A single protocol match wins without looking at the grouping code.
             if (matches.Count == 1)
