@@ -31,7 +31,7 @@ namespace App.Dialogs
 			LayoutInflater inflater = (LayoutInflater)containingActivity.GetSystemService(Context.LayoutInflaterService);
 			View listLayout = inflater.Inflate(2131427399, null);
 			TextView availableTextView = listLayout.FindViewById<TextView>(2131230799);
-			availableTextView.Text = AppBootstrap.Engine.GetInterpreter().GetDeviceName();
+			availableTextView.Text = AppBootstrap.Engine.GetInterpreter()?.GetDeviceName();
 			TextView messageTextView = listLayout.FindViewById<TextView>(2131230798);
 			messageTextView.Text = Strings.ConnectingToVehicleWithMultipleDiagnosticNetworksMessage;
 			ListView listView = listLayout.FindViewById<ListView>(2131230797);
