@@ -76,7 +76,7 @@ namespace App.Dialogs
 
 					// Even the editor or cancel path reads the selected vehicle and passes the
 					// result of its coverage lookup to the no-vehicle callback.
-					Vehicle2 detectionSource = ((VehicleSelectorAdapter)listView.Adapter).SelectedVehicleInfo.RetrieveEnhancedCoverageFlag();
+					Vehicle2 detectionSource = ((VehicleSelectorAdapter)listView.Adapter).SelectedVehicleInfo?.RetrieveEnhancedCoverageFlag();
 					noVehicleSelected?.Invoke(detectionSource);
 				}
 				catch (Exception eventException)
