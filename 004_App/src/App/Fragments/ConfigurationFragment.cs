@@ -292,7 +292,7 @@ namespace App.Fragments
         {
             // Asks at most once per fragment instance, only while the fragment is selected, and
             // only when a GPS item is configured.
-            if (selected && !permissionRequested && !PermissionChecker.HasLocationPermission)
+            if (selected && !permissionRequested && permissionRequester != null && !PermissionChecker.HasLocationPermission)
             {
                 var pids = RequiredPids;
                 if (pids != null && pids.Any(foo => foo is Location2.GpsItem))
