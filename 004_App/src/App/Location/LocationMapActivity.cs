@@ -150,7 +150,9 @@ namespace App.Location
                 }
                 // Value and location subscriptions are added only when the tracker reports cZB;
                 // when it does not, OnPause's removals have nothing to undo.
+                AppBootstrap.Synchronizer.__nc3820dc45a904388470cde95(OnValuesUpdated);
                 AppBootstrap.Synchronizer.__n14252a987eddfb1e5acb4380(OnValuesUpdated);
+                AppBootstrap.Tracker.LocationChanged -= bMjhZe;
                 AppBootstrap.Tracker.LocationChanged += bMjhZe;
             }
             else
