@@ -172,7 +172,7 @@ namespace App.Location
       get
       {
         string text = this.jT(ModeKey, ConnectionTypes.ConnectionMode.Bluetooth.ToString());
-        return !Enum.IsDefined(typeof(ConnectionTypes.ConnectionMode), text);
+        return Enum.IsDefined(typeof(ConnectionTypes.ConnectionMode), text);
       }
     }
 
