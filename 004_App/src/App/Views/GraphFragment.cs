@@ -1066,16 +1066,22 @@ namespace App.Views
           //  If the graphs are already active
           if (_graphCollection.IsRunning() || _graphCollection.IsPaused())
           {
-            //  Add the first view to make it visible
-            AddGraphView(_graphViews[0]);
+            //  Add the views to make them visible
+            foreach (var graphView in _graphViews)
+            {
+              AddGraphView(graphView);
+            }
 
             // Waits for layout so the redraw has a size to draw into.
             new Handler(Looper.MainLooper).PostDelayed(() =>
             {
               try
               {
-                //  Let the first view draw itself
-                _graphViews[0].Redraw();
+                //  Let the views draw themselves
+                foreach (var graphView in _graphViews)
+                {
+                  graphView.Redraw();
+                }
               }
               catch
               {
@@ -1126,6 +1132,10 @@ namespace App.Views
     {
       try
       {
+        AppBootstrap.Session.RemovePidRequester(this);
+        AppBootstrap.Session.LoggingStatusChanged -= Session_LoggingStatusChanged;
+        AppBootstrap.Session.ValuesChanged -= Session_ValuesChanged;
+        SensorHub.Instance.UnRegisterSensorReader(this);
         _graphViews.ForEach(graphView => RemoveGraphView(graphView, true));
         _graphViews.Clear();
       }
@@ -1234,6 +1244,8 @@ namespace App.Views
         }
         else
         {
+          AppBootstrap.Session.LoggingStatusChanged -= Session_LoggingStatusChanged;
+          AppBootstrap.Session.ValuesChanged -= Session_ValuesChanged;
           AppBootstrap.Session.AddPidRequester(this);
           AppBootstrap.Session.LoggingStatusChanged += Session_LoggingStatusChanged;
           AppBootstrap.Session.ValuesChanged += Session_ValuesChanged;
