@@ -96,10 +96,10 @@ namespace App.Views
                 chart = CreateChart();
                 chart.StatsPanel.bZa+=OnCycleMeasure;
                 chart.StatsPanel.bZA+=OnNavigate;
-                // This guards against adding the panel twice to the container, because the same
-                // panel is kept across refreshes.
-                AddChartIfMissing(chart.StatsPanel);
             }
+            // This guards against adding the panel twice to the container, because the same
+            // panel is kept across refreshes.
+            AddChartIfMissing(chart.StatsPanel);
 
             // This runs again on every navigation, measure or group change, so that the bars match
             // the current Quantity, SelectedGroup and SelectedMeasure.
@@ -365,6 +365,7 @@ namespace App.Views
             // A negative index means the view is not yet a child of the container.
             if(statsContainer.IndexOfChild(view) < 0)
             {
+                (view.Parent as ViewGroup)?.RemoveView(view);
                 view.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
                 statsContainer.AddView(view); 
             }
