@@ -68,6 +68,7 @@ namespace Dialogs
 
         public override void OnDestroy () {
             try {
+                StopLocationUpdates();
 #pragma warning disable BE0001 // It is now possible to pass a method directly where a delegate type and method are compatible
                 // Unsubscribing mirrors OnCreate. Removing a handler that was never added has no
                 // effect, so a partial OnCreate causes no error here.
