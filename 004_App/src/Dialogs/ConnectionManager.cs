@@ -1181,9 +1181,9 @@ namespace Dialogs
         {
             BackgroundRunner.LM(() =>
             {
-                // Casts Source to DialogManager directly, so Source must be a DialogManager here.
-                // The application-level object is used when it has no Activity.
-                var choiceDialog = new global::App.Dialogs.DeviceChoiceDialog(((DialogManager)connectOptions.Source).Activity ?? StaticApplication.cZc, featureSelection, closed =>
+                // Uses the Activity of Source when Source is a DialogManager. The application-level
+                // object is used when there is no such Activity.
+                var choiceDialog = new global::App.Dialogs.DeviceChoiceDialog((connectOptions.Source as DialogManager)?.Activity ?? StaticApplication.cZc, featureSelection, closed =>
                 {
                     BackgroundRunner.Ll(() =>
                     {
