@@ -223,7 +223,7 @@ namespace Dialogs
             bool isPreviousTraceDuplicate = lastTraceIndex >= 0
                                             && lastTraceXDim == xDim
                                             && lastTraceYDim == yDim;
-            if(xDim != 0.0f && yDim != 0.0f && !isPreviousTraceDuplicate)
+            if(xDim != 0.0f && yDim != 0.0f && !isPreviousTraceDuplicate && fields.Length >= chart.dict.Count)
             {
               chart.points.Add(new DataPoint2(xDim, yDim));
             }
