@@ -211,9 +211,9 @@ namespace Dialogs
 				// dropped.
 				if (results != null)
 				{
-					// An empty result map counts as all granted, since the loop never clears this
-					// flag.
-					bool hasAllPermissions = true;
+					// An empty result map counts as not granted, since no permission was reported
+					// as granted.
+					bool hasAllPermissions = results.Count > 0;
 					foreach (KeyValuePair<string, bool> pair in results)
 					{
 						bool isGranted = pair.Value;

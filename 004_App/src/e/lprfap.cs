@@ -67,7 +67,8 @@ namespace e {
 				var permissions = result as Android.Runtime.JavaDictionary;
 
 				if(permissions != null) {
-					var allGranted = true;
+					// An empty map, as from an interrupted request, counts as not granted.
+					var allGranted = permissions.Count > 0;
 					// Every entry must be true for onGranted; a single refusal yields onDenied. A
 					// result that is not a dictionary runs neither callback.
 					foreach(DictionaryEntry pair in permissions) {
