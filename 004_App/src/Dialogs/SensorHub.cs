@@ -76,11 +76,11 @@ namespace Dialogs
             filter.Y = 0.95 * filter.Y + (1 - 0.95) * acy;
             filter.Z = 0.95 * filter.Z + (1 - 0.95) * acz;
 
-            // Subtracting the slow part leaves the fast part; the sign is flipped again because
-            // the input was already negated, e.g. input 10 with filter 0.5 gives -9.5.
-            double r_ax = -(acx - filter.X);
-            double r_ay = -(acy - filter.Y);
-            double r_az = -(acz - filter.Z);
+            // Subtracting the slow part leaves the fast part; the sign is kept because
+            // the input was already negated, e.g. input 10 with filter 0.5 gives 9.5.
+            double r_ax = (acx - filter.X);
+            double r_ay = (acy - filter.Y);
+            double r_az = (acz - filter.Z);
 
             return( new Vector3(r_ax, r_ay, r_az) );
         }
