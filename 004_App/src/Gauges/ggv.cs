@@ -260,6 +260,10 @@ namespace Gauges
                     }
 
                     bhi.MoveTo(xDataPoint, yDataPoint);
+                    if ((bhe.cZC == e.BZA))
+                    {
+                        bhi.AddRect((float)(xDataPoint - 0.5 * xDataDisplayWidth), System.Math.Min(yDataPoint, (float)yLowLineValue), (float)(xDataPoint + 0.5 * xDataDisplayWidth), System.Math.Max(yDataPoint, (float)yLowLineValue), Path.Direction.Ccw);
+                    }
                 }
 
                 for (int i = 1; i < data.cZa.Length; ++i)
@@ -286,7 +290,7 @@ namespace Gauges
                         }
                         // After a gap the line starts again with MoveTo, so no segment crosses the
                         // NaN sample.
-                        if (prevYInvalid)
+                        if (prevYInvalid && (bhe.cZC != e.BZA))
                         {
                             bhi.MoveTo(xDataPoint, yDataPoint);
                         }
