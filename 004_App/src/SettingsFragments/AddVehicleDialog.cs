@@ -105,6 +105,7 @@ namespace SettingsFragments
             public Activity activity;
             public EditText vehicleNameText;
             public System.Action vehicleAlreadyExistsAction;
+            public bool addInProgress;
             public Action<Vehicle2> vehicleAddedAction;
             public Action<Vehicle2, List<Vehicle3>> multipleVinMatchesAction;
             public AddVehicleContext()
@@ -112,6 +113,10 @@ namespace SettingsFragments
             }
             internal void HandleAddClicked(AlertDialog alert)
             {
+                if (this.addInProgress)
+                {
+                    return;
+                }
                 AddVehicleDialog.VehicleLookupContext lookup = new AddVehicleDialog.VehicleLookupContext();
                 lookup.addContext = this;
                 lookup.alert = alert;
@@ -128,16 +133,31 @@ namespace SettingsFragments
                     lookup.name = ((TextView)this.vehicleNameText).Text;
                     // The lookup and add run off the UI thread, and its results come back through
                     // BackgroundRunner calls on the activity.
-                    BackgroundRunner.LL(this.activity, new System.Action(lookup.LookUpVehicle));
+                    this.addInProgress = true;
+                    BackgroundRunner.LL(this.activity, () =>
+                    {
+                        try
+                        {
+                            lookup.LookUpVehicle();
+                        }
+                        catch
+                        {
+                            // A failed lookup leaves the dialog open, so Add can be pressed again.
+                            this.addInProgress = false;
+                            throw;
+                        }
+                    });
                 }
                 catch (System.Exception ex)
                 {
+                    this.addInProgress = false;
                     AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
                 }
                 return;
             }
             internal void ShowVinExistsMessage()
             {
+                this.addInProgress = false;
                 DialogHelper.ShowMessage(this.activity, WelmeBex.Resources.General.Strings.VehicleWithVinAlreadyExistsInDatabaseText, WelmeBex.Resources.General.Strings.VehicleAlreadyExistsCaption, null);
                 return;
             }
