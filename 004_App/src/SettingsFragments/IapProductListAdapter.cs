@@ -196,10 +196,10 @@ namespace SettingsFragments
 				}
 			}
 
-			if (item.Downloads != null)
+			if (item.Downloads != null && item.Downloads.Any())
 			{
-				// All() is true for an empty collection. A non-null Downloads with no entries
-				// therefore shows the failed state, because the check above found nothing active.
+				// All() is true for an empty collection, so an empty Downloads is excluded above
+				// and falls through to the store states.
 				if (item.Downloads.All(download => download.State == OperationState.Failed))
 				{
 					ShowDownloadFailed(holder, item);
