@@ -496,6 +496,7 @@ namespace SettingsFragments
 
       internal void ShowExportSelectionDialog()
       {
+         exportKinds = SettingsKind.All;
          AlertDialog.Builder builder = new AlertDialog.Builder(activity)
             .SetTitle(Strings.SelectSettingsToExportCaption);
          string[] descriptions = GetSettingsFlagDescriptions();
@@ -691,9 +692,7 @@ namespace SettingsFragments
       private ImportSource settingsFileInfo;
       private ActivityResultBridge activityResultBridge;
       /// <summary>
-      /// This is kept between exports, but the export dialog always shows every item checked again.
-      /// After a second open, the checkboxes can disagree with the kinds that are actually
-      /// exported.
+      /// This is reset to All each time the export dialog opens, matching its all-checked items.
       /// </summary>
       private SettingsKind exportKinds = SettingsKind.All;
       /// <summary>
