@@ -25,17 +25,16 @@ namespace Common.Base
 		}
 
 		/// <summary>
-		/// A task that has any priority module sorts first. When both tasks have one, each compares
-		/// as less than the other, so the ordering is not consistent and the relative order of such
-		/// tasks is not defined.
+		/// A task that has any priority module sorts first. When both tasks have one, or neither
+		/// does, they compare as equal.
 		/// </summary>
 		public int CompareTo(ScanTask other)
 		{
-			if ( Modules.Any( IsPriority ) )
+			if ( Modules.Any( IsPriority ) && !other.Modules.Any( IsPriority ) )
 			{
 				return -1;
 			}
-			if ( other.Modules.Any( IsPriority ) )
+			if ( other.Modules.Any( IsPriority ) && !Modules.Any( IsPriority ) )
 			{
 				return 1;
 			}
