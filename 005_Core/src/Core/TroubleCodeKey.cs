@@ -66,22 +66,22 @@ namespace Core
         }
 
         /// <summary>
-        /// Returns a hash code based on the name or the format pattern.
+        /// Returns a hash code that depends only on whether a name or a format pattern exists.
         /// </summary>
         /// <returns>
         /// The hash code.
         /// </returns>
         public override int GetHashCode()
         {
-            // Hashes by name whenever a name exists. Two keys equal only by pattern but with
-            // different names may therefore hash differently, which can make hash lookups miss.
+            // Keys can be equal by name or by pattern, so every key that has a name or a pattern
+            // shares one hash code to stay consistent with Equals.
             if (!string.IsNullOrEmpty(Name))
             {
-                return Name.GetHashCode();
+                return 0;
             }
             if (Format != null && !string.IsNullOrEmpty(Format.Pattern))
             {
-                return Format.Pattern.GetHashCode();
+                return 0;
             }
             // With no name and no pattern, equality falls back to reference identity, so the hash
             // does too.
