@@ -692,8 +692,8 @@ namespace Core {
         } );
 
         /// <summary>
-        /// The second entry reuses the km/h-to-mph conversion from the speed group. It does not use
-        /// a conversion of its own.
+        /// The second entry scales m/s to km/h and then reuses the km/h-to-mph conversion from the
+        /// speed group. It does not use a conversion of its own.
         /// </summary>
         private static readonly ValueGroup speedPerRpm = new ValueGroup( MeasureUnit.SpeedPerRPM, new ChannelSettings {
             FnConvert = UnitConversions.Identity,
@@ -701,7 +701,7 @@ namespace Core {
             FnGetName = () => Resources2.StringResources.MetersPerSecondPerRpmName,
         },
             new ChannelSettings {
-            FnConvert = UnitConversions.KilometersPerHourToMilesPerHour,
+            FnConvert = v => UnitConversions.KilometersPerHourToMilesPerHour( v * 3.6 ),
             DisplayUnit = Resources2.StringResources.MilesPerHourPerRpmUnit(),
             FnGetName = () => Resources2.StringResources.MilesPerHourPerRpmName,
         } );
@@ -722,8 +722,8 @@ namespace Core {
         } );
 
         /// <summary>
-        /// The second entry reuses the kilometre-to-mile conversion from the distance group. It
-        /// does not use a conversion of its own.
+        /// The second entry reuses the kilometre-to-mile conversion from the distance group and
+        /// scales the result from metres. It does not use a conversion of its own.
         /// </summary>
         private static readonly ValueGroup energyEconomyDistancePerKilowattHour = new ValueGroup( MeasureUnit.EnergyEconomyDistancePerkWh, new ChannelSettings {
             FnConvert = UnitConversions.Identity,
@@ -731,7 +731,7 @@ namespace Core {
             FnGetName = () => Resources2.StringResources.MetersPerKilowattHourName,
         },
                    new ChannelSettings {
-            FnConvert = UnitConversions.KilometersToMiles,
+            FnConvert = v => UnitConversions.KilometersToMiles( v ) / 1000,
             DisplayUnit = Resources2.StringResources.MilesPerKilowattHourUnit(),
             FnGetName = () => Resources2.StringResources.MilesPerKilowattHourName,
         } );
@@ -781,8 +781,8 @@ namespace Core {
         } );
 
         /// <summary>
-        /// The second entry reuses CelsiusToFahrenheit from the temperature group, which means the
-        /// same offset is applied to a rate.
+        /// The second entry reuses CelsiusToFahrenheit from the temperature group and subtracts the
+        /// value at zero, so only the scale is applied to a rate.
         /// </summary>
         private static readonly ValueGroup temperatureRate = new ValueGroup( MeasureUnit.TemperatureRate, new ChannelSettings {
             FnConvert = UnitConversions.Identity,
@@ -790,7 +790,7 @@ namespace Core {
             FnGetName = () => Resources2.StringResources.CelsiusPerSecondName,
         },
          new ChannelSettings {
-            FnConvert = UnitConversions.CelsiusToFahrenheit,
+            FnConvert = v => UnitConversions.CelsiusToFahrenheit( v ) - UnitConversions.CelsiusToFahrenheit( 0 ),
             DisplayUnit = Resources2.StringResources.FahrenheitPerSecondUnit(),
             FnGetName = () => Resources2.StringResources.FahrenheitPerSecondName,
         } );
