@@ -20,9 +20,9 @@ namespace App.Data
 		public SqliteDatabase(string path)
 		{
 			Name       = Path.GetFileName(path);
-			// Opened read-only whatever the subclass, and the third argument stores DateTime
-			// values as ticks.
-			connection = new SQLiteConnection(path, SQLiteOpenFlags.ReadOnly, true);
+			// Opened read-only for the read-only subclass and read-write otherwise, and the
+			// third argument stores DateTime values as ticks.
+			connection = new SQLiteConnection(path, this is ReadOnlyDatabase ? SQLiteOpenFlags.ReadOnly : SQLiteOpenFlags.ReadWrite, true);
 		}
 
 		public void Dispose()
