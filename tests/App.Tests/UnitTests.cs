@@ -22,6 +22,9 @@ namespace App.Tests
 		[InlineData(MeasureUnit.Temperature, 100d, 212d)]
 		[InlineData(MeasureUnit.FuelEconomy, 8d, 29.40)]
 		[InlineData(MeasureUnit.Pressure, 100d, 1d)]
+		[InlineData(MeasureUnit.SpeedPerRPM, 1d, 2.24)]
+		[InlineData(MeasureUnit.EnergyEconomyDistancePerkWh, 1000d, 0.62)]
+		[InlineData(MeasureUnit.TemperatureRate, 1d, 1.8)]
 		public void AlternateConversionsFollowTheirFormulas(MeasureUnit unit, double value, double expected)
 		{
 			Assert.Equal(expected, UnitCatalog.ForUnit(unit).AlternateUnitsConverter.FnConvert(value), 2);
