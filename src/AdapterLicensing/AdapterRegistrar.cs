@@ -65,7 +65,7 @@ namespace AdapterLicensing
         private static IpEndpoint DiscoverWifiEndpoint()
         {
             // The default endpoint is returned if discovery finds nothing, times out, or throws.
-            IpEndpoint endpoint = IpEndpoint.__n2e8f6c832179130dcb9c9ee0();
+            IpEndpoint endpoint = IpEndpoint.CreateDefault();
             try
             {
                 // Blocks the calling thread for up to 30000 ms, which is 30 s, while waiting for

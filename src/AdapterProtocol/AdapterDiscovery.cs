@@ -48,7 +48,7 @@ namespace AdapterProtocol
 
         internal static async Task<DiscoveredAdapter> DiscoverAsync(int timeout, CancellationToken token)
         {
-            IpEndpoint candidate = IpEndpoint.__n2e8f6c832179130dcb9c9ee0();
+            IpEndpoint candidate = IpEndpoint.CreateDefault();
             using (var limit = CancellationTokenSource.CreateLinkedTokenSource(token))
             using (var client = new TcpClient())
             {

@@ -68,7 +68,7 @@ namespace AdapterProtocol
         public void Configure(ConnectionMode mode, ConnectionSettings settings)
         {
             this.mode = mode;
-            this.settings = settings ?? (mode == ConnectionMode.Wifi ? IpEndpoint.__n2e8f6c832179130dcb9c9ee0() : null);
+            this.settings = settings ?? (mode == ConnectionMode.Wifi ? IpEndpoint.CreateDefault() : null);
         }
 
         /// <summary>

@@ -802,7 +802,7 @@ namespace AddOnStore
 
             try
             {
-                vehicleMakeDb = DescriptorService.__nda4d3da1daaceba9b7263545().__n08fe39aaa59d1893525724c4();
+                vehicleMakeDb = DescriptorService.__nda4d3da1daaceba9b7263545().OpenMakeDatabase();
                 lock (addOnsLock)
                 {
                     // Groups are built only once. Later calls only recompute supported vehicles

@@ -23,7 +23,7 @@ namespace ConnectionTypes
         internal static ConfigData __nb7cce6ff55fa5103f66201f9() => new ConfigData { Kind = nameof(__nb7cce6ff55fa5103f66201f9) };
 
         /// <summary>Reads a configuration file; a line that is no pair throws FormatException.</summary>
-        internal static ConfigData __n23ac726812f80adf2e0c511a(string path)
+        internal static ConfigData ReadFromFile(string path)
         {
             var config = new ConfigData { Kind = path };
             foreach (string line in File.ReadAllLines(path))

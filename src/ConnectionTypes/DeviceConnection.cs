@@ -26,7 +26,7 @@ namespace ConnectionTypes
         private EventHandler<ConnectionChangedEventArgs> connectionChanged;
         private EventHandler deviceInfoChanged;
         private EventHandler<__ne3b6962d182b62675d56be8a> errorOccurred;
-        private __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork;
+        private __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork;
         private int sessionId;
 
         internal DeviceConnection(StatusNotifier notifier)
@@ -77,18 +77,18 @@ namespace ConnectionTypes
         /// search). Every failure is thrown; on success ConnectionChanged and DeviceInfoChanged
         /// are raised.
         /// </summary>
-        internal void __n30af02500764dc059f48aee2(ConnectionSettings settings, __nbe09b0ecdafb69ffca8464eb protocol, bool automaticSearch, StatusLogHandler log,
-            __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool paused, string profile)
+        internal void ConnectWithProtocol(ConnectionSettings settings, __nbe09b0ecdafb69ffca8464eb protocol, bool automaticSearch, StatusLogHandler log,
+            __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, bool paused, string profile)
         {
             this.enhancedNetwork = enhancedNetwork;
             Connect(settings, protocol, automaticSearch, log, null, null);
         }
 
         /// <summary>The connection as its diagnostic session.</summary>
-        internal DeviceConnection __n3b21eac80d3a84b42d4c0275() => this;
+        internal DeviceConnection AsDiagnosticSession() => this;
 
         /// <summary>The enhanced network connected to, or null for the standard one.</summary>
-        internal __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 __n129c67a9b3ef87958f76465d() => enhancedNetwork;
+        internal __nafd335e41d3bbca938bfd9e1.EnhancedNetwork GetEnhancedNetwork() => enhancedNetwork;
 
         private bool reconnect;
 
@@ -108,7 +108,7 @@ namespace ConnectionTypes
         /// Connects with the adapter's own protocol search and reports each stage through its
         /// callback; only a cancel is thrown.
         /// </summary>
-        internal void __n08f060d234b1a1dc715fd366(ConnectionSettings settings, StatusLogHandler log, Action<ConnectionTestResult> onInterfaceResult, Action<ConnectionTestResult> onVehicleResult)
+        internal void TestConnection(ConnectionSettings settings, StatusLogHandler log, Action<ConnectionTestResult> onInterfaceResult, Action<ConnectionTestResult> onVehicleResult)
         {
             try
             {
@@ -175,10 +175,10 @@ namespace ConnectionTypes
         }
 
         /// <summary>Whether the vehicle moves, from the speed last read.</summary>
-        internal __n3ef4c787d16b0b5822a5cde7 __nf31e15e14b13c983cbd503b7()
+        internal MotionState __nf31e15e14b13c983cbd503b7()
         {
             double? speed = session?.Speed;
-            return speed == null ? __n3ef4c787d16b0b5822a5cde7.Unknown : speed > 0 ? __n3ef4c787d16b0b5822a5cde7.Moving : __n3ef4c787d16b0b5822a5cde7.Stopped;
+            return speed == null ? MotionState.Unknown : speed > 0 ? MotionState.Moving : MotionState.Stopped;
         }
 
         /// <summary>The protocol of the vehicle link; Auto while not connected.</summary>
@@ -217,7 +217,7 @@ namespace ConnectionTypes
         internal bool IsJ8150() => false;
 
         /// <summary>Whether reading needs the driver's consent: unless the vehicle is known to stand still.</summary>
-        internal bool RequiresWarning() => __nf31e15e14b13c983cbd503b7() != __n3ef4c787d16b0b5822a5cde7.Stopped;
+        internal bool RequiresWarning() => __nf31e15e14b13c983cbd503b7() != MotionState.Stopped;
 
         internal void __n8f0dc2cbf6b2427f2889b3d3(EventHandler handler)
         {
@@ -303,7 +303,7 @@ namespace ConnectionTypes
             if (stage != null)
             {
                 var result = new ConnectionTestResult();
-                result.__n19178d20c198db3920cfcb76(error);
+                result.SetError(error);
                 stage(result);
             }
         }

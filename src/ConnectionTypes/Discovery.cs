@@ -15,7 +15,7 @@ namespace ConnectionTypes
         /// The endpoint discovery found; a discovery that found nothing ends in an error-coded
         /// exception.
         /// </summary>
-        internal static IpEndpoint __n0945b628c8d119f4d8b480ed(Task<DiscoveredAdapter> discovery)
+        internal static IpEndpoint GetFoundEndpoint(Task<DiscoveredAdapter> discovery)
         {
             DiscoveredAdapter found = discovery.Result;
             if (found == null)
@@ -25,7 +25,7 @@ namespace ConnectionTypes
             return new IpEndpoint(found.GetAddress(), found.GetPort());
         }
 
-        internal static DiscoveredAdapter __n2cccd7da6cfded333bc49471(int timeout, CancellationToken token)
+        internal static DiscoveredAdapter DiscoverAdapter(int timeout, CancellationToken token)
         {
             return AdapterDiscovery.DiscoverAsync(timeout, token).Result;
         }
@@ -36,7 +36,7 @@ namespace ConnectionTypes
     /// </summary>
     internal static class __nc6f87a063cc78e64c7a8a79e
     {
-        internal static bool __n43494364e0d16e7938c8d137(ConnectionMode mode)
+        internal static bool UsesAdapter(ConnectionMode mode)
         {
             return mode == ConnectionMode.Bluetooth || mode == ConnectionMode.BluetoothLowEnergy || mode == ConnectionMode.Usb || mode == ConnectionMode.Wifi;
         }

@@ -52,7 +52,7 @@ namespace ConnectionTypes
     /// <summary>
     /// Whether the connected vehicle moves, from its last speed reading.
     /// </summary>
-    public enum __n3ef4c787d16b0b5822a5cde7
+    public enum MotionState
     {
         Unknown,
         Stopped,

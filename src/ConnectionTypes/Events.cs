@@ -55,7 +55,7 @@ namespace ConnectionTypes
     {
         private Exception error;
 
-        public void __n19178d20c198db3920cfcb76(Exception error)
+        public void SetError(Exception error)
         {
             this.error = error;
         }
@@ -79,7 +79,7 @@ namespace ConnectionTypes
         }
 
         /// <summary>The vehicle identification number; null when the vehicle did not give it.</summary>
-        public string __n27e6a922b4bf03616b53dcd2()
+        public string GetVin()
         {
             return vin;
         }

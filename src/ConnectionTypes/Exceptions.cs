@@ -3,11 +3,11 @@ namespace ConnectionTypes
     /// <summary>
     /// The adapter's firmware stopped the connection; carries the adapter's serial number.
     /// </summary>
-    public class __n332078622e9d44ebffd2e1df : Core.ErrorCodedDeviceException
+    public class AdapterFirmwareException : Core.ErrorCodedDeviceException
     {
         private readonly string serialNumber;
 
-        public __n332078622e9d44ebffd2e1df(string message, string address, string serialNumber) : base(message, address)
+        public AdapterFirmwareException(string message, string address, string serialNumber) : base(message, address)
         {
             this.serialNumber = serialNumber;
         }

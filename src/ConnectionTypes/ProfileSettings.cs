@@ -20,13 +20,13 @@ namespace ConnectionTypes
             address = text ?? string.Empty;
         }
 
-        public static ProfileSettings __n2e8f6c832179130dcb9c9ee0()
+        public static ProfileSettings CreateDefault()
         {
             return new ProfileSettings(string.Empty);
         }
 
         /// <summary>The text the settings are stored as.</summary>
-        public string __n18f657a9f17f39ee0cf74c66()
+        public string GetAddress()
         {
             return address;
         }
@@ -36,7 +36,7 @@ namespace ConnectionTypes
             this.remember = remember;
         }
 
-        public void __n3195afabd25d8683cef8ce3e(bool reconnect)
+        public void SetReconnect(bool reconnect)
         {
             this.reconnect = reconnect;
         }

@@ -9,18 +9,18 @@ namespace __n9385514d971afeefb74d9e1a
     /// Auto-connect's Bluetooth search: whether the adapter the settings name (or any, when they
     /// name none) is among the phone's paired devices.
     /// </summary>
-    internal class __n4bf5122f344554c53bde2ebb : IDisposable
+    internal class BluetoothAdapterSearch : IDisposable
     {
         private bool canceled;
 
-        internal bool __n36abf0cae608ff811bd10fed(ProfileSettings settings)
+        internal bool HasPairedAdapter(ProfileSettings settings)
         {
             BluetoothAdapter adapter = settings.Adapter;
             if (canceled || adapter == null || !adapter.IsEnabled)
             {
                 return false;
             }
-            string wanted = settings.__n18f657a9f17f39ee0cf74c66();
+            string wanted = settings.GetAddress();
             return adapter.BondedDevices.Any(device => string.IsNullOrEmpty(wanted) || string.Equals(device.Address, wanted, StringComparison.OrdinalIgnoreCase));
         }
 
@@ -41,9 +41,9 @@ namespace ConnectionTypes
     /// Auto-connect's Bluetooth LE search. The app has no Bluetooth LE transport, so the search
     /// ends at once without an adapter.
     /// </summary>
-    internal class __n084fed08b978af4d7d196a74 : IDisposable
+    internal class BleAdapterSearch : IDisposable
     {
-        internal void __n3b452211c08f5e0dd4828aa9(Action onFinished)
+        internal void StartSearch(Action onFinished)
         {
             onFinished();
         }

@@ -19,7 +19,7 @@ namespace ConnectionTypes
         /// <summary>
         /// The endpoint used when none is stored: the adapter on this machine's loopback address.
         /// </summary>
-        public static IpEndpoint __n2e8f6c832179130dcb9c9ee0()
+        public static IpEndpoint CreateDefault()
         {
             return new IpEndpoint(IPAddress.Loopback, DefaultPort);
         }
@@ -123,7 +123,7 @@ namespace ConnectionTypes
     /// <summary>
     /// The Bluetooth LE adapter's settings: the adapter is found by searching, so they hold nothing.
     /// </summary>
-    public class __n167fa3bd837a7c1db48f1fdd : ConnectionSettings
+    public class BleSettings : ConnectionSettings
     {
         internal override AdapterConnection CreateConnection(StatusNotifier notifier)
         {

@@ -48,7 +48,7 @@ namespace Core
 		public override void Connect()
 		{
 			BluetoothAdapter adapter = settings.Adapter;
-			string wanted = settings.__n18f657a9f17f39ee0cf74c66();
+			string wanted = settings.GetAddress();
 			if (adapter == null || !adapter.IsEnabled)
 			{
 				throw new ErrorCodedDeviceException(Strings.ConnectionFailureText, wanted, ConnectionError.BluetoothNotEnabled);

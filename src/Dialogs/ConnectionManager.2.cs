@@ -5,12 +5,12 @@ namespace Dialogs
         /// <summary>
         /// The Bluetooth search auto-connect runs, while it runs.
         /// </summary>
-        private __n9385514d971afeefb74d9e1a.__n4bf5122f344554c53bde2ebb ase;
+        private __n9385514d971afeefb74d9e1a.BluetoothAdapterSearch ase;
 
         /// <summary>
         /// The Bluetooth LE search auto-connect runs, while it runs.
         /// </summary>
-        private ConnectionTypes.__n084fed08b978af4d7d196a74 asf;
+        private ConnectionTypes.BleAdapterSearch asf;
 
         /// <summary>Connects with the listener: the dialog hosts call it so.</summary>
         internal void KD(ListenerState connectOptions) => Connect(connectOptions);

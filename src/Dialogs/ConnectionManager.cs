@@ -31,7 +31,7 @@ namespace Dialogs
 
         internal ConnectionManager()
         {
-            AppBootstrap.Database.__n4bc028c37d26225f67defe0c().__nbe3296a9687717a090b15b7b(OnStatusMessage);
+            AppBootstrap.Database.GetStatusNotifier().__nbe3296a9687717a090b15b7b(OnStatusMessage);
             AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(OnConnectionChanged);
             AppBootstrap.Database.__n95cee872c44c906ec46f0fad(OnError);
             AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n8f0dc2cbf6b2427f2889b3d3(OnDeviceInfoChanged);
@@ -87,7 +87,7 @@ namespace Dialogs
                         {
                             try
                             {
-                                connectionSettings = ConnectionTypes.__nb8ce192fec479e51b95a7466.__n0945b628c8d119f4d8b480ed(task);
+                                connectionSettings = ConnectionTypes.__nb8ce192fec479e51b95a7466.GetFoundEndpoint(task);
                                 StartInterfaceConnection(connectionSettings, onInterfaceConnectionResult, onVehicleConnectionResult);
                             }
                             catch (Exception ex)
@@ -99,7 +99,7 @@ namespace Dialogs
                                 if (onInterfaceConnectionResult != null)
                                 {
                                     var result = new ConnectionTypes.ConnectionTestResult();
-                                    result.__n19178d20c198db3920cfcb76(ex);
+                                    result.SetError(ex);
                                     onInterfaceConnectionResult(result);
                                 }
                                 AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
@@ -131,7 +131,7 @@ namespace Dialogs
                 try
                 {
                     AppBootstrap.Session.__n56a920d9f2bdb7f5b65774ee();
-                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__n08f060d234b1a1dc715fd366(connectionSettings, AppBootstrap.Logger.cZa, onInterfaceConnectionResult, onVehicleConnectionResult);
+                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().TestConnection(connectionSettings, AppBootstrap.Logger.cZa, onInterfaceConnectionResult, onVehicleConnectionResult);
                 }
                 catch (Core.ConnectingCanceledException ex)
                 {
@@ -157,7 +157,7 @@ namespace Dialogs
 
             // TryConnectWithDiagnostic returns false only when it did not take over the flow. Only
             // then does this fall through to a plain connection.
-            if (ConnectionTypes.__nc6f87a063cc78e64c7a8a79e.__n43494364e0d16e7938c8d137(AppBootstrap.Config.cZa.cZA) && TryConnectWithDiagnostic(connectOptions, true))
+            if (ConnectionTypes.__nc6f87a063cc78e64c7a8a79e.UsesAdapter(AppBootstrap.Config.cZa.cZA) && TryConnectWithDiagnostic(connectOptions, true))
             {
                 return;
             }
@@ -190,11 +190,11 @@ namespace Dialogs
                     connectOptionsLocal.Source?.Show(b.BZa, Strings.PerformingNetworkScanText);
                     BackgroundRunner.Ll(() =>
                     {
-                        __nafd335e41d3bbca938bfd9e1.__n4d7b3ef7300acf70c892d832 networkScan = null;
+                        __nafd335e41d3bbca938bfd9e1.NetworkScanResult networkScan = null;
 
                         try
                         {
-                            networkScan = diagnostic.__n038b2c0a9107a96590d044e2(AppBootstrap.Database, rescanModules);
+                            networkScan = diagnostic.ScanNetworks(AppBootstrap.Database, rescanModules);
                         }
                         finally
                         {
@@ -209,16 +209,16 @@ namespace Dialogs
 
                             // Stored results are updated only for a successful scan that returned
                             // at least one entry and a positive module count.
-                            if (networkScan != null && networkScan.__n50457ba5c4b0edda95fa637e() && networkScan.__ncc240b0377bf4fb7b7c08329().Count > 0 && networkScan.__n1276054cc21073f1deaa7c99() > 0)
+                            if (networkScan != null && networkScan.HasSucceeded() && networkScan.__ncc240b0377bf4fb7b7c08329().Count > 0 && networkScan.GetModuleCount() > 0)
                             {
                                 __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.__n661a4250e8ba1549e074aad1(vehicle, networkScan.__ncc240b0377bf4fb7b7c08329(), false);
                             }
 
-                            if (networkScan == null || !networkScan.__n50457ba5c4b0edda95fa637e())
+                            if (networkScan == null || !networkScan.HasSucceeded())
                             {
                                 N.mc(Strings.ScanFailedCaption, Strings.NetworkScanFailedTryAgainText, null);
                             }
-                            else if (networkScan.__n1276054cc21073f1deaa7c99() > 0)
+                            else if (networkScan.GetModuleCount() > 0)
                             {
                                 // OK reconnects with the caller's original options, not the paused
                                 // local copy.
@@ -264,7 +264,7 @@ namespace Dialogs
                     __nafd335e41d3bbca938bfd9e1.ChoiceGroupProvider featureSelection = diagnostic.__nb7a507b0ea69def06ccfcf0c();
                     // Feature selection comes first. Its dialog re-enters this method with
                     // allowScan true once the user closes it.
-                    if (featureSelection.__n1e34c5feabdcda86579442d4())
+                    if (featureSelection.HasUnchosenGroup())
                     {
                         ShowFeatureSelection(featureSelection, diagnostic, connectOptions);
                         return true;
@@ -290,8 +290,8 @@ namespace Dialogs
                                 return true;
                             }
 
-                            __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork = null;
-                            List<__nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690> networks = diagnostic.__na137a6116b6e85ab5a6aff10()
+                            __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork = null;
+                            List<__nafd335e41d3bbca938bfd9e1.EnhancedNetwork> networks = diagnostic.__na137a6116b6e85ab5a6aff10()
                                 .Where(network => network.__n2e56fdbb05412882d211bcae() == protocol).ToList();
 
                             // One match is used directly. Several matches are narrowed down by the
@@ -321,7 +321,7 @@ namespace Dialogs
             return false;
         }
 
-        internal void ConnectToNetwork(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork)
+        internal void ConnectToNetwork(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork)
         {
             // A null network needs no confirmation and connects immediately.
             if (enhancedNetwork == null)
@@ -335,7 +335,7 @@ namespace Dialogs
             ConfirmEnhancedNetwork(connectOptions.Source, enhancedNetwork, () => BeginConnect(connectOptions, enhancedNetwork));
         }
 
-        private void BeginConnect(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork)
+        private void BeginConnect(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork)
         {
             // Same guard as TryConnect. When it fails, the request is dropped without any
             // feedback.
@@ -387,7 +387,7 @@ namespace Dialogs
             }
             else if (mode == ConnectionTypes.ConnectionMode.BluetoothLowEnergy)
             {
-                connectionSettings = new ConnectionTypes.__n167fa3bd837a7c1db48f1fdd();
+                connectionSettings = new ConnectionTypes.BleSettings();
             }
             else if (mode == ConnectionTypes.ConnectionMode.Usb)
             {
@@ -411,7 +411,7 @@ namespace Dialogs
             return connectionSettings;
         }
 
-        private void ConnectWifi(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently)
+        private void ConnectWifi(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, bool connectSilently)
         {
             AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n5e616377e56927715466704e(ConnectionTypes.ConnectionMode.Wifi);
             LocationKind networkProduct = AppBootstrap.Config.cZa.cZB;
@@ -424,7 +424,7 @@ namespace Dialogs
             ConnectWithSettings(connectOptions, enhancedNetwork, connectSilently, LocationCatalog.Lt(networkProduct));
         }
 
-        private void DiscoverWifiAdapter(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently)
+        private void DiscoverWifiAdapter(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, bool connectSilently)
         {
             B localDialog = activeDialog;
             if (!connectSilently && localDialog != null)
@@ -436,7 +436,7 @@ namespace Dialogs
             {
                 try
                 {
-                    ConnectionTypes.IpEndpoint endpoint = ConnectionTypes.__nb8ce192fec479e51b95a7466.__n0945b628c8d119f4d8b480ed(task);
+                    ConnectionTypes.IpEndpoint endpoint = ConnectionTypes.__nb8ce192fec479e51b95a7466.GetFoundEndpoint(task);
                     ConnectWithSettings(connectOptions, enhancedNetwork, connectSilently, endpoint);
                 }
                 catch (Exception ex)
@@ -446,7 +446,7 @@ namespace Dialogs
             });
         }
 
-        private void ConnectWithSettings(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently, Core.ConnectionSettings connectionSettings)
+        private void ConnectWithSettings(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, bool connectSilently, Core.ConnectionSettings connectionSettings)
         {
             // Set only when Bluetooth pairing has started. It keeps the progress dialog and
             // activeDialog alive, and suppresses Callback, because a new connection attempt
@@ -489,7 +489,7 @@ namespace Dialogs
                 {
                     AppBootstrap.Session.__n56a920d9f2bdb7f5b65774ee();
                     AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__nd988735a1f0d0bf0ca853fb3(AppBootstrap.Config.cZa.cZD);
-                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__n30af02500764dc059f48aee2(connectionSettings, obd2Protocol, doAutomaticSearch, AppBootstrap.Logger.cZa,
+                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().ConnectWithProtocol(connectionSettings, obd2Protocol, doAutomaticSearch, AppBootstrap.Logger.cZa,
                         enhancedNetwork, connectOptions.IsPaused, connectionProfile);
                 }
                 catch (Core.ConnectingCanceledException ex)
@@ -497,7 +497,7 @@ namespace Dialogs
                     localDialog?.Dismiss(b.BZa);
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
                 }
-                catch (ConnectionTypes.__n332078622e9d44ebffd2e1df ex)
+                catch (ConnectionTypes.AdapterFirmwareException ex)
                 {
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
                     string serialNumber = ex.__n7e9addfc89f89c9f822a22ba();
@@ -655,7 +655,7 @@ namespace Dialogs
         /// reconnects. Returns true only when that happened without throwing. With no action left,
         /// it shows the deferred error, if there is one.
         /// </summary>
-        private bool TryRunConnectedActions(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently,
+        private bool TryRunConnectedActions(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, bool connectSilently,
             Core.ConnectionSettings connectionSettings, Core.ErrorCodedDeviceException error)
         {
             bool cbMethodExecuted = false;
@@ -710,7 +710,7 @@ namespace Dialogs
         /// </summary>
         internal Task StartBackgroundWork()
         {
-            AppBootstrap.Session.__n463a7af7dea7a6c0f520218d(false);
+            AppBootstrap.Session.SetPolling(false);
             return Task.Factory.StartNew(() =>
             {
                 try
@@ -724,7 +724,7 @@ namespace Dialogs
                 }
                 finally
                 {
-                    AppBootstrap.Session.__n463a7af7dea7a6c0f520218d(true);
+                    AppBootstrap.Session.SetPolling(true);
                 }
             });
         }
@@ -857,9 +857,9 @@ namespace Dialogs
                             // connection status instead.
                             ConnectionTypes.__na8058c7c1a38c5ccf2dfcf0b status = AppBootstrap.Database.__n1dee08a803e40adbfd7139fc();
 
-                            if (!string.IsNullOrEmpty(status.__n27e6a922b4bf03616b53dcd2()))
+                            if (!string.IsNullOrEmpty(status.GetVin()))
                             {
-                                audit.Title = __nc555eab45d08845ae9f10d45.SyncClient.__nccdded84f13f72039b03c861(status.__n27e6a922b4bf03616b53dcd2());
+                                audit.Title = __nc555eab45d08845ae9f10d45.SyncClient.__nccdded84f13f72039b03c861(status.GetVin());
                             }
 
                             audit.Description = AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nb539df33a66223023fab55c1().ToString();
@@ -912,7 +912,7 @@ namespace Dialogs
             // Blocks only when all three conditions hold, the last one being that the vehicle is
             // reported as moving.
             if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n66a79ae97f543d3e19b9ab1d() && !AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n69eff25e57a2730dd93481fc()
-                && AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nf31e15e14b13c983cbd503b7() == ConnectionTypes.__n3ef4c787d16b0b5822a5cde7.Moving)
+                && AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nf31e15e14b13c983cbd503b7() == ConnectionTypes.MotionState.Moving)
             {
                 throw new Exception(string.Format(Strings.FeatureDisabledWhileVehicleInMotionWarningFormatString, AppBootstrap.AppDataFolderName));
             }
@@ -926,15 +926,15 @@ namespace Dialogs
         {
             alwaysConnect = false;
 
-            __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork;
+            __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork;
 
             if (AppBootstrap.Billing != null)
             {
-                enhancedNetwork = AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__n3b21eac80d3a84b42d4c0275().__n129c67a9b3ef87958f76465d();
+                enhancedNetwork = AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().AsDiagnosticSession().GetEnhancedNetwork();
 
                 if (enhancedNetwork != null)
                 {
-                    alwaysConnect = enhancedNetwork.__n0d2c18eadc27d8d9b78460ac();
+                    alwaysConnect = enhancedNetwork.ShouldAlwaysConnect();
                     return enhancedNetwork.__n9a1aafa18d5ffe5f47344459().ToList();
                 }
             }
@@ -1034,7 +1034,7 @@ namespace Dialogs
                         ConnectionTypes.__nbe09b0ecdafb69ffca8464eb currentObd2Protocol = AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nb539df33a66223023fab55c1();
                         // The protocol is remembered only when it passes the check. It later
                         // becomes the fallback protocol in ConnectWithSettings.
-                        if (ConnectionTypes.__n42628d1218bfd5b6c3630f97.__n0734ce551838d4bb407334c7(currentObd2Protocol))
+                        if (ConnectionTypes.__n42628d1218bfd5b6c3630f97.IsFixedProtocol(currentObd2Protocol))
                         {
                             AppBootstrap.Config.cZa.cZC = currentObd2Protocol;
                         }
@@ -1114,7 +1114,7 @@ namespace Dialogs
             handler?.Invoke(this, e);
         }
 
-        private void ConnectWithCurrentMode(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, bool connectSilently)
+        private void ConnectWithCurrentMode(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, bool connectSilently)
         {
             // Wi-Fi goes through its own path because its settings may need discovery first.
             ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.cZa.cZA;
@@ -1154,7 +1154,7 @@ namespace Dialogs
             return true;
         }
 
-        private void ConfirmEnhancedNetwork(B dialog, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 selectedEnhancedNetwork, Action onContinueConnectingAction)
+        private void ConfirmEnhancedNetwork(B dialog, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork selectedEnhancedNetwork, Action onContinueConnectingAction)
         {
             var dialogImp = dialog as DialogManager;
             if (dialogImp != null && dialogImp.Activity != null)
@@ -1164,7 +1164,7 @@ namespace Dialogs
             }
         }
 
-        private void ConfirmElevatedSession(Android.App.Activity activity, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 enhancedNetwork, Action onContinueConnectingAction)
+        private void ConfirmElevatedSession(Android.App.Activity activity, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, Action onContinueConnectingAction)
         {
             // Networks that require an elevated session need a second confirmation. The others
             // continue immediately.
@@ -1355,7 +1355,7 @@ namespace Dialogs
                 }
 
                 Task<AdapterProtocol.DiscoveredAdapter>.Factory.StartNew(
-                    () => ConnectionTypes.__nb8ce192fec479e51b95a7466.__n2cccd7da6cfded333bc49471(10000, token), token)
+                    () => ConnectionTypes.__nb8ce192fec479e51b95a7466.DiscoverAdapter(10000, token), token)
                     .ContinueWith(OnWifiSearchFinished);
             }
         }
@@ -1371,10 +1371,10 @@ namespace Dialogs
                 {
                     lock (searchLock)
                     {
-                        ase = new __n9385514d971afeefb74d9e1a.__n4bf5122f344554c53bde2ebb();
+                        ase = new __n9385514d971afeefb74d9e1a.BluetoothAdapterSearch();
                     }
 
-                    if (ase.__n36abf0cae608ff811bd10fed(bluetoothSettings))
+                    if (ase.HasPairedAdapter(bluetoothSettings))
                     {
                         BackgroundRunner.LM(ConnectToFoundBluetooth);
                     }
@@ -1397,8 +1397,8 @@ namespace Dialogs
         {
             if (asf == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
             {
-                asf = new ConnectionTypes.__n084fed08b978af4d7d196a74();
-                asf.__n3b452211c08f5e0dd4828aa9(OnBleSearchFinished);
+                asf = new ConnectionTypes.BleAdapterSearch();
+                asf.StartSearch(OnBleSearchFinished);
             }
         }
 

@@ -403,8 +403,8 @@ namespace Dialogs
                         case b.BZE:
                             String tet;
 
-                            ConnectionTypes.__n332078622e9d44ebffd2e1df elx = ex as
-                                ConnectionTypes.__n332078622e9d44ebffd2e1df;
+                            ConnectionTypes.AdapterFirmwareException elx = ex as
+                                ConnectionTypes.AdapterFirmwareException;
 
                             if (elx != null)
                             {

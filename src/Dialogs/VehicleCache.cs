@@ -101,16 +101,16 @@ namespace Dialogs
         {
             // Runs on the calling thread before the background work, so this step is done before
             // the folder is removed.
-            __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.__n3f59c9fcbc6fa168b9e4f7c7(vehicle);
+            __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.RemoveVehicle(vehicle);
 
             BackgroundRunner.Ll(() =>
             {
                 // This recreates the folder if it was missing, so the Exists check below is
                 // normally true and the folder is then deleted with all its contents.
                 string folderToDelete = GetVehicleDirectory(vehicle);
-                quickConnect.__n307dc3e6c5e4a45422df2128(folderToDelete);
-                __nab897fbdedfa502b2d839b6a.LogFileName.__n2169a4a162e4f9b724d8abb3(vehicle.__ndf64216f3c6ce6bd94f87973());
-                __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.__n2169a4a162e4f9b724d8abb3(vehicle);
+                quickConnect.DeleteLogs(folderToDelete);
+                __nab897fbdedfa502b2d839b6a.LogFileName.ForgetVehicleLogs(vehicle.__ndf64216f3c6ce6bd94f87973());
+                __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.DeleteTrips(vehicle);
                 if (System.IO.Directory.Exists(folderToDelete))
                 {
                     System.IO.Directory.Delete(folderToDelete, true);
@@ -122,7 +122,7 @@ namespace Dialogs
             if (__nce7e445306329e40294bef5d() == vehicle)
             {
                 // clear the current vehicle if we deleted the current vehicle
-                __n40c26a20c21be8f89ff9f57a((__n4a64a107f0cb32536e5bce6c.Vehicle2)null, false);
+                SelectVehicle((__n4a64a107f0cb32536e5bce6c.Vehicle2)null, false);
             }
         }
 
@@ -295,7 +295,7 @@ namespace Dialogs
                         {
                             ((Android.App.Dialog)progressDialogScanningPids).SetTitle(string.Format((string)StringTable.ReadText25754Len82(), progress.__n86baedb6af18a547de9e0e71()));
                         }
-                        progressDialogScanningPids.SetProgressValue(progress.__n1eb8caa6d2fa31c1d0497186());
+                        progressDialogScanningPids.SetProgressValue(progress.GetPercent());
                     }
                 });
             }
@@ -307,7 +307,7 @@ namespace Dialogs
         /// Shows the loading dialog when the base check says loading is under way, and otherwise
         /// dismisses any loading dialog still open.
         /// </summary>
-        protected override void __n2eb67e751903c434dfdad9cb(EventArgs args)
+        protected override void OnLoadingChanged(EventArgs args)
         {
             try
             {

@@ -12,7 +12,7 @@ namespace Gauges
     /// </summary>
     internal abstract class GaugeBaseView : View
     {
-        protected __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0 bfz;
+        protected GaugeAnimation.__n67586e98fad27da0b9968bc0 bfz;
 
         protected PanelLayoutLocation bgz;
 

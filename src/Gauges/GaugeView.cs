@@ -29,7 +29,7 @@ namespace Gauges
 		{
 			bool animating = true;
 
-			this.displayValue = bfz.__n207c91e1760ff4fc64312838(currentValue);
+			this.displayValue = bfz.StepTowards(currentValue);
             double delta = Math.Abs(currentValue - this.displayValue);
             if (delta < 0.0001)
 			{
@@ -282,7 +282,7 @@ namespace Gauges
 
 			this.model.bZa += OnModelChanged;
 
-			bfz = new __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0(tB(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+			bfz = new GaugeAnimation.__n67586e98fad27da0b9968bc0(tB(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
 		}
 
         /// <summary>

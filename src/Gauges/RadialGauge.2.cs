@@ -23,11 +23,11 @@ namespace Gauges
 
         private double AnimatedMax;
 
-        private __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0 needleAnimator;
+        private GaugeAnimation.__n67586e98fad27da0b9968bc0 needleAnimator;
 
-        private __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0 minAnimator;
+        private GaugeAnimation.__n67586e98fad27da0b9968bc0 minAnimator;
 
-        private __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0 maxAnimator;
+        private GaugeAnimation.__n67586e98fad27da0b9968bc0 maxAnimator;
 
         /// <summary>The rule the shown value meets, whose colour fills the face.</summary>
         private ThresholdRule activeBand;

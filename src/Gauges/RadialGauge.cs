@@ -102,7 +102,7 @@ namespace Gauges
         {
             bool redraw = true;
             // DisplayValue is the smoothed needle position, which can lag behind currentValue.
-            DisplayValue = needleAnimator.__n207c91e1760ff4fc64312838(currentValue);
+            DisplayValue = needleAnimator.StepTowards(currentValue);
             // Snap value to true value if it is within the following tolerances:
             double diff = Math.Abs(currentValue - DisplayValue);
             // Below 0.0001 the needle is treated as settled and no frame is requested for it.
@@ -119,8 +119,8 @@ namespace Gauges
             // when the needle gets there.
             UpdateActiveBand(DisplayValue);
 
-            AnimatedMin = minAnimator.__n207c91e1760ff4fc64312838(DisplayMin);
-            AnimatedMax = maxAnimator.__n207c91e1760ff4fc64312838(DisplayMax);
+            AnimatedMin = minAnimator.StepTowards(DisplayMin);
+            AnimatedMax = maxAnimator.StepTowards(DisplayMax);
 
             // A settled needle still needs frames while either trace marker is more than 0.001
             // away from the current value.
@@ -262,9 +262,9 @@ namespace Gauges
             model.bZa += new EventHandler(OnModelChanged);
 
             // Set up smoothing.
-            needleAnimator = new __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
-            minAnimator = new __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
-            maxAnimator = new __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            needleAnimator = new GaugeAnimation.__n67586e98fad27da0b9968bc0(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            minAnimator = new GaugeAnimation.__n67586e98fad27da0b9968bc0(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            maxAnimator = new GaugeAnimation.__n67586e98fad27da0b9968bc0(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
         }
         internal override void ReleaseNativeObjects()
         {

@@ -1,6 +1,6 @@
 using System;
 
-namespace __n167fa3bd837a7c1db48f1fdd
+namespace GaugeAnimation
 {
     /// <summary>
     /// Exponential smoothing of a gauge's shown value: each step moves the value the given share
@@ -18,7 +18,7 @@ namespace __n167fa3bd837a7c1db48f1fdd
         }
 
         /// <summary>The next shown value on the way to the given target.</summary>
-        internal double __n207c91e1760ff4fc64312838(double current)
+        internal double StepTowards(double current)
         {
             __nb554d3eb4466caf0f9e959ca(current);
             if (double.IsNaN(value) || double.IsNaN(target) || double.IsInfinity(value))

@@ -63,7 +63,7 @@ namespace Gauges
             bool result = true;
             // The smoother moves the displayed value toward the stored value; returning false once
             // they match stops further animation frames.
-            a = bgi.__n207c91e1760ff4fc64312838(BZa);
+            a = bgi.StepTowards(BZa);
             if ((a == BZa))
             {
                 result = false;
@@ -162,7 +162,7 @@ namespace Gauges
             bgk.bZa += OnModelChanged;
             // The smoothing level is read once at construction, so a later preference change does
             // not affect gauges that already exist.
-            bgi = new __n167fa3bd837a7c1db48f1fdd.__n67586e98fad27da0b9968bc0(GetValueAtLevel(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            bgi = new GaugeAnimation.__n67586e98fad27da0b9968bc0(GetValueAtLevel(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
         }
 
         internal override Q Style

@@ -306,7 +306,7 @@ namespace Gauges
                                 // expects top to be at or above bottom.
                                 if (low < pdy)
                                 {
-                                    __n4d7b3ef7300acf70c892d832.__n167fa3bd837a7c1db48f1fdd.__n45cc3846aede66c53629ff4b(ref pdy, ref low);
+                                    __n4d7b3ef7300acf70c892d832.SwapHelper.Swap(ref pdy, ref low);
                                 }
                                 bhi.AddRect(left, pdy, right, low, Path.Direction.Ccw);
                             }

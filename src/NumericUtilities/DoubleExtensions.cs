@@ -14,7 +14,7 @@ namespace NumericUtilities
 
 namespace __n4d7b3ef7300acf70c892d832
 {
-    internal static class __n44224029cde5cc30babca408
+    internal static class ParityHelper
     {
         /// <summary>Whether the number is even.</summary>
         internal static bool __ne9281e048d589bbb6043b12d(int value)
@@ -23,10 +23,10 @@ namespace __n4d7b3ef7300acf70c892d832
         }
     }
 
-    internal static class __n167fa3bd837a7c1db48f1fdd
+    internal static class SwapHelper
     {
         /// <summary>Exchanges the two values.</summary>
-        internal static void __n45cc3846aede66c53629ff4b<T>(ref T first, ref T second)
+        internal static void Swap<T>(ref T first, ref T second)
         {
             T kept = first;
             first = second;

@@ -305,7 +305,7 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal bool __n140b5c5f161d4b22f81bf4f1(string make) => families[2].Contains(make);
 
         /// <summary>Opens the database of vehicle makes.</summary>
-        internal __ne52d9c508c502347344d8c07.DescriptorSessionHandle __n08fe39aaa59d1893525724c4() => new __ne52d9c508c502347344d8c07.DescriptorSessionHandle(dataFolder);
+        internal __ne52d9c508c502347344d8c07.DescriptorSessionHandle OpenMakeDatabase() => new __ne52d9c508c502347344d8c07.DescriptorSessionHandle(dataFolder);
 
         /// <summary>Closes a database of vehicle makes opened before; null is allowed.</summary>
         internal void __nfbb9bf39e2b58253c7944052(__ne52d9c508c502347344d8c07.DescriptorSessionHandle handle) => handle?.Dispose();
@@ -465,7 +465,7 @@ namespace __n4a64a107f0cb32536e5bce6c
         }
 
         /// <summary>Forgets the vehicle and its definitions.</summary>
-        internal static void __n3f59c9fcbc6fa168b9e4f7c7(Vehicle2 vehicle)
+        internal static void RemoveVehicle(Vehicle2 vehicle)
         {
             lock (sync)
             {
@@ -553,7 +553,7 @@ namespace __nab897fbdedfa502b2d839b6a
         internal bool IsLocationMissing() => locationMissing;
 
         /// <summary>Forgets the log names of the vehicle key.</summary>
-        internal static void __n2169a4a162e4f9b724d8abb3(string key)
+        internal static void ForgetVehicleLogs(string key)
         {
         }
     }

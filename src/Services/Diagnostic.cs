@@ -8,7 +8,7 @@ namespace __nafd335e41d3bbca938bfd9e1
     /// An enhanced diagnostic network of a vehicle: a bus an add-on reaches beyond the standard
     /// one, its modules, and whether it needs an elevated session.
     /// </summary>
-    internal class __n452ba1ddef80246c48be7690
+    internal class EnhancedNetwork
     {
         private readonly string name;
         private readonly ConnectionTypes.__nbe09b0ecdafb69ffca8464eb protocol;
@@ -22,7 +22,7 @@ namespace __nafd335e41d3bbca938bfd9e1
             internal static string Format(ConnectionTypes.GroupItem item, bool withUnits) => Dialogs.ValueFormatter.FormatValue(item, withUnits);
         }
 
-        internal __n452ba1ddef80246c48be7690(string name, ConnectionTypes.__nbe09b0ecdafb69ffca8464eb protocol, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules, bool elevated, bool alwaysConnect)
+        internal EnhancedNetwork(string name, ConnectionTypes.__nbe09b0ecdafb69ffca8464eb protocol, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules, bool elevated, bool alwaysConnect)
         {
             this.name = name;
             this.protocol = protocol;
@@ -41,7 +41,7 @@ namespace __nafd335e41d3bbca938bfd9e1
         internal bool __nf23be6b4f59fdcb399eea431() => elevated;
 
         /// <summary>Whether the app connects to the network without asking.</summary>
-        internal bool __n0d2c18eadc27d8d9b78460ac() => alwaysConnect;
+        internal bool ShouldAlwaysConnect() => alwaysConnect;
 
         internal string NameOfNetwork() => name;
 
@@ -57,22 +57,22 @@ namespace __nafd335e41d3bbca938bfd9e1
     }
 
     /// <summary>The result of a network scan: whether it ran, the modules found and how many.</summary>
-    internal class __n4d7b3ef7300acf70c892d832
+    internal class NetworkScanResult
     {
         private readonly bool succeeded;
         private readonly List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules;
 
-        internal __n4d7b3ef7300acf70c892d832(bool succeeded, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules)
+        internal NetworkScanResult(bool succeeded, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules)
         {
             this.succeeded = succeeded;
             this.modules = modules;
         }
 
-        internal bool __n50457ba5c4b0edda95fa637e() => succeeded;
+        internal bool HasSucceeded() => succeeded;
 
         internal List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> __ncc240b0377bf4fb7b7c08329() => modules;
 
-        internal int __n1276054cc21073f1deaa7c99() => modules.Count;
+        internal int GetModuleCount() => modules.Count;
     }
 
     /// <summary>The features a user chooses among before an enhanced connection, one group at a time.</summary>
@@ -83,12 +83,12 @@ namespace __nafd335e41d3bbca938bfd9e1
         internal IList<ChoiceGroup> GetGroups() => groups;
 
         /// <summary>Whether the user has still to choose: a group has no choice yet.</summary>
-        internal bool __n1e34c5feabdcda86579442d4() => groups.Any(group => group.GetSelectedItem() == null);
+        internal bool HasUnchosenGroup() => groups.Any(group => group.GetSelectedItem() == null);
 
         // The chosen features as the feature viewer reads them: a clear leaves every group to be chosen again.
         internal bool HasFeatures() => groups.Any(group => group.GetSelectedItem() != null);
 
-        internal bool IsClearInProgress() => __n1e34c5feabdcda86579442d4();
+        internal bool IsClearInProgress() => HasUnchosenGroup();
 
         internal IEnumerable<string> GetFeatures() => groups.Where(group => group.GetSelectedItem() != null).Select(group => group.GetSelectedItem().GetDisplayText());
 

@@ -17,16 +17,16 @@ namespace __nafd335e41d3bbca938bfd9e1
     /// </summary>
     internal class DiagnosticConnection
     {
-        private readonly List<__n452ba1ddef80246c48be7690> networks = new List<__n452ba1ddef80246c48be7690>();
+        private readonly List<EnhancedNetwork> networks = new List<EnhancedNetwork>();
         private readonly ChoiceGroupProvider features = new ChoiceGroupProvider();
 
-        internal List<__n452ba1ddef80246c48be7690> __na137a6116b6e85ab5a6aff10() => networks;
+        internal List<EnhancedNetwork> __na137a6116b6e85ab5a6aff10() => networks;
 
         /// <summary>The standard OBD-II network (the default protocol) among the networks, or null.</summary>
-        internal __n452ba1ddef80246c48be7690 ScanForOBD2Network() => networks.FirstOrDefault(network => network.GetProtocol() == default);
+        internal EnhancedNetwork ScanForOBD2Network() => networks.FirstOrDefault(network => network.GetProtocol() == default);
 
         /// <summary>The enhanced networks: all but the standard one.</summary>
-        internal List<__n452ba1ddef80246c48be7690> FetchScannedNetworks() => networks.Where(network => network.GetProtocol() != default).ToList();
+        internal List<EnhancedNetwork> FetchScannedNetworks() => networks.Where(network => network.GetProtocol() != default).ToList();
 
         /// <summary>The connection scans any vehicle's networks (the scan below).</summary>
         internal bool IsScanSupported() => true;
@@ -62,10 +62,10 @@ namespace __nafd335e41d3bbca938bfd9e1
         }
 
         /// <summary>Scans the vehicle's networks for modules over the open connection.</summary>
-        internal __n4d7b3ef7300acf70c892d832 __n038b2c0a9107a96590d044e2(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, bool rescan)
+        internal NetworkScanResult ScanNetworks(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, bool rescan)
         {
             var found = new List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>();
-            return new __n4d7b3ef7300acf70c892d832(context.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f(), found);
+            return new NetworkScanResult(context.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f(), found);
         }
     }
 }

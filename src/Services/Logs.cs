@@ -153,7 +153,7 @@ namespace Protocol
         }
 
         /// <summary>Deletes the logs in the folder.</summary>
-        internal void __n307dc3e6c5e4a45422df2128(string folder)
+        internal void DeleteLogs(string folder)
         {
             if (folder != null && Directory.Exists(folder))
             {

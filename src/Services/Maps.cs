@@ -25,7 +25,7 @@ namespace Protocol
         internal void __ncae3faf9dfd314f29b094015(EventHandler handler) => mapItemChanged -= handler;
 
         /// <summary>Adds a handler of each round of values the session reads.</summary>
-        internal void __n14252a987eddfb1e5acb4380(EventHandler<__n8f11b05da785e43e713d0377> handler)
+        internal void AddValuesUpdatedHandler(EventHandler<__n8f11b05da785e43e713d0377> handler)
         {
             if (valuesUpdated == null)
                 session.ValuesChanged += OnValuesChanged;
@@ -65,7 +65,7 @@ namespace Protocol
         }
 
         /// <summary>Each value by the parameter it was read for.</summary>
-        internal IEnumerable<KeyValuePair<ReadValueKey, double>> __n1929ca8ee033e19fca69944b() =>
+        internal IEnumerable<KeyValuePair<ReadValueKey, double>> GetValuesByParameter() =>
             values.Select(v => new KeyValuePair<ReadValueKey, double>(new ReadValueKey(v.GetId()), v.GetValue()));
     }
 
@@ -79,7 +79,7 @@ namespace Protocol
         }
 
         /// <summary>Whether the value is the item's.</summary>
-        internal bool __n366b1f8715b28c70d27184a2(App.Location.FilterableItem item) => item is Logging.SensorItem sensor && sensor.Details == details;
+        internal bool MatchesItem(App.Location.FilterableItem item) => item is Logging.SensorItem sensor && sensor.Details == details;
     }
 }
 
@@ -91,7 +91,7 @@ namespace App.Location
         string __nb5fdf3f56ae63088b9030ed7() => GetDisplayName();
 
         /// <summary>The unit the item's values are shown in; empty for an item without one.</summary>
-        string __n2cb048159b8c4b37a0f74976(Core.UnitSystem units) =>
+        string GetUnitText(Core.UnitSystem units) =>
             this is Logging.SensorItem sensor && sensor.Details != null ? new Core.ScaledReading(sensor.Details.Definition, 0d, units).UnitText : string.Empty;
     }
 }

@@ -30,7 +30,7 @@ namespace ConnectionTypes
 
         internal DeviceConnection __n3b351a81777adbac4c79cca4() => connection;
 
-        internal Reporting.StatusNotifier __n4bc028c37d26225f67defe0c() => notifier;
+        internal Reporting.StatusNotifier GetStatusNotifier() => notifier;
 
         internal void __n95cee872c44c906ec46f0fad(EventHandler<__ne3b6962d182b62675d56be8a> handler) => connection.__n95cee872c44c906ec46f0fad(handler);
 
@@ -41,7 +41,7 @@ namespace ConnectionTypes
         internal __na8058c7c1a38c5ccf2dfcf0b __n1dee08a803e40adbfd7139fc() => connection.Vehicle;
 
         /// <summary>Whether the protocol is a fixed one rather than found by search.</summary>
-        internal static bool __n0734ce551838d4bb407334c7(__nbe09b0ecdafb69ffca8464eb protocol) => protocol != __nbe09b0ecdafb69ffca8464eb.Auto;
+        internal static bool IsFixedProtocol(__nbe09b0ecdafb69ffca8464eb protocol) => protocol != __nbe09b0ecdafb69ffca8464eb.Auto;
 
         /// <summary>The id the app is known by to its servers.</summary>
         internal string ApplicationID => Dialogs.AppBootstrap.AppKey;
@@ -230,7 +230,7 @@ namespace ConnectionTypes
 
         internal int __n86baedb6af18a547de9e0e71() => found;
 
-        internal int __n1eb8caa6d2fa31c1d0497186() => percent;
+        internal int GetPercent() => percent;
     }
 
     /// <summary>The unit system values are shown in.</summary>

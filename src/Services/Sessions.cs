@@ -162,7 +162,7 @@ namespace Sensors
         internal void __n56a920d9f2bdb7f5b65774ee() => StopAllActivities();
 
         /// <summary>Pauses (false) or resumes (true) the readings.</summary>
-        internal void __n463a7af7dea7a6c0f520218d(bool value) => polling = value;
+        internal void SetPolling(bool value) => polling = value;
 
         /// <summary>Starts the readings once the vehicle is connected.</summary>
         internal void __na58e8cbaf1be5ac7817c63b3()

@@ -8,9 +8,9 @@ using Core;
 using ErrorEventArgs = Reporting.ErrorEventArgs;
 using Vehicle2 = __n4a64a107f0cb32536e5bce6c.Vehicle2;
 using VehicleTrips = __n4a64a107f0cb32536e5bce6c.VehicleTrips;
-using TripRecord = __nab897fbdedfa502b2d839b6a.__n25dfd29c09617dcc9852281c;
-using Grouping = __n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec;
-using Measure = __nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e;
+using TripRecord = __nab897fbdedfa502b2d839b6a.TripRecord;
+using Grouping = __n4d7b3ef7300acf70c892d832.TripGrouping;
+using Measure = __nab897fbdedfa502b2d839b6a.TripMeasure;
 
 namespace ConnectionTypes
 {
@@ -42,7 +42,7 @@ namespace ConnectionTypes
         }
 
         /// <summary>Resets the meter.</summary>
-        internal void __n10e19bdcdff47e4b5d26a738()
+        internal void Reset()
         {
             lock (this)
                 distance = fuel = 0d;
@@ -59,10 +59,10 @@ namespace ConnectionTypes
         internal static string __n692f4ac36a16d0e3305b2b42(UnitSystem unit) => GetUnitName(unit);
 
         /// <summary>Litres in the unit system's volume unit.</summary>
-        internal static double __n30a39b01fa34930b7d21c5b4(double liters, UnitSystem unit) =>
+        internal static double ConvertFuelVolume(double liters, UnitSystem unit) =>
             unit == UnitSystem.Alternate ? UnitConversions.LitersToUsGallons(liters) : liters;
 
-        internal static string __n47bab2a50af1491ab66a3fe8(UnitSystem unit) =>
+        internal static string GetFuelVolumeUnitName(UnitSystem unit) =>
             unit == UnitSystem.Alternate ? Resources2.StringResources.UsGallonsUnit() : Resources2.StringResources.LitersUnit();
 
         /// <summary>Litres per 100 km in the unit system's economy unit (mpg; 0 stays 0).</summary>
@@ -76,7 +76,7 @@ namespace ConnectionTypes
     partial class __nec5a5dd5b2490113c458b7f1
     {
         /// <summary>The name of a trip measure.</summary>
-        internal static string __n29ec147d65466035d38c8b42(Measure measure) => WelmeBex.Resources.ResourceUtilities.GetDescription(measure);
+        internal static string GetMeasureName(Measure measure) => WelmeBex.Resources.ResourceUtilities.GetDescription(measure);
     }
 }
 
@@ -121,7 +121,7 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal TripMeters __nb001b6942c406b45d05afd5c() => Meters;
 
         /// <summary>Resets the totals.</summary>
-        internal void __n67b5a8b100c84dc993a764d0() => Totals.__n10e19bdcdff47e4b5d26a738();
+        internal void __n67b5a8b100c84dc993a764d0() => Totals.Reset();
     }
 
     /// <summary>The trip meters a vehicle has (two, each reset on its own).</summary>
@@ -346,7 +346,7 @@ namespace TripTracking
 namespace __nab897fbdedfa502b2d839b6a
 {
     /// <summary>A trip: when it started and ended, its distance (km) and fuel (l).</summary>
-    internal class __n25dfd29c09617dcc9852281c
+    internal class TripRecord
     {
         public DateTime Start { get; set; }
         public DateTime End { get; set; }
@@ -358,7 +358,7 @@ namespace __nab897fbdedfa502b2d839b6a
     }
 
     /// <summary>The figures trips are charted by.</summary>
-    internal enum __n2f0fd1e89b8de1d57292742e
+    internal enum TripMeasure
     {
         [Description("Distance")] Distance,
         [Description("Time")] Time,
@@ -414,12 +414,12 @@ namespace __nab897fbdedfa502b2d839b6a
         internal Grouping __nb8d671a1868784be5c9469cb() => grouping;
 
         /// <summary>The range's first moment.</summary>
-        internal DateTime __n15e82ccf6be26a8baf30fd46() => from;
+        internal DateTime GetRangeStart() => from;
 
         /// <summary>The moment after the range.</summary>
         internal DateTime __n697f5a72a7c6172866b66d3a() => to;
 
-        internal Vehicle2 __n2cd1dff3b3959647e06880c4() => vehicle;
+        internal Vehicle2 GetVehicle() => vehicle;
 
         public IEnumerator<__n83891d7fe85c33e52c8b4e58> GetEnumerator() => groups.GetEnumerator();
 
@@ -443,7 +443,7 @@ namespace __nab897fbdedfa502b2d839b6a
         }
 
         /// <summary>Forgets the trips of the vehicle.</summary>
-        internal static void __n2169a4a162e4f9b724d8abb3(Vehicle2 vehicle) => __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.DeleteTrips(vehicle);
+        internal static void DeleteTrips(Vehicle2 vehicle) => __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.DeleteTrips(vehicle);
 
         /// <summary>The start of the period a moment falls in.</summary>
         private static DateTime PeriodStart(Grouping grouping, DateTime time)
@@ -476,7 +476,7 @@ namespace __nab897fbdedfa502b2d839b6a
         /// The vehicle's trips grouped by period, in the page of periods that ends with the
         /// current one (quantity 0) or quantity pages before it. Periods without trips are left out.
         /// </summary>
-        internal static __nab897fbdedfa502b2d839b6a __n494788fd3d4d71b5f9c61a35(Vehicle2 vehicle, Grouping grouping, int quantity)
+        internal static __nab897fbdedfa502b2d839b6a GetGroupedTrips(Vehicle2 vehicle, Grouping grouping, int quantity)
         {
             var unit = grouping == Grouping.Trip ? Grouping.Day : grouping;
             int size = PageSize(grouping);
@@ -492,7 +492,7 @@ namespace __nab897fbdedfa502b2d839b6a
         }
 
         /// <summary>The chart's title: the range shown.</summary>
-        internal static string __n1916483d16cf632ad7e36387(Grouping grouping, DateTime from, DateTime to)
+        internal static string GetRangeTitle(Grouping grouping, DateTime from, DateTime to)
         {
             DateTime last = to.AddTicks(-1);
             return grouping == Grouping.Trip || grouping == Grouping.Hour || from.Date == last.Date
@@ -500,13 +500,13 @@ namespace __nab897fbdedfa502b2d839b6a
                 : from.ToShortDateString() + " - " + last.ToShortDateString();
         }
 
-        internal static MeasureUnit __n3bd867173a7e2ff54579a13b(Measure measure, UnitSystem units)
+        internal static MeasureUnit GetMeasureUnit(Measure measure, UnitSystem units)
         {
             switch (measure)
             {
                 case Measure.Distance: return new MeasureUnit(ConnectionTypes.DistanceFormatter.GetUnitName(units));
                 case Measure.Time: return new MeasureUnit(Resources2.StringResources.MinutesUnit());
-                case Measure.Fuel: return new MeasureUnit(ConnectionTypes.DistanceFormatter.__n47bab2a50af1491ab66a3fe8(units));
+                case Measure.Fuel: return new MeasureUnit(ConnectionTypes.DistanceFormatter.GetFuelVolumeUnitName(units));
                 case Measure.FuelEconomy: return new MeasureUnit(ConnectionTypes.DistanceFormatter.__nd0a975c4558048a1c7583c44(units));
                 default: return new MeasureUnit(Dialogs.AppBootstrap.Preferences2.cZB.cZb);
             }
@@ -519,7 +519,7 @@ namespace __nab897fbdedfa502b2d839b6a
             {
                 case Measure.Distance: return ConnectionTypes.DistanceFormatter.Convert(record.Distance, units);
                 case Measure.Time: return (record.End - record.Start).TotalMinutes;
-                case Measure.Fuel: return ConnectionTypes.DistanceFormatter.__n30a39b01fa34930b7d21c5b4(record.Fuel, units);
+                case Measure.Fuel: return ConnectionTypes.DistanceFormatter.ConvertFuelVolume(record.Fuel, units);
                 case Measure.FuelEconomy:
                     return ConnectionTypes.DistanceFormatter.__nc99037316fd7ad2436e92367(ConnectionTypes.DistanceFormatter.CalculateFuelEconomy(new ConnectionTypes.MetricSource(record.Distance, record.Fuel)), units);
                 default: return record.Fuel * Dialogs.AppBootstrap.Preferences2.cZB.FuelPrice;
@@ -531,7 +531,7 @@ namespace __nab897fbdedfa502b2d839b6a
 namespace __n4d7b3ef7300acf70c892d832
 {
     /// <summary>The periods trips are grouped by.</summary>
-    internal enum __n0ce3940bebf2b22a5d2108ec
+    internal enum TripGrouping
     {
         [Description("Trip")] Trip,
         [Description("Hour")] Hour,
@@ -571,7 +571,7 @@ namespace Sensors
             AddPidRequester(TripTracking.TripMonitor.Requirements);
         }
 
-        internal void __n50a689771de2ba69da6d7690(EventHandler<Logging.ChangeEventArgs> handler)
+        internal void RemoveTripValuesHandler(EventHandler<Logging.ChangeEventArgs> handler)
         {
             RemoveItemsChangedHandler(handler);
             RemovePidRequester(TripTracking.TripMonitor.Requirements);

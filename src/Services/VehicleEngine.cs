@@ -177,7 +177,7 @@ namespace __n4a64a107f0cb32536e5bce6c
             started = true;
             Vehicle2 stored = DescriptorCatalog.GetInUse();
             if (stored != null)
-                __n40c26a20c21be8f89ff9f57a(stored, false);
+                SelectVehicle(stored, false);
         }
 
         /// <summary>
@@ -235,14 +235,14 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal Vehicle2 GetInterpreter() => current;
 
         /// <summary>Makes the vehicle the one in use (null for none) and loads it.</summary>
-        internal void __n40c26a20c21be8f89ff9f57a(Vehicle2 vehicle, bool rescan)
+        internal void SelectVehicle(Vehicle2 vehicle, bool rescan)
         {
             DescriptorCatalog.SetInUse(vehicle);
             current = vehicle;
             loading = vehicle != null;
-            __n2eb67e751903c434dfdad9cb(EventArgs.Empty);
+            OnLoadingChanged(EventArgs.Empty);
             loading = false;
-            __n2eb67e751903c434dfdad9cb(EventArgs.Empty);
+            OnLoadingChanged(EventArgs.Empty);
             Reset?.Invoke(this, EventArgs.Empty);
             completed?.Invoke(this, EventArgs.Empty);
             if (rescan)
@@ -267,7 +267,7 @@ namespace __n4a64a107f0cb32536e5bce6c
         protected abstract void HandleError(Exception exception);
 
         /// <summary>Raised when a vehicle starts or ends loading.</summary>
-        protected abstract void __n2eb67e751903c434dfdad9cb(EventArgs args);
+        protected abstract void OnLoadingChanged(EventArgs args);
 
         /// <summary>Raised when the vehicle in use may want its parameters scanned.</summary>
         protected abstract void __n79924edacc9816aed435a81a(EventArgs args);
@@ -285,7 +285,7 @@ namespace ConnectionTypes
     internal static class __ne406116321ed2b4e99f05fd8
     {
         /// <summary>Whether the text is a VIN: 17 letters and digits, without I, O and Q.</summary>
-        internal static bool __n373b322681432b0dd9f145d0(string vin) =>
+        internal static bool IsValidVin(string vin) =>
             vin != null && System.Text.RegularExpressions.Regex.IsMatch(vin, "^[A-HJ-NPR-Z0-9]{17}$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
     }
 }

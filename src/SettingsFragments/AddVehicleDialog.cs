@@ -125,7 +125,7 @@ namespace SettingsFragments
                     lookup.vin = ((TextView)this.vinText).Text;
                     // The VIN is checked before the name is read or any background work starts; a
                     // failed check shows a message and keeps the dialog open.
-                    if (!ConnectionTypes.__ne406116321ed2b4e99f05fd8.__n373b322681432b0dd9f145d0(lookup.vin))
+                    if (!ConnectionTypes.__ne406116321ed2b4e99f05fd8.IsValidVin(lookup.vin))
                     {
                         DialogHelper.ShowMessage(this.activity, WelmeBex.Resources.General.Strings.ValidVinRequiredToManuallyAddVehicleText, WelmeBex.Resources.General.Strings.InvalidVinCaption, null);
                         return;

@@ -12,7 +12,7 @@ static class Program
 
 #if HAS_ADAPTER
 		// The simulator listens where the app's Wi-Fi setting points when none is stored.
-		var endpoint = ConnectionTypes.IpEndpoint.__n2e8f6c832179130dcb9c9ee0();
+		var endpoint = ConnectionTypes.IpEndpoint.CreateDefault();
 		var simulator = new Adapter.Simulator();
 		Environment.SetEnvironmentVariable("OBD_SIM_PORT", simulator.Start(endpoint.__nf1dc2d5dc7b5bc869cf555f3()).ToString());
 		Console.Error.WriteLine("simulated adapter listening on " + endpoint.__nbc4693762cf32154d9d115e7() + ":" + endpoint.__nf1dc2d5dc7b5bc869cf555f3());

@@ -20,7 +20,7 @@ namespace App.Tests
 		static StatusReader Connect(Adapter.Simulator simulator, DeviceConnection connection)
 		{
 			connection.__n5e616377e56927715466704e(ConnectionMode.Wifi);
-			connection.__n30af02500764dc059f48aee2(new IpEndpoint(IPAddress.Loopback, simulator.Start()), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+			connection.ConnectWithProtocol(new IpEndpoint(IPAddress.Loopback, simulator.Start()), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
 			return new StatusReader(connection, new UnitSettings());
 		}
 

@@ -37,7 +37,7 @@ namespace App.Tests
 			try
 			{
 				connection.__n5e616377e56927715466704e(ConnectionMode.Wifi);
-				connection.__n30af02500764dc059f48aee2(new IpEndpoint(IPAddress.Loopback, simulator.Start()), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+				connection.ConnectWithProtocol(new IpEndpoint(IPAddress.Loopback, simulator.Start()), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
 				var values = new Dictionary<int, double>();
 				foreach (int pid in new[] { 0x0B, 0x0C, 0x0F, 0x10 })
 					values[pid] = connection.Session.Read(ParameterTable.Find(PID.Standard, pid, 0), Core.UnitSystem.Primary).Values[0].Value;

@@ -147,7 +147,7 @@ namespace App.Tests
 			var vehicle = new __n4a64a107f0cb32536e5bce6c.Vehicle2("simulated", "Simulated car");
 			driver.Run(() =>
 			{
-				AppBootstrap.Engine.__n40c26a20c21be8f89ff9f57a(vehicle, false);
+				AppBootstrap.Engine.SelectVehicle(vehicle, false);
 				AppBootstrap.Synchronizer.SetLogFormat(new App.Reporting.DisplayOptions(App.Reporting.DisplayOptions.TimeFormat.DateAndTime, App.Reporting.DisplayOptions.NumberOfDecimals.One));
 			});
 			driver.Tap("Logs");
@@ -174,7 +174,7 @@ namespace App.Tests
 		private static void WithVehicle(AppDriver driver, Action<__n4a64a107f0cb32536e5bce6c.Vehicle2> test)
 		{
 			var vehicle = new __n4a64a107f0cb32536e5bce6c.Vehicle2("simulated", "Simulated car");
-			driver.Run(() => AppBootstrap.Engine.__n40c26a20c21be8f89ff9f57a(vehicle, false));
+			driver.Run(() => AppBootstrap.Engine.SelectVehicle(vehicle, false));
 			try
 			{
 				test(vehicle);

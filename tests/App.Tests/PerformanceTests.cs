@@ -9,8 +9,8 @@ using TripTracking;
 using Xunit;
 using __n4a64a107f0cb32536e5bce6c;
 using Vehicle2 = __n4a64a107f0cb32536e5bce6c.Vehicle2;
-using Grouping = __n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec;
-using TripRecord = __nab897fbdedfa502b2d839b6a.__n25dfd29c09617dcc9852281c;
+using Grouping = __n4d7b3ef7300acf70c892d832.TripGrouping;
+using TripRecord = __nab897fbdedfa502b2d839b6a.TripRecord;
 using TripStats = __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45;
 
 namespace App.Tests
@@ -31,7 +31,7 @@ namespace App.Tests
 				driver.Run(() =>
 				{
 					vehicle = AppBootstrap.Engine.__nd1fcd99474318afb07ef7cf0("Trip car", "1SXAB12C3LS654321", __n4a64a107f0cb32536e5bce6c.__n67df21b268fabeed13b2f2e4.eO, out _, out _);
-					AppBootstrap.Engine.__n40c26a20c21be8f89ff9f57a(vehicle, false);
+					AppBootstrap.Engine.SelectVehicle(vehicle, false);
 				});
 				try
 				{
@@ -113,20 +113,20 @@ namespace App.Tests
 				for (int i = 0; i < starts.Length; i++)
 					trips.Add(new TripRecord { Start = starts[i], End = starts[i].AddMinutes(10), Distance = 1 << i });
 
-				double Sum(Grouping grouping, int page) => TripStats.__n494788fd3d4d71b5f9c61a35(vehicle, grouping, page).Sum(g => g.__nc3aa577ab0cfe05e8a3177b5().Distance);
+				double Sum(Grouping grouping, int page) => TripStats.GetGroupedTrips(vehicle, grouping, page).Sum(g => g.__nc3aa577ab0cfe05e8a3177b5().Distance);
 
-				var days = TripStats.__n494788fd3d4d71b5f9c61a35(vehicle, Grouping.Day, 0).ToList();
+				var days = TripStats.GetGroupedTrips(vehicle, Grouping.Day, 0).ToList();
 				var monday2 = days.Single(g => g.__nc3aa577ab0cfe05e8a3177b5().Start == monday);
 				Assert.Equal(3, monday2.__nc3aa577ab0cfe05e8a3177b5().Distance);
 				Assert.Equal(TimeSpan.FromMinutes(20), monday2.__nc3aa577ab0cfe05e8a3177b5().End - monday);
 
-				var weeks = TripStats.__n494788fd3d4d71b5f9c61a35(vehicle, Grouping.Week, 0).Select(g => g.__nc3aa577ab0cfe05e8a3177b5()).ToList();
+				var weeks = TripStats.GetGroupedTrips(vehicle, Grouping.Week, 0).Select(g => g.__nc3aa577ab0cfe05e8a3177b5()).ToList();
 				Assert.Equal(new[] { monday.AddDays(-35), monday.AddDays(-7), monday }, weeks.Select(r => r.Start));
 				Assert.Equal(new[] { 8d, 4d, 3d }, weeks.Select(r => r.Distance));
 
 				Assert.Equal(15, Sum(Grouping.Month, 0));
 				Assert.Equal(16, Sum(Grouping.Month, 1));
-				Assert.All(TripStats.__n494788fd3d4d71b5f9c61a35(vehicle, Grouping.Month, 0), g => Assert.All(g, t => Assert.Equal(g.__nc3aa577ab0cfe05e8a3177b5().Start, new DateTime(t.Start.Year, t.Start.Month, 1))));
+				Assert.All(TripStats.GetGroupedTrips(vehicle, Grouping.Month, 0), g => Assert.All(g, t => Assert.Equal(g.__nc3aa577ab0cfe05e8a3177b5().Start, new DateTime(t.Start.Year, t.Start.Month, 1))));
 			});
 		}
 

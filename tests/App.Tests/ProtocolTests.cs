@@ -30,7 +30,7 @@ namespace App.Tests
 
 		AdapterSession Connect()
 		{
-			connection.__n30af02500764dc059f48aee2(endpoint, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+			connection.ConnectWithProtocol(endpoint, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
 			return connection.Session;
 		}
 
@@ -56,11 +56,11 @@ namespace App.Tests
 		public void ConnectsOverBluetoothToThePairedAdapter()
 		{
 			Environment.SetEnvironmentVariable("OBD_SIM_PORT", endpoint.__nf1dc2d5dc7b5bc869cf555f3().ToString());
-			ProfileSettings settings = ProfileSettings.__n2e8f6c832179130dcb9c9ee0();
+			ProfileSettings settings = ProfileSettings.CreateDefault();
 			settings.__ncc40d0af91ee3af184098762(Android.Bluetooth.BluetoothAdapter.DefaultAdapter);
 			connection.__n5e616377e56927715466704e(ConnectionMode.Bluetooth);
 
-			connection.__n30af02500764dc059f48aee2(settings, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+			connection.ConnectWithProtocol(settings, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
 
 			Assert.True(connection.__n5925620626ac26f181b2470f());
 			Assert.Equal("00:1D:A5:00:00:01", connection.Adapter.__na81a694967021cea2c6cbfda());
@@ -79,7 +79,7 @@ namespace App.Tests
 			Environment.SetEnvironmentVariable("OBD_SIM_PORT", endpoint.__nf1dc2d5dc7b5bc869cf555f3().ToString());
 			connection.__n5e616377e56927715466704e(ConnectionMode.Usb);
 
-			connection.__n30af02500764dc059f48aee2(UsbSettings(), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+			connection.ConnectWithProtocol(UsbSettings(), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
 
 			Assert.InRange(Value(connection.Session.Read(ParameterTable.Find(PID.Standard, 0x0C, 0), UnitSystem.Primary)), 700, 1100);
 			Assert.Equal("OBD00001", connection.Adapter.__na81a694967021cea2c6cbfda());
@@ -91,7 +91,7 @@ namespace App.Tests
 			Environment.SetEnvironmentVariable("OBD_USB_DETACHED", "1");
 			try
 			{
-				var error = Assert.Throws<ErrorCodedDeviceException>(() => connection.__n30af02500764dc059f48aee2(UsbSettings(), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null));
+				var error = Assert.Throws<ErrorCodedDeviceException>(() => connection.ConnectWithProtocol(UsbSettings(), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null));
 
 				Assert.Equal(ConnectionError.UsbAdapterNotFoundAndroid, typeof(ErrorCodedDeviceException).GetField("error", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(error));
 				Assert.False(connection.__n5925620626ac26f181b2470f());
@@ -143,7 +143,7 @@ namespace App.Tests
 		{
 			Connect();
 
-			Assert.Equal(simulator.Car.Vin, connection.Vehicle.__n27e6a922b4bf03616b53dcd2());
+			Assert.Equal(simulator.Car.Vin, connection.Vehicle.GetVin());
 		}
 
 		[Fact]
@@ -161,7 +161,7 @@ namespace App.Tests
 			var results = new System.Collections.Generic.List<bool>();
 
 			var error = Assert.Throws<ErrorCodedDeviceException>(() => Connect());
-			connection.__n08f060d234b1a1dc715fd366(endpoint, null, r => results.Add(r.IsSuccessful()), r => results.Add(r.IsSuccessful()));
+			connection.TestConnection(endpoint, null, r => results.Add(r.IsSuccessful()), r => results.Add(r.IsSuccessful()));
 
 			Assert.Equal("127.0.0.1:" + endpoint.__nf1dc2d5dc7b5bc869cf555f3(), error.__nce6d69ce9c023011479a2227());
 			Assert.Equal(new[] { false }, results);
@@ -192,7 +192,7 @@ namespace App.Tests
 			{
 				var quiet = new IpEndpoint(IPAddress.Loopback, ((IPEndPoint)silent.LocalEndpoint).Port);
 
-				var error = Assert.Throws<ErrorCodedDeviceException>(() => connection.__n30af02500764dc059f48aee2(quiet, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null));
+				var error = Assert.Throws<ErrorCodedDeviceException>(() => connection.ConnectWithProtocol(quiet, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null));
 
 				Assert.IsType<ResponseTimeoutException>(error.InnerException);
 			}

@@ -118,7 +118,7 @@ namespace App.Dialogs
 			}
 
 			string obd2IncludedModulesFormat = Strings.IncludesModulesOnNetworkFormatString;
-			__n452ba1ddef80246c48be7690 scannedOBD2Diagnostic = diagnostic.ScanForOBD2Network();
+			EnhancedNetwork scannedOBD2Diagnostic = diagnostic.ScanForOBD2Network();
 
 			// The generic OBD2 row is always added. It shows a module count only when an OBD2
 			// network is found, and an empty description otherwise.
@@ -132,7 +132,7 @@ namespace App.Dialogs
 				networkListValues.Add(new ConnectionKind(Strings.GenericOBD2Text, ConnectionTypes.__nbe09b0ecdafb69ffca8464eb.Auto, string.Empty, null));
 			}
 
-			foreach (__n452ba1ddef80246c48be7690 obd2Network in diagnostic.FetchScannedNetworks())
+			foreach (EnhancedNetwork obd2Network in diagnostic.FetchScannedNetworks())
 			{
 				string nameOfNetwork = obd2Network.NameOfNetwork();
 				networkListValues.Add(new ConnectionKind(nameOfNetwork, obd2Network.GetProtocol(), obd2Network.DescribeNetwork(), obd2Network));

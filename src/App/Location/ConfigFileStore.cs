@@ -74,7 +74,7 @@ namespace App.Location
       {
         try
         {
-          this.Config = ConnectionTypes.ConfigData.__n23ac726812f80adf2e0c511a(path);
+          this.Config = ConnectionTypes.ConfigData.ReadFromFile(path);
         }
         catch
         {

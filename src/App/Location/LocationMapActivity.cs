@@ -151,7 +151,7 @@ namespace App.Location
                 // Value and location subscriptions are added only when the tracker reports cZB;
                 // when it does not, OnPause's removals have nothing to undo.
                 AppBootstrap.Synchronizer.__nc3820dc45a904388470cde95(OnValuesUpdated);
-                AppBootstrap.Synchronizer.__n14252a987eddfb1e5acb4380(OnValuesUpdated);
+                AppBootstrap.Synchronizer.AddValuesUpdatedHandler(OnValuesUpdated);
                 AppBootstrap.Tracker.LocationChanged -= bMjhZe;
                 AppBootstrap.Tracker.LocationChanged += bMjhZe;
             }
@@ -271,7 +271,7 @@ namespace App.Location
         {
             if (fna != null)
             {
-                var value = fna.__n2cb048159b8c4b37a0f74976(AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52());
+                var value = fna.GetUnitText(AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52());
                 // When the item has no unit text only its name is shown; otherwise name and unit
                 // are combined through the format string.
                 var bca = string.IsNullOrEmpty(value) ? fna.__nb5fdf3f56ae63088b9030ed7() : string.Format((string)StringTable.ReadText38940Len18(), fna.__nb5fdf3f56ae63088b9030ed7(), value);
@@ -428,14 +428,14 @@ namespace App.Location
                     var loggableItem = AppBootstrap.Synchronizer.__na10390bf3d712e6733d47988();
                     // Yields a default pair when no key matches the selected item, so the null Key
                     // check below is what skips the update.
-                    var itemAndValue = e.__nd84b3a1734b4c2b2af1a8d37().__n1929ca8ee033e19fca69944b().FirstOrDefault(pair => pair.Key.__n366b1f8715b28c70d27184a2(loggableItem));
+                    var itemAndValue = e.__nd84b3a1734b4c2b2af1a8d37().GetValuesByParameter().FirstOrDefault(pair => pair.Key.MatchesItem(loggableItem));
 
                     if (itemAndValue.Key != null)
                     {
                         var value = itemAndValue.Value;
                         // Example: a value of 12.345 is rounded to 12.3 before formatting with the
                         // item's unit text.
-                        var valueText = string.Format((string)StringTable.ReadText38422Len14(), System.Math.Round(value, 1), loggableItem.__n2cb048159b8c4b37a0f74976(AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52()));
+                        var valueText = string.Format((string)StringTable.ReadText38422Len14(), System.Math.Round(value, 1), loggableItem.GetUnitText(AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52()));
 
                         BackgroundRunner.LM(this, () =>
                         {

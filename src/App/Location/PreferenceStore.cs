@@ -219,7 +219,7 @@ namespace App.Location
       {
         // One default endpoint supplies the fallback for both address and port, so a bad address
         // does not discard a good port, or the reverse.
-        ConnectionTypes.IpEndpoint defaultEndpoint = ConnectionTypes.IpEndpoint.__n2e8f6c832179130dcb9c9ee0();
+        ConnectionTypes.IpEndpoint defaultEndpoint = ConnectionTypes.IpEndpoint.CreateDefault();
         string text = this.jT(AddressKey, defaultEndpoint.__nbc4693762cf32154d9d115e7().ToString());
         IPAddress ipaddress;
         // Text that is not a valid IP address falls back to the default address.
@@ -466,7 +466,7 @@ namespace App.Location
         new x
         {
           BZa = AddressKey,
-          cZa = (() => this.jT(AddressKey, ConnectionTypes.IpEndpoint.__n2e8f6c832179130dcb9c9ee0().__nbc4693762cf32154d9d115e7().ToString())),
+          cZa = (() => this.jT(AddressKey, ConnectionTypes.IpEndpoint.CreateDefault().__nbc4693762cf32154d9d115e7().ToString())),
           cZA = delegate(string value)
           {
             this.ju(AddressKey, value);
@@ -475,7 +475,7 @@ namespace App.Location
         new x
         {
           BZa = PortKey,
-          cZa = (() => this.jT(PortKey, ConnectionTypes.IpEndpoint.__n2e8f6c832179130dcb9c9ee0().__nf1dc2d5dc7b5bc869cf555f3().ToString())),
+          cZa = (() => this.jT(PortKey, ConnectionTypes.IpEndpoint.CreateDefault().__nf1dc2d5dc7b5bc869cf555f3().ToString())),
           cZA = delegate(string value)
           {
             this.ju(PortKey, value);
@@ -540,10 +540,10 @@ namespace App.Location
     {
       get
       {
-        string text = this.jT(ProfileKey, ConnectionTypes.ProfileSettings.__n2e8f6c832179130dcb9c9ee0().__n18f657a9f17f39ee0cf74c66());
+        string text = this.jT(ProfileKey, ConnectionTypes.ProfileSettings.CreateDefault().GetAddress());
         ConnectionTypes.ProfileSettings profileSettings = new ConnectionTypes.ProfileSettings(text);
         profileSettings.__na33f12d249f1bf9439c84c3b(this.Remember);
-        profileSettings.__n3195afabd25d8683cef8ce3e(this.Reconnect);
+        profileSettings.SetReconnect(this.Reconnect);
         return profileSettings;
       }
     }
@@ -629,7 +629,7 @@ namespace App.Location
         new x
         {
           BZa = ProfileKey,
-          cZa = (() => this.jT(ProfileKey, ConnectionTypes.ProfileSettings.__n2e8f6c832179130dcb9c9ee0().__n18f657a9f17f39ee0cf74c66())),
+          cZa = (() => this.jT(ProfileKey, ConnectionTypes.ProfileSettings.CreateDefault().GetAddress())),
           cZA = delegate(string value)
           {
             this.ju(ProfileKey, value);

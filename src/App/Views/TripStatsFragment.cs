@@ -52,10 +52,10 @@ namespace App.Views
         /// </summary>
         private Button prevButton ;
 
-        private __nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e SelectedMeasure { get ; set ; }
+        private __nab897fbdedfa502b2d839b6a.TripMeasure SelectedMeasure { get ; set ; }
 
-        private __n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec selectedGroup ;
-        internal __n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec SelectedGroup { 
+        private __n4d7b3ef7300acf70c892d832.TripGrouping selectedGroup ;
+        internal __n4d7b3ef7300acf70c892d832.TripGrouping SelectedGroup { 
             get { return selectedGroup ; }
             set {
                 if (selectedGroup != value)
@@ -78,7 +78,7 @@ namespace App.Views
                 // including null, yields null, and the chart then shows an empty series with an
                 // empty title.
                 if (AppBootstrap.Engine.__nce7e445306329e40294bef5d() is __n4a64a107f0cb32536e5bce6c.Vehicle2 o )
-                    return __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.__n494788fd3d4d71b5f9c61a35(o, SelectedGroup, Quantity);
+                    return __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.GetGroupedTrips(o, SelectedGroup, Quantity);
                 else return null ;
             }
         }
@@ -123,15 +123,15 @@ namespace App.Views
                         // This steps to the neighbouring grouping in the declared order. When the
                         // step falls outside the range, it wraps to the first value going forward
                         // and to the last value going back.
-                        var v = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec>() ;
+                        var v = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__n4d7b3ef7300acf70c892d832.TripGrouping>() ;
                         var forward = p.cZa == e.BZB;
-                        var i = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec>(SelectedGroup ,v) ;
+                        var i = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__n4d7b3ef7300acf70c892d832.TripGrouping>(SelectedGroup ,v) ;
                         if(forward) i++; else i--;
 
-                        var group = default(__n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec) ;
+                        var group = default(__n4d7b3ef7300acf70c892d832.TripGrouping) ;
                         // Assigning SelectedGroup through the property also resets Quantity to 0
                         // whenever the group actually changes.
-                        if(__n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__nebfbad42405d47a344d22f8c<__n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec>(i, ref group))SelectedGroup = group ;
+                        if(__n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__nebfbad42405d47a344d22f8c<__n4d7b3ef7300acf70c892d832.TripGrouping>(i, ref group))SelectedGroup = group ;
                         else if(forward) SelectedGroup = v[0] ;
                         else SelectedGroup= v[v.Length - 1] ;
 
@@ -155,12 +155,12 @@ namespace App.Views
             try
             {
                 var s = SelectedMeasure;
-                var ss = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e>() ;
-                var measure = default(__nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e) ;
+                var ss = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__nab897fbdedfa502b2d839b6a.TripMeasure>() ;
+                var measure = default(__nab897fbdedfa502b2d839b6a.TripMeasure) ;
                 // This cycles to the next measure in the declared order and wraps to the first
                 // entry when it passes the end. For example, with three measures, the one at index
                 // 2 goes back to index 0.
-                if(__n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__nebfbad42405d47a344d22f8c<__nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e>(__n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e>(s,ss) + 1, ref measure))
+                if(__n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__nebfbad42405d47a344d22f8c<__nab897fbdedfa502b2d839b6a.TripMeasure>(__n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__nab897fbdedfa502b2d839b6a.TripMeasure>(s,ss) + 1, ref measure))
                     SelectedMeasure = measure ;
                 else 
                     SelectedMeasure = ss[0] ;
@@ -383,11 +383,11 @@ namespace App.Views
         /// </summary>
         private void ShowMeasureDialog()
         {
-            var options = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e>() ;
+            var options = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__nab897fbdedfa502b2d839b6a.TripMeasure>() ;
             var arr = options.Select(o => ResourceUtilities.GetDescription(o)).ToArray();
             // The current measure is preselected in the dialog, so the choice lines up with the
             // options array order.
-            var si = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e>(SelectedMeasure ,options) ;
+            var si = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__nab897fbdedfa502b2d839b6a.TripMeasure>(SelectedMeasure ,options) ;
 
             void OnMeasureChosen(object o, DialogClickEventArgs p)
             {
@@ -425,9 +425,9 @@ namespace App.Views
 
         private void ShowGroupDialog()
         {
-            var options = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec>() ;
+            var options = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__n4d7b3ef7300acf70c892d832.TripGrouping>() ;
             var arr = options.Select(o => ResourceUtilities.GetDescription(o)).ToArray();
-            var si = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec>(SelectedGroup ,options) ;
+            var si = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__n4d7b3ef7300acf70c892d832.TripGrouping>(SelectedGroup ,options) ;
 
             void OnGroupChosen(object o, DialogClickEventArgs p)
             {
@@ -547,7 +547,7 @@ namespace App.Views
             /// <summary>
             /// Display data for based on this state
             /// </summary>
-            internal void UpdateSeries(__nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a o,__nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e p) 
+            internal void UpdateSeries(__nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a o,__nab897fbdedfa502b2d839b6a.TripMeasure p) 
             { 
                 // The bundle must be fully assembled by CreateChart before any data is shown.
                 if(Model == null || LabelAxis == null || ValueAxis == null || StatsPanel == null ) throw new InvalidOperationException(StringTable.ReadText19656Len136());
@@ -559,7 +559,7 @@ namespace App.Views
 
                 // A bar width of 20 is the default for fewer than 10 bars. AdjustBarWidth narrows
                 // it for larger counts.
-                var lsS = new OxyPlot.Series.LinearBarSeries() {FillColor = TitleColor, Title=ConnectionTypes.__nec5a5dd5b2490113c458b7f1.__n29ec147d65466035d38c8b42(p), BarWidth =20 } ;
+                var lsS = new OxyPlot.Series.LinearBarSeries() {FillColor = TitleColor, Title=ConnectionTypes.__nec5a5dd5b2490113c458b7f1.GetMeasureName(p), BarWidth =20 } ;
 
                 var source = new SeriesDataSource(o, p);
                 AdjustBarWidth(lsS, source.ItemCount);
@@ -611,14 +611,14 @@ namespace App.Views
                 Model?.InvalidatePlot(updateData);
             }
 
-            private static string BuildTitles(__nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e measure, __nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a stats, out string valueTitle)
+            private static string BuildTitles(__nab897fbdedfa502b2d839b6a.TripMeasure measure, __nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a stats, out string valueTitle)
             {
-                var name = ConnectionTypes.__nec5a5dd5b2490113c458b7f1.__n29ec147d65466035d38c8b42(measure);
+                var name = ConnectionTypes.__nec5a5dd5b2490113c458b7f1.GetMeasureName(measure);
                 string unit;
-                if (measure == __nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e.FuelCost)
+                if (measure == __nab897fbdedfa502b2d839b6a.TripMeasure.FuelCost)
                     unit = AppBootstrap.Preferences2.cZB.cZb;
                 else
-                    unit = __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.__n3bd867173a7e2ff54579a13b(measure, AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52()).__ne0420193c0b8ef9ccd49c4b5();
+                    unit = __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.GetMeasureUnit(measure, AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52()).__ne0420193c0b8ef9ccd49c4b5();
 
                 // When there is no unit, the axis title is just the measure name with no empty
                 // unit placeholder.
@@ -627,7 +627,7 @@ namespace App.Views
 
                 // Without stats only the axis title is filled in, and the plot title stays empty.
                 if (stats == null) return string.Empty;
-                return __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.__n1916483d16cf632ad7e36387(stats.__nb8d671a1868784be5c9469cb(), stats.__n15e82ccf6be26a8baf30fd46(), stats.__n697f5a72a7c6172866b66d3a());
+                return __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.GetRangeTitle(stats.__nb8d671a1868784be5c9469cb(), stats.GetRangeStart(), stats.__n697f5a72a7c6172866b66d3a());
             }
         }
 
@@ -636,13 +636,13 @@ namespace App.Views
         /// </summary>
         private class SeriesDataSource
         {
-            private readonly List<__nab897fbdedfa502b2d839b6a.__n25dfd29c09617dcc9852281c> items ;
+            private readonly List<__nab897fbdedfa502b2d839b6a.TripRecord> items ;
             private readonly __nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a stats ;
-            private readonly __nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e measure ;
+            private readonly __nab897fbdedfa502b2d839b6a.TripMeasure measure ;
 
-            internal SeriesDataSource(__nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a stats, __nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e measure)
+            internal SeriesDataSource(__nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a stats, __nab897fbdedfa502b2d839b6a.TripMeasure measure)
             {
-                items = new List<__nab897fbdedfa502b2d839b6a.__n25dfd29c09617dcc9852281c>();
+                items = new List<__nab897fbdedfa502b2d839b6a.TripRecord>();
                 this.stats = stats;
                 this.measure = measure;
                 Load();
@@ -658,7 +658,7 @@ namespace App.Views
                     // The value is rounded to two decimals for display. The x position is the
                     // item's index, so each bar lines up with the label at the same position in
                     // GetLabels.
-                    double value = Math.Round(GetValue(stats.__n2cd1dff3b3959647e06880c4(), record, measure), 2);
+                    double value = Math.Round(GetValue(stats.GetVehicle(), record, measure), 2);
                     yield return new DataPoint(index, value);
                     index++;
                 }
@@ -673,16 +673,16 @@ namespace App.Views
                     // date.
                     switch (stats.__nb8d671a1868784be5c9469cb())
                     {
-                        case __n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec.Trip:
+                        case __n4d7b3ef7300acf70c892d832.TripGrouping.Trip:
                             yield return record.__n9d859164afea7472b2602b32().ToShortTimeString();
                             break;
-                        case __n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec.Hour:
+                        case __n4d7b3ef7300acf70c892d832.TripGrouping.Hour:
                             yield return record.__n9d859164afea7472b2602b32().ToString(StringTable.TextAt28502Len8());
                             break;
-                        case __n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec.Week:
+                        case __n4d7b3ef7300acf70c892d832.TripGrouping.Week:
                             yield return record.__n9d859164afea7472b2602b32().ToString(StringTable.TextAt33386Len8());
                             break;
-                        case __n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec.Month:
+                        case __n4d7b3ef7300acf70c892d832.TripGrouping.Month:
                             yield return record.__n9d859164afea7472b2602b32().ToString(StringTable.TextAt8394Len16());
                             break;
                         default:
@@ -702,9 +702,9 @@ namespace App.Views
                 {
                     // In the Trip grouping every record in a group becomes its own bar. In other
                     // groupings each group gives one bar from its aggregate record.
-                    if (stats.__nb8d671a1868784be5c9469cb() == __n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec.Trip)
+                    if (stats.__nb8d671a1868784be5c9469cb() == __n4d7b3ef7300acf70c892d832.TripGrouping.Trip)
                     {
-                        foreach (__nab897fbdedfa502b2d839b6a.__n25dfd29c09617dcc9852281c record in group)
+                        foreach (__nab897fbdedfa502b2d839b6a.TripRecord record in group)
                             items.Add(record);
                         continue;
                     }
@@ -713,7 +713,7 @@ namespace App.Views
                 }
             }
 
-            private static double GetValue(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle, __nab897fbdedfa502b2d839b6a.__n25dfd29c09617dcc9852281c record, __nab897fbdedfa502b2d839b6a.__n2f0fd1e89b8de1d57292742e measure)
+            private static double GetValue(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle, __nab897fbdedfa502b2d839b6a.TripRecord record, __nab897fbdedfa502b2d839b6a.TripMeasure measure)
             {
                 // A null record is plotted as a zero-height bar rather than failing.
                 if (record == null) return 0d;
@@ -725,7 +725,7 @@ namespace App.Views
         {
             // Day is the initial grouping, set on the field directly so that Quantity is not
             // touched.
-            selectedGroup = __n4d7b3ef7300acf70c892d832.__n0ce3940bebf2b22a5d2108ec.Day ;
+            selectedGroup = __n4d7b3ef7300acf70c892d832.TripGrouping.Day ;
         }
     }
 }

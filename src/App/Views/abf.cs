@@ -118,7 +118,7 @@ namespace App.Views
             {
                 // Unsubscribes the handler added in OnStart so a stopped fragment no longer
                 // reloads its list when settings change.
-                AppBootstrap.Session.__n50a689771de2ba69da6d7690(this.OnSettingsChanged);
+                AppBootstrap.Session.RemoveTripValuesHandler(this.OnSettingsChanged);
                 
                 // A reset only changes the meters in memory; the save runs here, once per visible
                 // session, so several resets before leaving cost one background write. If the
@@ -214,7 +214,7 @@ namespace App.Views
                                         // reloaded.
                                         if (meter != null)
                                         {
-                                            meter.__n10e19bdcdff47e4b5d26a738();
+                                            meter.Reset();
                                         }
                                         else if (vehicle != null)
                                         {
@@ -292,7 +292,7 @@ namespace App.Views
                     case MetricKind.Distance:
                         return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.__nbf704d8e774ca565d28c1f57(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.__n692f4ac36a16d0e3305b2b42(nn));
                     case MetricKind.Fuel:
-                        return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.__n30a39b01fa34930b7d21c5b4(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.__n47bab2a50af1491ab66a3fe8(nn));
+                        return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.ConvertFuelVolume(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.GetFuelVolumeUnitName(nn));
                     case MetricKind.FuelEconomy:
                         return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.__nc99037316fd7ad2436e92367(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.__nd0a975c4558048a1c7583c44(nn));
                     default:

@@ -266,7 +266,7 @@ namespace App.Dialogs.Adapters
         private string name;
         private string description;
         private System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> protocol;
-        private __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 grouping;
+        private __nafd335e41d3bbca938bfd9e1.EnhancedNetwork grouping;
 
         /// <summary>
         /// The display name for the network
@@ -318,7 +318,7 @@ namespace App.Dialogs.Adapters
         /// <summary>
         /// The network information
         /// </summary>
-        internal __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 Grouping
+        internal __nafd335e41d3bbca938bfd9e1.EnhancedNetwork Grouping
         {
             get
             {
@@ -337,7 +337,7 @@ namespace App.Dialogs.Adapters
         /// <param name="protocol">The OBD protocol for the network.</param>
         /// <param name="description">The note for the network.</param>
         /// <param name="grouping">The network to use.</param>
-        internal ConnectionKind(string name, System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> protocol, string description, __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 grouping = null)
+        internal ConnectionKind(string name, System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> protocol, string description, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork grouping = null)
         {
             // Grouping defaults to null. SelectNetwork's grouping-code match skips such rows but
             // can still pick them as the fallback.
@@ -434,7 +434,7 @@ namespace App.Dialogs.Adapters
         /// <summary>
         /// The network information.
         /// </summary>
-        internal __nafd335e41d3bbca938bfd9e1.__n452ba1ddef80246c48be7690 SelectedGrouping
+        internal __nafd335e41d3bbca938bfd9e1.EnhancedNetwork SelectedGrouping
         {
             get
             {

@@ -104,7 +104,7 @@ namespace App.Dialogs.Adapters
 			holder.Maximum.Text = pgs.Key.GetDisplayName();
 			var unitsProvider = global::Dialogs.AppBootstrap.Platform2.GetCurrent().GetUnitsManager().GetUnitsProvider( pgs.Key.GetUnitType() );
 			holder.Unit.Text = pgs.Measure != null ?
-					global::Dialogs.WindowHelper.PrefixForRtl( __n452ba1ddef80246c48be7690.ValueFormatter.Format( pgs.Measure, true ) ) :
+					global::Dialogs.WindowHelper.PrefixForRtl( EnhancedNetwork.ValueFormatter.Format( pgs.Measure, true ) ) :
 					(string)global::App.StringTable.ReadText1580Len4() + unitsProvider.GetUnitLabel();
 			var reading = pgs.Range;
 			if ( reading != null )

@@ -85,7 +85,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
         {
             mapPresenter = new ExtraKeys(this);
             AppBootstrap.Platform2.GetGpsConnection().ConnectionChanged += OnGpsConnectionChanged;
-            AppBootstrap.Synchronizer.__n14252a987eddfb1e5acb4380(OnValues);
+            AppBootstrap.Synchronizer.AddValuesUpdatedHandler(OnValues);
             mapView.GetMapAsync(this);
         }
 
@@ -130,8 +130,8 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
         private void OnValues(object sender, Protocol.__n8f11b05da785e43e713d0377 e)
         {
             var item = AppBootstrap.Synchronizer.__na10390bf3d712e6733d47988();
-            foreach (var pair in e.__nd84b3a1734b4c2b2af1a8d37().__n1929ca8ee033e19fca69944b())
-                if (pair.Key.__n366b1f8715b28c70d27184a2(item))
+            foreach (var pair in e.__nd84b3a1734b4c2b2af1a8d37().GetValuesByParameter())
+                if (pair.Key.MatchesItem(item))
                     value = pair.Value;
         }
 

@@ -33,7 +33,7 @@ public class VehicleEditorActivity : AppCompatActivity
 		dialogs = new DialogManager(this);
 		list = FindViewById<ListView>(Resource.Id.vehicle_editor_list);
 		list.ChoiceMode = ChoiceMode.Single;
-		list.ItemClick += (sender, e) => Guard(() => AppBootstrap.Engine.__n40c26a20c21be8f89ff9f57a(vehicles[e.Position], false));
+		list.ItemClick += (sender, e) => Guard(() => AppBootstrap.Engine.SelectVehicle(vehicles[e.Position], false));
 		Button add = FindViewById<Button>(Resource.Id.vehicle_editor_add);
 		add.Text = Strings.AddVehicleCaption;
 		add.Click += (sender, e) => Guard(() => new AddVehicleDialog().ShowAddVehicleDialog(this, vehicle => ShowVehicles(), ChooseBuild));
