@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 using App;
 using ConnectionTypes;
 using DataStorage;
-using DiagnosticCode = ConnectionTypes.__n542b440de5939bb9298f562b;
+using DiagnosticCode = ConnectionTypes.TroubleCode;
 
 namespace AdapterLicensing
 {

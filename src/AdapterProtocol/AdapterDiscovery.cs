@@ -55,8 +55,8 @@ namespace AdapterProtocol
                 limit.CancelAfter(timeout);
                 try
                 {
-                    await client.ConnectAsync(candidate.__nbc4693762cf32154d9d115e7(), candidate.__nf1dc2d5dc7b5bc869cf555f3(), limit.Token).ConfigureAwait(false);
-                    return new DiscoveredAdapter(candidate.__nbc4693762cf32154d9d115e7(), candidate.__nf1dc2d5dc7b5bc869cf555f3());
+                    await client.ConnectAsync(candidate.GetAddress(), candidate.GetPort(), limit.Token).ConfigureAwait(false);
+                    return new DiscoveredAdapter(candidate.GetAddress(), candidate.GetPort());
                 }
                 catch (Exception e) when (e is SocketException || e is OperationCanceledException && !token.IsCancellationRequested)
                 {

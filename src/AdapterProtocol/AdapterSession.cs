@@ -33,7 +33,7 @@ namespace AdapterProtocol
         private ConnectionSettings settings;
         private AdapterConnection connection;
         private CommandChannel channel;
-        private __nbe09b0ecdafb69ffca8464eb protocol;
+        private ObdProtocol protocol;
         private bool closing;
 
         /// <summary>Without command settings the session sends the fixed set-up alone.</summary>
@@ -52,7 +52,7 @@ namespace AdapterProtocol
         /// <summary>
         /// The protocol the adapter found the vehicle on; Auto until then.
         /// </summary>
-        internal __nbe09b0ecdafb69ffca8464eb Protocol
+        internal ObdProtocol Protocol
         {
             get { return protocol; }
         }
@@ -78,7 +78,7 @@ namespace AdapterProtocol
         {
             try
             {
-                Open(__nbe09b0ecdafb69ffca8464eb.Auto, false);
+                Open(ObdProtocol.Auto, false);
                 return true;
             }
             catch (BaseDeviceException)
@@ -93,7 +93,7 @@ namespace AdapterProtocol
         /// automaticSearch a protocol that fails falls back to the adapter's own search. An
         /// adapter that does not answer its set-up ends in an error-coded exception.
         /// </summary>
-        internal void Open(__nbe09b0ecdafb69ffca8464eb requested, bool automaticSearch)
+        internal void Open(ObdProtocol requested, bool automaticSearch)
         {
             if (settings == null)
             {
@@ -129,7 +129,7 @@ namespace AdapterProtocol
         /// own default, 200) and the adapter takes it in units of 4 ms; the custom start-up
         /// sequence comes last, while it is used.
         /// </summary>
-        private List<string> StartupSequence(__nbe09b0ecdafb69ffca8464eb requested, bool automaticSearch)
+        private List<string> StartupSequence(ObdProtocol requested, bool automaticSearch)
         {
             var sequence = new List<string> { "ATZ", "ATE0", "ATL0", "ATS0", "ATH0" };
             if (commands != null)
@@ -137,7 +137,7 @@ namespace AdapterProtocol
                 sequence.Add("ATST" + Math.Clamp(commands.GetELMCommandTimeout() / 4, 1, 0xFF).ToString("X2", CultureInfo.InvariantCulture));
             }
             string number = ((int)requested).ToString("X", CultureInfo.InvariantCulture);
-            sequence.Add(requested != __nbe09b0ecdafb69ffca8464eb.Auto && automaticSearch ? "ATSPA" + number : "ATSP" + number);
+            sequence.Add(requested != ObdProtocol.Auto && automaticSearch ? "ATSPA" + number : "ATSP" + number);
             if (commands != null && commands.GetUseCustomStartupSequence())
             {
                 sequence.AddRange(commands.GetCustomStartupSequence());
@@ -164,7 +164,7 @@ namespace AdapterProtocol
             int value;
             if (int.TryParse(number, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value))
             {
-                protocol = (__nbe09b0ecdafb69ffca8464eb)value;
+                protocol = (ObdProtocol)value;
             }
         }
 

@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 using __n4a64a107f0cb32536e5bce6c;
 using __n4d7b3ef7300acf70c892d832;
 using __nafd335e41d3bbca938bfd9e1;
-using __ne52d9c508c502347344d8c07;
+using VehicleMakeDatabase;
 
 namespace AddOnStore
 {
@@ -368,7 +368,7 @@ namespace AddOnStore
             if (downloads == null || downloads.Count == 0
                     || downloads.Any(x => x.State != OperationState.Running && x.State != OperationState.NotStarted && x.State != OperationState.Cancelled))
             {
-                if (AppBootstrap.Platform2.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
+                if (AppBootstrap.Platform2.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
                 {
                     ShowDisconnectRequired();
                 }
@@ -797,7 +797,7 @@ namespace AddOnStore
 
         internal List<ProductGroup> LoadProducts(List<ProductGroupSnapshot> rawAddOnInformation)
         {
-            var allMakes = DescriptorCatalog.__n5d99171015bafa41c08f0dd4();
+            var allMakes = DescriptorCatalog.GetVehicles();
             DescriptorSessionHandle vehicleMakeDb = null;
 
             try
@@ -849,7 +849,7 @@ namespace AddOnStore
             {
                 // The descriptor session is released even if building fails. The release call can
                 // receive null when opening the session threw.
-                DescriptorService.__nda4d3da1daaceba9b7263545().__nfbb9bf39e2b58253c7944052(vehicleMakeDb);
+                DescriptorService.__nda4d3da1daaceba9b7263545().CloseVehicleDatabase(vehicleMakeDb);
             }
 
             return addOns;
@@ -868,7 +868,7 @@ namespace AddOnStore
                 var manufacturers = new HashSet<string>(productMetadata.Manufacturers.Select(x => x.ToLowerInvariant()));
 
                 var makes = allMakes.Where(x => productMetadata.Supports(x.__nf28a7ef78b1e6a3d720fff9d()) && manufacturers.Contains(x.__nf7671084eb62ff2ad534a1bf().ToLowerInvariant()))
-                                    .Where(x => vehicleMakeDb.__nfdf386a5bf4569d61013cdfe(x.__nf28a7ef78b1e6a3d720fff9d(), x.__nf7671084eb62ff2ad534a1bf(), x.__na0c7189438dc159fd3f13bc5(), x.__nbe61be3dbdc914bffc80a55b(), contentVersion))
+                                    .Where(x => vehicleMakeDb.IsVehicleSupported(x.__nf28a7ef78b1e6a3d720fff9d(), x.__nf7671084eb62ff2ad534a1bf(), x.__na0c7189438dc159fd3f13bc5(), x.__nbe61be3dbdc914bffc80a55b(), contentVersion))
                                     .ToList();
                 // At most one group rule applies, checked in the order One, Two, Three. The makes
                 // it adds are appended without removing duplicates of makes already matched.
@@ -1318,7 +1318,7 @@ namespace AddOnStore
                 Android.App.Activity activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
                 if (activity != null)
                 {
-                    if (AppBootstrap.Platform2.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
+                    if (AppBootstrap.Platform2.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
                     {
                         ShowDisconnectRequired();
                     }
@@ -1383,7 +1383,7 @@ namespace AddOnStore
             if (downloads == null ||
                     downloads.Any(x => x.State != OperationState.Running && x.State != OperationState.NotStarted && x.State != OperationState.Cancelled))
             {
-                if (AppBootstrap.Platform2.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
+                if (AppBootstrap.Platform2.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
                 {
                     ShowDisconnectRequired();
                 }

@@ -39,7 +39,7 @@ namespace ConnectionTypes
         }
 
         /// <summary>The configuration as it is used: a copy that later changes to this one don't reach.</summary>
-        internal ConfigData __nac91266e3c4488ccf9dfbf28()
+        internal ConfigData CreateCopy()
         {
             var copy = new ConfigData { Kind = Kind };
             foreach (var pair in values)
@@ -95,10 +95,10 @@ namespace ConnectionTypes
 namespace ConnectionTypes
 {
     /// <summary>How errors are told to the user.</summary>
-    internal static partial class __nec5a5dd5b2490113c458b7f1
+    internal static partial class UserText
     {
         /// <summary>The message of the error and of each cause, a line each.</summary>
-        internal static string __n546d591ab2ba677d940ae212(Exception exception)
+        internal static string GetFullMessage(Exception exception)
         {
             var lines = new List<string>();
             for (Exception e = exception; e != null; e = e.InnerException)

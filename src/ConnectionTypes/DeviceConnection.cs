@@ -22,10 +22,10 @@ namespace ConnectionTypes
         private AdapterSession session;
         private AdapterSession opening;
         private DeviceInformation adapter = new DeviceInformation(HardwareKind.Generic, string.Empty, null, string.Empty);
-        private __na8058c7c1a38c5ccf2dfcf0b vehicle = new __na8058c7c1a38c5ccf2dfcf0b(null);
+        private ConnectedVehicleInfo vehicle = new ConnectedVehicleInfo(null);
         private EventHandler<ConnectionChangedEventArgs> connectionChanged;
         private EventHandler deviceInfoChanged;
-        private EventHandler<__ne3b6962d182b62675d56be8a> errorOccurred;
+        private EventHandler<ConnectionErrorEventArgs> errorOccurred;
         private __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork;
         private int sessionId;
 
@@ -41,7 +41,7 @@ namespace ConnectionTypes
         }
 
         /// <summary>What the vehicle of the last connection told about itself.</summary>
-        internal __na8058c7c1a38c5ccf2dfcf0b Vehicle
+        internal ConnectedVehicleInfo Vehicle
         {
             get { return vehicle; }
         }
@@ -62,12 +62,12 @@ namespace ConnectionTypes
             return open != null && open.ReadSetting("STBTNAME") != "?";
         }
 
-        internal void __n5e616377e56927715466704e(ConnectionMode mode)
+        internal void SetConnectionMode(ConnectionMode mode)
         {
             this.mode = mode;
         }
 
-        internal ConnectionMode __n9fee925b31953d6617504a01()
+        internal ConnectionMode GetConnectionMode()
         {
             return mode;
         }
@@ -77,7 +77,7 @@ namespace ConnectionTypes
         /// search). Every failure is thrown; on success ConnectionChanged and DeviceInfoChanged
         /// are raised.
         /// </summary>
-        internal void ConnectWithProtocol(ConnectionSettings settings, __nbe09b0ecdafb69ffca8464eb protocol, bool automaticSearch, StatusLogHandler log,
+        internal void ConnectWithProtocol(ConnectionSettings settings, ObdProtocol protocol, bool automaticSearch, StatusLogHandler log,
             __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, bool paused, string profile)
         {
             this.enhancedNetwork = enhancedNetwork;
@@ -96,10 +96,10 @@ namespace ConnectionTypes
         private Action again;
 
         /// <summary>Whether a lost connection is made again.</summary>
-        internal void __nd988735a1f0d0bf0ca853fb3(bool value) => reconnect = value;
+        internal void SetAutoReconnect(bool value) => reconnect = value;
 
         /// <summary>Whether the features that need the vehicle to stand still may run while it moves.</summary>
-        internal bool __n69eff25e57a2730dd93481fc() => false;
+        internal bool CanUseFeaturesWhileMoving() => false;
 
         /// <summary>Whether the vehicle is reached through an enhanced network, whose parameters want a scan.</summary>
         internal bool __n9beffef1cd88518b194d3dd0() => enhancedNetwork != null;
@@ -112,7 +112,7 @@ namespace ConnectionTypes
         {
             try
             {
-                Connect(settings, __nbe09b0ecdafb69ffca8464eb.Auto, false, log, onInterfaceResult, onVehicleResult);
+                Connect(settings, ObdProtocol.Auto, false, log, onInterfaceResult, onVehicleResult);
             }
             catch (Exception e) when (!(e is ConnectingCanceledException))
             {
@@ -120,7 +120,7 @@ namespace ConnectionTypes
         }
 
         /// <summary>Closes the link.</summary>
-        internal void __nc74f4365dd22971ee0cc40ce()
+        internal void Disconnect()
         {
             AdapterSession open;
             lock (gate)
@@ -137,7 +137,7 @@ namespace ConnectionTypes
         }
 
         /// <summary>Stops a connection under way.</summary>
-        internal void __n80dbee4a8e4c04e0d91c165c()
+        internal void CancelConnecting()
         {
             opening?.Cancel();
         }
@@ -145,8 +145,8 @@ namespace ConnectionTypes
         /// <summary>Stops a connection under way and closes the link.</summary>
         internal void TearDownOBDDataCollectionDevice()
         {
-            __n80dbee4a8e4c04e0d91c165c();
-            __nc74f4365dd22971ee0cc40ce();
+            CancelConnecting();
+            Disconnect();
         }
 
         /// <summary>True while linked to the vehicle.</summary>
@@ -163,29 +163,29 @@ namespace ConnectionTypes
         }
 
         /// <summary>True while connecting or connected.</summary>
-        internal bool __nc5982ace24b206d81c2d23d3()
+        internal bool IsConnectingOrConnected()
         {
             return state != ConnectionState.Disconnected;
         }
 
         /// <summary>True while the vehicle's motion is watched, that is while connected.</summary>
-        internal bool __n66a79ae97f543d3e19b9ab1d()
+        internal bool IsMotionMonitored()
         {
             return __n5925620626ac26f181b2470f();
         }
 
         /// <summary>Whether the vehicle moves, from the speed last read.</summary>
-        internal MotionState __nf31e15e14b13c983cbd503b7()
+        internal MotionState GetMotionState()
         {
             double? speed = session?.Speed;
             return speed == null ? MotionState.Unknown : speed > 0 ? MotionState.Moving : MotionState.Stopped;
         }
 
         /// <summary>The protocol of the vehicle link; Auto while not connected.</summary>
-        internal __nbe09b0ecdafb69ffca8464eb __nb539df33a66223023fab55c1()
+        internal ObdProtocol GetProtocol()
         {
             AdapterSession open = session;
-            return open == null ? __nbe09b0ecdafb69ffca8464eb.Auto : open.Protocol;
+            return open == null ? ObdProtocol.Auto : open.Protocol;
         }
 
         internal void __ndf806bab47fc9862732070c5(EventHandler<ConnectionChangedEventArgs> handler)
@@ -217,19 +217,19 @@ namespace ConnectionTypes
         internal bool IsJ8150() => false;
 
         /// <summary>Whether reading needs the driver's consent: unless the vehicle is known to stand still.</summary>
-        internal bool RequiresWarning() => __nf31e15e14b13c983cbd503b7() != MotionState.Stopped;
+        internal bool RequiresWarning() => GetMotionState() != MotionState.Stopped;
 
-        internal void __n8f0dc2cbf6b2427f2889b3d3(EventHandler handler)
+        internal void AddDeviceInfoChangedHandler(EventHandler handler)
         {
             deviceInfoChanged += handler;
         }
 
-        internal void __n95cee872c44c906ec46f0fad(EventHandler<__ne3b6962d182b62675d56be8a> handler)
+        internal void AddErrorHandler(EventHandler<ConnectionErrorEventArgs> handler)
         {
             errorOccurred += handler;
         }
 
-        private void Connect(ConnectionSettings settings, __nbe09b0ecdafb69ffca8464eb protocol, bool automaticSearch, StatusLogHandler log,
+        private void Connect(ConnectionSettings settings, ObdProtocol protocol, bool automaticSearch, StatusLogHandler log,
             Action<ConnectionTestResult> onInterfaceResult, Action<ConnectionTestResult> onVehicleResult)
         {
             var attempt = new AdapterSession(notifier, log, Dialogs.AppBootstrap.Logger?.CommandSettings);
@@ -250,13 +250,13 @@ namespace ConnectionTypes
                 HardwareKind kind = attempt.GetDeviceType();
                 if (kind == HardwareKind.Generic)
                 {
-                    throw new __nb6ab33666ebe6081591b2ed2(Strings.UnsupportedScantoolDetectedText);
+                    throw new UnsupportedAdapterException(Strings.UnsupportedScantoolDetectedText);
                 }
                 adapter = new DeviceInformation(kind, AdapterSession.Description(kind) + attempt.GetFirmwareSuffix(), attempt.GetSerialNumber(), attempt.Connection.DeviceAddress);
                 Report(stage, null);
                 stage = onVehicleResult;
                 attempt.ConnectVehicle();
-                vehicle = new __na8058c7c1a38c5ccf2dfcf0b(ReadVin(attempt));
+                vehicle = new ConnectedVehicleInfo(ReadVin(attempt));
                 attempt.Lost += OnLost;
                 lock (gate)
                 {
@@ -321,7 +321,7 @@ namespace ConnectionTypes
                     return;
                 }
             }
-            __nc74f4365dd22971ee0cc40ce();
+            Disconnect();
             if (reconnect)
             {
                 try
@@ -333,7 +333,7 @@ namespace ConnectionTypes
                 {
                 }
             }
-            errorOccurred?.Invoke(this, new __ne3b6962d182b62675d56be8a(Strings.CommunicationErrorText, Strings.ConnectionFailureText));
+            errorOccurred?.Invoke(this, new ConnectionErrorEventArgs(Strings.CommunicationErrorText, Strings.ConnectionFailureText));
         }
     }
 }

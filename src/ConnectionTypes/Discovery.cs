@@ -9,7 +9,7 @@ namespace ConnectionTypes
     /// <summary>
     /// The Wi-Fi adapter's settings from <see cref="AdapterDiscovery"/>.
     /// </summary>
-    internal static class __nb8ce192fec479e51b95a7466
+    internal static class WifiDiscovery
     {
         /// <summary>
         /// The endpoint discovery found; a discovery that found nothing ends in an error-coded
@@ -34,7 +34,7 @@ namespace ConnectionTypes
     /// <summary>
     /// Which connection modes reach a vehicle through an adapter.
     /// </summary>
-    internal static class __nc6f87a063cc78e64c7a8a79e
+    internal static class AdapterConnectionModes
     {
         internal static bool UsesAdapter(ConnectionMode mode)
         {

@@ -35,7 +35,7 @@ namespace ConnectionTypes
     /// The OBD-II bus protocols, numbered as the adapter's protocol commands number them
     /// (0 lets the adapter search).
     /// </summary>
-    public enum __nbe09b0ecdafb69ffca8464eb
+    public enum ObdProtocol
     {
         Auto = 0,
         SaeJ1850Pwm = 1,

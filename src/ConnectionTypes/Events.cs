@@ -25,23 +25,23 @@ namespace ConnectionTypes
     /// <summary>
     /// An error the connection reports on its own, such as a lost link: a message and a title.
     /// </summary>
-    public class __ne3b6962d182b62675d56be8a : EventArgs
+    public class ConnectionErrorEventArgs : EventArgs
     {
         private readonly string message;
         private readonly string title;
 
-        public __ne3b6962d182b62675d56be8a(string message, string title)
+        public ConnectionErrorEventArgs(string message, string title)
         {
             this.message = message;
             this.title = title;
         }
 
-        public string __nb6ab33666ebe6081591b2ed2()
+        public string GetMessage()
         {
             return message;
         }
 
-        public string __n91a81c432157dcfaed041f0e()
+        public string GetTitle()
         {
             return title;
         }
@@ -69,11 +69,11 @@ namespace ConnectionTypes
     /// <summary>
     /// What the connected vehicle told about itself.
     /// </summary>
-    public class __na8058c7c1a38c5ccf2dfcf0b
+    public class ConnectedVehicleInfo
     {
         private readonly string vin;
 
-        public __na8058c7c1a38c5ccf2dfcf0b(string vin)
+        public ConnectedVehicleInfo(string vin)
         {
             this.vin = vin;
         }

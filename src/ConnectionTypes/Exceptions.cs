@@ -12,7 +12,7 @@ namespace ConnectionTypes
             this.serialNumber = serialNumber;
         }
 
-        public string __n7e9addfc89f89c9f822a22ba()
+        public string GetSerialNumber()
         {
             return serialNumber;
         }
@@ -21,9 +21,9 @@ namespace ConnectionTypes
     /// <summary>
     /// The adapter is not one the app works with.
     /// </summary>
-    public class __nb6ab33666ebe6081591b2ed2 : Core.BaseDeviceException
+    public class UnsupportedAdapterException : Core.BaseDeviceException
     {
-        public __nb6ab33666ebe6081591b2ed2(string message) : base(message)
+        public UnsupportedAdapterException(string message) : base(message)
         {
         }
     }

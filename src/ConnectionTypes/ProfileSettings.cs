@@ -31,7 +31,7 @@ namespace ConnectionTypes
             return address;
         }
 
-        public void __na33f12d249f1bf9439c84c3b(bool remember)
+        public void SetRemember(bool remember)
         {
             this.remember = remember;
         }
@@ -41,7 +41,7 @@ namespace ConnectionTypes
             this.reconnect = reconnect;
         }
 
-        public void __ncc40d0af91ee3af184098762(BluetoothAdapter adapter)
+        public void SetAdapter(BluetoothAdapter adapter)
         {
             this.adapter = adapter;
         }

@@ -3,7 +3,7 @@ using System.Linq;
 using Android.Bluetooth;
 using ConnectionTypes;
 
-namespace __n9385514d971afeefb74d9e1a
+namespace BluetoothAutoConnect
 {
     /// <summary>
     /// Auto-connect's Bluetooth search: whether the adapter the settings name (or any, when they
@@ -24,7 +24,7 @@ namespace __n9385514d971afeefb74d9e1a
             return adapter.BondedDevices.Any(device => string.IsNullOrEmpty(wanted) || string.Equals(device.Address, wanted, StringComparison.OrdinalIgnoreCase));
         }
 
-        internal void __n91c530dd5c15f41526f5340e()
+        internal void Cancel()
         {
             canceled = true;
         }
@@ -48,7 +48,7 @@ namespace ConnectionTypes
             onFinished();
         }
 
-        internal bool __nebf302ff1996aabc28683fad()
+        internal bool HasFoundAdapter()
         {
             return false;
         }

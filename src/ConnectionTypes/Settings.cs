@@ -24,12 +24,12 @@ namespace ConnectionTypes
             return new IpEndpoint(IPAddress.Loopback, DefaultPort);
         }
 
-        public IPAddress __nbc4693762cf32154d9d115e7()
+        public IPAddress GetAddress()
         {
             return address;
         }
 
-        public int __nf1dc2d5dc7b5bc869cf555f3()
+        public int GetPort()
         {
             return port;
         }
@@ -58,7 +58,7 @@ namespace ConnectionTypes
         }
 
         /// <summary>Any non-empty text is a mode.</summary>
-        public static bool __n9e36f98015dc923353b2729b(string text, ref AuthMode mode)
+        public static bool TryParse(string text, ref AuthMode mode)
         {
             if (string.IsNullOrEmpty(text))
             {
@@ -97,19 +97,19 @@ namespace ConnectionTypes
     /// <summary>
     /// The USB adapter's settings (PreferenceStore.Auth).
     /// </summary>
-    public class __n67df21b268fabeed13b2f2e4 : ConnectionSettings
+    public class UsbConnectionSettings : ConnectionSettings
     {
         private readonly AuthMode mode;
         private readonly string user;
         private AuthDefaults defaults;
 
-        public __n67df21b268fabeed13b2f2e4(AuthMode mode, string user)
+        public UsbConnectionSettings(AuthMode mode, string user)
         {
             this.mode = mode;
             this.user = user;
         }
 
-        public void __n7c7c54460a811c399382fe0e(AuthDefaults defaults)
+        public void SetAuthDefaults(AuthDefaults defaults)
         {
             this.defaults = defaults;
         }

@@ -7,7 +7,7 @@ namespace Core
 		/// <summary>
 		/// The address of the adapter the failure concerns, shown under the message.
 		/// </summary>
-		public string __nce6d69ce9c023011479a2227()
+		public string GetAddress()
 		{
 			return address;
 		}
@@ -18,7 +18,7 @@ namespace Core
 		/// <summary>
 		/// The device that must be paired before it can be reached.
 		/// </summary>
-		public BluetoothDevice __nd785e59be3df9b1b7cc38479()
+		public BluetoothDevice GetDevice()
 		{
 			return device;
 		}

@@ -30,7 +30,7 @@ namespace Core
 
 		public override string DeviceAddress
 		{
-			get { return endpoint.__nbc4693762cf32154d9d115e7() + ":" + endpoint.__nf1dc2d5dc7b5bc869cf555f3(); }
+			get { return endpoint.GetAddress() + ":" + endpoint.GetPort(); }
 		}
 
 		/// <summary>
@@ -43,7 +43,7 @@ namespace Core
 			ConnectionError error = ConnectionError.WiFiUnableToEstablishAConnection;
 			try
 			{
-				if (client.ConnectAsync(endpoint.__nbc4693762cf32154d9d115e7(), endpoint.__nf1dc2d5dc7b5bc869cf555f3()).Wait(WaitTime))
+				if (client.ConnectAsync(endpoint.GetAddress(), endpoint.GetPort()).Wait(WaitTime))
 				{
 					tcpClient = client;
 					StartReading(client.GetStream(), BufferSize, n => bytesRead += n);

@@ -17,7 +17,7 @@ using Trips;
 using TripTracking;
 using Logging;
 using __n4a64a107f0cb32536e5bce6c;
-using __nab897fbdedfa502b2d839b6a;
+using TripHistory;
 using __nafd335e41d3bbca938bfd9e1;
 
 namespace Dialogs

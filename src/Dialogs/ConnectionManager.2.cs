@@ -5,7 +5,7 @@ namespace Dialogs
         /// <summary>
         /// The Bluetooth search auto-connect runs, while it runs.
         /// </summary>
-        private __n9385514d971afeefb74d9e1a.BluetoothAdapterSearch ase;
+        private BluetoothAutoConnect.BluetoothAdapterSearch ase;
 
         /// <summary>
         /// The Bluetooth LE search auto-connect runs, while it runs.
@@ -24,7 +24,7 @@ namespace Dialogs
         /// <summary>Stops connecting and drops the connection, for a fresh start.</summary>
         internal void Reset()
         {
-            AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__nc74f4365dd22971ee0cc40ce();
+            AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().Disconnect();
         }
     }
 }

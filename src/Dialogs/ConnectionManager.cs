@@ -31,10 +31,10 @@ namespace Dialogs
 
         internal ConnectionManager()
         {
-            AppBootstrap.Database.GetStatusNotifier().__nbe3296a9687717a090b15b7b(OnStatusMessage);
+            AppBootstrap.Database.GetStatusNotifier().AddMessageReceivedHandler(OnStatusMessage);
             AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(OnConnectionChanged);
-            AppBootstrap.Database.__n95cee872c44c906ec46f0fad(OnError);
-            AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n8f0dc2cbf6b2427f2889b3d3(OnDeviceInfoChanged);
+            AppBootstrap.Database.AddErrorHandler(OnError);
+            AppBootstrap.Database.__n6d245736afaea20d5dc092b9().AddDeviceInfoChangedHandler(OnDeviceInfoChanged);
             LocationCatalog.bZa += OnNetworkChanged;
             AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(OnConnectionChangedRememberAdapter);
         }
@@ -68,14 +68,14 @@ namespace Dialogs
         /// </summary>
         internal bool TryConnect(Action<ConnectionTypes.ConnectionTestResult> onInterfaceConnectionResult, Action<ConnectionTypes.ConnectionTestResult> onVehicleConnectionResult)
         {
-            if (!isConnecting && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && !AppBootstrap.Engine.__n9df2764e0cd871ec78724325())
+            if (!isConnecting && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && !AppBootstrap.Engine.IsLoadingVehicle())
             {
                 isConnecting = true;
                 try
                 {
                     ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.cZa.cZA;
                     Core.ConnectionSettings connectionSettings = AppBootstrap.Preferences.CreateConnectionSettings(mode);
-                    AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n5e616377e56927715466704e(mode);
+                    AppBootstrap.Database.__n3b351a81777adbac4c79cca4().SetConnectionMode(mode);
                     // CreateConnectionSettings returns null for this Wi-Fi product, so its
                     // settings must come from network discovery before the interface connection
                     // can start.
@@ -87,7 +87,7 @@ namespace Dialogs
                         {
                             try
                             {
-                                connectionSettings = ConnectionTypes.__nb8ce192fec479e51b95a7466.GetFoundEndpoint(task);
+                                connectionSettings = ConnectionTypes.WifiDiscovery.GetFoundEndpoint(task);
                                 StartInterfaceConnection(connectionSettings, onInterfaceConnectionResult, onVehicleConnectionResult);
                             }
                             catch (Exception ex)
@@ -157,7 +157,7 @@ namespace Dialogs
 
             // TryConnectWithDiagnostic returns false only when it did not take over the flow. Only
             // then does this fall through to a plain connection.
-            if (ConnectionTypes.__nc6f87a063cc78e64c7a8a79e.UsesAdapter(AppBootstrap.Config.cZa.cZA) && TryConnectWithDiagnostic(connectOptions, true))
+            if (ConnectionTypes.AdapterConnectionModes.UsesAdapter(AppBootstrap.Config.cZa.cZA) && TryConnectWithDiagnostic(connectOptions, true))
             {
                 return;
             }
@@ -209,9 +209,9 @@ namespace Dialogs
 
                             // Stored results are updated only for a successful scan that returned
                             // at least one entry and a positive module count.
-                            if (networkScan != null && networkScan.HasSucceeded() && networkScan.__ncc240b0377bf4fb7b7c08329().Count > 0 && networkScan.GetModuleCount() > 0)
+                            if (networkScan != null && networkScan.HasSucceeded() && networkScan.GetModules().Count > 0 && networkScan.GetModuleCount() > 0)
                             {
-                                __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.__n661a4250e8ba1549e074aad1(vehicle, networkScan.__ncc240b0377bf4fb7b7c08329(), false);
+                                __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.StoreModules(vehicle, networkScan.GetModules(), false);
                             }
 
                             if (networkScan == null || !networkScan.HasSucceeded())
@@ -236,7 +236,7 @@ namespace Dialogs
 
             // Uses the first network, or null when there is none. Null skips the enhanced-network
             // confirmation in ConnectToNetwork.
-            ConnectToNetwork(connectOptionsLocal, diagnostic.__na137a6116b6e85ab5a6aff10().FirstOrDefault());
+            ConnectToNetwork(connectOptionsLocal, diagnostic.GetNetworks().FirstOrDefault());
         }
 
         internal void PromptScanRequired(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.DiagnosticConnection diagnostic, __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle, bool rescanModules)
@@ -273,7 +273,7 @@ namespace Dialogs
                     __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
                     if (vehicle != null)
                     {
-                        if (allowScan && diagnostic.__n5be144e2b0b7426086bb8e02())
+                        if (allowScan && diagnostic.IsNetworkScanRequired())
                         {
                             PromptScanRequired(connectOptions, diagnostic, vehicle, false);
                             return true;
@@ -291,7 +291,7 @@ namespace Dialogs
                             }
 
                             __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork = null;
-                            List<__nafd335e41d3bbca938bfd9e1.EnhancedNetwork> networks = diagnostic.__na137a6116b6e85ab5a6aff10()
+                            List<__nafd335e41d3bbca938bfd9e1.EnhancedNetwork> networks = diagnostic.GetNetworks()
                                 .Where(network => network.__n2e56fdbb05412882d211bcae() == protocol).ToList();
 
                             // One match is used directly. Several matches are narrowed down by the
@@ -339,7 +339,7 @@ namespace Dialogs
         {
             // Same guard as TryConnect. When it fails, the request is dropped without any
             // feedback.
-            if (!isConnecting && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && !AppBootstrap.Engine.__n9df2764e0cd871ec78724325())
+            if (!isConnecting && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && !AppBootstrap.Engine.IsLoadingVehicle())
             {
                 isConnecting = true;
                 try
@@ -382,7 +382,7 @@ namespace Dialogs
             if (mode == ConnectionTypes.ConnectionMode.Bluetooth)
             {
                 ConnectionTypes.ProfileSettings bluetoothSettings = AppBootstrap.Config.cZa.cZH;
-                bluetoothSettings.__ncc40d0af91ee3af184098762(BluetoothHelper.Adapter);
+                bluetoothSettings.SetAdapter(BluetoothHelper.Adapter);
                 connectionSettings = bluetoothSettings;
             }
             else if (mode == ConnectionTypes.ConnectionMode.BluetoothLowEnergy)
@@ -391,8 +391,8 @@ namespace Dialogs
             }
             else if (mode == ConnectionTypes.ConnectionMode.Usb)
             {
-                ConnectionTypes.__n67df21b268fabeed13b2f2e4 usbSettings = AppBootstrap.Config.cZa.cZj;
-                usbSettings.__n7c7c54460a811c399382fe0e(new ConnectionTypes.AuthDefaults(Android.App.Application.Context));
+                ConnectionTypes.UsbConnectionSettings usbSettings = AppBootstrap.Config.cZa.cZj;
+                usbSettings.SetAuthDefaults(new ConnectionTypes.AuthDefaults(Android.App.Application.Context));
                 connectionSettings = usbSettings;
             }
             else if (mode == ConnectionTypes.ConnectionMode.Wifi)
@@ -413,7 +413,7 @@ namespace Dialogs
 
         private void ConnectWifi(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, bool connectSilently)
         {
-            AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n5e616377e56927715466704e(ConnectionTypes.ConnectionMode.Wifi);
+            AppBootstrap.Database.__n3b351a81777adbac4c79cca4().SetConnectionMode(ConnectionTypes.ConnectionMode.Wifi);
             LocationKind networkProduct = AppBootstrap.Config.cZa.cZB;
             if (networkProduct == LocationKind.OBDLinkMXWifi)
             {
@@ -436,7 +436,7 @@ namespace Dialogs
             {
                 try
                 {
-                    ConnectionTypes.IpEndpoint endpoint = ConnectionTypes.__nb8ce192fec479e51b95a7466.GetFoundEndpoint(task);
+                    ConnectionTypes.IpEndpoint endpoint = ConnectionTypes.WifiDiscovery.GetFoundEndpoint(task);
                     ConnectWithSettings(connectOptions, enhancedNetwork, connectSilently, endpoint);
                 }
                 catch (Exception ex)
@@ -467,7 +467,7 @@ namespace Dialogs
                 if (vehicle != null && vehicle.__n3ad5a28273ba4935faaf6fe5() != default)
                 {
                     obd2Protocol = vehicle.__n3ad5a28273ba4935faaf6fe5();
-                    connectionProfile = ConnectionTypes.__nc555eab45d08845ae9f10d45.__na49e2b9fa4d4fc4eeeb97297(vehicle.__nab039ddca7993866458c2b17());
+                    connectionProfile = ConnectionTypes.ConnectionProfiles.GetConnectionProfile(vehicle.__nab039ddca7993866458c2b17());
                 }
                 else
                 {
@@ -488,7 +488,7 @@ namespace Dialogs
                 try
                 {
                     AppBootstrap.Session.__n56a920d9f2bdb7f5b65774ee();
-                    AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__nd988735a1f0d0bf0ca853fb3(AppBootstrap.Config.cZa.cZD);
+                    AppBootstrap.Database.__n3b351a81777adbac4c79cca4().SetAutoReconnect(AppBootstrap.Config.cZa.cZD);
                     AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().ConnectWithProtocol(connectionSettings, obd2Protocol, doAutomaticSearch, AppBootstrap.Logger.cZa,
                         enhancedNetwork, connectOptions.IsPaused, connectionProfile);
                 }
@@ -500,7 +500,7 @@ namespace Dialogs
                 catch (ConnectionTypes.AdapterFirmwareException ex)
                 {
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
-                    string serialNumber = ex.__n7e9addfc89f89c9f822a22ba();
+                    string serialNumber = ex.GetSerialNumber();
                     // The device record is updated only when the exception carries a serial number
                     // and a matching stored device exists.
                     if (!string.IsNullOrWhiteSpace(serialNumber))
@@ -537,7 +537,7 @@ namespace Dialogs
                 catch (Core.BluetoothDeviceException ex)
                 {
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
-                    BluetoothDevice btDevice = ex.__nd785e59be3df9b1b7cc38479();
+                    BluetoothDevice btDevice = ex.GetDevice();
                     var pairingStatus = PairingEvents.BluetoothPairingHub.StartPairingStatus.InProgress;
                     if (btDevice != null)
                     {
@@ -564,7 +564,7 @@ namespace Dialogs
                         localDialog?.Show(b.BZb, ex);
                     }
                 }
-                catch (ConnectionTypes.__nb6ab33666ebe6081591b2ed2 ex)
+                catch (ConnectionTypes.UnsupportedAdapterException ex)
                 {
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
                     if (activeDialog != null)
@@ -598,7 +598,7 @@ namespace Dialogs
                         }
 
                         if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f()
-                            && AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n9fee925b31953d6617504a01() == ConnectionTypes.ConnectionMode.Demo
+                            && AppBootstrap.Database.__n3b351a81777adbac4c79cca4().GetConnectionMode() == ConnectionTypes.ConnectionMode.Demo
                             && localDialog != null)
                         {
                             localDialog.Show(b.BZf, string.Empty);
@@ -716,7 +716,7 @@ namespace Dialogs
                 try
                 {
                     Thread.Sleep(50);
-                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().__nc74f4365dd22971ee0cc40ce();
+                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().Disconnect();
                 }
                 catch (Exception x)
                 {
@@ -736,7 +736,7 @@ namespace Dialogs
         private static void CheckAdapterRegistration(B dialog)
         {
             if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f()
-                && AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n9fee925b31953d6617504a01() != ConnectionTypes.ConnectionMode.Demo)
+                && AppBootstrap.Database.__n3b351a81777adbac4c79cca4().GetConnectionMode() != ConnectionTypes.ConnectionMode.Demo)
             {
                 BackgroundRunner.Ll<B>(localDialog =>
                 {
@@ -754,7 +754,7 @@ namespace Dialogs
                     AppBootstrap.Preferences.StartBackgroundWork();
                     if (localDialog != null)
                     {
-                        localDialog.Show(b.BZB, new ConnectionTypes.__nb6ab33666ebe6081591b2ed2(Strings.NotScanToolNetHardwareMessage));
+                        localDialog.Show(b.BZB, new ConnectionTypes.UnsupportedAdapterException(Strings.NotScanToolNetHardwareMessage));
                     }
                 }, dialog);
             }
@@ -833,7 +833,7 @@ namespace Dialogs
 
                         database.SaveRecord(record);
 
-                        IList<ConnectionTypes.__n542b440de5939bb9298f562b> codes = AppBootstrap.Database.__n57e1047cdacab992b40d02ba().__n568be3d01a83c649e80127c8();
+                        IList<ConnectionTypes.TroubleCode> codes = AppBootstrap.Database.GetTroubleCodes().GetCodes();
 
                         // Built after SaveRecord so that it uses the Id of the saved record.
                         var audit = new AdapterLicensing.AuditRecord
@@ -845,7 +845,7 @@ namespace Dialogs
                         __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
                         if (vehicle != null)
                         {
-                            audit.Title = __nc555eab45d08845ae9f10d45.SyncClient.__nccdded84f13f72039b03c861(vehicle.__n27e6a922b4bf03616b53dcd2());
+                            audit.Title = VehicleSync.SyncClient.GetVehicleTitle(vehicle.__n27e6a922b4bf03616b53dcd2());
                             audit.Description = vehicle.__n3ad5a28273ba4935faaf6fe5().ToString();
                             audit.Revision = vehicle.__nf28a7ef78b1e6a3d720fff9d();
                             audit.Category = vehicle.__nf7671084eb62ff2ad534a1bf();
@@ -855,14 +855,14 @@ namespace Dialogs
                         {
                             // Without a vehicle, the title and description come from the current
                             // connection status instead.
-                            ConnectionTypes.__na8058c7c1a38c5ccf2dfcf0b status = AppBootstrap.Database.__n1dee08a803e40adbfd7139fc();
+                            ConnectionTypes.ConnectedVehicleInfo status = AppBootstrap.Database.__n1dee08a803e40adbfd7139fc();
 
                             if (!string.IsNullOrEmpty(status.GetVin()))
                             {
-                                audit.Title = __nc555eab45d08845ae9f10d45.SyncClient.__nccdded84f13f72039b03c861(status.GetVin());
+                                audit.Title = VehicleSync.SyncClient.GetVehicleTitle(status.GetVin());
                             }
 
-                            audit.Description = AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nb539df33a66223023fab55c1().ToString();
+                            audit.Description = AppBootstrap.Database.__n6d245736afaea20d5dc092b9().GetProtocol().ToString();
                         }
 
                         database.SaveRecord(audit);
@@ -911,8 +911,8 @@ namespace Dialogs
         {
             // Blocks only when all three conditions hold, the last one being that the vehicle is
             // reported as moving.
-            if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n66a79ae97f543d3e19b9ab1d() && !AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n69eff25e57a2730dd93481fc()
-                && AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nf31e15e14b13c983cbd503b7() == ConnectionTypes.MotionState.Moving)
+            if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsMotionMonitored() && !AppBootstrap.Database.__n3b351a81777adbac4c79cca4().CanUseFeaturesWhileMoving()
+                && AppBootstrap.Database.__n6d245736afaea20d5dc092b9().GetMotionState() == ConnectionTypes.MotionState.Moving)
             {
                 throw new Exception(string.Format(Strings.FeatureDisabledWhileVehicleInMotionWarningFormatString, AppBootstrap.AppDataFolderName));
             }
@@ -922,7 +922,7 @@ namespace Dialogs
         /// Returns null when no modules are found. alwaysConnect is set only from an enhanced
         /// network, and stays false on every other path.
         /// </summary>
-        internal List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> GetAvailableModules(out bool alwaysConnect)
+        internal List<ConnectionTypes.ControlModule> GetAvailableModules(out bool alwaysConnect)
         {
             alwaysConnect = false;
 
@@ -935,7 +935,7 @@ namespace Dialogs
                 if (enhancedNetwork != null)
                 {
                     alwaysConnect = enhancedNetwork.ShouldAlwaysConnect();
-                    return enhancedNetwork.__n9a1aafa18d5ffe5f47344459().ToList();
+                    return enhancedNetwork.GetModules().ToList();
                 }
             }
 
@@ -949,7 +949,7 @@ namespace Dialogs
                 {
                     string tag = global::AddOnStore.h.bv(vehicle.__nf28a7ef78b1e6a3d720fff9d());
                     descriptor = AppBootstrap.Collectors.__n1408f3ad70a467aa611e04eb(tag);
-                    AppBootstrap.Database.__n80164bf93cb4389c03058777().__ndbd189e4e7e0526fc2f941fa(ConnectionTypes.__ndbc1b4c900ffe48d575b5da5.FirstGeneration);
+                    AppBootstrap.Database.GetModuleSet().__ndbd189e4e7e0526fc2f941fa(ConnectionTypes.__ndbc1b4c900ffe48d575b5da5.FirstGeneration);
                 }
                 else if (__n4a64a107f0cb32536e5bce6c.DescriptorService.__nda4d3da1daaceba9b7263545().__n44c2bfa7ad82befcf4a38863(vehicle.__nf7671084eb62ff2ad534a1bf()))
                 {
@@ -958,7 +958,7 @@ namespace Dialogs
                     {
                         string tag = global::AddOnStore.H.bv(vehicle.__nf28a7ef78b1e6a3d720fff9d());
                         descriptor = AppBootstrap.Collectors.__n1408f3ad70a467aa611e04eb(tag);
-                        AppBootstrap.Database.__n80164bf93cb4389c03058777().__ndbd189e4e7e0526fc2f941fa(ConnectionTypes.__ndbc1b4c900ffe48d575b5da5.SecondGeneration);
+                        AppBootstrap.Database.GetModuleSet().__ndbd189e4e7e0526fc2f941fa(ConnectionTypes.__ndbc1b4c900ffe48d575b5da5.SecondGeneration);
                     }
                 }
                 else if (__n4a64a107f0cb32536e5bce6c.DescriptorService.__nda4d3da1daaceba9b7263545().__n140b5c5f161d4b22f81bf4f1(vehicle.__nf7671084eb62ff2ad534a1bf())
@@ -966,7 +966,7 @@ namespace Dialogs
                 {
                     string tag = global::AddOnStore.i.bv(vehicle.__nf28a7ef78b1e6a3d720fff9d());
                     descriptor = AppBootstrap.Collectors.__n1408f3ad70a467aa611e04eb(tag);
-                    AppBootstrap.Database.__n80164bf93cb4389c03058777().__ndbd189e4e7e0526fc2f941fa(ConnectionTypes.__ndbc1b4c900ffe48d575b5da5.ThirdGeneration);
+                    AppBootstrap.Database.GetModuleSet().__ndbd189e4e7e0526fc2f941fa(ConnectionTypes.__ndbc1b4c900ffe48d575b5da5.ThirdGeneration);
                 }
 
                 // Modules are returned only for a descriptor that passes its check, and whose
@@ -975,7 +975,7 @@ namespace Dialogs
                 {
                     if (descriptor.__n537bbc64e6c4b683cb68c8a5() == null || descriptor.__n537bbc64e6c4b683cb68c8a5().__n763c35c744bab1a6a070aae5(AppBootstrap.Database))
                     {
-                        List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules = AppBootstrap.Database.__n80164bf93cb4389c03058777().__n514c5d394a7bbf2fca2b971d();
+                        List<ConnectionTypes.ControlModule> modules = AppBootstrap.Database.GetModuleSet().GetModules();
                         if (modules != null && modules.Count > 0)
                         {
                             return modules;
@@ -997,7 +997,7 @@ namespace Dialogs
         {
             try
             {
-                if (AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n9fee925b31953d6617504a01() != ConnectionTypes.ConnectionMode.Demo)
+                if (AppBootstrap.Database.__n3b351a81777adbac4c79cca4().GetConnectionMode() != ConnectionTypes.ConnectionMode.Demo)
                 {
                     AdapterLicensing.DeviceInformation adapter = AppBootstrap.Database.__n6575dbc7b42ca7a733d65bc1();
                     if (adapter.__n4db658b46c639b1b2d6aa675() && !string.IsNullOrEmpty(adapter.GetSerialNumber()))
@@ -1024,14 +1024,14 @@ namespace Dialogs
 
                     if (e.IsConnected())
                     {
-                        AppBootstrap.Session.__na58e8cbaf1be5ac7817c63b3();
+                        AppBootstrap.Session.StartPolling();
 
-                        if (AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n9fee925b31953d6617504a01() != ConnectionTypes.ConnectionMode.Demo)
+                        if (AppBootstrap.Database.__n3b351a81777adbac4c79cca4().GetConnectionMode() != ConnectionTypes.ConnectionMode.Demo)
                         {
                             AppBootstrap.Config.cZA.cZd++;
                         }
 
-                        ConnectionTypes.__nbe09b0ecdafb69ffca8464eb currentObd2Protocol = AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nb539df33a66223023fab55c1();
+                        ConnectionTypes.ObdProtocol currentObd2Protocol = AppBootstrap.Database.__n6d245736afaea20d5dc092b9().GetProtocol();
                         // The protocol is remembered only when it passes the check. It later
                         // becomes the fallback protocol in ConnectWithSettings.
                         if (ConnectionTypes.__n42628d1218bfd5b6c3630f97.IsFixedProtocol(currentObd2Protocol))
@@ -1054,7 +1054,7 @@ namespace Dialogs
                 B localDialog = activeDialog;
                 if (localDialog != null)
                 {
-                    localDialog.SetMessage(b.BZa, e.__nb6ab33666ebe6081591b2ed2());
+                    localDialog.SetMessage(b.BZa, e.GetMessage());
                 }
             }
             catch (Exception x)
@@ -1096,7 +1096,7 @@ namespace Dialogs
             }
         }
 
-        private void OnError(object sender, ConnectionTypes.__ne3b6962d182b62675d56be8a e)
+        private void OnError(object sender, ConnectionTypes.ConnectionErrorEventArgs e)
         {
             try
             {
@@ -1125,7 +1125,7 @@ namespace Dialogs
                 return;
             }
 
-            AppBootstrap.Database.__n3b351a81777adbac4c79cca4().__n5e616377e56927715466704e(mode);
+            AppBootstrap.Database.__n3b351a81777adbac4c79cca4().SetConnectionMode(mode);
             var connectionSettings = CreateConnectionSettings(mode);
             ConnectWithSettings(connectOptions, enhancedNetwork, connectSilently, connectionSettings);
         }
@@ -1168,7 +1168,7 @@ namespace Dialogs
         {
             // Networks that require an elevated session need a second confirmation. The others
             // continue immediately.
-            if (enhancedNetwork.__nf23be6b4f59fdcb399eea431())
+            if (enhancedNetwork.IsElevated())
             {
                 DialogHelper.ShowYesNoDialog(activity, Strings.ConnectingToEnhancedNetworkElevatedDiagnosticSessionWarning, Strings.WarningCaption, onContinueConnectingAction, null);
                 return;
@@ -1189,7 +1189,7 @@ namespace Dialogs
                     {
                         try
                         {
-                            diagnostic.__n8d32e60939bab57512034a20(featureSelection);
+                            diagnostic.ApplyFeatureSelection(featureSelection);
                         }
                         finally
                         {
@@ -1203,11 +1203,11 @@ namespace Dialogs
             });
         }
 
-        private void ShowError(ConnectionTypes.__ne3b6962d182b62675d56be8a e)
+        private void ShowError(ConnectionTypes.ConnectionErrorEventArgs e)
         {
             BackgroundRunner.LM(() =>
             {
-                DialogHelper.ShowMessage(e.__nb6ab33666ebe6081591b2ed2(), e.__n91a81c432157dcfaed041f0e());
+                DialogHelper.ShowMessage(e.GetMessage(), e.GetTitle());
             });
         }
 
@@ -1225,7 +1225,7 @@ namespace Dialogs
         /// </summary>
         private void StartAutoConnect()
         {
-            if (AppBootstrap.Config.cZa.cZE == global::App.Location.T.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
+            if (AppBootstrap.Config.cZa.cZE == global::App.Location.T.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
             {
                 BluetoothAdapter adapter = BluetoothHelper.Adapter;
                 BackgroundRunner.Ll(() => AutoConnect(adapter));
@@ -1238,10 +1238,10 @@ namespace Dialogs
             // they may have changed while the run was queued.
             lock (autoConnectLock)
             {
-                if (AppBootstrap.Config.cZa.cZE == global::App.Location.T.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
+                if (AppBootstrap.Config.cZa.cZE == global::App.Location.T.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
                 {
-                    __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.__nb33928aec9b154c1bf787d7c();
-                    AppBootstrap.Engine.__n58c8fcce56dbc6159d4516f4(10000);
+                    __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.EnsureLoaded();
+                    AppBootstrap.Engine.WaitUntilVehicleLoaded(10000);
 
                     switch (AppBootstrap.Config.cZa.cZA)
                     {
@@ -1301,7 +1301,7 @@ namespace Dialogs
             {
                 if (ase != null)
                 {
-                    ase.__n91c530dd5c15f41526f5340e();
+                    ase.Cancel();
                 }
             }
         }
@@ -1355,7 +1355,7 @@ namespace Dialogs
                 }
 
                 Task<AdapterProtocol.DiscoveredAdapter>.Factory.StartNew(
-                    () => ConnectionTypes.__nb8ce192fec479e51b95a7466.DiscoverAdapter(10000, token), token)
+                    () => ConnectionTypes.WifiDiscovery.DiscoverAdapter(10000, token), token)
                     .ContinueWith(OnWifiSearchFinished);
             }
         }
@@ -1363,15 +1363,15 @@ namespace Dialogs
         private void SearchBluetoothAdapter(BluetoothAdapter adapter)
         {
             ConnectionTypes.ProfileSettings bluetoothSettings = AppBootstrap.Config.cZa.cZH;
-            bluetoothSettings.__ncc40d0af91ee3af184098762(adapter);
+            bluetoothSettings.SetAdapter(adapter);
 
-            if (ase == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
+            if (ase == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
             {
                 try
                 {
                     lock (searchLock)
                     {
-                        ase = new __n9385514d971afeefb74d9e1a.BluetoothAdapterSearch();
+                        ase = new BluetoothAutoConnect.BluetoothAdapterSearch();
                     }
 
                     if (ase.HasPairedAdapter(bluetoothSettings))
@@ -1395,7 +1395,7 @@ namespace Dialogs
 
         private void StartBleSearch()
         {
-            if (asf == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc5982ace24b206d81c2d23d3())
+            if (asf == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
             {
                 asf = new ConnectionTypes.BleAdapterSearch();
                 asf.StartSearch(OnBleSearchFinished);
@@ -1494,7 +1494,7 @@ namespace Dialogs
             {
                 try
                 {
-                    if (search.__nebf302ff1996aabc28683fad())
+                    if (search.HasFoundAdapter())
                     {
                         Connect(new ListenerState(AppBootstrap.Profile.cZb));
                     }

@@ -279,11 +279,11 @@ namespace Dialogs
                             if (ep != null)
                             {
                                 txt = String.Format(global::App.StringTable.ReadText126Len24(), ep.Message, System.Environment.NewLine,
-                                    ep.__nce6d69ce9c023011479a2227());
+                                    ep.GetAddress());
                             }
                             else
                             {
-                                txt = ConnectionTypes.__nec5a5dd5b2490113c458b7f1.__n546d591ab2ba677d940ae212(ex);
+                                txt = ConnectionTypes.UserText.GetFullMessage(ex);
                             }
                             AlertDialog.Builder dialogBuilder = new AlertDialog.Builder(this.activity);
                             View dialogView =
@@ -348,7 +348,7 @@ namespace Dialogs
                             TextView textView2 =
                                 dialogView2.FindViewById<TextView>(2131230729);
                             textView2.SetText(
-                                ConnectionTypes.__nec5a5dd5b2490113c458b7f1.__n546d591ab2ba677d940ae212(ex),
+                                ConnectionTypes.UserText.GetFullMessage(ex),
                                 TextView.BufferType.Normal);
                             dialogBuilder2.SetView(dialogView2);
                             dialogBuilder2.SetTitle(WelmeBex.Resources.General.Strings.CommunicationErrorText);
@@ -409,11 +409,11 @@ namespace Dialogs
                             if (elx != null)
                             {
                                 tet = String.Format(global::App.StringTable.ReadText126Len24(), elx.Message, System.Environment.NewLine,
-                                    elx.__nce6d69ce9c023011479a2227());
+                                    elx.GetAddress());
                             }
                             else
                             {
-                                tet = ConnectionTypes.__nec5a5dd5b2490113c458b7f1.__n546d591ab2ba677d940ae212(ex);
+                                tet = ConnectionTypes.UserText.GetFullMessage(ex);
                             }
                             AlertDialog.Builder dialogBuilder3 = new AlertDialog.Builder(this.activity);
                             View dialogView3 =
@@ -468,7 +468,7 @@ namespace Dialogs
                             String msg = String.IsNullOrEmpty(message)
                                 ? WelmeBex.Resources.General.Strings.ConnectingToYourVehiclePleaseWaitText
                                 : message;
-                            padad _a = DialogHelper.ShowCancellableDialog(this.activity, msg, WelmeBex.Resources.General.Strings.ConnectingText, AppBootstrap.Platform2.__n96fb27a8eb88683d6ba04cd6().__n80dbee4a8e4c04e0d91c165c, padad.ProgressStyle.Simple, null);
+                            padad _a = DialogHelper.ShowCancellableDialog(this.activity, msg, WelmeBex.Resources.General.Strings.ConnectingText, AppBootstrap.Platform2.__n96fb27a8eb88683d6ba04cd6().CancelConnecting, padad.ProgressStyle.Simple, null);
                             // Stored so SetMessage can update the status line and Dismiss can
                             // close it when the connection finishes.
                             dialogs.Add(dialogId, _a);

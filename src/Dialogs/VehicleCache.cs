@@ -12,7 +12,7 @@ namespace Dialogs
     /// Keeps one data folder per vehicle under the app's unique id folder, and drives the rescan,
     /// loading and warning dialogs for the vehicle events raised by the base class.
     /// </summary>
-    internal class VehicleCache : __n4a64a107f0cb32536e5bce6c.__n879f954eda8169ee1e3e25f0
+    internal class VehicleCache : __n4a64a107f0cb32536e5bce6c.VehicleManagerBase
     {
         #region // Fields
         Protocol.DurationFormatter quickConnect;
@@ -24,7 +24,7 @@ namespace Dialogs
         #region // Constructors
         internal VehicleCache(
             ConnectionTypes.__n42628d1218bfd5b6c3630f97 context,
-            __n4d7b3ef7300acf70c892d832.__n7c2f2290b282a9630f38a244 storage,
+            __n4d7b3ef7300acf70c892d832.SessionManagerBase storage,
             ConnectionTypes.DistanceFormatter authentication,
             __n4d7b3ef7300acf70c892d832.BillingService preferences,
             Protocol.DurationFormatter quickConnect,
@@ -51,7 +51,7 @@ namespace Dialogs
                 }
                 catch (Exception ex)
                 {
-                    __ne5a8db0c2f1b198cb96b9aad.__n42dd5ec2e9d65c7d4827d498(ex);
+                    errorLog.__n42dd5ec2e9d65c7d4827d498(ex);
                 }
             }
         }
@@ -83,7 +83,7 @@ namespace Dialogs
                 return null;
             }
 
-            string vehicleSpecificFolder = vehicle.__nc14f2043c985fc4b4c938ca6();
+            string vehicleSpecificFolder = vehicle.GetFolderName();
             string folderPath = Path.Combine(dropboxVehicleFolderPath, vehicleSpecificFolder);
 
             if (!Directory.Exists(folderPath))
@@ -109,8 +109,8 @@ namespace Dialogs
                 // normally true and the folder is then deleted with all its contents.
                 string folderToDelete = GetVehicleDirectory(vehicle);
                 quickConnect.DeleteLogs(folderToDelete);
-                __nab897fbdedfa502b2d839b6a.LogFileName.ForgetVehicleLogs(vehicle.__ndf64216f3c6ce6bd94f87973());
-                __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.DeleteTrips(vehicle);
+                TripHistory.LogFileName.ForgetVehicleLogs(vehicle.GetKey());
+                TripHistory.TripStatistics.DeleteTrips(vehicle);
                 if (System.IO.Directory.Exists(folderToDelete))
                 {
                     System.IO.Directory.Delete(folderToDelete, true);
@@ -128,7 +128,7 @@ namespace Dialogs
 
         protected override void HandleError(Exception exception)
         {
-            __ne5a8db0c2f1b198cb96b9aad.__n42dd5ec2e9d65c7d4827d498(exception);
+            errorLog.__n42dd5ec2e9d65c7d4827d498(exception);
         }
 
         /// <summary>
@@ -209,11 +209,11 @@ namespace Dialogs
                     // is used.
                     if (rescan)
                     {
-                        __nbfaecdd352d31d0535a1655d(OnScanProgress, cts.Token);
+                        RescanAllParameters(OnScanProgress, cts.Token);
                     }
                     else
                     {
-                        __nd0e61a8d3b0cdab224ebb5a5(OnScanProgress, cts.Token);
+                        ScanNewParameters(OnScanProgress, cts.Token);
                     }
                 }
                 catch (Exception ex)
@@ -281,7 +281,7 @@ namespace Dialogs
         /// The field is checked again inside the posted action because cleanup may have nulled it
         /// between posting and running.
         /// </summary>
-        private void OnScanProgress(ConnectionTypes.__na8d50ab84dc2b1c9e1d86fb9 progress)
+        private void OnScanProgress(ConnectionTypes.ScanProgress progress)
         {
             if (progressDialogScanningPids != null)
             {
@@ -291,9 +291,9 @@ namespace Dialogs
                     {
                         // The title only shows the count once it is above zero, so the first
                         // updates keep the original text.
-                        if (progress.__n86baedb6af18a547de9e0e71() > 0)
+                        if (progress.GetFoundCount() > 0)
                         {
-                            ((Android.App.Dialog)progressDialogScanningPids).SetTitle(string.Format((string)StringTable.ReadText25754Len82(), progress.__n86baedb6af18a547de9e0e71()));
+                            ((Android.App.Dialog)progressDialogScanningPids).SetTitle(string.Format((string)StringTable.ReadText25754Len82(), progress.GetFoundCount()));
                         }
                         progressDialogScanningPids.SetProgressValue(progress.GetPercent());
                     }
@@ -311,7 +311,7 @@ namespace Dialogs
         {
             try
             {
-                if (__n95f21696d609aefdb79defac())
+                if (IsLoading())
                 {
                     var activeActivity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
                     if (activeActivity != null)
@@ -345,13 +345,13 @@ namespace Dialogs
             }
         }
 
-        protected override void __n79924edacc9816aed435a81a(EventArgs args)
+        protected override void OnRescanRequested(EventArgs args)
         {
             try
             {
                 // Only prompts for an enhanced scan when that setting check passes; the prompt
                 // asks for a normal scan, not a rescan.
-                if (__n6b80940134feac882f8e6779.__n3b351a81777adbac4c79cca4().__n9beffef1cd88518b194d3dd0())
+                if (diagnosticContext.__n3b351a81777adbac4c79cca4().__n9beffef1cd88518b194d3dd0())
                 {
                     BackgroundRunner.LM(PromptEnhancedPidScan);
                 }
@@ -362,9 +362,9 @@ namespace Dialogs
             }
         }
 
-        protected override void OnScanCompleted(__n4a64a107f0cb32536e5bce6c.__nafd335e41d3bbca938bfd9e1 args)
+        protected override void OnScanCompleted(__n4a64a107f0cb32536e5bce6c.ScanCompletedEventArgs args)
         {
-            BackgroundRunner.LM(() => DialogHelper.ShowMessage(args.__nb6ab33666ebe6081591b2ed2(), WelmeBex.Resources.General.Strings.WarningCaption));
+            BackgroundRunner.LM(() => DialogHelper.ShowMessage(args.GetMessage(), WelmeBex.Resources.General.Strings.WarningCaption));
         }
 
         protected override void OnActivityStopped(EventArgs args)

@@ -12,7 +12,7 @@ namespace Gauges
     /// </summary>
     internal abstract class GaugeBaseView : View
     {
-        protected GaugeAnimation.__n67586e98fad27da0b9968bc0 bfz;
+        protected GaugeAnimation.ValueSmoother bfz;
 
         protected PanelLayoutLocation bgz;
 

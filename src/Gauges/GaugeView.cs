@@ -282,7 +282,7 @@ namespace Gauges
 
 			this.model.bZa += OnModelChanged;
 
-			bfz = new GaugeAnimation.__n67586e98fad27da0b9968bc0(tB(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+			bfz = new GaugeAnimation.ValueSmoother(tB(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
 		}
 
         /// <summary>
@@ -352,7 +352,7 @@ namespace Gauges
 		/// </summary>
 		internal void SetMidValue()
 		{
-			bfz.__n759a782c8358ebf6b393dc6d(0.5 * (model.cZb - model.cZA) + model.cZA);
+			bfz.SetValue(0.5 * (model.cZb - model.cZA) + model.cZA);
 		}
 
         internal override double Value
@@ -385,7 +385,7 @@ namespace Gauges
         {
             set
             {
-				bfz.__nb554d3eb4466caf0f9e959ca(value);
+				bfz.SetTarget(value);
 			}
 		}
 

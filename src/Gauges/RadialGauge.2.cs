@@ -23,11 +23,11 @@ namespace Gauges
 
         private double AnimatedMax;
 
-        private GaugeAnimation.__n67586e98fad27da0b9968bc0 needleAnimator;
+        private GaugeAnimation.ValueSmoother needleAnimator;
 
-        private GaugeAnimation.__n67586e98fad27da0b9968bc0 minAnimator;
+        private GaugeAnimation.ValueSmoother minAnimator;
 
-        private GaugeAnimation.__n67586e98fad27da0b9968bc0 maxAnimator;
+        private GaugeAnimation.ValueSmoother maxAnimator;
 
         /// <summary>The rule the shown value meets, whose colour fills the face.</summary>
         private ThresholdRule activeBand;

@@ -73,9 +73,9 @@ namespace Gauges
             {
                 // All three animators get the same target, so the needle and both trace markers
                 // move toward one value.
-                needleAnimator.__nb554d3eb4466caf0f9e959ca(value);
-                minAnimator.__nb554d3eb4466caf0f9e959ca(value);
-                maxAnimator.__nb554d3eb4466caf0f9e959ca(value);
+                needleAnimator.SetTarget(value);
+                minAnimator.SetTarget(value);
+                maxAnimator.SetTarget(value);
             }
         }
         internal void ResetRange()
@@ -91,7 +91,7 @@ namespace Gauges
             // Angle is the value halfway between the scale minimum and maximum; for a 0 to 8000
             // range the needle animates toward 4000 after a model change.
             double newZeroAngle = 0.5 * (model.cZb - model.cZA) + model.cZA;
-            needleAnimator.__n759a782c8358ebf6b393dc6d(newZeroAngle);
+            needleAnimator.SetValue(newZeroAngle);
         }
         internal void SnapToValue()
         {
@@ -262,9 +262,9 @@ namespace Gauges
             model.bZa += new EventHandler(OnModelChanged);
 
             // Set up smoothing.
-            needleAnimator = new GaugeAnimation.__n67586e98fad27da0b9968bc0(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
-            minAnimator = new GaugeAnimation.__n67586e98fad27da0b9968bc0(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
-            maxAnimator = new GaugeAnimation.__n67586e98fad27da0b9968bc0(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            needleAnimator = new GaugeAnimation.ValueSmoother(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            minAnimator = new GaugeAnimation.ValueSmoother(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            maxAnimator = new GaugeAnimation.ValueSmoother(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
         }
         internal override void ReleaseNativeObjects()
         {

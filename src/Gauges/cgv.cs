@@ -118,7 +118,7 @@ namespace Gauges
                     Paint paint;
                     // The index test chooses the larger paint for some labels and the smaller one
                     // for the rest.
-                    if (__n4d7b3ef7300acf70c892d832.ParityHelper.__ne9281e048d589bbb6043b12d(i))
+                    if (__n4d7b3ef7300acf70c892d832.ParityHelper.IsEven(i))
                     paint = textPaint;
                     else paint = minorTextPaint;
                     float innerRadius = Gauge.Style.cZA.cZA.cZb + Gauge.Style.cZA.cZB.cZb;

@@ -11,7 +11,7 @@ namespace Gauges
 
         private double a;
 
-        private GaugeAnimation.__n67586e98fad27da0b9968bc0 bgi;
+        private GaugeAnimation.ValueSmoother bgi;
 
         /// <summary>The rule the shown value meets, whose colour fills the panel.</summary>
         private ThresholdRule bgj;

@@ -47,7 +47,7 @@ namespace Gauges
         {
             set
             {
-                bgi.__nb554d3eb4466caf0f9e959ca(value);
+                bgi.SetTarget(value);
             }
         }
 
@@ -162,7 +162,7 @@ namespace Gauges
             bgk.bZa += OnModelChanged;
             // The smoothing level is read once at construction, so a later preference change does
             // not affect gauges that already exist.
-            bgi = new GaugeAnimation.__n67586e98fad27da0b9968bc0(GetValueAtLevel(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            bgi = new GaugeAnimation.ValueSmoother(GetValueAtLevel(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
         }
 
         internal override Q Style

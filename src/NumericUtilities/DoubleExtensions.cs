@@ -17,7 +17,7 @@ namespace __n4d7b3ef7300acf70c892d832
     internal static class ParityHelper
     {
         /// <summary>Whether the number is even.</summary>
-        internal static bool __ne9281e048d589bbb6043b12d(int value)
+        internal static bool IsEven(int value)
         {
             return value % 2 == 0;
         }

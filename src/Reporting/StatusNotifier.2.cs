@@ -7,7 +7,7 @@ namespace Reporting
 	/// </summary>
 	public partial class StatusNotifier
 	{
-		public void __nbe3296a9687717a090b15b7b(EventHandler<MessageEventArgs> handler)
+		public void AddMessageReceivedHandler(EventHandler<MessageEventArgs> handler)
 		{
 			messageReceived += handler;
 		}
@@ -20,7 +20,7 @@ namespace Reporting
 
 	public partial class MessageEventArgs
 	{
-		public string __nb6ab33666ebe6081591b2ed2()
+		public string GetMessage()
 		{
 			return _message;
 		}

@@ -305,10 +305,10 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal bool __n140b5c5f161d4b22f81bf4f1(string make) => families[2].Contains(make);
 
         /// <summary>Opens the database of vehicle makes.</summary>
-        internal __ne52d9c508c502347344d8c07.DescriptorSessionHandle OpenMakeDatabase() => new __ne52d9c508c502347344d8c07.DescriptorSessionHandle(dataFolder);
+        internal VehicleMakeDatabase.DescriptorSessionHandle OpenMakeDatabase() => new VehicleMakeDatabase.DescriptorSessionHandle(dataFolder);
 
         /// <summary>Closes a database of vehicle makes opened before; null is allowed.</summary>
-        internal void __nfbb9bf39e2b58253c7944052(__ne52d9c508c502347344d8c07.DescriptorSessionHandle handle) => handle?.Dispose();
+        internal void CloseVehicleDatabase(VehicleMakeDatabase.DescriptorSessionHandle handle) => handle?.Dispose();
 
         internal void Initialize(string value) => dataFolder = value;
     }
@@ -331,7 +331,7 @@ namespace __n4a64a107f0cb32536e5bce6c
 
         private static readonly List<Vehicle2> vehicles = new List<Vehicle2>();
 
-        private static readonly Dictionary<Vehicle2, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>> modules = new Dictionary<Vehicle2, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>>();
+        private static readonly Dictionary<Vehicle2, List<ConnectionTypes.ControlModule>> modules = new Dictionary<Vehicle2, List<ConnectionTypes.ControlModule>>();
 
         private static Vehicle2 inUse;
 
@@ -368,12 +368,12 @@ namespace __n4a64a107f0cb32536e5bce6c
         /// <summary>Keeps the document's vehicles; an imported one only if no vehicle kept has its key, and not as the one in use.</summary>
         private static void Add(Document document, bool import)
         {
-            foreach (var record in document.Vehicles.Where(r => !import || !vehicles.Any(v => v.__ndf64216f3c6ce6bd94f87973() == r.Key)))
+            foreach (var record in document.Vehicles.Where(r => !import || !vehicles.Any(v => v.GetKey() == r.Key)))
             {
                 var vehicle = new Vehicle2(record.Key, record.Name) { Vin = record.Vin, Make = record.Make, Model = record.Model, Engine = record.Engine, Year = record.Year };
                 vehicles.Add(vehicle);
                 if (record.Modules != null)
-                    modules[vehicle] = record.Modules.Select(m => new ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b(m.Key, m.Value)).ToList();
+                    modules[vehicle] = record.Modules.Select(m => new ConnectionTypes.ControlModule(m.Key, m.Value)).ToList();
                 if (!import && record.Key == document.InUse)
                     inUse = vehicle;
             }
@@ -388,11 +388,11 @@ namespace __n4a64a107f0cb32536e5bce6c
         {
             lock (sync)
             {
-                var document = new Document { InUse = inUse?.__ndf64216f3c6ce6bd94f87973() };
+                var document = new Document { InUse = inUse?.GetKey() };
                 foreach (var v in vehicles)
                     document.Vehicles.Add(new Record
                     {
-                        Key = v.__ndf64216f3c6ce6bd94f87973(), Name = v.__n676ed0bd9956ea0524d443d3(), Vin = v.Vin, Make = v.Make, Model = v.Model, Engine = v.Engine, Year = v.Year,
+                        Key = v.GetKey(), Name = v.__n676ed0bd9956ea0524d443d3(), Vin = v.Vin, Make = v.Make, Model = v.Model, Engine = v.Engine, Year = v.Year,
                         Modules = modules.TryGetValue(v, out var found) ? found.Select(m => new KeyValuePair<int, string>(m.Address, m.Name)).ToList() : null
                     });
                 return Newtonsoft.Json.JsonConvert.SerializeObject(document);
@@ -410,7 +410,7 @@ namespace __n4a64a107f0cb32536e5bce6c
         }
 
         /// <summary>The vehicles (year, make, model) the catalog describes.</summary>
-        internal static IList<Vehicle2> __n5d99171015bafa41c08f0dd4()
+        internal static IList<Vehicle2> GetVehicles()
         {
             lock (sync)
                 return vehicles.ToList();
@@ -420,7 +420,7 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal static IList<Vehicle2> GetReleases() => releases;
 
         /// <summary>Whether a vehicle with the VIN is stored already.</summary>
-        internal static bool __n8da4287cde6f87d70683982b(string vin)
+        internal static bool IsVinStored(string vin)
         {
             lock (sync)
                 return vehicles.Any(v => string.Equals(v.Vin, vin, StringComparison.OrdinalIgnoreCase));
@@ -478,19 +478,19 @@ namespace __n4a64a107f0cb32536e5bce6c
         }
 
         /// <summary>Keeps the modules a network scan found on the vehicle.</summary>
-        internal static void __n661a4250e8ba1549e074aad1(Vehicle2 vehicle, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> found, bool merge)
+        internal static void StoreModules(Vehicle2 vehicle, List<ConnectionTypes.ControlModule> found, bool merge)
         {
             lock (sync)
             {
                 if (!merge || !modules.ContainsKey(vehicle))
-                    modules[vehicle] = new List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>();
+                    modules[vehicle] = new List<ConnectionTypes.ControlModule>();
                 modules[vehicle].AddRange(found);
                 Save();
             }
         }
 
         /// <summary>Makes sure the catalog is loaded before a connection uses it.</summary>
-        internal static void __nb33928aec9b154c1bf787d7c()
+        internal static void EnsureLoaded()
         {
             if (directory != null)
                 Directory.CreateDirectory(directory);
@@ -498,7 +498,7 @@ namespace __n4a64a107f0cb32536e5bce6c
     }
 }
 
-namespace __nab897fbdedfa502b2d839b6a
+namespace TripHistory
 {
     /// <summary>The names of the data log files.</summary>
     internal class LogFileName
@@ -559,7 +559,7 @@ namespace __nab897fbdedfa502b2d839b6a
     }
 }
 
-namespace __ne52d9c508c502347344d8c07
+namespace VehicleMakeDatabase
 {
     /// <summary>
     /// An open database of vehicle makes: which vehicles an add-on's content supports.
@@ -575,7 +575,7 @@ namespace __ne52d9c508c502347344d8c07
         }
 
         /// <summary>Whether the content of the version supports the vehicle.</summary>
-        internal bool __nfdf386a5bf4569d61013cdfe(int year, string make, string model, string engine, Version contentVersion)
+        internal bool IsVehicleSupported(int year, string make, string model, string engine, Version contentVersion)
         {
             return supported.Contains(year + " " + make + " " + model + " " + engine);
         }

@@ -11,8 +11,8 @@ namespace __nafd335e41d3bbca938bfd9e1
     internal class EnhancedNetwork
     {
         private readonly string name;
-        private readonly ConnectionTypes.__nbe09b0ecdafb69ffca8464eb protocol;
-        private readonly List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules;
+        private readonly ConnectionTypes.ObdProtocol protocol;
+        private readonly List<ConnectionTypes.ControlModule> modules;
         private readonly bool elevated;
         private readonly bool alwaysConnect;
 
@@ -22,7 +22,7 @@ namespace __nafd335e41d3bbca938bfd9e1
             internal static string Format(ConnectionTypes.GroupItem item, bool withUnits) => Dialogs.ValueFormatter.FormatValue(item, withUnits);
         }
 
-        internal EnhancedNetwork(string name, ConnectionTypes.__nbe09b0ecdafb69ffca8464eb protocol, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules, bool elevated, bool alwaysConnect)
+        internal EnhancedNetwork(string name, ConnectionTypes.ObdProtocol protocol, List<ConnectionTypes.ControlModule> modules, bool elevated, bool alwaysConnect)
         {
             this.name = name;
             this.protocol = protocol;
@@ -33,19 +33,19 @@ namespace __nafd335e41d3bbca938bfd9e1
 
         internal string __na18dec02d9cd45f45bec4d4d() => name;
 
-        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb __n2e56fdbb05412882d211bcae() => protocol;
+        internal ConnectionTypes.ObdProtocol __n2e56fdbb05412882d211bcae() => protocol;
 
-        internal IEnumerable<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> __n9a1aafa18d5ffe5f47344459() => modules;
+        internal IEnumerable<ConnectionTypes.ControlModule> GetModules() => modules;
 
         /// <summary>Whether the network is reached through an elevated diagnostic session.</summary>
-        internal bool __nf23be6b4f59fdcb399eea431() => elevated;
+        internal bool IsElevated() => elevated;
 
         /// <summary>Whether the app connects to the network without asking.</summary>
         internal bool ShouldAlwaysConnect() => alwaysConnect;
 
         internal string NameOfNetwork() => name;
 
-        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb GetProtocol() => protocol;
+        internal ConnectionTypes.ObdProtocol GetProtocol() => protocol;
 
         /// <summary>What a vehicle keeps to find the network again among those on its protocol: the name.</summary>
         internal string GetGroupingCode() => name;
@@ -60,9 +60,9 @@ namespace __nafd335e41d3bbca938bfd9e1
     internal class NetworkScanResult
     {
         private readonly bool succeeded;
-        private readonly List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules;
+        private readonly List<ConnectionTypes.ControlModule> modules;
 
-        internal NetworkScanResult(bool succeeded, List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules)
+        internal NetworkScanResult(bool succeeded, List<ConnectionTypes.ControlModule> modules)
         {
             this.succeeded = succeeded;
             this.modules = modules;
@@ -70,7 +70,7 @@ namespace __nafd335e41d3bbca938bfd9e1
 
         internal bool HasSucceeded() => succeeded;
 
-        internal List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> __ncc240b0377bf4fb7b7c08329() => modules;
+        internal List<ConnectionTypes.ControlModule> GetModules() => modules;
 
         internal int GetModuleCount() => modules.Count;
     }
@@ -121,9 +121,9 @@ namespace __nafd335e41d3bbca938bfd9e1
 namespace ConnectionTypes
 {
     /// <summary>A control module found on a vehicle network.</summary>
-    internal class __ne0fa6656b6f3a42dd4a4783b
+    internal class ControlModule
     {
-        internal __ne0fa6656b6f3a42dd4a4783b(int address, string name)
+        internal ControlModule(int address, string name)
         {
             Address = address;
             Name = name;

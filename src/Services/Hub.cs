@@ -20,7 +20,7 @@ namespace __nafd335e41d3bbca938bfd9e1
         private readonly List<EnhancedNetwork> networks = new List<EnhancedNetwork>();
         private readonly ChoiceGroupProvider features = new ChoiceGroupProvider();
 
-        internal List<EnhancedNetwork> __na137a6116b6e85ab5a6aff10() => networks;
+        internal List<EnhancedNetwork> GetNetworks() => networks;
 
         /// <summary>The standard OBD-II network (the default protocol) among the networks, or null.</summary>
         internal EnhancedNetwork ScanForOBD2Network() => networks.FirstOrDefault(network => network.GetProtocol() == default);
@@ -54,17 +54,17 @@ namespace __nafd335e41d3bbca938bfd9e1
         internal bool IsConnected(string profile, bool autoConnect, string deviceId, string dataSource) => AppBootstrap.Database.GetConnection().IsConnected();
 
         /// <summary>Whether the vehicle's networks must be scanned before connecting.</summary>
-        internal bool __n5be144e2b0b7426086bb8e02() => networks.Count == 0;
+        internal bool IsNetworkScanRequired() => networks.Count == 0;
 
         /// <summary>Takes up the features the user chose.</summary>
-        internal void __n8d32e60939bab57512034a20(ChoiceGroupProvider chosen)
+        internal void ApplyFeatureSelection(ChoiceGroupProvider chosen)
         {
         }
 
         /// <summary>Scans the vehicle's networks for modules over the open connection.</summary>
         internal NetworkScanResult ScanNetworks(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, bool rescan)
         {
-            var found = new List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b>();
+            var found = new List<ConnectionTypes.ControlModule>();
             return new NetworkScanResult(context.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f(), found);
         }
     }

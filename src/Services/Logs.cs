@@ -136,7 +136,7 @@ namespace Protocol
         /// What a log's row shows: the start time and duration of a parsed name, else the file's
         /// name and size.
         /// </summary>
-        internal LogFileInfo GetLogFileInfo(LogFile file, __nab897fbdedfa502b2d839b6a.LogFileName fileName)
+        internal LogFileInfo GetLogFileInfo(LogFile file, TripHistory.LogFileName fileName)
         {
             if (fileName == null)
                 return new LogFileInfo(file, null, file.GetName(), file.GetFileSize());
@@ -274,11 +274,11 @@ namespace Protocol
     internal class LogFileInfo
     {
         private readonly LogFile file;
-        private readonly __nab897fbdedfa502b2d839b6a.LogFileName fileName;
+        private readonly TripHistory.LogFileName fileName;
         private readonly string name;
         private readonly string subtitle;
 
-        internal LogFileInfo(LogFile file, __nab897fbdedfa502b2d839b6a.LogFileName fileName, string name, string subtitle)
+        internal LogFileInfo(LogFile file, TripHistory.LogFileName fileName, string name, string subtitle)
         {
             this.file = file;
             this.fileName = fileName;
@@ -288,7 +288,7 @@ namespace Protocol
 
         internal LogFile GetFile() => file;
 
-        internal __nab897fbdedfa502b2d839b6a.LogFileName GetFileName() => fileName;
+        internal TripHistory.LogFileName GetFileName() => fileName;
 
         internal string GetName() => name;
 

@@ -8,10 +8,10 @@ namespace Protocol
     {
         private Logging.ListItem mapItem;
         private EventHandler mapItemChanged;
-        private EventHandler<__n8f11b05da785e43e713d0377> valuesUpdated;
+        private EventHandler<ValuesUpdatedEventArgs> valuesUpdated;
 
         /// <summary>The item the map shows: the vehicle speed until another is chosen.</summary>
-        internal App.Location.FilterableItem __na10390bf3d712e6733d47988() => mapItem ??= new Logging.SensorItem(ConnectionTypes.ItemDetails.GetStandardItems().Secondary);
+        internal App.Location.FilterableItem GetMapItem() => mapItem ??= new Logging.SensorItem(ConnectionTypes.ItemDetails.GetStandardItems().Secondary);
 
         /// <summary>Chooses the item the map shows.</summary>
         internal void SetMapItem(Logging.ListItem item)
@@ -20,39 +20,39 @@ namespace Protocol
             mapItemChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        internal void __nac9c9bbb4fbc2590b4e111b9(EventHandler handler) => mapItemChanged += handler;
+        internal void AddMapItemChangedHandler(EventHandler handler) => mapItemChanged += handler;
 
-        internal void __ncae3faf9dfd314f29b094015(EventHandler handler) => mapItemChanged -= handler;
+        internal void RemoveMapItemChangedHandler(EventHandler handler) => mapItemChanged -= handler;
 
         /// <summary>Adds a handler of each round of values the session reads.</summary>
-        internal void AddValuesUpdatedHandler(EventHandler<__n8f11b05da785e43e713d0377> handler)
+        internal void AddValuesUpdatedHandler(EventHandler<ValuesUpdatedEventArgs> handler)
         {
             if (valuesUpdated == null)
                 session.ValuesChanged += OnValuesChanged;
             valuesUpdated += handler;
         }
 
-        internal void __nc3820dc45a904388470cde95(EventHandler<__n8f11b05da785e43e713d0377> handler)
+        internal void RemoveValuesUpdatedHandler(EventHandler<ValuesUpdatedEventArgs> handler)
         {
             valuesUpdated -= handler;
             if (valuesUpdated == null)
                 session.ValuesChanged -= OnValuesChanged;
         }
 
-        private void OnValuesChanged(object sender, Logging.ChangeEventArgs e) => valuesUpdated?.Invoke(this, new __n8f11b05da785e43e713d0377(new ReadValues(e.Values())));
+        private void OnValuesChanged(object sender, Logging.ChangeEventArgs e) => valuesUpdated?.Invoke(this, new ValuesUpdatedEventArgs(new ReadValues(e.Values())));
     }
 
     /// <summary>A round of values read, for the screens that show them by item.</summary>
-    internal class __n8f11b05da785e43e713d0377 : EventArgs
+    internal class ValuesUpdatedEventArgs : EventArgs
     {
         private readonly ReadValues values;
 
-        internal __n8f11b05da785e43e713d0377(ReadValues values)
+        internal ValuesUpdatedEventArgs(ReadValues values)
         {
             this.values = values;
         }
 
-        internal ReadValues __nd84b3a1734b4c2b2af1a8d37() => values;
+        internal ReadValues GetValues() => values;
     }
 
     internal class ReadValues

@@ -32,21 +32,21 @@ namespace ConnectionTypes
 
         internal Reporting.StatusNotifier GetStatusNotifier() => notifier;
 
-        internal void __n95cee872c44c906ec46f0fad(EventHandler<__ne3b6962d182b62675d56be8a> handler) => connection.__n95cee872c44c906ec46f0fad(handler);
+        internal void AddErrorHandler(EventHandler<ConnectionErrorEventArgs> handler) => connection.AddErrorHandler(handler);
 
         /// <summary>The adapter connected to, or null.</summary>
         internal AdapterLicensing.DeviceInformation __n6575dbc7b42ca7a733d65bc1() => connection.Adapter;
 
         /// <summary>The vehicle connected to, or null.</summary>
-        internal __na8058c7c1a38c5ccf2dfcf0b __n1dee08a803e40adbfd7139fc() => connection.Vehicle;
+        internal ConnectedVehicleInfo __n1dee08a803e40adbfd7139fc() => connection.Vehicle;
 
         /// <summary>Whether the protocol is a fixed one rather than found by search.</summary>
-        internal static bool IsFixedProtocol(__nbe09b0ecdafb69ffca8464eb protocol) => protocol != __nbe09b0ecdafb69ffca8464eb.Auto;
+        internal static bool IsFixedProtocol(ObdProtocol protocol) => protocol != ObdProtocol.Auto;
 
         /// <summary>The id the app is known by to its servers.</summary>
         internal string ApplicationID => Dialogs.AppBootstrap.AppKey;
 
-        internal void SetConnectionMode(ConnectionMode mode) => connection.__n5e616377e56927715466704e(mode);
+        internal void SetConnectionMode(ConnectionMode mode) => connection.SetConnectionMode(mode);
 
         internal DeviceConnection GetConnection() => connection;
 
@@ -94,7 +94,7 @@ namespace ConnectionTypes
         internal __n42628d1218bfd5b6c3630f97 GetOptions() => this;
 
         /// <summary>What the connected vehicle told about itself.</summary>
-        internal __na8058c7c1a38c5ccf2dfcf0b GetDefaultDescriptor() => connection.Vehicle;
+        internal ConnectedVehicleInfo GetDefaultDescriptor() => connection.Vehicle;
 
         /// <summary>The status reads need a link to the vehicle.</summary>
         internal bool Supports(Requirement requirement) => connection.IsConnected();
@@ -103,10 +103,10 @@ namespace ConnectionTypes
         private readonly TroubleCodeSet codes = new TroubleCodeSet();
 
         /// <summary>The modules of the vehicle an enhanced add-on reaches.</summary>
-        internal ModuleSet __n80164bf93cb4389c03058777() => modules;
+        internal ModuleSet GetModuleSet() => modules;
 
         /// <summary>The trouble codes read from the vehicle.</summary>
-        internal TroubleCodeSet __n57e1047cdacab992b40d02ba() => codes;
+        internal TroubleCodeSet GetTroubleCodes() => codes;
 
         internal Watchdog GetWatchdog() => watchdog;
 
@@ -145,14 +145,14 @@ namespace ConnectionTypes
         internal Dialogs.CloudStorage GetCloud() => Dialogs.CloudStorage.Current;
 
         /// <summary>Scans the parameters the vehicle supports, reporting progress.</summary>
-        internal void ScanSupported(Action<__na8d50ab84dc2b1c9e1d86fb9> progress, CancellationToken token, bool all)
+        internal void ScanSupported(Action<ScanProgress> progress, CancellationToken token, bool all)
         {
             if (connection.Session == null)
                 return;
-            progress(new __na8d50ab84dc2b1c9e1d86fb9(0, 0));
+            progress(new ScanProgress(0, 0));
             var supported = connection.Session.GetSupportedPids();
             token.ThrowIfCancellationRequested();
-            progress(new __na8d50ab84dc2b1c9e1d86fb9(supported.Count, 100));
+            progress(new ScanProgress(supported.Count, 100));
         }
     }
 
@@ -167,19 +167,19 @@ namespace ConnectionTypes
     /// <summary>The modules an enhanced add-on of a generation reaches.</summary>
     internal class ModuleSet
     {
-        private readonly List<__ne0fa6656b6f3a42dd4a4783b> modules = new List<__ne0fa6656b6f3a42dd4a4783b>();
+        private readonly List<ControlModule> modules = new List<ControlModule>();
 
         internal __ndbc1b4c900ffe48d575b5da5 Generation { get; private set; }
 
         internal void __ndbd189e4e7e0526fc2f941fa(__ndbc1b4c900ffe48d575b5da5 generation) => Generation = generation;
 
-        internal List<__ne0fa6656b6f3a42dd4a4783b> __n514c5d394a7bbf2fca2b971d() => modules;
+        internal List<ControlModule> GetModules() => modules;
     }
 
     /// <summary>A trouble code as a module of the vehicle reported it.</summary>
-    internal class __n542b440de5939bb9298f562b
+    internal class TroubleCode
     {
-        internal __n542b440de5939bb9298f562b(string module, int index, string code)
+        internal TroubleCode(string module, int index, string code)
         {
             Module = module;
             Index = index;
@@ -204,31 +204,31 @@ namespace ConnectionTypes
     /// <summary>The trouble codes read from the vehicle.</summary>
     internal class TroubleCodeSet
     {
-        private readonly List<__n542b440de5939bb9298f562b> codes = new List<__n542b440de5939bb9298f562b>();
+        private readonly List<TroubleCode> codes = new List<TroubleCode>();
 
-        internal IList<__n542b440de5939bb9298f562b> __n568be3d01a83c649e80127c8() => codes;
+        internal IList<TroubleCode> GetCodes() => codes;
     }
 
     /// <summary>The connection profiles of vehicles.</summary>
-    internal static class __nc555eab45d08845ae9f10d45
+    internal static class ConnectionProfiles
     {
         /// <summary>The connection profile stored under the id.</summary>
-        internal static string __na49e2b9fa4d4fc4eeeb97297(string id) => id;
+        internal static string GetConnectionProfile(string id) => id;
     }
 
     /// <summary>The progress of a scan: how many parameters were found, and how far it is.</summary>
-    internal class __na8d50ab84dc2b1c9e1d86fb9
+    internal class ScanProgress
     {
         private readonly int found;
         private readonly int percent;
 
-        internal __na8d50ab84dc2b1c9e1d86fb9(int found, int percent)
+        internal ScanProgress(int found, int percent)
         {
             this.found = found;
             this.percent = percent;
         }
 
-        internal int __n86baedb6af18a547de9e0e71() => found;
+        internal int GetFoundCount() => found;
 
         internal int GetPercent() => percent;
     }

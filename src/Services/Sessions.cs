@@ -9,7 +9,7 @@ using WelmeBex.Services;
 namespace __n4d7b3ef7300acf70c892d832
 {
     /// <summary>The store of the values a session reads; SessionManager is the one kind.</summary>
-    internal abstract class __n7c2f2290b282a9630f38a244
+    internal abstract class SessionManagerBase
     {
     }
 }
@@ -19,7 +19,7 @@ namespace Sensors
     /// <summary>
     /// The session that reads values from the vehicle for the screens that show them.
     /// </summary>
-    internal partial class SessionManager : __n4d7b3ef7300acf70c892d832.__n7c2f2290b282a9630f38a244
+    internal partial class SessionManager : __n4d7b3ef7300acf70c892d832.SessionManagerBase
     {
         private static bool sharedMode;
         private readonly ConnectionTypes.__n42628d1218bfd5b6c3630f97 context;
@@ -82,7 +82,7 @@ namespace Sensors
         internal void RemoveItemsChangedHandler(EventHandler<Logging.ChangeEventArgs> handler) => itemsChanged -= handler;
 
         /// <summary>The vehicle the values are read from, as it described itself.</summary>
-        internal ConnectionTypes.__na8058c7c1a38c5ccf2dfcf0b CurrentProfile() => context.GetDefaultDescriptor();
+        internal ConnectionTypes.ConnectedVehicleInfo CurrentProfile() => context.GetDefaultDescriptor();
 
         /// <summary>The parameters read: the union of the requesters' parameters, less those the vehicle lacks.</summary>
         internal ConnectionTypes.ItemDetails[] GetRequestedPids()
@@ -165,7 +165,7 @@ namespace Sensors
         internal void SetPolling(bool value) => polling = value;
 
         /// <summary>Starts the readings once the vehicle is connected.</summary>
-        internal void __na58e8cbaf1be5ac7817c63b3()
+        internal void StartPolling()
         {
             polling = true;
             lock (gate)

@@ -8,9 +8,9 @@ using Core;
 using ErrorEventArgs = Reporting.ErrorEventArgs;
 using Vehicle2 = __n4a64a107f0cb32536e5bce6c.Vehicle2;
 using VehicleTrips = __n4a64a107f0cb32536e5bce6c.VehicleTrips;
-using TripRecord = __nab897fbdedfa502b2d839b6a.TripRecord;
+using TripRecord = TripHistory.TripRecord;
 using Grouping = __n4d7b3ef7300acf70c892d832.TripGrouping;
-using Measure = __nab897fbdedfa502b2d839b6a.TripMeasure;
+using Measure = TripHistory.TripMeasure;
 
 namespace ConnectionTypes
 {
@@ -66,14 +66,14 @@ namespace ConnectionTypes
             unit == UnitSystem.Alternate ? Resources2.StringResources.UsGallonsUnit() : Resources2.StringResources.LitersUnit();
 
         /// <summary>Litres per 100 km in the unit system's economy unit (mpg; 0 stays 0).</summary>
-        internal static double __nc99037316fd7ad2436e92367(double litersPer100Km, UnitSystem unit) =>
+        internal static double ConvertFuelEconomy(double litersPer100Km, UnitSystem unit) =>
             unit == UnitSystem.Alternate && litersPer100Km > 0d ? UnitConversions.LitersPer100KilometersToMpgUs(litersPer100Km) : litersPer100Km;
 
-        internal static string __nd0a975c4558048a1c7583c44(UnitSystem unit) =>
+        internal static string GetFuelEconomyUnitName(UnitSystem unit) =>
             unit == UnitSystem.Alternate ? Resources2.StringResources.MpgUsUnit() : Resources2.StringResources.LitersPer100KilometersUnit();
     }
 
-    partial class __nec5a5dd5b2490113c458b7f1
+    partial class UserText
     {
         /// <summary>The name of a trip measure.</summary>
         internal static string GetMeasureName(Measure measure) => WelmeBex.Resources.ResourceUtilities.GetDescription(measure);
@@ -87,13 +87,13 @@ namespace __n4a64a107f0cb32536e5bce6c
         private VehicleTrips trips;
 
         /// <summary>The vehicle's trip meters, totals and trips, read from its folder on first use.</summary>
-        internal VehicleTrips __nb2da282964c8c06e793aab9a()
+        internal VehicleTrips GetTrips()
         {
             lock (this)
                 return trips ??= DescriptorCatalog.LoadTrips(this);
         }
 
-        internal ConnectionTypes.MetricSource GetTripTotals() => __nb2da282964c8c06e793aab9a().Totals;
+        internal ConnectionTypes.MetricSource GetTripTotals() => GetTrips().Totals;
 
         internal void ForgetTrips()
         {
@@ -121,7 +121,7 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal TripMeters __nb001b6942c406b45d05afd5c() => Meters;
 
         /// <summary>Resets the totals.</summary>
-        internal void __n67b5a8b100c84dc993a764d0() => Totals.Reset();
+        internal void ResetTotals() => Totals.Reset();
     }
 
     /// <summary>The trip meters a vehicle has (two, each reset on its own).</summary>
@@ -129,7 +129,7 @@ namespace __n4a64a107f0cb32536e5bce6c
     {
         private readonly List<ConnectionTypes.MetricSource> meters = new List<ConnectionTypes.MetricSource> { new ConnectionTypes.MetricSource(), new ConnectionTypes.MetricSource() };
 
-        internal List<ConnectionTypes.MetricSource> __nb001b6942c406b45d05afd5c() => meters;
+        internal List<ConnectionTypes.MetricSource> GetMeters() => meters;
     }
 
     partial class DescriptorCatalog
@@ -143,7 +143,7 @@ namespace __n4a64a107f0cb32536e5bce6c
             public List<TripRecord> Trips = new List<TripRecord>();
         }
 
-        private static string TripsPath(Vehicle2 vehicle) => Path.Combine(directory, vehicle.__ndf64216f3c6ce6bd94f87973() + TripsFileName);
+        private static string TripsPath(Vehicle2 vehicle) => Path.Combine(directory, vehicle.GetKey() + TripsFileName);
 
         /// <summary>The vehicle's trips as kept in its folder; none when there is no file.</summary>
         internal static VehicleTrips LoadTrips(Vehicle2 vehicle)
@@ -153,7 +153,7 @@ namespace __n4a64a107f0cb32536e5bce6c
             if (!File.Exists(path))
                 return trips;
             var document = Newtonsoft.Json.JsonConvert.DeserializeObject<TripsDocument>(File.ReadAllText(path));
-            var meters = trips.Meters.__nb001b6942c406b45d05afd5c();
+            var meters = trips.Meters.GetMeters();
             for (int i = 0; i < meters.Count && i < document.Meters.Count; i++)
                 meters[i] = new ConnectionTypes.MetricSource(document.Meters[i][0], document.Meters[i][1]);
             if (document.Totals != null)
@@ -163,14 +163,14 @@ namespace __n4a64a107f0cb32536e5bce6c
         }
 
         /// <summary>Keeps the vehicle's trip meters, totals and trips in its folder.</summary>
-        internal static void __n66fd38b68c378aad34644217(VehicleTrips trips)
+        internal static void SaveTrips(VehicleTrips trips)
         {
             string text;
             lock (trips)
             {
                 var document = new TripsDocument
                 {
-                    Meters = trips.Meters.__nb001b6942c406b45d05afd5c().Select(m => new[] { m.GetDistance(), m.GetFuel() }).ToList(),
+                    Meters = trips.Meters.GetMeters().Select(m => new[] { m.GetDistance(), m.GetFuel() }).ToList(),
                     Totals = new[] { trips.Totals.GetDistance(), trips.Totals.GetFuel() },
                     Trips = trips.Trips.ToList()
                 };
@@ -246,7 +246,7 @@ namespace TripTracking
         internal static double? Figure(Measure measure)
         {
             lock (gate)
-                return trip == null ? null : __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.__nb3decf00bbb87a3bdacd97eb(current.Vehicle, trip, measure, UnitSystem.Primary);
+                return trip == null ? null : TripHistory.TripStatistics.GetMeasureValue(current.Vehicle, trip, measure, UnitSystem.Primary);
         }
 
         /// <summary>Ends the trip when the connection closes.</summary>
@@ -277,7 +277,7 @@ namespace TripTracking
                 if (speed == null || vehicle == null)
                     return;
                 // The session's values are in the parameters' own (metric) units, whatever units are shown.
-                Add(vehicle.__nb2da282964c8c06e793aab9a(), speed.GetTime(), speed.GetValue(), air == null ? 0d : air.GetValue());
+                Add(vehicle.GetTrips(), speed.GetTime(), speed.GetValue(), air == null ? 0d : air.GetValue());
             }
             catch (Exception ex)
             {
@@ -311,7 +311,7 @@ namespace TripTracking
                         double seconds = Math.Max(0d, (time - lastTime.Value).TotalSeconds);
                         double kilometers = (lastSpeed + kmh) / 2d * seconds / 3600d;
                         double liters = fuelRate.Compute(new Dictionary<int, double> { [0x10] = gramsPerSecond }).Value * seconds / 3600d;
-                        foreach (var meter in trips.Meters.__nb001b6942c406b45d05afd5c())
+                        foreach (var meter in trips.Meters.GetMeters())
                             meter.Add(kilometers, liters);
                         trips.Totals.Add(kilometers, liters);
                         trip.Distance += kilometers;
@@ -333,7 +333,7 @@ namespace TripTracking
         {
             try
             {
-                __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.__n66fd38b68c378aad34644217(trips);
+                __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.SaveTrips(trips);
             }
             catch (Exception ex)
             {
@@ -343,7 +343,7 @@ namespace TripTracking
     }
 }
 
-namespace __nab897fbdedfa502b2d839b6a
+namespace TripHistory
 {
     /// <summary>A trip: when it started and ended, its distance (km) and fuel (l).</summary>
     internal class TripRecord
@@ -368,19 +368,19 @@ namespace __nab897fbdedfa502b2d839b6a
     }
 
     /// <summary>The trips of one period: the trips, and their sum as one record.</summary>
-    internal class __n83891d7fe85c33e52c8b4e58 : IEnumerable<TripRecord>
+    internal class TripGroup : IEnumerable<TripRecord>
     {
         private readonly List<TripRecord> trips;
         private readonly DateTime start;
 
-        internal __n83891d7fe85c33e52c8b4e58(DateTime start, List<TripRecord> trips)
+        internal TripGroup(DateTime start, List<TripRecord> trips)
         {
             this.start = start;
             this.trips = trips;
         }
 
         /// <summary>The sum of the period's trips, starting at the period's start.</summary>
-        internal TripRecord __nc3aa577ab0cfe05e8a3177b5() => new TripRecord
+        internal TripRecord GetTotal() => new TripRecord
         {
             Start = start,
             End = start + TimeSpan.FromTicks(trips.Sum(t => (t.End - t.Start).Ticks)),
@@ -394,15 +394,15 @@ namespace __nab897fbdedfa502b2d839b6a
     }
 
     /// <summary>A vehicle's trips in a range of periods, grouped by period, oldest first.</summary>
-    internal class __nab897fbdedfa502b2d839b6a : IEnumerable<__n83891d7fe85c33e52c8b4e58>
+    internal class GroupedTrips : IEnumerable<TripGroup>
     {
         private readonly Vehicle2 vehicle;
         private readonly Grouping grouping;
         private readonly DateTime from;
         private readonly DateTime to;
-        private readonly List<__n83891d7fe85c33e52c8b4e58> groups;
+        private readonly List<TripGroup> groups;
 
-        internal __nab897fbdedfa502b2d839b6a(Vehicle2 vehicle, Grouping grouping, DateTime from, DateTime to, List<__n83891d7fe85c33e52c8b4e58> groups)
+        internal GroupedTrips(Vehicle2 vehicle, Grouping grouping, DateTime from, DateTime to, List<TripGroup> groups)
         {
             this.vehicle = vehicle;
             this.grouping = grouping;
@@ -411,23 +411,23 @@ namespace __nab897fbdedfa502b2d839b6a
             this.groups = groups;
         }
 
-        internal Grouping __nb8d671a1868784be5c9469cb() => grouping;
+        internal Grouping GetGrouping() => grouping;
 
         /// <summary>The range's first moment.</summary>
         internal DateTime GetRangeStart() => from;
 
         /// <summary>The moment after the range.</summary>
-        internal DateTime __n697f5a72a7c6172866b66d3a() => to;
+        internal DateTime GetRangeEnd() => to;
 
         internal Vehicle2 GetVehicle() => vehicle;
 
-        public IEnumerator<__n83891d7fe85c33e52c8b4e58> GetEnumerator() => groups.GetEnumerator();
+        public IEnumerator<TripGroup> GetEnumerator() => groups.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     /// <summary>The trips of each vehicle, and their statistics.</summary>
-    internal static class __nc555eab45d08845ae9f10d45
+    internal static class TripStatistics
     {
         /// <summary>The unit a measure is shown in.</summary>
         internal class MeasureUnit
@@ -439,7 +439,7 @@ namespace __nab897fbdedfa502b2d839b6a
                 this.name = name;
             }
 
-            internal string __ne0420193c0b8ef9ccd49c4b5() => name;
+            internal string GetName() => name;
         }
 
         /// <summary>Forgets the trips of the vehicle.</summary>
@@ -476,19 +476,19 @@ namespace __nab897fbdedfa502b2d839b6a
         /// The vehicle's trips grouped by period, in the page of periods that ends with the
         /// current one (quantity 0) or quantity pages before it. Periods without trips are left out.
         /// </summary>
-        internal static __nab897fbdedfa502b2d839b6a GetGroupedTrips(Vehicle2 vehicle, Grouping grouping, int quantity)
+        internal static GroupedTrips GetGroupedTrips(Vehicle2 vehicle, Grouping grouping, int quantity)
         {
             var unit = grouping == Grouping.Trip ? Grouping.Day : grouping;
             int size = PageSize(grouping);
             DateTime to = Step(unit, PeriodStart(unit, DateTime.Now), 1 - size * quantity);
             DateTime from = Step(unit, to, -size);
             List<TripRecord> trips;
-            var all = vehicle.__nb2da282964c8c06e793aab9a();
+            var all = vehicle.GetTrips();
             lock (all)
                 trips = all.Trips.Where(t => t.Start >= from && t.Start < to).OrderBy(t => t.Start).ToList();
             var groups = trips.GroupBy(t => PeriodStart(unit, t.Start))
-                .Select(g => new __n83891d7fe85c33e52c8b4e58(g.Key, g.ToList())).ToList();
-            return new __nab897fbdedfa502b2d839b6a(vehicle, grouping, from, to, groups);
+                .Select(g => new TripGroup(g.Key, g.ToList())).ToList();
+            return new GroupedTrips(vehicle, grouping, from, to, groups);
         }
 
         /// <summary>The chart's title: the range shown.</summary>
@@ -507,13 +507,13 @@ namespace __nab897fbdedfa502b2d839b6a
                 case Measure.Distance: return new MeasureUnit(ConnectionTypes.DistanceFormatter.GetUnitName(units));
                 case Measure.Time: return new MeasureUnit(Resources2.StringResources.MinutesUnit());
                 case Measure.Fuel: return new MeasureUnit(ConnectionTypes.DistanceFormatter.GetFuelVolumeUnitName(units));
-                case Measure.FuelEconomy: return new MeasureUnit(ConnectionTypes.DistanceFormatter.__nd0a975c4558048a1c7583c44(units));
+                case Measure.FuelEconomy: return new MeasureUnit(ConnectionTypes.DistanceFormatter.GetFuelEconomyUnitName(units));
                 default: return new MeasureUnit(Dialogs.AppBootstrap.Preferences2.cZB.cZb);
             }
         }
 
         /// <summary>A trip's (or a period's) figure in the units shown.</summary>
-        internal static double __nb3decf00bbb87a3bdacd97eb(Vehicle2 vehicle, TripRecord record, Measure measure, UnitSystem units)
+        internal static double GetMeasureValue(Vehicle2 vehicle, TripRecord record, Measure measure, UnitSystem units)
         {
             switch (measure)
             {
@@ -521,7 +521,7 @@ namespace __nab897fbdedfa502b2d839b6a
                 case Measure.Time: return (record.End - record.Start).TotalMinutes;
                 case Measure.Fuel: return ConnectionTypes.DistanceFormatter.ConvertFuelVolume(record.Fuel, units);
                 case Measure.FuelEconomy:
-                    return ConnectionTypes.DistanceFormatter.__nc99037316fd7ad2436e92367(ConnectionTypes.DistanceFormatter.CalculateFuelEconomy(new ConnectionTypes.MetricSource(record.Distance, record.Fuel)), units);
+                    return ConnectionTypes.DistanceFormatter.ConvertFuelEconomy(ConnectionTypes.DistanceFormatter.CalculateFuelEconomy(new ConnectionTypes.MetricSource(record.Distance, record.Fuel)), units);
                 default: return record.Fuel * Dialogs.AppBootstrap.Preferences2.cZB.FuelPrice;
             }
         }
@@ -541,15 +541,15 @@ namespace __n4d7b3ef7300acf70c892d832
     }
 
     /// <summary>The values of an enum, and stepping through them.</summary>
-    internal static class __n9385514d971afeefb74d9e1a
+    internal static class EnumUtilities
     {
-        internal static T[] __n718bbb74695608ebd477dc31<T>() where T : struct, Enum => Enum.GetValues<T>();
+        internal static T[] GetValues<T>() where T : struct, Enum => Enum.GetValues<T>();
 
         /// <summary>The index of the value among the values; -1 when absent.</summary>
-        internal static int __n7e0e7b5b67c25f811eececf7<T>(T value, T[] values) where T : struct, Enum => Array.IndexOf(values, value);
+        internal static int IndexOf<T>(T value, T[] values) where T : struct, Enum => Array.IndexOf(values, value);
 
         /// <summary>The value at the index, if the index is in range.</summary>
-        internal static bool __nebfbad42405d47a344d22f8c<T>(int index, ref T value) where T : struct, Enum
+        internal static bool TryGetValueAt<T>(int index, ref T value) where T : struct, Enum
         {
             T[] values = Enum.GetValues<T>();
             if (index < 0 || index >= values.Length)
@@ -565,7 +565,7 @@ namespace Sensors
     partial class SessionManager
     {
         /// <summary>Adds a handler of each round of values, and reads what trips are figured from until it is removed.</summary>
-        internal void __nc6716e576458b0cbe37f01e5(EventHandler<Logging.ChangeEventArgs> handler)
+        internal void AddTripValuesHandler(EventHandler<Logging.ChangeEventArgs> handler)
         {
             AddItemsChangedHandler(handler);
             AddPidRequester(TripTracking.TripMonitor.Requirements);

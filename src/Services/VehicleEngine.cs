@@ -20,10 +20,10 @@ namespace __n4a64a107f0cb32536e5bce6c
         }
 
         /// <summary>The vehicle's key (its VIN where known).</summary>
-        internal string __ndf64216f3c6ce6bd94f87973() => key;
+        internal string GetKey() => key;
 
         /// <summary>The name of the vehicle's data folder.</summary>
-        internal string __nc14f2043c985fc4b4c938ca6() => key;
+        internal string GetFolderName() => key;
 
         /// <summary>The description shown to the user.</summary>
         internal string __n676ed0bd9956ea0524d443d3() => description;
@@ -49,10 +49,10 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal int Year { get; set; }
 
         /// <summary>The bus protocol the vehicle was last reached with.</summary>
-        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb Protocol { get; set; }
+        internal ConnectionTypes.ObdProtocol Protocol { get; set; }
 
         /// <summary>The enhanced network the vehicle is reached through, if any.</summary>
-        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb? NetworkProtocol { get; set; }
+        internal ConnectionTypes.ObdProtocol? NetworkProtocol { get; set; }
 
         internal string NetworkName { get; set; }
 
@@ -68,12 +68,12 @@ namespace __n4a64a107f0cb32536e5bce6c
 
         internal int __nf28a7ef78b1e6a3d720fff9d() => Year;
 
-        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb __n3ad5a28273ba4935faaf6fe5() => Protocol;
+        internal ConnectionTypes.ObdProtocol __n3ad5a28273ba4935faaf6fe5() => Protocol;
 
         /// <summary>The connection profile the vehicle is reached with: its key.</summary>
         internal string __nab039ddca7993866458c2b17() => key;
 
-        internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb? __n0b8e767ff99f5e490d955c76() => NetworkProtocol;
+        internal ConnectionTypes.ObdProtocol? __n0b8e767ff99f5e490d955c76() => NetworkProtocol;
 
         internal string __n5e0f3303c56631002695b3de() => NetworkName;
 
@@ -96,7 +96,7 @@ namespace __n4a64a107f0cb32536e5bce6c
     }
 
     /// <summary>How a vehicle being added is identified: eO, by the VIN the user typed.</summary>
-    internal enum __n67df21b268fabeed13b2f2e4
+    internal enum VehicleIdSource
     {
         eO
     }
@@ -131,39 +131,39 @@ namespace __n4a64a107f0cb32536e5bce6c
     /// <summary>
     /// The arguments of a finished scan: the message to show.
     /// </summary>
-    internal class __nafd335e41d3bbca938bfd9e1 : EventArgs
+    internal class ScanCompletedEventArgs : EventArgs
     {
         private readonly string message;
 
-        internal __nafd335e41d3bbca938bfd9e1(string message)
+        internal ScanCompletedEventArgs(string message)
         {
             this.message = message;
         }
 
-        internal string __nb6ab33666ebe6081591b2ed2() => message;
+        internal string GetMessage() => message;
     }
 
     /// <summary>
     /// Keeps track of the vehicles and of the one in use, loads a vehicle's data when it is
     /// selected, and scans the parameters it supports. Its events are handled by the subclass.
     /// </summary>
-    internal abstract class __n879f954eda8169ee1e3e25f0
+    internal abstract class VehicleManagerBase
     {
-        protected readonly ConnectionTypes.__n42628d1218bfd5b6c3630f97 __n6b80940134feac882f8e6779;
-        protected readonly __n4d7b3ef7300acf70c892d832.BillingService __ne5a8db0c2f1b198cb96b9aad;
+        protected readonly ConnectionTypes.__n42628d1218bfd5b6c3630f97 diagnosticContext;
+        protected readonly __n4d7b3ef7300acf70c892d832.BillingService errorLog;
         private Vehicle2 current;
         private bool loading;
         private bool started;
         private EventHandler completed;
 
-        protected __n879f954eda8169ee1e3e25f0(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context,
-            __n4d7b3ef7300acf70c892d832.__n7c2f2290b282a9630f38a244 storage,
+        protected VehicleManagerBase(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context,
+            __n4d7b3ef7300acf70c892d832.SessionManagerBase storage,
             ConnectionTypes.DistanceFormatter authentication,
             global::__nafd335e41d3bbca938bfd9e1.__n25dfd29c09617dcc9852281c logger,
             __n4d7b3ef7300acf70c892d832.BillingService preferences)
         {
-            __n6b80940134feac882f8e6779 = context;
-            __ne5a8db0c2f1b198cb96b9aad = preferences;
+            diagnosticContext = context;
+            errorLog = preferences;
         }
 
         /// <summary>Raised when the vehicle in use has been loaded.</summary>
@@ -184,7 +184,7 @@ namespace __n4a64a107f0cb32536e5bce6c
         /// Adds a vehicle by its name and VIN. A VIN whose pattern matches one stored build gives
         /// the vehicle that build; several give no build, and the candidates come out for a choice.
         /// </summary>
-        internal Vehicle2 __nd1fcd99474318afb07ef7cf0(string name, string vin, __n67df21b268fabeed13b2f2e4 source, out bool multipleMatches, out List<Vehicle3> possibleVehicles)
+        internal Vehicle2 AddVehicle(string name, string vin, VehicleIdSource source, out bool multipleMatches, out List<Vehicle3> possibleVehicles)
         {
             ArgumentException.ThrowIfNullOrWhiteSpace(name);
             vin = vin.ToUpperInvariant();
@@ -211,10 +211,10 @@ namespace __n4a64a107f0cb32536e5bce6c
         internal bool IsStarted => started;
 
         /// <summary>Whether a vehicle is being loaded, so no connection may start.</summary>
-        internal bool __n9df2764e0cd871ec78724325() => loading;
+        internal bool IsLoadingVehicle() => loading;
 
         /// <summary>Waits, at most the given milliseconds, until no vehicle is being loaded.</summary>
-        internal void __n58c8fcce56dbc6159d4516f4(int milliseconds)
+        internal void WaitUntilVehicleLoaded(int milliseconds)
         {
             SpinWait.SpinUntil(() => !loading, milliseconds);
         }
@@ -246,22 +246,22 @@ namespace __n4a64a107f0cb32536e5bce6c
             Reset?.Invoke(this, EventArgs.Empty);
             completed?.Invoke(this, EventArgs.Empty);
             if (rescan)
-                __n79924edacc9816aed435a81a(EventArgs.Empty);
+                OnRescanRequested(EventArgs.Empty);
         }
 
         /// <summary>Whether a vehicle is being loaded.</summary>
-        protected bool __n95f21696d609aefdb79defac() => loading;
+        protected bool IsLoading() => loading;
 
         /// <summary>Scans every parameter of the vehicle in use again.</summary>
-        protected void __nbfaecdd352d31d0535a1655d(Action<ConnectionTypes.__na8d50ab84dc2b1c9e1d86fb9> progress, CancellationToken token)
+        protected void RescanAllParameters(Action<ConnectionTypes.ScanProgress> progress, CancellationToken token)
         {
-            __n6b80940134feac882f8e6779.ScanSupported(progress, token, true);
+            diagnosticContext.ScanSupported(progress, token, true);
         }
 
         /// <summary>Scans the parameters of the vehicle in use not scanned yet.</summary>
-        protected void __nd0e61a8d3b0cdab224ebb5a5(Action<ConnectionTypes.__na8d50ab84dc2b1c9e1d86fb9> progress, CancellationToken token)
+        protected void ScanNewParameters(Action<ConnectionTypes.ScanProgress> progress, CancellationToken token)
         {
-            __n6b80940134feac882f8e6779.ScanSupported(progress, token, false);
+            diagnosticContext.ScanSupported(progress, token, false);
         }
 
         protected abstract void HandleError(Exception exception);
@@ -270,9 +270,9 @@ namespace __n4a64a107f0cb32536e5bce6c
         protected abstract void OnLoadingChanged(EventArgs args);
 
         /// <summary>Raised when the vehicle in use may want its parameters scanned.</summary>
-        protected abstract void __n79924edacc9816aed435a81a(EventArgs args);
+        protected abstract void OnRescanRequested(EventArgs args);
 
-        protected abstract void OnScanCompleted(__nafd335e41d3bbca938bfd9e1 args);
+        protected abstract void OnScanCompleted(ScanCompletedEventArgs args);
 
         /// <summary>Raised when a vehicle's data cannot be read while its engine runs.</summary>
         protected abstract void OnActivityStopped(EventArgs args);
@@ -282,7 +282,7 @@ namespace __n4a64a107f0cb32536e5bce6c
 namespace ConnectionTypes
 {
     /// <summary>The rules of a vehicle identification number.</summary>
-    internal static class __ne406116321ed2b4e99f05fd8
+    internal static class VinRules
     {
         /// <summary>Whether the text is a VIN: 17 letters and digits, without I, O and Q.</summary>
         internal static bool IsValidVin(string vin) =>

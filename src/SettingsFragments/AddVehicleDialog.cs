@@ -125,7 +125,7 @@ namespace SettingsFragments
                     lookup.vin = ((TextView)this.vinText).Text;
                     // The VIN is checked before the name is read or any background work starts; a
                     // failed check shows a message and keeps the dialog open.
-                    if (!ConnectionTypes.__ne406116321ed2b4e99f05fd8.IsValidVin(lookup.vin))
+                    if (!ConnectionTypes.VinRules.IsValidVin(lookup.vin))
                     {
                         DialogHelper.ShowMessage(this.activity, WelmeBex.Resources.General.Strings.ValidVinRequiredToManuallyAddVehicleText, WelmeBex.Resources.General.Strings.InvalidVinCaption, null);
                         return;
@@ -175,7 +175,7 @@ namespace SettingsFragments
             internal void LookUpVehicle()
             {
                 // A VIN already stored stops the add here, and the user is only shown a message.
-                if (DescriptorCatalog.__n8da4287cde6f87d70683982b(this.vin))
+                if (DescriptorCatalog.IsVinStored(this.vin))
                 {
                     // The message delegate is created on first use and cached on the shared
                     // AddVehicleContext, so later lookups from the same dialog reuse it.
@@ -187,7 +187,7 @@ namespace SettingsFragments
                     completion.lookupContext = this;
                     // The engine fills both out values on the completion object before CompleteAdd
                     // is scheduled, so CompleteAdd reads a finished result.
-                    completion.vehicle = AppBootstrap.Engine.__nd1fcd99474318afb07ef7cf0(this.name, this.vin, __n67df21b268fabeed13b2f2e4.eO, out completion.vehicleHasMultipleVinMatches, out completion.possibleVehicles);
+                    completion.vehicle = AppBootstrap.Engine.AddVehicle(this.name, this.vin, VehicleIdSource.eO, out completion.vehicleHasMultipleVinMatches, out completion.possibleVehicles);
                     BackgroundRunner.LM(this.addContext.activity, new System.Action(completion.CompleteAdd));
                 }
                 return;

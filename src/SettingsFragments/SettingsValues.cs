@@ -202,8 +202,8 @@ namespace Protocol
     /// <summary>A protocol the adapter cannot be told by number leaves the setting as it was.</summary>
     internal void SetPreferredProtocol(Core.ProtocolType value)
     {
-      if (Enum.IsDefined(typeof(ConnectionTypes.__nbe09b0ecdafb69ffca8464eb), (int)value))
-        AppBootstrap.Config.GeneralSection.Protocol = (ConnectionTypes.__nbe09b0ecdafb69ffca8464eb)(int)value;
+      if (Enum.IsDefined(typeof(ConnectionTypes.ObdProtocol), (int)value))
+        AppBootstrap.Config.GeneralSection.Protocol = (ConnectionTypes.ObdProtocol)(int)value;
     }
   }
 }
@@ -218,6 +218,6 @@ namespace ConnectionTypes
     /// (with J1850 safe mode just switched on or off).
     /// </summary>
     internal void ResetNewPreferredProtocolAdapters(bool safeMode) =>
-      AppBootstrap.Config.GeneralSection.ProxyType = __nbe09b0ecdafb69ffca8464eb.Auto;
+      AppBootstrap.Config.GeneralSection.ProxyType = ObdProtocol.Auto;
   }
 }

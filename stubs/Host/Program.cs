@@ -14,8 +14,8 @@ static class Program
 		// The simulator listens where the app's Wi-Fi setting points when none is stored.
 		var endpoint = ConnectionTypes.IpEndpoint.CreateDefault();
 		var simulator = new Adapter.Simulator();
-		Environment.SetEnvironmentVariable("OBD_SIM_PORT", simulator.Start(endpoint.__nf1dc2d5dc7b5bc869cf555f3()).ToString());
-		Console.Error.WriteLine("simulated adapter listening on " + endpoint.__nbc4693762cf32154d9d115e7() + ":" + endpoint.__nf1dc2d5dc7b5bc869cf555f3());
+		Environment.SetEnvironmentVariable("OBD_SIM_PORT", simulator.Start(endpoint.GetPort()).ToString());
+		Console.Error.WriteLine("simulated adapter listening on " + endpoint.GetAddress() + ":" + endpoint.GetPort());
 #endif
 		using var driver = AppDriver.Start(System.Reflection.Assembly.Load("App"), data);
 		Console.Error.WriteLine("data folder: " + driver.DataDir);

@@ -19,8 +19,8 @@ namespace App.Tests
 		/// <summary>A reader over a connection to the simulator.</summary>
 		static StatusReader Connect(Adapter.Simulator simulator, DeviceConnection connection)
 		{
-			connection.__n5e616377e56927715466704e(ConnectionMode.Wifi);
-			connection.ConnectWithProtocol(new IpEndpoint(IPAddress.Loopback, simulator.Start()), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+			connection.SetConnectionMode(ConnectionMode.Wifi);
+			connection.ConnectWithProtocol(new IpEndpoint(IPAddress.Loopback, simulator.Start()), ObdProtocol.Auto, false, null, null, false, null);
 			return new StatusReader(connection, new UnitSettings());
 		}
 
@@ -42,7 +42,7 @@ namespace App.Tests
 
 			var stored = reader.Read(null, null).Codes;
 			var pending = reader.ReadPending().Codes;
-			connection.__nc74f4365dd22971ee0cc40ce();
+			connection.Disconnect();
 
 			Assert.Equal(new[] { "P0301", "P0420" }, stored.Select(c => c.DisplayCode));
 			Assert.All(stored, c => Assert.Equal(TroubleCodeStatus3.Stored, c.StorageStatus));
@@ -56,7 +56,7 @@ namespace App.Tests
 			using var simulator = new Adapter.Simulator();
 			var connection = new DeviceConnection(new StatusNotifier());
 			var results = Connect(simulator, connection).ReadTestResults();
-			connection.__nc74f4365dd22971ee0cc40ce();
+			connection.Disconnect();
 
 			Assert.Equal(simulator.Car.Tests.Count, results.Count);
 			var sensor = results[0];

@@ -36,8 +36,8 @@ namespace App.Tests
 			var tracker = new FuelRateTracker(recorder, context);
 			try
 			{
-				connection.__n5e616377e56927715466704e(ConnectionMode.Wifi);
-				connection.ConnectWithProtocol(new IpEndpoint(IPAddress.Loopback, simulator.Start()), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+				connection.SetConnectionMode(ConnectionMode.Wifi);
+				connection.ConnectWithProtocol(new IpEndpoint(IPAddress.Loopback, simulator.Start()), ObdProtocol.Auto, false, null, null, false, null);
 				var values = new Dictionary<int, double>();
 				foreach (int pid in new[] { 0x0B, 0x0C, 0x0F, 0x10 })
 					values[pid] = connection.Session.Read(ParameterTable.Find(PID.Standard, pid, 0), Core.UnitSystem.Primary).Values[0].Value;
@@ -55,7 +55,7 @@ namespace App.Tests
 			}
 			finally
 			{
-				connection.__nc74f4365dd22971ee0cc40ce();
+				connection.Disconnect();
 				simulator.Stop();
 			}
 		}

@@ -157,7 +157,7 @@ namespace App.Tests
 			driver.Wait(TimeSpan.FromMilliseconds(500));
 
 			string file = Directory.GetFiles(AppBootstrap.Engine.GetVehicleKey(vehicle), "*", SearchOption.AllDirectories).Single();
-			Assert.NotNull(__nab897fbdedfa502b2d839b6a.LogFileName.Parse(Path.GetFileName(file)));
+			Assert.NotNull(TripHistory.LogFileName.Parse(Path.GetFileName(file)));
 			string[] lines = File.ReadAllLines(file);
 			// The data folder is shared by the tests of one run: the vehicle goes with its logs.
 			driver.Run(() => AppBootstrap.Engine.ClearVehicleData(vehicle));
@@ -228,7 +228,7 @@ namespace App.Tests
 				});
 
 				string file = LogFile(vehicle);
-				Assert.False(__nab897fbdedfa502b2d839b6a.LogFileName.Parse(Path.GetFileName(file)).IsLocationMissing());
+				Assert.False(TripHistory.LogFileName.Parse(Path.GetFileName(file)).IsLocationMissing());
 				double[] latitudes = File.ReadAllLines(file).Select(line => line.Split(',')).Where(f => f[1] == latitude.GetDisplayName())
 					.Select(f => double.Parse(f[2], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 				Assert.NotEmpty(latitudes);
@@ -312,7 +312,7 @@ namespace App.Tests
 				driver.Menu("Disconnect");
 				driver.Wait(TimeSpan.FromMilliseconds(500));
 				Assert.False(AppBootstrap.Session.IsLogging);
-				Assert.NotNull(__nab897fbdedfa502b2d839b6a.LogFileName.Parse(Path.GetFileName(LogFile(vehicle))));
+				Assert.NotNull(TripHistory.LogFileName.Parse(Path.GetFileName(LogFile(vehicle))));
 			});
 		}
 	}

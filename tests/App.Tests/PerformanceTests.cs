@@ -10,8 +10,8 @@ using Xunit;
 using __n4a64a107f0cb32536e5bce6c;
 using Vehicle2 = __n4a64a107f0cb32536e5bce6c.Vehicle2;
 using Grouping = __n4d7b3ef7300acf70c892d832.TripGrouping;
-using TripRecord = __nab897fbdedfa502b2d839b6a.TripRecord;
-using TripStats = __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45;
+using TripRecord = TripHistory.TripRecord;
+using TripStats = TripHistory.TripStatistics;
 
 namespace App.Tests
 {
@@ -30,7 +30,7 @@ namespace App.Tests
 				Vehicle2 vehicle = null;
 				driver.Run(() =>
 				{
-					vehicle = AppBootstrap.Engine.__nd1fcd99474318afb07ef7cf0("Trip car", "1SXAB12C3LS654321", __n4a64a107f0cb32536e5bce6c.__n67df21b268fabeed13b2f2e4.eO, out _, out _);
+					vehicle = AppBootstrap.Engine.AddVehicle("Trip car", "1SXAB12C3LS654321", __n4a64a107f0cb32536e5bce6c.VehicleIdSource.eO, out _, out _);
 					AppBootstrap.Engine.SelectVehicle(vehicle, false);
 				});
 				try
@@ -64,9 +64,9 @@ namespace App.Tests
 				Speed(T0, 60, shown);
 				Speed(T0.AddMinutes(1), 60, shown);
 				Speed(T0.AddMinutes(2), 120, shown);
-				var trips = vehicle.__nb2da282964c8c06e793aab9a();
+				var trips = vehicle.GetTrips();
 				// One minute at 60 km/h, then one minute from 60 to 120 km/h.
-				foreach (var meter in trips.__nb001b6942c406b45d05afd5c().__nb001b6942c406b45d05afd5c())
+				foreach (var meter in trips.__nb001b6942c406b45d05afd5c().GetMeters())
 					Assert.Equal(2.5, meter.GetDistance(), 6);
 				Assert.Equal(2.5, vehicle.GetTripTotals().GetDistance(), 6);
 				Assert.Equal(TimeSpan.FromMinutes(2), trips.Trips.Single().End - trips.Trips.Single().Start);
@@ -88,7 +88,7 @@ namespace App.Tests
 					Speed(T0.AddSeconds(40), 30);
 					Speed(T0.AddSeconds(50), 30);
 					Disconnected();
-					var trips = vehicle.__nb2da282964c8c06e793aab9a().Trips;
+					var trips = vehicle.GetTrips().Trips;
 					Assert.Equal(T0.AddSeconds(50), trips.Single().End);
 					Speed(T0.AddMinutes(5), 30);
 					Disconnected();
@@ -108,25 +108,25 @@ namespace App.Tests
 			WithVehicle((driver, vehicle) =>
 			{
 				DateTime monday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
-				var trips = vehicle.__nb2da282964c8c06e793aab9a().Trips;
+				var trips = vehicle.GetTrips().Trips;
 				DateTime[] starts = { monday.AddMinutes(1), monday.AddMinutes(2), monday.AddDays(-1), monday.AddDays(-35), monday.AddDays(-400) };
 				for (int i = 0; i < starts.Length; i++)
 					trips.Add(new TripRecord { Start = starts[i], End = starts[i].AddMinutes(10), Distance = 1 << i });
 
-				double Sum(Grouping grouping, int page) => TripStats.GetGroupedTrips(vehicle, grouping, page).Sum(g => g.__nc3aa577ab0cfe05e8a3177b5().Distance);
+				double Sum(Grouping grouping, int page) => TripStats.GetGroupedTrips(vehicle, grouping, page).Sum(g => g.GetTotal().Distance);
 
 				var days = TripStats.GetGroupedTrips(vehicle, Grouping.Day, 0).ToList();
-				var monday2 = days.Single(g => g.__nc3aa577ab0cfe05e8a3177b5().Start == monday);
-				Assert.Equal(3, monday2.__nc3aa577ab0cfe05e8a3177b5().Distance);
-				Assert.Equal(TimeSpan.FromMinutes(20), monday2.__nc3aa577ab0cfe05e8a3177b5().End - monday);
+				var monday2 = days.Single(g => g.GetTotal().Start == monday);
+				Assert.Equal(3, monday2.GetTotal().Distance);
+				Assert.Equal(TimeSpan.FromMinutes(20), monday2.GetTotal().End - monday);
 
-				var weeks = TripStats.GetGroupedTrips(vehicle, Grouping.Week, 0).Select(g => g.__nc3aa577ab0cfe05e8a3177b5()).ToList();
+				var weeks = TripStats.GetGroupedTrips(vehicle, Grouping.Week, 0).Select(g => g.GetTotal()).ToList();
 				Assert.Equal(new[] { monday.AddDays(-35), monday.AddDays(-7), monday }, weeks.Select(r => r.Start));
 				Assert.Equal(new[] { 8d, 4d, 3d }, weeks.Select(r => r.Distance));
 
 				Assert.Equal(15, Sum(Grouping.Month, 0));
 				Assert.Equal(16, Sum(Grouping.Month, 1));
-				Assert.All(TripStats.GetGroupedTrips(vehicle, Grouping.Month, 0), g => Assert.All(g, t => Assert.Equal(g.__nc3aa577ab0cfe05e8a3177b5().Start, new DateTime(t.Start.Year, t.Start.Month, 1))));
+				Assert.All(TripStats.GetGroupedTrips(vehicle, Grouping.Month, 0), g => Assert.All(g, t => Assert.Equal(g.GetTotal().Start, new DateTime(t.Start.Year, t.Start.Month, 1))));
 			});
 		}
 

@@ -19,18 +19,18 @@ namespace App.Tests
 		public ProtocolTests()
 		{
 			endpoint = new IpEndpoint(IPAddress.Loopback, simulator.Start());
-			connection.__n5e616377e56927715466704e(ConnectionMode.Wifi);
+			connection.SetConnectionMode(ConnectionMode.Wifi);
 		}
 
 		public void Dispose()
 		{
-			connection.__nc74f4365dd22971ee0cc40ce();
+			connection.Disconnect();
 			simulator.Stop();
 		}
 
 		AdapterSession Connect()
 		{
-			connection.ConnectWithProtocol(endpoint, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+			connection.ConnectWithProtocol(endpoint, ObdProtocol.Auto, false, null, null, false, null);
 			return connection.Session;
 		}
 
@@ -46,40 +46,40 @@ namespace App.Tests
 
 			Assert.True(connection.__n5925620626ac26f181b2470f());
 			Assert.True(changed);
-			Assert.Equal(__nbe09b0ecdafb69ffca8464eb.Iso15765Can11Bit500, connection.__nb539df33a66223023fab55c1());
+			Assert.Equal(ObdProtocol.Iso15765Can11Bit500, connection.GetProtocol());
 			Assert.True(connection.Adapter.__n4db658b46c639b1b2d6aa675());
 			Assert.Equal("110012345678", connection.Adapter.GetSerialNumber());
-			Assert.Equal("127.0.0.1:" + endpoint.__nf1dc2d5dc7b5bc869cf555f3(), connection.Adapter.__na81a694967021cea2c6cbfda());
+			Assert.Equal("127.0.0.1:" + endpoint.GetPort(), connection.Adapter.__na81a694967021cea2c6cbfda());
 		}
 
 		[Fact]
 		public void ConnectsOverBluetoothToThePairedAdapter()
 		{
-			Environment.SetEnvironmentVariable("OBD_SIM_PORT", endpoint.__nf1dc2d5dc7b5bc869cf555f3().ToString());
+			Environment.SetEnvironmentVariable("OBD_SIM_PORT", endpoint.GetPort().ToString());
 			ProfileSettings settings = ProfileSettings.CreateDefault();
-			settings.__ncc40d0af91ee3af184098762(Android.Bluetooth.BluetoothAdapter.DefaultAdapter);
-			connection.__n5e616377e56927715466704e(ConnectionMode.Bluetooth);
+			settings.SetAdapter(Android.Bluetooth.BluetoothAdapter.DefaultAdapter);
+			connection.SetConnectionMode(ConnectionMode.Bluetooth);
 
-			connection.ConnectWithProtocol(settings, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+			connection.ConnectWithProtocol(settings, ObdProtocol.Auto, false, null, null, false, null);
 
 			Assert.True(connection.__n5925620626ac26f181b2470f());
 			Assert.Equal("00:1D:A5:00:00:01", connection.Adapter.__na81a694967021cea2c6cbfda());
 		}
 
-		static __n67df21b268fabeed13b2f2e4 UsbSettings()
+		static UsbConnectionSettings UsbSettings()
 		{
-			var settings = new __n67df21b268fabeed13b2f2e4(AuthMode.__n9e52cd92026db42f1deabe7f(), AuthDefaults.__n9011d0a95f31372a374d2349);
-			settings.__n7c7c54460a811c399382fe0e(new AuthDefaults(new Android.App.Application()));
+			var settings = new UsbConnectionSettings(AuthMode.__n9e52cd92026db42f1deabe7f(), AuthDefaults.__n9011d0a95f31372a374d2349);
+			settings.SetAuthDefaults(new AuthDefaults(new Android.App.Application()));
 			return settings;
 		}
 
 		[Fact]
 		public void ConnectsOverUsbThroughTheAttachedFtdiDeviceAndReadsAValue()
 		{
-			Environment.SetEnvironmentVariable("OBD_SIM_PORT", endpoint.__nf1dc2d5dc7b5bc869cf555f3().ToString());
-			connection.__n5e616377e56927715466704e(ConnectionMode.Usb);
+			Environment.SetEnvironmentVariable("OBD_SIM_PORT", endpoint.GetPort().ToString());
+			connection.SetConnectionMode(ConnectionMode.Usb);
 
-			connection.ConnectWithProtocol(UsbSettings(), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null);
+			connection.ConnectWithProtocol(UsbSettings(), ObdProtocol.Auto, false, null, null, false, null);
 
 			Assert.InRange(Value(connection.Session.Read(ParameterTable.Find(PID.Standard, 0x0C, 0), UnitSystem.Primary)), 700, 1100);
 			Assert.Equal("OBD00001", connection.Adapter.__na81a694967021cea2c6cbfda());
@@ -91,7 +91,7 @@ namespace App.Tests
 			Environment.SetEnvironmentVariable("OBD_USB_DETACHED", "1");
 			try
 			{
-				var error = Assert.Throws<ErrorCodedDeviceException>(() => connection.ConnectWithProtocol(UsbSettings(), __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null));
+				var error = Assert.Throws<ErrorCodedDeviceException>(() => connection.ConnectWithProtocol(UsbSettings(), ObdProtocol.Auto, false, null, null, false, null));
 
 				Assert.Equal(ConnectionError.UsbAdapterNotFoundAndroid, typeof(ErrorCodedDeviceException).GetField("error", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(error));
 				Assert.False(connection.__n5925620626ac26f181b2470f());
@@ -163,7 +163,7 @@ namespace App.Tests
 			var error = Assert.Throws<ErrorCodedDeviceException>(() => Connect());
 			connection.TestConnection(endpoint, null, r => results.Add(r.IsSuccessful()), r => results.Add(r.IsSuccessful()));
 
-			Assert.Equal("127.0.0.1:" + endpoint.__nf1dc2d5dc7b5bc869cf555f3(), error.__nce6d69ce9c023011479a2227());
+			Assert.Equal("127.0.0.1:" + endpoint.GetPort(), error.GetAddress());
 			Assert.Equal(new[] { false }, results);
 			Assert.Equal(ConnectionState.Disconnected, connection.__nc25de0bd1e0bb96a2f10ad53());
 		}
@@ -174,7 +174,7 @@ namespace App.Tests
 			Connect();
 			var down = new System.Threading.ManualResetEventSlim();
 			string error = null;
-			connection.__n95cee872c44c906ec46f0fad((s, e) => { error = e.__nb6ab33666ebe6081591b2ed2(); down.Set(); });
+			connection.AddErrorHandler((s, e) => { error = e.GetMessage(); down.Set(); });
 
 			simulator.DropConnections();
 
@@ -192,7 +192,7 @@ namespace App.Tests
 			{
 				var quiet = new IpEndpoint(IPAddress.Loopback, ((IPEndPoint)silent.LocalEndpoint).Port);
 
-				var error = Assert.Throws<ErrorCodedDeviceException>(() => connection.ConnectWithProtocol(quiet, __nbe09b0ecdafb69ffca8464eb.Auto, false, null, null, false, null));
+				var error = Assert.Throws<ErrorCodedDeviceException>(() => connection.ConnectWithProtocol(quiet, ObdProtocol.Auto, false, null, null, false, null));
 
 				Assert.IsType<ResponseTimeoutException>(error.InnerException);
 			}

@@ -41,7 +41,7 @@ namespace App.Tests
 			Assert.Contains("Disconnect", driver.Menu());
 		}
 	
-		private static int Port() => AppBootstrap.Config.GeneralSection.Endpoint.__nf1dc2d5dc7b5bc869cf555f3();
+		private static int Port() => AppBootstrap.Config.GeneralSection.Endpoint.GetPort();
 
 		private static void SetPort(int port) => AppBootstrap.Config.GeneralSection.Endpoint = new ConnectionTypes.IpEndpoint(System.Net.IPAddress.Loopback, port);
 
@@ -104,7 +104,7 @@ namespace App.Tests
 				file = driver.Run(() =>
 				{
 					Exported().Save(Dashboard.FilePath);
-					Vehicle2 vehicle = AppBootstrap.Engine.__nd1fcd99474318afb07ef7cf0("Exported car", Vin, __n67df21b268fabeed13b2f2e4.eO, out _, out _);
+					Vehicle2 vehicle = AppBootstrap.Engine.AddVehicle("Exported car", Vin, VehicleIdSource.eO, out _, out _);
 					string exported = SettingsTransfer.Export(driver.DataDir, null, DashboardAndVehicles);
 					AppBootstrap.Engine.ClearVehicleData(vehicle);
 					File.Delete(Dashboard.FilePath);
@@ -128,7 +128,7 @@ namespace App.Tests
 				string screen = driver.Tap("Dashboard");
 				driver.Run(() =>
 				{
-					AppBootstrap.Engine.ClearVehicleData(DescriptorCatalog.__n5d99171015bafa41c08f0dd4().Single(v => v.Vin == Vin));
+					AppBootstrap.Engine.ClearVehicleData(DescriptorCatalog.GetVehicles().Single(v => v.Vin == Vin));
 					File.Delete(Dashboard.FilePath);
 				});
 				Assert.Contains("( ) Exported car", editor);

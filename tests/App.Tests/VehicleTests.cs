@@ -56,7 +56,7 @@ namespace App.Tests
 			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
 			{
 				Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
-				driver.Run(() => AppBootstrap.Engine.__nd1fcd99474318afb07ef7cf0("Test car", Vin, __n67df21b268fabeed13b2f2e4.eO, out _, out _));
+				driver.Run(() => AppBootstrap.Engine.AddVehicle("Test car", Vin, VehicleIdSource.eO, out _, out _));
 				Assert.Contains("( ) Test car", OpenEditor(driver));
 				Assert.Contains("(x) Test car", driver.Tap("Test car"));
 				Open(driver, typeof(WelmeBex.Mobile.Applications.Logs.LogsActivity));
@@ -78,7 +78,7 @@ namespace App.Tests
 			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
 			{
 				Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
-				StartTests.Check(driver, () => Assert.False(DescriptorCatalog.__n8da4287cde6f87d70683982b(Vin)));
+				StartTests.Check(driver, () => Assert.False(DescriptorCatalog.IsVinStored(Vin)));
 			}
 		}
 
@@ -88,9 +88,9 @@ namespace App.Tests
 			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
 			Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
 			Exception error = null;
-			driver.Run(() => error = Record.Exception(() => AppBootstrap.Engine.__nd1fcd99474318afb07ef7cf0(" ", Vin, __n67df21b268fabeed13b2f2e4.eO, out _, out _)));
+			driver.Run(() => error = Record.Exception(() => AppBootstrap.Engine.AddVehicle(" ", Vin, VehicleIdSource.eO, out _, out _)));
 			Assert.IsType<ArgumentException>(error);
-			StartTests.Check(driver, () => Assert.False(DescriptorCatalog.__n8da4287cde6f87d70683982b(Vin)));
+			StartTests.Check(driver, () => Assert.False(DescriptorCatalog.IsVinStored(Vin)));
 		}
 
 		[Fact]
@@ -101,13 +101,13 @@ namespace App.Tests
 			StartTests.Check(driver, () =>
 			{
 				var engine = AppBootstrap.Engine;
-				var first = engine.__nd1fcd99474318afb07ef7cf0("First", "2HGFA16508H000001", __n67df21b268fabeed13b2f2e4.eO, out _, out _);
+				var first = engine.AddVehicle("First", "2HGFA16508H000001", VehicleIdSource.eO, out _, out _);
 				engine.TakeBuild(first, new Vehicle2("b", "b") { Make = "Make", Model = "One" });
-				var second = engine.__nd1fcd99474318afb07ef7cf0("Second", "2HGFA16518H000002", __n67df21b268fabeed13b2f2e4.eO, out bool several, out _);
+				var second = engine.AddVehicle("Second", "2HGFA16518H000002", VehicleIdSource.eO, out bool several, out _);
 				Assert.False(several);
 				Assert.Equal("One", second.Model);
 				engine.TakeBuild(second, new Vehicle2("b", "b") { Make = "Make", Model = "Two" });
-				var third = engine.__nd1fcd99474318afb07ef7cf0("Third", "2HGFA16528H000003", __n67df21b268fabeed13b2f2e4.eO, out several, out var builds);
+				var third = engine.AddVehicle("Third", "2HGFA16528H000003", VehicleIdSource.eO, out several, out var builds);
 				Assert.True(several);
 				Assert.Equal(new[] { "Make One", "Make Two" }, builds.Select(b => b.GetDetails().GetDisplayName()).OrderBy(n => n));
 				Assert.Null(third.Make);

@@ -125,11 +125,11 @@ namespace App.Dialogs
 			if (scannedOBD2Diagnostic != null)
 			{
 				string obd2IncludedModules = string.Format(obd2IncludedModulesFormat, scannedOBD2Diagnostic.NumModulesFound());
-				networkListValues.Add(new ConnectionKind(Strings.GenericOBD2Text, ConnectionTypes.__nbe09b0ecdafb69ffca8464eb.Auto, obd2IncludedModules, null));
+				networkListValues.Add(new ConnectionKind(Strings.GenericOBD2Text, ConnectionTypes.ObdProtocol.Auto, obd2IncludedModules, null));
 			}
 			else
 			{
-				networkListValues.Add(new ConnectionKind(Strings.GenericOBD2Text, ConnectionTypes.__nbe09b0ecdafb69ffca8464eb.Auto, string.Empty, null));
+				networkListValues.Add(new ConnectionKind(Strings.GenericOBD2Text, ConnectionTypes.ObdProtocol.Auto, string.Empty, null));
 			}
 
 			foreach (EnhancedNetwork obd2Network in diagnostic.FetchScannedNetworks())

@@ -120,7 +120,7 @@ namespace App.Fragments
                     RunQuery(() =>
                     {
                         ConnectionTypes.SupportRequest request = null;
-                        List<ConnectionTypes.__ne0fa6656b6f3a42dd4a4783b> modules;
+                        List<ConnectionTypes.ControlModule> modules;
 
                         modules = AppBootstrap.Preferences.GetAvailableModules(out var
                         allModules);

@@ -45,7 +45,7 @@ namespace App.Location
         {
           configData = ConnectionTypes.ConfigData.__nb7cce6ff55fa5103f66201f9();
         }
-        return configData.__nac91266e3c4488ccf9dfbf28();
+        return configData.CreateCopy();
       }
     }
 

@@ -63,7 +63,7 @@ namespace App.Location
                 menuButton.Visibility = ViewStates.Gone;
             }
 
-            ShowLocationInfo(AppBootstrap.Synchronizer.__na10390bf3d712e6733d47988());
+            ShowLocationInfo(AppBootstrap.Synchronizer.GetMapItem());
             InitializeMap();
 
             // Called after InitializeMap so the presenter reads the launching intent once the map
@@ -121,7 +121,7 @@ namespace App.Location
                     }
                     // Subscribed on every resume and removed in OnPause, so the selection handler
                     // only runs while the screen is in the foreground.
-                    AppBootstrap.Synchronizer.__nac9c9bbb4fbc2590b4e111b9(OnSelectedItemChanged);
+                    AppBootstrap.Synchronizer.AddMapItemChangedHandler(OnSelectedItemChanged);
                 }
             }
             catch (System.Exception ex)
@@ -150,7 +150,7 @@ namespace App.Location
                 }
                 // Value and location subscriptions are added only when the tracker reports cZB;
                 // when it does not, OnPause's removals have nothing to undo.
-                AppBootstrap.Synchronizer.__nc3820dc45a904388470cde95(OnValuesUpdated);
+                AppBootstrap.Synchronizer.RemoveValuesUpdatedHandler(OnValuesUpdated);
                 AppBootstrap.Synchronizer.AddValuesUpdatedHandler(OnValuesUpdated);
                 AppBootstrap.Tracker.LocationChanged -= bMjhZe;
                 AppBootstrap.Tracker.LocationChanged += bMjhZe;
@@ -173,8 +173,8 @@ namespace App.Location
                 // Unsubscribes exactly the handlers OnResume and StartLocationUpdates subscribed;
                 // removing a handler that was never added does nothing, so this also holds when
                 // location permission was never granted.
-                AppBootstrap.Synchronizer.__ncae3faf9dfd314f29b094015(OnSelectedItemChanged);
-                AppBootstrap.Synchronizer.__nc3820dc45a904388470cde95(OnValuesUpdated);
+                AppBootstrap.Synchronizer.RemoveMapItemChangedHandler(OnSelectedItemChanged);
+                AppBootstrap.Synchronizer.RemoveValuesUpdatedHandler(OnValuesUpdated);
                 AppBootstrap.Tracker.LocationChanged -= bMjhZe;
             }
             catch (System.Exception ex)
@@ -339,7 +339,7 @@ namespace App.Location
             if (mapProvider != null)
             {
                 ClearMap();
-                ShowLocationInfo(AppBootstrap.Synchronizer.__na10390bf3d712e6733d47988());
+                ShowLocationInfo(AppBootstrap.Synchronizer.GetMapItem());
                 colorBar.Visibility = ViewStates.Gone;
                 RefreshMapState();
             }
@@ -419,16 +419,16 @@ namespace App.Location
             }
         }
 
-        void OnValuesUpdated(object sender, Protocol.__n8f11b05da785e43e713d0377 e)
+        void OnValuesUpdated(object sender, Protocol.ValuesUpdatedEventArgs e)
         {
             try
             {
                 if (!mapPresenter.cZA && !IsRouteActive())
                 {
-                    var loggableItem = AppBootstrap.Synchronizer.__na10390bf3d712e6733d47988();
+                    var loggableItem = AppBootstrap.Synchronizer.GetMapItem();
                     // Yields a default pair when no key matches the selected item, so the null Key
                     // check below is what skips the update.
-                    var itemAndValue = e.__nd84b3a1734b4c2b2af1a8d37().GetValuesByParameter().FirstOrDefault(pair => pair.Key.MatchesItem(loggableItem));
+                    var itemAndValue = e.GetValues().GetValuesByParameter().FirstOrDefault(pair => pair.Key.MatchesItem(loggableItem));
 
                     if (itemAndValue.Key != null)
                     {
@@ -459,7 +459,7 @@ namespace App.Location
         {
             try
             {
-                ShowLocationInfo(AppBootstrap.Synchronizer.__na10390bf3d712e6733d47988());
+                ShowLocationInfo(AppBootstrap.Synchronizer.GetMapItem());
             }
             catch (System.Exception ex)
             {

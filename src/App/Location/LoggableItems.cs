@@ -209,13 +209,13 @@ namespace Modules
 
 namespace Trips
 {
-    using Measure = __nab897fbdedfa502b2d839b6a.TripMeasure;
+    using Measure = TripHistory.TripMeasure;
 
     /// <summary>The trip figures the lists offer: each figure trips are charted by, of the trip the trip monitor follows.</summary>
     internal class TripPidCatalog : IEnumerable<ItemDetails>
     {
         private static readonly ItemDetails[] items = Enum.GetValues<Measure>().Select(measure => (ItemDetails)new ComputedItem(
-            __nec5a5dd5b2490113c458b7f1.GetMeasureName(measure), Unit(measure), PidCategory.Trip,
+            UserText.GetMeasureName(measure), Unit(measure), PidCategory.Trip,
             session => TripTracking.TripMonitor.Requirements.RequiredPids, (session, round) => TripTracking.TripMonitor.Figure(measure))).ToArray();
 
         internal static TripPidCatalog Create(Core.UnitSystem units) => new TripPidCatalog();

@@ -12,13 +12,13 @@ namespace App.Location
 
     internal ConnectionTypes.ProfileSettings cZH => this.Profile;
 
-    internal ConnectionTypes.__n67df21b268fabeed13b2f2e4 cZj => this.Auth;
+    internal ConnectionTypes.UsbConnectionSettings cZj => this.Auth;
 
     /// <summary>The protocol chosen in the settings.</summary>
-    internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb cZc { get { return this.Protocol; } set { this.Protocol = value; } }
+    internal ConnectionTypes.ObdProtocol cZc { get { return this.Protocol; } set { this.Protocol = value; } }
 
     /// <summary>The protocol last found, the fallback of an automatic search.</summary>
-    internal ConnectionTypes.__nbe09b0ecdafb69ffca8464eb cZC { get { return this.ProxyType; } set { this.ProxyType = value; } }
+    internal ConnectionTypes.ObdProtocol cZC { get { return this.ProxyType; } set { this.ProxyType = value; } }
 
     internal T cZE { get { return this.ModeValue; } set { this.ModeValue = value; } }
 

@@ -220,20 +220,20 @@ namespace App.Location
         // One default endpoint supplies the fallback for both address and port, so a bad address
         // does not discard a good port, or the reverse.
         ConnectionTypes.IpEndpoint defaultEndpoint = ConnectionTypes.IpEndpoint.CreateDefault();
-        string text = this.jT(AddressKey, defaultEndpoint.__nbc4693762cf32154d9d115e7().ToString());
+        string text = this.jT(AddressKey, defaultEndpoint.GetAddress().ToString());
         IPAddress ipaddress;
         // Text that is not a valid IP address falls back to the default address.
         bool flag = !IPAddress.TryParse(text, out ipaddress);
         if (flag)
         {
-          ipaddress = defaultEndpoint.__nbc4693762cf32154d9d115e7();
+          ipaddress = defaultEndpoint.GetAddress();
         }
-        string text2 = this.jT(PortKey, defaultEndpoint.__nf1dc2d5dc7b5bc869cf555f3().ToString());
+        string text2 = this.jT(PortKey, defaultEndpoint.GetPort().ToString());
         int num;
         bool flag2 = !int.TryParse(text2, out num);
         if (flag2)
         {
-          num = defaultEndpoint.__nf1dc2d5dc7b5bc869cf555f3();
+          num = defaultEndpoint.GetPort();
         }
         else
         {
@@ -242,7 +242,7 @@ namespace App.Location
           bool flag3 = num <= 0 || num > 65535;
           if (flag3)
           {
-            num = defaultEndpoint.__nf1dc2d5dc7b5bc869cf555f3();
+            num = defaultEndpoint.GetPort();
           }
         }
         return new ConnectionTypes.IpEndpoint(ipaddress, num);
@@ -251,8 +251,8 @@ namespace App.Location
       // writes can see a new address with the old port.
       set
       {
-        this.ju(AddressKey, value.__nbc4693762cf32154d9d115e7().ToString());
-        this.ju(PortKey, value.__nf1dc2d5dc7b5bc869cf555f3().ToString());
+        this.ju(AddressKey, value.GetAddress().ToString());
+        this.ju(PortKey, value.GetPort().ToString());
       }
     }
 
@@ -290,14 +290,14 @@ namespace App.Location
       }
     }
 
-    internal __n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb Protocol
+    internal __n421dd6c30feb9149b349ae67.ObdProtocol Protocol
     {
       get
       {
-        string text = this.jT(ProtocolKey, __n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb.Auto.ToString());
+        string text = this.jT(ProtocolKey, __n421dd6c30feb9149b349ae67.ObdProtocol.Auto.ToString());
         // Enum.Parse throws if the stored text is not a defined name, so this key must hold text
         // written by the setter.
-        return (__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb)Enum.Parse(typeof(__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb), text);
+        return (__n421dd6c30feb9149b349ae67.ObdProtocol)Enum.Parse(typeof(__n421dd6c30feb9149b349ae67.ObdProtocol), text);
       }
       set
       {
@@ -305,13 +305,13 @@ namespace App.Location
       }
     }
 
-    internal __n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb ProxyType
+    internal __n421dd6c30feb9149b349ae67.ObdProtocol ProxyType
     {
       get
       {
         // This is stored as an integer, unlike Protocol, which shares its enum type but is stored
         // as text. The default is the enum's zero value.
-        return (__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb)this.jU(PreferenceStore.ProxyTypeKey, 0);
+        return (__n421dd6c30feb9149b349ae67.ObdProtocol)this.jU(PreferenceStore.ProxyTypeKey, 0);
       }
       set
       {
@@ -466,7 +466,7 @@ namespace App.Location
         new x
         {
           BZa = AddressKey,
-          cZa = (() => this.jT(AddressKey, ConnectionTypes.IpEndpoint.CreateDefault().__nbc4693762cf32154d9d115e7().ToString())),
+          cZa = (() => this.jT(AddressKey, ConnectionTypes.IpEndpoint.CreateDefault().GetAddress().ToString())),
           cZA = delegate(string value)
           {
             this.ju(AddressKey, value);
@@ -475,7 +475,7 @@ namespace App.Location
         new x
         {
           BZa = PortKey,
-          cZa = (() => this.jT(PortKey, ConnectionTypes.IpEndpoint.CreateDefault().__nf1dc2d5dc7b5bc869cf555f3().ToString())),
+          cZa = (() => this.jT(PortKey, ConnectionTypes.IpEndpoint.CreateDefault().GetPort().ToString())),
           cZA = delegate(string value)
           {
             this.ju(PortKey, value);
@@ -485,11 +485,11 @@ namespace App.Location
         {
           this.Location = value;
         }),
-        new w<__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb>(ProtocolKey, () => this.Protocol, delegate(__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb value)
+        new w<__n421dd6c30feb9149b349ae67.ObdProtocol>(ProtocolKey, () => this.Protocol, delegate(__n421dd6c30feb9149b349ae67.ObdProtocol value)
         {
           this.Protocol = value;
         }),
-        new w<__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb>(PreferenceStore.ProxyTypeKey, () => this.ProxyType, delegate(__n421dd6c30feb9149b349ae67.__nbe09b0ecdafb69ffca8464eb value)
+        new w<__n421dd6c30feb9149b349ae67.ObdProtocol>(PreferenceStore.ProxyTypeKey, () => this.ProxyType, delegate(__n421dd6c30feb9149b349ae67.ObdProtocol value)
         {
           this.ProxyType = value;
         }),
@@ -542,7 +542,7 @@ namespace App.Location
       {
         string text = this.jT(ProfileKey, ConnectionTypes.ProfileSettings.CreateDefault().GetAddress());
         ConnectionTypes.ProfileSettings profileSettings = new ConnectionTypes.ProfileSettings(text);
-        profileSettings.__na33f12d249f1bf9439c84c3b(this.Remember);
+        profileSettings.SetRemember(this.Remember);
         profileSettings.SetReconnect(this.Reconnect);
         return profileSettings;
       }
@@ -572,7 +572,7 @@ namespace App.Location
       }
     }
 
-    internal __n421dd6c30feb9149b349ae67.__n67df21b268fabeed13b2f2e4 Auth
+    internal __n421dd6c30feb9149b349ae67.UsbConnectionSettings Auth
     {
       get
       {
@@ -580,12 +580,12 @@ namespace App.Location
         ConnectionTypes.AuthMode authMode = ConnectionTypes.AuthMode.__n9e52cd92026db42f1deabe7f();
         string text = this.jT(AuthModeKey, authMode.ToString());
         ConnectionTypes.AuthMode parsedMode = null;
-        bool flag = ConnectionTypes.AuthMode.__n9e36f98015dc923353b2729b(text, ref parsedMode);
+        bool flag = ConnectionTypes.AuthMode.TryParse(text, ref parsedMode);
         if (flag)
         {
           authMode = parsedMode;
         }
-        return new __n421dd6c30feb9149b349ae67.__n67df21b268fabeed13b2f2e4(authMode, this.jT(AuthUserKey, ConnectionTypes.AuthDefaults.__n9011d0a95f31372a374d2349));
+        return new __n421dd6c30feb9149b349ae67.UsbConnectionSettings(authMode, this.jT(AuthUserKey, ConnectionTypes.AuthDefaults.__n9011d0a95f31372a374d2349));
       }
     }
 

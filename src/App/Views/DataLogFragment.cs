@@ -21,7 +21,7 @@ using Dialogs;
 using Logging;
 using Protocol;
 using Vehicle2 = __n4a64a107f0cb32536e5bce6c.Vehicle2;
-using __nab897fbdedfa502b2d839b6a;
+using TripHistory;
 
 using WelmeBex.Mobile.Applications;
 using WelmeBex.Mobile.Applications.Maps.Google;

@@ -52,7 +52,7 @@ namespace App.Views
         /// </summary>
         private Button prevButton ;
 
-        private __nab897fbdedfa502b2d839b6a.TripMeasure SelectedMeasure { get ; set ; }
+        private TripHistory.TripMeasure SelectedMeasure { get ; set ; }
 
         private __n4d7b3ef7300acf70c892d832.TripGrouping selectedGroup ;
         internal __n4d7b3ef7300acf70c892d832.TripGrouping SelectedGroup { 
@@ -72,13 +72,13 @@ namespace App.Views
         /// <summary>
         /// Display stats for current statistics render settings
         /// </summary>
-        internal __nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a SelectedTrip {
+        internal TripHistory.GroupedTrips SelectedTrip {
             get {
                 // Stats are loaded only when the engine reports a Vehicle2. Any other result,
                 // including null, yields null, and the chart then shows an empty series with an
                 // empty title.
                 if (AppBootstrap.Engine.__nce7e445306329e40294bef5d() is __n4a64a107f0cb32536e5bce6c.Vehicle2 o )
-                    return __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.GetGroupedTrips(o, SelectedGroup, Quantity);
+                    return TripHistory.TripStatistics.GetGroupedTrips(o, SelectedGroup, Quantity);
                 else return null ;
             }
         }
@@ -123,15 +123,15 @@ namespace App.Views
                         // This steps to the neighbouring grouping in the declared order. When the
                         // step falls outside the range, it wraps to the first value going forward
                         // and to the last value going back.
-                        var v = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__n4d7b3ef7300acf70c892d832.TripGrouping>() ;
+                        var v = __n4d7b3ef7300acf70c892d832.EnumUtilities.GetValues<__n4d7b3ef7300acf70c892d832.TripGrouping>() ;
                         var forward = p.cZa == e.BZB;
-                        var i = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__n4d7b3ef7300acf70c892d832.TripGrouping>(SelectedGroup ,v) ;
+                        var i = __n4d7b3ef7300acf70c892d832.EnumUtilities.IndexOf<__n4d7b3ef7300acf70c892d832.TripGrouping>(SelectedGroup ,v) ;
                         if(forward) i++; else i--;
 
                         var group = default(__n4d7b3ef7300acf70c892d832.TripGrouping) ;
                         // Assigning SelectedGroup through the property also resets Quantity to 0
                         // whenever the group actually changes.
-                        if(__n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__nebfbad42405d47a344d22f8c<__n4d7b3ef7300acf70c892d832.TripGrouping>(i, ref group))SelectedGroup = group ;
+                        if(__n4d7b3ef7300acf70c892d832.EnumUtilities.TryGetValueAt<__n4d7b3ef7300acf70c892d832.TripGrouping>(i, ref group))SelectedGroup = group ;
                         else if(forward) SelectedGroup = v[0] ;
                         else SelectedGroup= v[v.Length - 1] ;
 
@@ -155,12 +155,12 @@ namespace App.Views
             try
             {
                 var s = SelectedMeasure;
-                var ss = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__nab897fbdedfa502b2d839b6a.TripMeasure>() ;
-                var measure = default(__nab897fbdedfa502b2d839b6a.TripMeasure) ;
+                var ss = __n4d7b3ef7300acf70c892d832.EnumUtilities.GetValues<TripHistory.TripMeasure>() ;
+                var measure = default(TripHistory.TripMeasure) ;
                 // This cycles to the next measure in the declared order and wraps to the first
                 // entry when it passes the end. For example, with three measures, the one at index
                 // 2 goes back to index 0.
-                if(__n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__nebfbad42405d47a344d22f8c<__nab897fbdedfa502b2d839b6a.TripMeasure>(__n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__nab897fbdedfa502b2d839b6a.TripMeasure>(s,ss) + 1, ref measure))
+                if(__n4d7b3ef7300acf70c892d832.EnumUtilities.TryGetValueAt<TripHistory.TripMeasure>(__n4d7b3ef7300acf70c892d832.EnumUtilities.IndexOf<TripHistory.TripMeasure>(s,ss) + 1, ref measure))
                     SelectedMeasure = measure ;
                 else 
                     SelectedMeasure = ss[0] ;
@@ -383,11 +383,11 @@ namespace App.Views
         /// </summary>
         private void ShowMeasureDialog()
         {
-            var options = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__nab897fbdedfa502b2d839b6a.TripMeasure>() ;
+            var options = __n4d7b3ef7300acf70c892d832.EnumUtilities.GetValues<TripHistory.TripMeasure>() ;
             var arr = options.Select(o => ResourceUtilities.GetDescription(o)).ToArray();
             // The current measure is preselected in the dialog, so the choice lines up with the
             // options array order.
-            var si = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__nab897fbdedfa502b2d839b6a.TripMeasure>(SelectedMeasure ,options) ;
+            var si = __n4d7b3ef7300acf70c892d832.EnumUtilities.IndexOf<TripHistory.TripMeasure>(SelectedMeasure ,options) ;
 
             void OnMeasureChosen(object o, DialogClickEventArgs p)
             {
@@ -425,9 +425,9 @@ namespace App.Views
 
         private void ShowGroupDialog()
         {
-            var options = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n718bbb74695608ebd477dc31<__n4d7b3ef7300acf70c892d832.TripGrouping>() ;
+            var options = __n4d7b3ef7300acf70c892d832.EnumUtilities.GetValues<__n4d7b3ef7300acf70c892d832.TripGrouping>() ;
             var arr = options.Select(o => ResourceUtilities.GetDescription(o)).ToArray();
-            var si = __n4d7b3ef7300acf70c892d832.__n9385514d971afeefb74d9e1a.__n7e0e7b5b67c25f811eececf7<__n4d7b3ef7300acf70c892d832.TripGrouping>(SelectedGroup ,options) ;
+            var si = __n4d7b3ef7300acf70c892d832.EnumUtilities.IndexOf<__n4d7b3ef7300acf70c892d832.TripGrouping>(SelectedGroup ,options) ;
 
             void OnGroupChosen(object o, DialogClickEventArgs p)
             {
@@ -547,7 +547,7 @@ namespace App.Views
             /// <summary>
             /// Display data for based on this state
             /// </summary>
-            internal void UpdateSeries(__nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a o,__nab897fbdedfa502b2d839b6a.TripMeasure p) 
+            internal void UpdateSeries(TripHistory.GroupedTrips o,TripHistory.TripMeasure p) 
             { 
                 // The bundle must be fully assembled by CreateChart before any data is shown.
                 if(Model == null || LabelAxis == null || ValueAxis == null || StatsPanel == null ) throw new InvalidOperationException(StringTable.ReadText19656Len136());
@@ -559,7 +559,7 @@ namespace App.Views
 
                 // A bar width of 20 is the default for fewer than 10 bars. AdjustBarWidth narrows
                 // it for larger counts.
-                var lsS = new OxyPlot.Series.LinearBarSeries() {FillColor = TitleColor, Title=ConnectionTypes.__nec5a5dd5b2490113c458b7f1.GetMeasureName(p), BarWidth =20 } ;
+                var lsS = new OxyPlot.Series.LinearBarSeries() {FillColor = TitleColor, Title=ConnectionTypes.UserText.GetMeasureName(p), BarWidth =20 } ;
 
                 var source = new SeriesDataSource(o, p);
                 AdjustBarWidth(lsS, source.ItemCount);
@@ -611,14 +611,14 @@ namespace App.Views
                 Model?.InvalidatePlot(updateData);
             }
 
-            private static string BuildTitles(__nab897fbdedfa502b2d839b6a.TripMeasure measure, __nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a stats, out string valueTitle)
+            private static string BuildTitles(TripHistory.TripMeasure measure, TripHistory.GroupedTrips stats, out string valueTitle)
             {
-                var name = ConnectionTypes.__nec5a5dd5b2490113c458b7f1.GetMeasureName(measure);
+                var name = ConnectionTypes.UserText.GetMeasureName(measure);
                 string unit;
-                if (measure == __nab897fbdedfa502b2d839b6a.TripMeasure.FuelCost)
+                if (measure == TripHistory.TripMeasure.FuelCost)
                     unit = AppBootstrap.Preferences2.cZB.cZb;
                 else
-                    unit = __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.GetMeasureUnit(measure, AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52()).__ne0420193c0b8ef9ccd49c4b5();
+                    unit = TripHistory.TripStatistics.GetMeasureUnit(measure, AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52()).GetName();
 
                 // When there is no unit, the axis title is just the measure name with no empty
                 // unit placeholder.
@@ -627,7 +627,7 @@ namespace App.Views
 
                 // Without stats only the axis title is filled in, and the plot title stays empty.
                 if (stats == null) return string.Empty;
-                return __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.GetRangeTitle(stats.__nb8d671a1868784be5c9469cb(), stats.GetRangeStart(), stats.__n697f5a72a7c6172866b66d3a());
+                return TripHistory.TripStatistics.GetRangeTitle(stats.GetGrouping(), stats.GetRangeStart(), stats.GetRangeEnd());
             }
         }
 
@@ -636,13 +636,13 @@ namespace App.Views
         /// </summary>
         private class SeriesDataSource
         {
-            private readonly List<__nab897fbdedfa502b2d839b6a.TripRecord> items ;
-            private readonly __nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a stats ;
-            private readonly __nab897fbdedfa502b2d839b6a.TripMeasure measure ;
+            private readonly List<TripHistory.TripRecord> items ;
+            private readonly TripHistory.GroupedTrips stats ;
+            private readonly TripHistory.TripMeasure measure ;
 
-            internal SeriesDataSource(__nab897fbdedfa502b2d839b6a.__nab897fbdedfa502b2d839b6a stats, __nab897fbdedfa502b2d839b6a.TripMeasure measure)
+            internal SeriesDataSource(TripHistory.GroupedTrips stats, TripHistory.TripMeasure measure)
             {
-                items = new List<__nab897fbdedfa502b2d839b6a.TripRecord>();
+                items = new List<TripHistory.TripRecord>();
                 this.stats = stats;
                 this.measure = measure;
                 Load();
@@ -671,7 +671,7 @@ namespace App.Views
                     // The label format follows the grouping of the stats. Trip labels show only
                     // the time, and any grouping without its own case falls back to the short
                     // date.
-                    switch (stats.__nb8d671a1868784be5c9469cb())
+                    switch (stats.GetGrouping())
                     {
                         case __n4d7b3ef7300acf70c892d832.TripGrouping.Trip:
                             yield return record.__n9d859164afea7472b2602b32().ToShortTimeString();
@@ -698,26 +698,26 @@ namespace App.Views
                 // leaves the width alone.
                 if (stats == null) return;
 
-                foreach (__nab897fbdedfa502b2d839b6a.__n83891d7fe85c33e52c8b4e58 group in stats)
+                foreach (TripHistory.TripGroup group in stats)
                 {
                     // In the Trip grouping every record in a group becomes its own bar. In other
                     // groupings each group gives one bar from its aggregate record.
-                    if (stats.__nb8d671a1868784be5c9469cb() == __n4d7b3ef7300acf70c892d832.TripGrouping.Trip)
+                    if (stats.GetGrouping() == __n4d7b3ef7300acf70c892d832.TripGrouping.Trip)
                     {
-                        foreach (__nab897fbdedfa502b2d839b6a.TripRecord record in group)
+                        foreach (TripHistory.TripRecord record in group)
                             items.Add(record);
                         continue;
                     }
 
-                    items.Add(group.__nc3aa577ab0cfe05e8a3177b5());
+                    items.Add(group.GetTotal());
                 }
             }
 
-            private static double GetValue(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle, __nab897fbdedfa502b2d839b6a.TripRecord record, __nab897fbdedfa502b2d839b6a.TripMeasure measure)
+            private static double GetValue(__n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle, TripHistory.TripRecord record, TripHistory.TripMeasure measure)
             {
                 // A null record is plotted as a zero-height bar rather than failing.
                 if (record == null) return 0d;
-                return __nab897fbdedfa502b2d839b6a.__nc555eab45d08845ae9f10d45.__nb3decf00bbb87a3bdacd97eb(vehicle, record, measure, AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52());
+                return TripHistory.TripStatistics.GetMeasureValue(vehicle, record, measure, AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52());
             }
         }
 

@@ -57,9 +57,9 @@ namespace App.Views
                         // Each trip meter yields four rows in order: header with reset button,
                         // distance, fuel, economy. The adapter relies on this grouping, so trip
                         // i's header is at position i * 4.
-                        for (int i = 0; i < vin.__nb2da282964c8c06e793aab9a().__nb001b6942c406b45d05afd5c().__nb001b6942c406b45d05afd5c().Count; i++)
+                        for (int i = 0; i < vin.GetTrips().__nb001b6942c406b45d05afd5c().GetMeters().Count; i++)
                         {
-                        var meter = vin.__nb2da282964c8c06e793aab9a().__nb001b6942c406b45d05afd5c().__nb001b6942c406b45d05afd5c()[i];
+                        var meter = vin.GetTrips().__nb001b6942c406b45d05afd5c().GetMeters()[i];
 
                         // The index is zero-based here and shown one-based in the row title.
                         vTrips.Add(new TripMeterRowItem(con, this, meter, i));
@@ -104,7 +104,7 @@ namespace App.Views
             try
             {
                 base.OnStart();
-                AppBootstrap.Session.__nc6716e576458b0cbe37f01e5(this.OnSettingsChanged);
+                AppBootstrap.Session.AddTripValuesHandler(this.OnSettingsChanged);
             }
             catch (Exception ex)
             {
@@ -125,7 +125,7 @@ namespace App.Views
                 // fragment stops before a reset is confirmed, nothing is saved.
                 if (pendingReset)
                 {
-                    BackgroundRunner.Ll(() => DescriptorCatalog.__n66fd38b68c378aad34644217(AppBootstrap.Engine.__nce7e445306329e40294bef5d().__nb2da282964c8c06e793aab9a()));
+                    BackgroundRunner.Ll(() => DescriptorCatalog.SaveTrips(AppBootstrap.Engine.__nce7e445306329e40294bef5d().GetTrips()));
                 }
             }
             catch (Exception ex)
@@ -218,7 +218,7 @@ namespace App.Views
                                         }
                                         else if (vehicle != null)
                                         {
-                                            vehicle.__nb2da282964c8c06e793aab9a().__n67b5a8b100c84dc993a764d0();
+                                            vehicle.GetTrips().ResetTotals();
                                         }
 
                                         //trip reset, mark as dirty
@@ -294,7 +294,7 @@ namespace App.Views
                     case MetricKind.Fuel:
                         return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.ConvertFuelVolume(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.GetFuelVolumeUnitName(nn));
                     case MetricKind.FuelEconomy:
-                        return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.__nc99037316fd7ad2436e92367(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.__nd0a975c4558048a1c7583c44(nn));
+                        return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.ConvertFuelEconomy(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.GetFuelEconomyUnitName(nn));
                     default:
                         // Reached only if a MetricKind value outside the three named ones is
                         // passed in.

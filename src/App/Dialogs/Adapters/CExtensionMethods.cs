@@ -265,7 +265,7 @@ namespace App.Dialogs.Adapters
     {
         private string name;
         private string description;
-        private System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> protocol;
+        private System.Nullable<ConnectionTypes.ObdProtocol> protocol;
         private __nafd335e41d3bbca938bfd9e1.EnhancedNetwork grouping;
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace App.Dialogs.Adapters
         /// <summary>
         /// The OBD protocol for the network
         /// </summary>
-        internal System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> Protocol
+        internal System.Nullable<ConnectionTypes.ObdProtocol> Protocol
         {
             // Null means the row has no OBD protocol. SelectNetwork treats null as a value it can
             // match, so a null request selects these rows.
@@ -337,7 +337,7 @@ namespace App.Dialogs.Adapters
         /// <param name="protocol">The OBD protocol for the network.</param>
         /// <param name="description">The note for the network.</param>
         /// <param name="grouping">The network to use.</param>
-        internal ConnectionKind(string name, System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> protocol, string description, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork grouping = null)
+        internal ConnectionKind(string name, System.Nullable<ConnectionTypes.ObdProtocol> protocol, string description, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork grouping = null)
         {
             // Grouping defaults to null. SelectNetwork's grouping-code match skips such rows but
             // can still pick them as the fallback.
@@ -482,7 +482,7 @@ namespace App.Dialogs.Adapters
         /// <summary>
         /// Selects the network that matches the given protocol and grouping code
         /// </summary>
-        internal void SelectNetwork(System.Nullable<ConnectionTypes.__nbe09b0ecdafb69ffca8464eb> protocol, string groupingCode)
+        internal void SelectNetwork(System.Nullable<ConnectionTypes.ObdProtocol> protocol, string groupingCode)
         {
             // Items that are not ConnectionKind, such as headers, are skipped. Protocol comparison
             // uses lifted nullable equality: null matches null.

@@ -127,10 +127,10 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 
         internal override void bMjhZe(object sender, Location2.LocationEventArgs e) => RunOnUiThread(() => AWenTL(e.Location));
 
-        private void OnValues(object sender, Protocol.__n8f11b05da785e43e713d0377 e)
+        private void OnValues(object sender, Protocol.ValuesUpdatedEventArgs e)
         {
-            var item = AppBootstrap.Synchronizer.__na10390bf3d712e6733d47988();
-            foreach (var pair in e.__nd84b3a1734b4c2b2af1a8d37().GetValuesByParameter())
+            var item = AppBootstrap.Synchronizer.GetMapItem();
+            foreach (var pair in e.GetValues().GetValuesByParameter())
                 if (pair.Key.MatchesItem(item))
                     value = pair.Value;
         }
@@ -145,7 +145,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
         protected override void OnDestroy()
         {
             AppBootstrap.Platform2.GetGpsConnection().ConnectionChanged -= OnGpsConnectionChanged;
-            AppBootstrap.Synchronizer.__nc3820dc45a904388470cde95(OnValues);
+            AppBootstrap.Synchronizer.RemoveValuesUpdatedHandler(OnValues);
             mapPresenter?.Stop();
             base.OnDestroy();
         }

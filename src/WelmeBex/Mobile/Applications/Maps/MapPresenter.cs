@@ -73,7 +73,7 @@ namespace WelmeBex.Mobile.Applications.Maps
 
         internal void Stop() => AppBootstrap.Session.RemovePidRequester(this);
 
-        public ConnectionTypes.ItemDetails[] RequiredPids => ((Logging.ListItem)AppBootstrap.Synchronizer.__na10390bf3d712e6733d47988()).GetRequiredPids();
+        public ConnectionTypes.ItemDetails[] RequiredPids => ((Logging.ListItem)AppBootstrap.Synchronizer.GetMapItem()).GetRequiredPids();
 
         public event EventHandler RequiredPIDsChanged;
 
@@ -107,7 +107,7 @@ namespace WelmeBex.Mobile.Applications.Maps
             RequiredPIDsChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        public bool IsItemSelected(Logging.ListItem item) => item.IsSameItem((Logging.ListItem)AppBootstrap.Synchronizer.__na10390bf3d712e6733d47988());
+        public bool IsItemSelected(Logging.ListItem item) => item.IsSameItem((Logging.ListItem)AppBootstrap.Synchronizer.GetMapItem());
 
         public void RemoveItem(Logging.ListItem item)
         {

@@ -64,7 +64,7 @@ public class VehicleEditorActivity : AppCompatActivity
 
 	private void ShowVehicles()
 	{
-		vehicles = DescriptorCatalog.__n5d99171015bafa41c08f0dd4().ToList();
+		vehicles = DescriptorCatalog.GetVehicles().ToList();
 		list.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItemSingleChoice, vehicles.Select(Protocol.VehicleFormatter.GetDescription).ToList());
 		int inUse = vehicles.IndexOf(AppBootstrap.Engine.__nce7e445306329e40294bef5d());
 		if (inUse >= 0)
