@@ -6,11 +6,11 @@ namespace App
 	/// Marks a type with a short name; HardwareKind carries one (Labels/Enums.cs).
 	/// </summary>
 	[AttributeUsage(AttributeTargets.All)]
-	internal sealed class bp : Attribute
+	internal sealed class ShortNameAttribute : Attribute
 	{
 		internal readonly string Value;
 
-		public bp(string value)
+		public ShortNameAttribute(string value)
 		{
 			Value = value;
 		}
@@ -20,11 +20,11 @@ namespace App
 	/// Marks a type with a second short name; HardwareKind carries one (Labels/Enums.cs).
 	/// </summary>
 	[AttributeUsage(AttributeTargets.All)]
-	internal sealed class bq : Attribute
+	internal sealed class SecondShortNameAttribute : Attribute
 	{
 		internal readonly string Value;
 
-		public bq(string value)
+		public SecondShortNameAttribute(string value)
 		{
 			Value = value;
 		}

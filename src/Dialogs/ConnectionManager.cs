@@ -1225,7 +1225,7 @@ namespace Dialogs
         /// </summary>
         private void StartAutoConnect()
         {
-            if (AppBootstrap.Config.cZa.cZE == global::App.Location.T.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
+            if (AppBootstrap.Config.cZa.cZE == global::App.Location.AdapterConnectMode.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
             {
                 BluetoothAdapter adapter = BluetoothHelper.Adapter;
                 BackgroundRunner.Ll(() => AutoConnect(adapter));
@@ -1238,7 +1238,7 @@ namespace Dialogs
             // they may have changed while the run was queued.
             lock (autoConnectLock)
             {
-                if (AppBootstrap.Config.cZa.cZE == global::App.Location.T.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
+                if (AppBootstrap.Config.cZa.cZE == global::App.Location.AdapterConnectMode.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
                 {
                     __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.EnsureLoaded();
                     AppBootstrap.Engine.WaitUntilVehicleLoaded(10000);

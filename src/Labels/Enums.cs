@@ -678,8 +678,8 @@ namespace Io.Buffers
 }
 namespace Reports
 {
-    [App.bp("n")]
-    [App.bq("hwd")]
+    [App.ShortNameAttribute("n")]
+    [App.SecondShortNameAttribute("hwd")]
     
     public enum HardwareKind
     {

@@ -49,9 +49,9 @@ namespace Physics
             // Mass air flow is the method selected at construction.
             this.dwt(PidKind.MassAirFlow);
             this.dvt.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(new EventHandler<ConnectionChangedEventArgs>(this.dxo));
-            this.recorder.gxl += new EventHandler<StatusEventArgs>(this.dxn);
+            this.recorder.ValuesRecorded += new EventHandler<StatusEventArgs>(this.dxn);
             // The tracker is given to the recorder after both subscriptions are in place.
-            this.recorder.bga(this);
+            this.recorder.AddSource(this);
         }
     }
 }

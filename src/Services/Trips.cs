@@ -508,7 +508,7 @@ namespace TripHistory
                 case Measure.Time: return new MeasureUnit(Resources2.StringResources.MinutesUnit());
                 case Measure.Fuel: return new MeasureUnit(ConnectionTypes.DistanceFormatter.GetFuelVolumeUnitName(units));
                 case Measure.FuelEconomy: return new MeasureUnit(ConnectionTypes.DistanceFormatter.GetFuelEconomyUnitName(units));
-                default: return new MeasureUnit(Dialogs.AppBootstrap.Preferences2.cZB.cZb);
+                default: return new MeasureUnit(Dialogs.AppBootstrap.Preferences2.cZB.CurrencySymbol);
             }
         }
 

@@ -9,11 +9,11 @@ namespace App.Attributes
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Enum | AttributeTargets.Interface | AttributeTargets.Delegate)]
     internal class LocalizedNameAttribute : Attribute
     {
-        private string cf;
+        private string _propertyName;
         
         public LocalizedNameAttribute(string propertyName)
         {
-            cf = propertyName;
+            _propertyName = propertyName;
         }
     }
 
@@ -22,11 +22,11 @@ namespace App.Attributes
     /// </summary>
     internal class HelpKeyAttribute : Attribute
     {
-        private string ch;
+        private string _propertyName;
 
         public HelpKeyAttribute(string propertyName)
         {
-            ch = propertyName;
+            _propertyName = propertyName;
         }
     }
 }

@@ -16,18 +16,18 @@ namespace App.Colors
         }
 
         /// <summary>The highest value.</summary>
-        internal float cZA { get; set; }
+        internal float MaximumValue { get; set; }
 
         /// <summary>The lowest value.</summary>
-        internal float cZb { get; set; }
+        internal float MinimumValue { get; set; }
 
         /// <summary>Whether the bar is drawn (not over a satellite map).</summary>
-        internal bool cZa { get; set; } = true;
+        internal bool IsBarShown { get; set; } = true;
 
         protected override void OnDraw(Canvas canvas)
         {
             base.OnDraw(canvas);
-            if (!cZa)
+            if (!IsBarShown)
                 return;
             var paint = new Paint();
             float step = Width / (float)ColorRamp.Palette.Length;
@@ -37,8 +37,8 @@ namespace App.Colors
                 canvas.DrawRect(i * step, 0, (i + 1) * step, Height, paint);
             }
             paint.Color = Color.White;
-            canvas.DrawText(cZb.ToString("0.#"), 0, Height, paint);
-            canvas.DrawText(cZA.ToString("0.#"), Width, Height, paint);
+            canvas.DrawText(MinimumValue.ToString("0.#"), 0, Height, paint);
+            canvas.DrawText(MaximumValue.ToString("0.#"), Width, Height, paint);
         }
     }
 }

@@ -5,7 +5,7 @@ using System.IO;
 
 namespace App.Location
 {
-  internal partial class ConfigFileStore : y
+  internal partial class ConfigFileStore : PreferenceSectionBase
   {
     private static readonly string ConfigTypeKey;
 
@@ -87,11 +87,11 @@ namespace App.Location
       }
     }
 
-    internal IList<x> BuildItems()
+    internal IList<SettingEntry> BuildItems()
     {
-      return new List<x>
+      return new List<SettingEntry>
       {
-        new x
+        new SettingEntry
         {
           BZa = ConfigSourceKey,
           cZa = (() => this.ConfigPath),

@@ -19,7 +19,7 @@ using System.Text;
 #nullable enable
 namespace App.Location
 {
-    internal partial class PreferenceSettings : y
+    internal partial class PreferenceSettings : PreferenceSectionBase
     {
         #region Constants and Fields
 

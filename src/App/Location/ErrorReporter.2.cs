@@ -69,7 +69,7 @@ namespace App.Location
         internal void js(ErrorDialogHost host) => ClearHost(host);
 
         /// <summary>The message log: the entries logged so far, then the conversation with the adapter.</summary>
-        internal System.Collections.Generic.IList<WelmeBex.Services.ListEntry> jN()
+        internal System.Collections.Generic.IList<WelmeBex.Services.ListEntry> GetMessageLog()
         {
             var messages = new System.Collections.Generic.List<WelmeBex.Services.ListEntry>(GetMessages());
             string path = CommunicationLogFilePath();

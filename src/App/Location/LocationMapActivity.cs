@@ -290,8 +290,8 @@ namespace App.Location
         protected void UpdateInfo(string mileValue, float largeWidth, float tinyWidth)
         {
             infoText.Text = mileValue;
-            colorBar.cZA = largeWidth;
-            colorBar.cZb = tinyWidth;
+            colorBar.MaximumValue = largeWidth;
+            colorBar.MinimumValue = tinyWidth;
             colorBar.Invalidate();
         }
 
@@ -318,7 +318,7 @@ namespace App.Location
         {
             mapProvider.MapDisplayMode = mode;
             // The colour bar draws in every mode except Satellite.
-            colorBar.cZa = mode != MapDisplayMode.Satellite;
+            colorBar.IsBarShown = mode != MapDisplayMode.Satellite;
             colorBar.Invalidate();
         }
 

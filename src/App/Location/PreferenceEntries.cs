@@ -1,7 +1,7 @@
 // One exported setting stands under three names in the callers: x, PreferenceEntry and
 // ExportedSetting.
-global using PreferenceEntry = App.Location.x;
-global using ExportedSetting = App.Location.x;
+global using PreferenceEntry = App.Location.SettingEntry;
+global using ExportedSetting = App.Location.SettingEntry;
 using System;
 using Android.Content;
 
@@ -10,11 +10,11 @@ namespace App.Location
   /// <summary>
   /// The base of the preference sections: typed reads and writes of the shared preferences.
   /// </summary>
-  internal abstract class y
+  internal abstract class PreferenceSectionBase
   {
     private readonly ISharedPreferences preferences;
 
-    protected y(ISharedPreferences preferences)
+    protected PreferenceSectionBase(ISharedPreferences preferences)
     {
       this.preferences = preferences;
     }
@@ -54,7 +54,7 @@ namespace App.Location
   /// One setting as text: its name, and how to read and write it, for saving, loading and
   /// exporting the settings.
   /// </summary>
-  internal class x
+  internal class SettingEntry
   {
     internal string BZa { get; set; }
 
@@ -72,9 +72,9 @@ namespace App.Location
   /// <summary>
   /// A setting of an enum type, kept as the member's name.
   /// </summary>
-  internal class w<TValue> : x
+  internal class EnumSetting<TValue> : SettingEntry
   {
-    internal w(string name, Func<TValue> getter, Action<TValue> setter)
+    internal EnumSetting(string name, Func<TValue> getter, Action<TValue> setter)
     {
       BZa = name;
       cZa = () => getter().ToString();
@@ -82,7 +82,7 @@ namespace App.Location
     }
   }
 
-  internal class ExportedSetting<TValue> : w<TValue>
+  internal class ExportedSetting<TValue> : EnumSetting<TValue>
   {
     internal ExportedSetting(string name, Func<TValue> getter, Action<TValue> setter) : base(name, getter, setter)
     {
@@ -90,9 +90,9 @@ namespace App.Location
   }
 
   /// <summary>A setting that is a flag.</summary>
-  internal class V : x
+  internal class BoolSetting : SettingEntry
   {
-    internal V(string name, Func<bool> getter, Action<bool> setter)
+    internal BoolSetting(string name, Func<bool> getter, Action<bool> setter)
     {
       BZa = name;
       cZa = () => getter().ToString();
@@ -101,9 +101,9 @@ namespace App.Location
   }
 
   /// <summary>A setting that is a number.</summary>
-  internal class W : x
+  internal class IntSetting : SettingEntry
   {
-    internal W(string name, Func<int> getter, Action<int> setter)
+    internal IntSetting(string name, Func<int> getter, Action<int> setter)
     {
       BZa = name;
       cZa = () => getter().ToString();
@@ -112,16 +112,16 @@ namespace App.Location
   }
 
   /// <summary>How the adapter connects: chosen by the user, or found by itself.</summary>
-  internal enum T
+  internal enum AdapterConnectMode
   {
     Manual,
     Automatic
   }
 
   /// <summary>The arguments of PreferenceStore.ModeChanged: the new connection mode.</summary>
-  internal class t : EventArgs
+  internal class ConnectionModeChangedEventArgs : EventArgs
   {
-    internal t(ConnectionTypes.ConnectionMode mode)
+    internal ConnectionModeChangedEventArgs(ConnectionTypes.ConnectionMode mode)
     {
       Mode = mode;
     }
@@ -130,13 +130,13 @@ namespace App.Location
   }
 
   /// <summary>The arguments of PreferenceStore.TypeChanged: the new mode type.</summary>
-  internal class S : EventArgs
+  internal class AdapterConnectModeChangedEventArgs : EventArgs
   {
-    internal S(T value)
+    internal AdapterConnectModeChangedEventArgs(AdapterConnectMode value)
     {
       Value = value;
     }
 
-    internal T Value { get; }
+    internal AdapterConnectMode Value { get; }
   }
 }

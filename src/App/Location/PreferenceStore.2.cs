@@ -20,7 +20,7 @@ namespace App.Location
     /// <summary>The protocol last found, the fallback of an automatic search.</summary>
     internal ConnectionTypes.ObdProtocol cZC { get { return this.ProxyType; } set { this.ProxyType = value; } }
 
-    internal T cZE { get { return this.ModeValue; } set { this.ModeValue = value; } }
+    internal AdapterConnectMode cZE { get { return this.ModeValue; } set { this.ModeValue = value; } }
 
     /// <summary>Whether a vehicle's own protocol is used when the setting says automatic.</summary>
     internal bool cZd => this.Remember;

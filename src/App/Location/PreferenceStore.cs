@@ -7,7 +7,7 @@ using System.Threading;
 
 namespace App.Location
 {
-  internal partial class PreferenceStore : y
+  internal partial class PreferenceStore : PreferenceSectionBase
   {
     internal static readonly string ModeKey;
 
@@ -43,9 +43,9 @@ namespace App.Location
 
     private static readonly string FlagKey;
 
-    private EventHandler<t> modeChanged;
+    private EventHandler<ConnectionModeChangedEventArgs> modeChanged;
 
-    private EventHandler<S> typeChanged;
+    private EventHandler<AdapterConnectModeChangedEventArgs> typeChanged;
 
     internal static readonly string ThemeKey;
 
@@ -79,32 +79,32 @@ namespace App.Location
     /// The add and remove accessors retry a compare-exchange until no other thread has swapped the
     /// delegate in between, so concurrent subscribes and unsubscribes never lose a handler.
     /// </summary>
-    internal event EventHandler<t> ModeChanged
+    internal event EventHandler<ConnectionModeChangedEventArgs> ModeChanged
     {
       add
       {
-        EventHandler<t> eventHandler = this.modeChanged;
-        EventHandler<t> eventHandler2;
+        EventHandler<ConnectionModeChangedEventArgs> eventHandler = this.modeChanged;
+        EventHandler<ConnectionModeChangedEventArgs> eventHandler2;
         do
         {
           eventHandler2 = eventHandler;
-          EventHandler<t> eventHandler3 = (EventHandler<t>)Delegate.Combine(eventHandler2, value);
+          EventHandler<ConnectionModeChangedEventArgs> eventHandler3 = (EventHandler<ConnectionModeChangedEventArgs>)Delegate.Combine(eventHandler2, value);
           // If the field changed after it was read, the returned value differs from eventHandler2,
           // and the loop rebuilds the combined delegate from that newer value.
-          eventHandler = Interlocked.CompareExchange<EventHandler<t>>(ref this.modeChanged, eventHandler3, eventHandler2);
+          eventHandler = Interlocked.CompareExchange<EventHandler<ConnectionModeChangedEventArgs>>(ref this.modeChanged, eventHandler3, eventHandler2);
         }
         while (eventHandler != eventHandler2);
       }
 
       remove
       {
-        EventHandler<t> eventHandler = this.modeChanged;
-        EventHandler<t> eventHandler2;
+        EventHandler<ConnectionModeChangedEventArgs> eventHandler = this.modeChanged;
+        EventHandler<ConnectionModeChangedEventArgs> eventHandler2;
         do
         {
           eventHandler2 = eventHandler;
-          EventHandler<t> eventHandler3 = (EventHandler<t>)Delegate.Remove(eventHandler2, value);
-          eventHandler = Interlocked.CompareExchange<EventHandler<t>>(ref this.modeChanged, eventHandler3, eventHandler2);
+          EventHandler<ConnectionModeChangedEventArgs> eventHandler3 = (EventHandler<ConnectionModeChangedEventArgs>)Delegate.Remove(eventHandler2, value);
+          eventHandler = Interlocked.CompareExchange<EventHandler<ConnectionModeChangedEventArgs>>(ref this.modeChanged, eventHandler3, eventHandler2);
         }
         while (eventHandler != eventHandler2);
       }
@@ -114,9 +114,9 @@ namespace App.Location
     /// The handler is copied to a local first, so an unsubscribe racing with this call cannot turn
     /// the field null between the check and the invoke.
     /// </summary>
-    protected void OnModeChanged(t args)
+    protected void OnModeChanged(ConnectionModeChangedEventArgs args)
     {
-      EventHandler<t> eventHandler = this.modeChanged;
+      EventHandler<ConnectionModeChangedEventArgs> eventHandler = this.modeChanged;
       if (eventHandler != null)
       {
         eventHandler(this, args);
@@ -126,30 +126,30 @@ namespace App.Location
     /// <summary>
     /// This uses the same lock-free subscription pattern as ModeChanged.
     /// </summary>
-    internal event EventHandler<S> TypeChanged
+    internal event EventHandler<AdapterConnectModeChangedEventArgs> TypeChanged
     {
       add
       {
-        EventHandler<S> eventHandler = this.typeChanged;
-        EventHandler<S> eventHandler2;
+        EventHandler<AdapterConnectModeChangedEventArgs> eventHandler = this.typeChanged;
+        EventHandler<AdapterConnectModeChangedEventArgs> eventHandler2;
         do
         {
           eventHandler2 = eventHandler;
-          EventHandler<S> eventHandler3 = (EventHandler<S>)Delegate.Combine(eventHandler2, value);
-          eventHandler = Interlocked.CompareExchange<EventHandler<S>>(ref this.typeChanged, eventHandler3, eventHandler2);
+          EventHandler<AdapterConnectModeChangedEventArgs> eventHandler3 = (EventHandler<AdapterConnectModeChangedEventArgs>)Delegate.Combine(eventHandler2, value);
+          eventHandler = Interlocked.CompareExchange<EventHandler<AdapterConnectModeChangedEventArgs>>(ref this.typeChanged, eventHandler3, eventHandler2);
         }
         while (eventHandler != eventHandler2);
       }
 
       remove
       {
-        EventHandler<S> eventHandler = this.typeChanged;
-        EventHandler<S> eventHandler2;
+        EventHandler<AdapterConnectModeChangedEventArgs> eventHandler = this.typeChanged;
+        EventHandler<AdapterConnectModeChangedEventArgs> eventHandler2;
         do
         {
           eventHandler2 = eventHandler;
-          EventHandler<S> eventHandler3 = (EventHandler<S>)Delegate.Remove(eventHandler2, value);
-          eventHandler = Interlocked.CompareExchange<EventHandler<S>>(ref this.typeChanged, eventHandler3, eventHandler2);
+          EventHandler<AdapterConnectModeChangedEventArgs> eventHandler3 = (EventHandler<AdapterConnectModeChangedEventArgs>)Delegate.Remove(eventHandler2, value);
+          eventHandler = Interlocked.CompareExchange<EventHandler<AdapterConnectModeChangedEventArgs>>(ref this.typeChanged, eventHandler3, eventHandler2);
         }
         while (eventHandler != eventHandler2);
       }
@@ -158,9 +158,9 @@ namespace App.Location
     /// <summary>
     /// This reads the handler once, for the same reason as OnModeChanged.
     /// </summary>
-    protected void OnTypeChanged(S s)
+    protected void OnTypeChanged(AdapterConnectModeChangedEventArgs s)
     {
-      EventHandler<S> eventHandler = this.typeChanged;
+      EventHandler<AdapterConnectModeChangedEventArgs> eventHandler = this.typeChanged;
       if (eventHandler != null)
       {
         eventHandler(this, s);
@@ -207,7 +207,7 @@ namespace App.Location
           bool flag2 = connectionMode != value;
           if (flag2)
           {
-            this.OnModeChanged(new t(value));
+            this.OnModeChanged(new ConnectionModeChangedEventArgs(value));
           }
         }
       }
@@ -359,14 +359,14 @@ namespace App.Location
       }
     }
 
-    internal T ModeValue
+    internal AdapterConnectMode ModeValue
     {
       get
       {
-        string text = this.jT(ModeTypeKey, T.Manual.ToString());
+        string text = this.jT(ModeTypeKey, AdapterConnectMode.Manual.ToString());
         // Enum.Parse throws on text that is not a defined name of T. Manual is used only when the
         // key is absent.
-        return (T)Enum.Parse(typeof(T), text);
+        return (AdapterConnectMode)Enum.Parse(typeof(AdapterConnectMode), text);
       }
       set
       {
@@ -376,7 +376,7 @@ namespace App.Location
         if (flag)
         {
           this.ju(ModeTypeKey, value.ToString());
-          this.OnTypeChanged(new S(value));
+          this.OnTypeChanged(new AdapterConnectModeChangedEventArgs(value));
         }
       }
     }
@@ -446,11 +446,11 @@ namespace App.Location
     /// decides restore order, so Mode is set and may raise ModeChanged before later entries are
     /// applied.
     /// </summary>
-    internal IList<x> BuildItems()
+    internal IList<SettingEntry> BuildItems()
     {
-      return new List<x>
+      return new List<SettingEntry>
       {
-        new x
+        new SettingEntry
         {
           BZa = LastSsidKey,
           cZa = (() => this.LastSSID),
@@ -459,11 +459,11 @@ namespace App.Location
             this.LastSSID = value;
           }
         },
-        new w<ConnectionTypes.ConnectionMode>(ModeKey, () => this.Mode, delegate(ConnectionTypes.ConnectionMode value)
+        new EnumSetting<ConnectionTypes.ConnectionMode>(ModeKey, () => this.Mode, delegate(ConnectionTypes.ConnectionMode value)
         {
           this.Mode = value;
         }),
-        new x
+        new SettingEntry
         {
           BZa = AddressKey,
           cZa = (() => this.jT(AddressKey, ConnectionTypes.IpEndpoint.CreateDefault().GetAddress().ToString())),
@@ -472,7 +472,7 @@ namespace App.Location
             this.ju(AddressKey, value);
           }
         },
-        new x
+        new SettingEntry
         {
           BZa = PortKey,
           cZa = (() => this.jT(PortKey, ConnectionTypes.IpEndpoint.CreateDefault().GetPort().ToString())),
@@ -481,51 +481,51 @@ namespace App.Location
             this.ju(PortKey, value);
           }
         },
-        new w<global::Dialogs.LocationKind>(LocationKey, () => this.Location, delegate(global::Dialogs.LocationKind value)
+        new EnumSetting<global::Dialogs.LocationKind>(LocationKey, () => this.Location, delegate(global::Dialogs.LocationKind value)
         {
           this.Location = value;
         }),
-        new w<__n421dd6c30feb9149b349ae67.ObdProtocol>(ProtocolKey, () => this.Protocol, delegate(__n421dd6c30feb9149b349ae67.ObdProtocol value)
+        new EnumSetting<__n421dd6c30feb9149b349ae67.ObdProtocol>(ProtocolKey, () => this.Protocol, delegate(__n421dd6c30feb9149b349ae67.ObdProtocol value)
         {
           this.Protocol = value;
         }),
-        new w<__n421dd6c30feb9149b349ae67.ObdProtocol>(PreferenceStore.ProxyTypeKey, () => this.ProxyType, delegate(__n421dd6c30feb9149b349ae67.ObdProtocol value)
+        new EnumSetting<__n421dd6c30feb9149b349ae67.ObdProtocol>(PreferenceStore.ProxyTypeKey, () => this.ProxyType, delegate(__n421dd6c30feb9149b349ae67.ObdProtocol value)
         {
           this.ProxyType = value;
         }),
-        new V(AutoConnectKey, () => this.AutoConnect, delegate(bool value)
+        new BoolSetting(AutoConnectKey, () => this.AutoConnect, delegate(bool value)
         {
           this.AutoConnect = value;
         }),
-        new V(AutoUpdateKey, () => this.AutoUpdate, delegate(bool value)
+        new BoolSetting(AutoUpdateKey, () => this.AutoUpdate, delegate(bool value)
         {
           this.AutoUpdate = value;
         }),
-        new W(RetryCountKey, () => this.RetryCount, delegate(int value)
+        new IntSetting(RetryCountKey, () => this.RetryCount, delegate(int value)
         {
           this.RetryCount = value;
         }),
-        new w<T>(ModeTypeKey, () => this.ModeValue, delegate(T value)
+        new EnumSetting<AdapterConnectMode>(ModeTypeKey, () => this.ModeValue, delegate(AdapterConnectMode value)
         {
           this.ModeValue = value;
         }),
-        new V(NotifyKey, () => this.Notify, delegate(bool value)
+        new BoolSetting(NotifyKey, () => this.Notify, delegate(bool value)
         {
           this.Notify = value;
         }),
-        new V(SecureKey, () => this.Secure, delegate(bool value)
+        new BoolSetting(SecureKey, () => this.Secure, delegate(bool value)
         {
           this.Secure = value;
         }),
-        new V(HiddenKey, () => this.Hidden, delegate(bool value)
+        new BoolSetting(HiddenKey, () => this.Hidden, delegate(bool value)
         {
           this.Hidden = value;
         }),
-        new V(MeteredKey, () => this.Metered, delegate(bool value)
+        new BoolSetting(MeteredKey, () => this.Metered, delegate(bool value)
         {
           this.Metered = value;
         })
-      }.Concat(this.BuildProfileItems()).ToList<x>();
+      }.Concat(this.BuildProfileItems()).ToList<SettingEntry>();
     }
 
     internal PreferenceStore(Android.Content.ISharedPreferences preferences) : base(preferences)
@@ -622,11 +622,11 @@ namespace App.Location
       this.ju(ProfileKey, profile);
     }
 
-    private IList<x> BuildProfileItems()
+    private IList<SettingEntry> BuildProfileItems()
     {
-      return new List<x>
+      return new List<SettingEntry>
       {
-        new x
+        new SettingEntry
         {
           BZa = ProfileKey,
           cZa = (() => this.jT(ProfileKey, ConnectionTypes.ProfileSettings.CreateDefault().GetAddress())),
@@ -635,15 +635,15 @@ namespace App.Location
             this.ju(ProfileKey, value);
           }
         },
-        new V(RememberKey, () => this.Remember, delegate(bool value)
+        new BoolSetting(RememberKey, () => this.Remember, delegate(bool value)
         {
           this.Remember = value;
         }),
-        new V(ReconnectKey, () => this.Reconnect, delegate(bool value)
+        new BoolSetting(ReconnectKey, () => this.Reconnect, delegate(bool value)
         {
           this.Reconnect = value;
         }),
-        new x
+        new SettingEntry
         {
           BZa = PreferenceStore.AuthModeKey,
           cZa = (() => this.jT(PreferenceStore.AuthModeKey, ConnectionTypes.AuthMode.__n9e52cd92026db42f1deabe7f().ToString())),
@@ -652,7 +652,7 @@ namespace App.Location
             this.ju(PreferenceStore.AuthModeKey, value);
           }
         },
-        new x
+        new SettingEntry
         {
           BZa = PreferenceStore.AuthUserKey,
           cZa = (() => this.jT(PreferenceStore.AuthUserKey, ConnectionTypes.AuthDefaults.__n9011d0a95f31372a374d2349)),
@@ -661,7 +661,7 @@ namespace App.Location
             this.ju(PreferenceStore.AuthUserKey, value);
           }
         },
-        new W(PreferenceStore.LastUsbProductKey, () => this.LastUsbProductId, delegate(int value)
+        new IntSetting(PreferenceStore.LastUsbProductKey, () => this.LastUsbProductId, delegate(int value)
         {
           this.LastUsbProductId = value;
         })

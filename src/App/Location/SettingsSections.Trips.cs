@@ -15,7 +15,7 @@ namespace App.Location
     }
 
     /// <summary>The currency fuel costs are shown in: the culture's symbol.</summary>
-    internal string cZb => CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol;
+    internal string CurrencySymbol => CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol;
 
     /// <summary>The price of a litre of fuel, for the trips' fuel cost; 0 while none is stored.</summary>
     internal double FuelPrice => double.TryParse(this.jT(FuelPriceKey, "0"), NumberStyles.Float, CultureInfo.InvariantCulture, out double price) ? price : 0d;

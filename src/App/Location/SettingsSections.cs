@@ -6,7 +6,7 @@ namespace App.Location
   /// <summary>
   /// The app's own settings: the licence the user accepted, the screen and the trip settings.
   /// </summary>
-  internal partial class ConnectionPreferences : y
+  internal partial class ConnectionPreferences : PreferenceSectionBase
   {
     internal static readonly string AcceptedLicenseVersionKey = nameof(AcceptedLicenseVersion);
     internal static readonly string KeepScreenOnKey = nameof(KeepScreenOn);
@@ -110,14 +110,14 @@ namespace App.Location
       set { this.jw(ConnectionOptionKey, value); }
     }
 
-    internal IList<x> BuildItems()
+    internal IList<SettingEntry> BuildItems()
     {
-      return new List<x>
+      return new List<SettingEntry>
       {
-        new V(KeepScreenOnKey, () => this.KeepScreenOn, value => this.KeepScreenOn = value),
-        new V(ShowTipsKey, () => this.ShowTips, value => this.ShowTips = value),
-        new w<TripTracking.ContinuationTime>(TripContinuationTimeKey, () => this.TripContinuationTime, value => this.TripContinuationTime = value),
-        new V(ConnectionOptionKey, () => this.ConnectionOption, value => this.ConnectionOption = value),
+        new BoolSetting(KeepScreenOnKey, () => this.KeepScreenOn, value => this.KeepScreenOn = value),
+        new BoolSetting(ShowTipsKey, () => this.ShowTips, value => this.ShowTips = value),
+        new EnumSetting<TripTracking.ContinuationTime>(TripContinuationTimeKey, () => this.TripContinuationTime, value => this.TripContinuationTime = value),
+        new BoolSetting(ConnectionOptionKey, () => this.ConnectionOption, value => this.ConnectionOption = value),
       };
     }
   }
@@ -125,7 +125,7 @@ namespace App.Location
   /// <summary>
   /// The logging settings of the device.
   /// </summary>
-  internal class DevicePreferences : y
+  internal class DevicePreferences : PreferenceSectionBase
   {
     internal static readonly string LoggingModeKey = nameof(LoggingMode);
     internal static readonly string LoggingControlKey = nameof(LoggingControl);
@@ -166,13 +166,13 @@ namespace App.Location
 
     internal Protocol.LoggingInterval Level => LoggingInterval;
 
-    internal IList<x> BuildItems()
+    internal IList<SettingEntry> BuildItems()
     {
-      return new List<x>
+      return new List<SettingEntry>
       {
-        new w<Protocol.ItemCollection>(LoggingModeKey, () => this.LoggingMode, value => this.LoggingMode = value),
-        new w<Protocol.LogKind>(LoggingControlKey, () => this.LoggingControl, value => this.LoggingControl = value),
-        new w<Protocol.LoggingInterval>(LoggingIntervalKey, () => this.LoggingInterval, value => this.LoggingInterval = value),
+        new EnumSetting<Protocol.ItemCollection>(LoggingModeKey, () => this.LoggingMode, value => this.LoggingMode = value),
+        new EnumSetting<Protocol.LogKind>(LoggingControlKey, () => this.LoggingControl, value => this.LoggingControl = value),
+        new EnumSetting<Protocol.LoggingInterval>(LoggingIntervalKey, () => this.LoggingInterval, value => this.LoggingInterval = value),
       };
     }
   }
@@ -180,7 +180,7 @@ namespace App.Location
   /// <summary>
   /// The advanced settings; they are neither saved, loaded nor exported.
   /// </summary>
-  internal class AdvancedPreferences : y
+  internal class AdvancedPreferences : PreferenceSectionBase
   {
     internal AdvancedPreferences(ISharedPreferences preferences) : base(preferences)
     {

@@ -5,17 +5,17 @@ namespace App.Sampling
 {
 	/// <summary>
 	/// Records the values read from the vehicle, one pass at a time: each pass is reported through
-	/// <see cref="gxl"/>. It keeps the sources of derived values handed to it.
+	/// <see cref="ValuesRecorded"/>. It keeps the sources of derived values handed to it.
 	/// </summary>
 	public class Recorder
 	{
 		readonly List<DataSourceBase> sources = new List<DataSourceBase>();
 
 		/// <summary>A pass of values was recorded.</summary>
-		public event EventHandler<StatusEventArgs> gxl;
+		public event EventHandler<StatusEventArgs> ValuesRecorded;
 
 		/// <summary>Adds a source of derived values (a fuel-rate tracker hands itself over).</summary>
-		public void bga(DataSourceBase source)
+		public void AddSource(DataSourceBase source)
 		{
 			lock (sources)
 				sources.Add(source);
@@ -24,7 +24,7 @@ namespace App.Sampling
 		/// <summary>Records one pass of values, by service 01 PID, in metric units.</summary>
 		public void Record(IReadOnlyDictionary<int, double> values, DateTime time)
 		{
-			gxl?.Invoke(this, new StatusEventArgs(values, time));
+			ValuesRecorded?.Invoke(this, new StatusEventArgs(values, time));
 		}
 	}
 

@@ -3,10 +3,10 @@ namespace App.Scanning
     public partial class AxisLabel
     {
         /// <summary>The unit shown beside the name.</summary>
-        public string ed
+        public string Unit
         {
-            get { return bz; }
-            set { bz = value; }
+            get { return unitText; }
+            set { unitText = value; }
         }
     }
 }

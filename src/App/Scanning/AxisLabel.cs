@@ -2,15 +2,15 @@ namespace App.Scanning
 {
     public partial class AxisLabel
     {
-        private readonly string bx;
-        private string bz;
+        private readonly string axisName;
+        private string unitText;
         private string ca;
 
         public AxisLabel(string name, string unit)
         {
-            bx = name;
+            axisName = name;
             // The name is fixed after construction; only the unit field can be reassigned later.
-            ed = unit;
+            Unit = unit;
         }
     }
 }

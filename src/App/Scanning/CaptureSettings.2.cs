@@ -2,24 +2,24 @@ namespace App.Scanning
 {
     public partial class CaptureSettings
     {
-        public TriggerMode cj
+        public TriggerMode Trigger
         {
-            get { return o; }
-            set { o = value; }
+            get { return triggerMode; }
+            set { triggerMode = value; }
         }
 
         /// <summary>The start value.</summary>
-        public double ck
+        public double StartValue
         {
-            get { return p; }
-            set { p = value; }
+            get { return startValue; }
+            set { startValue = value; }
         }
 
         /// <summary>The end value.</summary>
-        public double cl
+        public double EndValue
         {
-            get { return q; }
-            set { q = value; }
+            get { return endValue; }
+            set { endValue = value; }
         }
     }
 }

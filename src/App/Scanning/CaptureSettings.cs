@@ -2,13 +2,13 @@ namespace App.Scanning
 {
     public partial class CaptureSettings
     {
-        private TriggerMode o;
-        private double p;
+        private TriggerMode triggerMode;
+        private double startValue;
         /// <summary>
         /// Defaults to 100 when the parameterless constructor is used, while the start field
         /// defaults to zero.
         /// </summary>
-        private double q = 100.0;
+        private double endValue = 100.0;
         
         public CaptureSettings()
         {
@@ -21,9 +21,9 @@ namespace App.Scanning
         /// </summary>
         public CaptureSettings(TriggerMode mode, double start, double end)
         {
-            cj = mode;
-            ck = start;
-            cl = end;
+            Trigger = mode;
+            StartValue = start;
+            EndValue = end;
         }
     }
 }

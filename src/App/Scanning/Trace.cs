@@ -5,11 +5,11 @@ namespace App.Scanning
     public class Trace
     {
         
-        private Color bk;
+        private Color color;
         private float bl;
         private float bm;
         private int bn;
-        private CaptureSettings bo;
+        private CaptureSettings captureSettings;
         private bool bp = false;
         private bool bq;
     }

@@ -17,16 +17,16 @@ namespace App.Views
 	internal partial class MetricListFragment
 		: AndroidX.Fragment.App.ListFragment, Android.Views.View.IOnClickListener
 	{
-		private readonly Logging.RateLimiter a;
+		private readonly Logging.RateLimiter reloadLimiter;
 
 		partial class TripMeterRowItem
 		{
-			private readonly ConnectionTypes.MetricSource cwr;
+			private readonly ConnectionTypes.MetricSource tripMeter;
 		}
 
 		partial class TotalRowItem
 		{
-			private readonly Vehicle2 cwx;
+			private readonly Vehicle2 totalsVehicle;
 		}
 
 		/// <summary>

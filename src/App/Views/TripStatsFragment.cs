@@ -616,7 +616,7 @@ namespace App.Views
                 var name = ConnectionTypes.UserText.GetMeasureName(measure);
                 string unit;
                 if (measure == TripHistory.TripMeasure.FuelCost)
-                    unit = AppBootstrap.Preferences2.cZB.cZb;
+                    unit = AppBootstrap.Preferences2.cZB.CurrencySymbol;
                 else
                     unit = TripHistory.TripStatistics.GetMeasureUnit(measure, AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52()).GetName();
 

@@ -30,7 +30,7 @@ namespace App.Views
         {
             // Limits reloads caused by settings changes; a burst of change events within the
             // limiter's window triggers one refresh.
-            this.a = new RateLimiter(1000);
+            this.reloadLimiter = new RateLimiter(1000);
         }
 
         #region Public Methods
@@ -168,7 +168,7 @@ namespace App.Views
             {
                 // Events rejected by the limiter are dropped, not queued, so the last change in a
                 // burst may not cause its own reload.
-                if (this.a.__n75d2f6c955c9cf70a02da88f())
+                if (this.reloadLimiter.__n75d2f6c955c9cf70a02da88f())
                 {
                     this.ReloadData();
                 }
@@ -325,7 +325,7 @@ namespace App.Views
                 this.context = context;
                 tripIndex = tripNum;
                 clickListener = listener;
-                cwr = meter;
+                tripMeter = meter;
             }
 
             public View GetView(View view)
@@ -340,7 +340,7 @@ namespace App.Views
                 var button = view.FindViewById<Button>(2131231347);
                 // The meter is wrapped so the click handler can get it back from the Java-side
                 // tag.
-                button.Tag = new JavaObjectWrapper<MetricSource>(cwr);
+                button.Tag = new JavaObjectWrapper<MetricSource>(tripMeter);
                 button.SetOnClickListener(clickListener);
 
                 lastView = view;
@@ -359,7 +359,7 @@ namespace App.Views
             {
                 this.context = context;
                 clickListener = listener;
-                cwx = vehicle;
+                totalsVehicle = vehicle;
             }
 
 
@@ -371,7 +371,7 @@ namespace App.Views
                 textView.Text = Strings.TotalText;
 
                 var button = view.FindViewById<Button>(2131231347);
-                button.Tag = new JavaObjectWrapper<Vehicle2>(cwx);
+                button.Tag = new JavaObjectWrapper<Vehicle2>(totalsVehicle);
                 button.SetOnClickListener(clickListener);
 
                 totalView = view;
@@ -435,7 +435,7 @@ namespace App.Views
             }
 
             ListAdapter = new ItemArrayAdapter(Activity, 2131427458,
-                AppBootstrap.ErrorReporter.jN());
+                AppBootstrap.ErrorReporter.GetMessageLog());
         }
         #endregion
         #region Private Methods

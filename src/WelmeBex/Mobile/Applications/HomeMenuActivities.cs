@@ -116,7 +116,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
             if (map == null || location == null || mapPresenter.cZA)
                 return;
             var point = new Android.Gms.Maps.Model.LatLng(location.Latitude, location.Longitude);
-            int color = value.HasValue ? App.Colors.ColorRamp.ColorAt((float)value.Value, colorBar.cZb, colorBar.cZA, false).ToArgb() : Android.Graphics.Color.Gray.ToArgb();
+            int color = value.HasValue ? App.Colors.ColorRamp.ColorAt((float)value.Value, colorBar.MinimumValue, colorBar.MaximumValue, false).ToArgb() : Android.Graphics.Color.Gray.ToArgb();
             if (routeLine != null && routeLine.Color == color)
                 routeLine.Points.Add(point);
             else if (last != null)
