@@ -28,7 +28,7 @@ namespace Gauges
             Kind = kind;
             Pid = pid;
             Position = position;
-            Model = kind == "agv" ? new GaugeModel() : kind == "rgv" ? new c() : kind == "cgv" ? new A() : kind == "dgv" ? new B() : (GaugeText)new D();
+            Model = kind == "agv" ? new GaugeModel() : kind == "rgv" ? new DialGaugeModel() : kind == "cgv" ? new CompassGaugeModel() : kind == "dgv" ? new DigitalGaugeModel() : (GaugeText)new GraphGaugeModel();
         }
 
         internal string Kind { get; }
@@ -47,20 +47,20 @@ namespace Gauges
             ParameterDefinition parameter = Parameter;
             if (parameter == null)
                 return;
-            Model.cZa = parameter.Name;
-            Model.cZA = new ScaledReading(parameter, 0d, units).UnitText;
+            Model.Title = parameter.Name;
+            Model.Unit = new ScaledReading(parameter, 0d, units).UnitText;
             if (parameter.Range == null)
                 return;
             double min = Convert(parameter.Range.Range.Min, units), max = Convert(parameter.Range.Range.Max, units);
             if (Model is GaugeModel ranged)
             {
-                ranged.cZA = min;
-                ranged.cZb = max;
+                ranged.Minimum = min;
+                ranged.Maximum = max;
             }
-            else if (Model is D series)
+            else if (Model is GraphGaugeModel series)
             {
-                series.cZB = min;
-                series.cZc = max;
+                series.Minimum = min;
+                series.Maximum = max;
             }
         }
 
@@ -73,10 +73,10 @@ namespace Gauges
         }
 
         /// <summary>The rules that colour the gauge, for the kinds that have them.</summary>
-        private RuleSet Rules => Model is c dial ? dial.Style.cZC : Model is B digital ? digital.Style.cZb : null;
+        private RuleSet Rules => Model is DialGaugeModel dial ? dial.Style.Rules : Model is DigitalGaugeModel digital ? digital.Style.Rules : null;
 
         /// <summary>The colour bands of its scale, for the kinds that have them.</summary>
-        private List<ColorStop> Bands => Model is c dial ? dial.Style.cZc.cZa : Model is GaugeModel arc ? arc.Style.cZB.cZa : null;
+        private List<ColorStop> Bands => Model is DialGaugeModel dial ? dial.Style.Bands.ColorStops : Model is GaugeModel arc ? arc.Style.Bands.ColorStops : null;
 
         internal void WriteXml(XmlWriter writer, CultureInfo culture)
         {
@@ -84,15 +84,15 @@ namespace Gauges
             writer.WriteAttributeString("kind", Kind);
             writer.WriteAttributeString("pid", Pid.ToString(culture));
             writer.WriteAttributeString("position", Position.ToString(culture));
-            writer.WriteElementString("format", Model.cZB);
-            writer.WriteElementString("digits", Model.cZb.ToString(culture));
+            writer.WriteElementString("format", Model.NumberFormat);
+            writer.WriteElementString("digits", Model.DecimalPlaces.ToString(culture));
             if (Model is GaugeModel ranged)
-                writer.WriteElementString("factor", ((int)ranged.cZa).ToString(culture));
-            if (Model is D series)
+                writer.WriteElementString("factor", ((int)ranged.LabelFactor).ToString(culture));
+            if (Model is GraphGaugeModel series)
             {
-                writer.WriteElementString("samples", series.cZA.ToString(culture));
-                writer.WriteElementString("autoscale", series.cZb.ToString(culture));
-                writer.WriteElementString("bars", (series.cZC == e.BZA).ToString(culture));
+                writer.WriteElementString("samples", series.SampleCount.ToString(culture));
+                writer.WriteElementString("autoscale", series.IsAutoScaled.ToString(culture));
+                writer.WriteElementString("bars", (series.DrawMode == GraphDrawMode.Bars).ToString(culture));
             }
             if (Bands != null)
             {
@@ -112,15 +112,15 @@ namespace Gauges
         internal static DashboardGauge ReadXml(XmlNode node, CultureInfo culture)
         {
             var gauge = new DashboardGauge(node.Attributes["kind"].Value, int.Parse(node.Attributes["pid"].Value, culture), int.Parse(node.Attributes["position"].Value, culture));
-            gauge.Model.cZB = node["format"].InnerText;
-            gauge.Model.cZb = int.Parse(node["digits"].InnerText, culture);
+            gauge.Model.NumberFormat = node["format"].InnerText;
+            gauge.Model.DecimalPlaces = int.Parse(node["digits"].InnerText, culture);
             if (gauge.Model is GaugeModel ranged)
-                ranged.cZa = (ValueFormat)int.Parse(node["factor"].InnerText, culture);
-            if (gauge.Model is D series)
+                ranged.LabelFactor = (ValueFormat)int.Parse(node["factor"].InnerText, culture);
+            if (gauge.Model is GraphGaugeModel series)
             {
-                series.cZA = int.Parse(node["samples"].InnerText, culture);
-                series.cZb = bool.Parse(node["autoscale"].InnerText);
-                series.cZC = bool.Parse(node["bars"].InnerText) ? e.BZA : e.BZa;
+                series.SampleCount = int.Parse(node["samples"].InnerText, culture);
+                series.IsAutoScaled = bool.Parse(node["autoscale"].InnerText);
+                series.DrawMode = bool.Parse(node["bars"].InnerText) ? GraphDrawMode.Bars : GraphDrawMode.Line;
             }
             if (gauge.Bands != null && node["bands"] != null)
                 gauge.Bands.AddRange(node["bands"].ChildNodes.Cast<XmlNode>().Select(band => ColorStop.ReadXml(band, culture)));

@@ -12,31 +12,31 @@ namespace Gauges
     /// </summary>
     internal abstract class GaugeBaseView : View
     {
-        protected GaugeAnimation.ValueSmoother bfz;
+        protected GaugeAnimation.ValueSmoother smoother;
 
-        protected PanelLayoutLocation bgz;
+        protected PanelLayoutLocation layoutLocation;
 
         protected GaugeBaseView(Context context) : base(context)
         {
         }
 
-        internal static Android.Graphics.Color te(System.Drawing.Color color)
+        internal static Android.Graphics.Color ToAndroidColor(System.Drawing.Color color)
         {
             return new Android.Graphics.Color(color.R, color.G, color.B, color.A);
         }
 
-        protected Typeface tE()
+        protected Typeface CreateNormalTypeface()
         {
             return Typeface.Create(Typeface.Default, TypefaceStyle.Normal);
         }
 
-        protected Typeface tf()
+        protected Typeface CreateBoldTypeface()
         {
             return Typeface.Create(Typeface.Default, TypefaceStyle.Bold);
         }
 
         /// <summary>Makes the path or empties the one there is.</summary>
-        internal static void tF(ref Path path)
+        internal static void CreateOrResetPath(ref Path path)
         {
             if (path == null)
             {
@@ -49,7 +49,7 @@ namespace Gauges
         }
 
         /// <summary>The share of the way to a new value each animation step goes.</summary>
-        internal static double tB(GaugeSmoothing smoothing)
+        internal static double GetSmoothingShare(GaugeSmoothing smoothing)
         {
             switch (smoothing)
             {
@@ -136,9 +136,9 @@ namespace Gauges
                     {
                         System.Drawing.Color? highlight = GetBackgroundColor();
                         if (highlight.HasValue)
-                            paint.Color = te(highlight.Value);
+                            paint.Color = ToAndroidColor(highlight.Value);
                         else
-                            paint.SetShader(new RadialGradient(bounds.CenterX(), bounds.CenterY(), Math.Max(1f, face.cZb * Width), te(face.cZa), te(face.cZA), Shader.TileMode.Clamp));
+                            paint.SetShader(new RadialGradient(bounds.CenterX(), bounds.CenterY(), Math.Max(1f, face.GradientRadius * Width), ToAndroidColor(face.CenterColor), ToAndroidColor(face.EdgeColor), Shader.TileMode.Clamp));
                         canvas.DrawCircle(bounds.CenterX(), bounds.CenterY(), 0.5f * Math.Min(Width, Height), paint);
                     }
                     DrawContent(canvas, bounds, contentBounds);
@@ -153,19 +153,19 @@ namespace Gauges
     }
 
     /// <summary>The base of the digital gauges: a panel filled with the colour of the rule the value meets.</summary>
-    internal abstract class sqv : GaugeBaseView
+    internal abstract class DigitalGaugeViewBase : GaugeBaseView
     {
-        protected sqv(Context context) : base(context)
+        protected DigitalGaugeViewBase(Context context) : base(context)
         {
         }
 
-        internal abstract Q Style { get; }
+        internal abstract DigitalGaugeStyle Style { get; }
 
         internal virtual bool ApplySmoothing() => false;
 
         internal override bool AdvanceAnimation() => ApplySmoothing();
 
-        internal virtual double GetValueAtLevel(GaugeSmoothing smoothing) => tB(smoothing);
+        internal virtual double GetValueAtLevel(GaugeSmoothing smoothing) => GetSmoothingShare(smoothing);
 
         internal virtual void ReleaseResources()
         {
@@ -190,7 +190,7 @@ namespace Gauges
         protected virtual System.Drawing.Color? GetBackgroundColor() => null;
 
         /// <summary>The panel's inside.</summary>
-        protected RectF Sh()
+        protected RectF GetPanelInterior()
         {
             RectF interior = new RectF(0f, 0f, Width, Height);
             interior.Inset(0.02f * Width, 0.02f * Height);
@@ -198,7 +198,7 @@ namespace Gauges
         }
 
         /// <summary>Where the texts stand inside the panel.</summary>
-        protected RectF SH(RectF interior)
+        protected RectF GetTextArea(RectF interior)
         {
             RectF textArea = new RectF(interior);
             textArea.Inset(0.03f * interior.Width(), 0.03f * interior.Height());
@@ -209,10 +209,10 @@ namespace Gauges
         {
             try
             {
-                using (RectF interior = Sh())
+                using (RectF interior = GetPanelInterior())
                 using (Paint paint = new Paint(PaintFlags.AntiAlias))
                 {
-                    paint.Color = te(GetBackgroundColor() ?? System.Drawing.Color.Black);
+                    paint.Color = ToAndroidColor(GetBackgroundColor() ?? System.Drawing.Color.Black);
                     canvas.DrawRoundRect(interior, 0.04f * Width, 0.04f * Width, paint);
                 }
                 Render(canvas);

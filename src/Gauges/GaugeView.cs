@@ -29,7 +29,7 @@ namespace Gauges
 		{
 			bool animating = true;
 
-			this.displayValue = bfz.StepTowards(currentValue);
+			this.displayValue = smoother.StepTowards(currentValue);
             double delta = Math.Abs(currentValue - this.displayValue);
             if (delta < 0.0001)
 			{
@@ -52,13 +52,13 @@ namespace Gauges
 		{
 			switch (orientation)
 			{
-				case GaugeOrientation.BZA:
+				case GaugeOrientation.Right:
 					return 135f;
 
-				case GaugeOrientation.BZb:
+				case GaugeOrientation.Top:
 					return -45f;
 
-				case GaugeOrientation.BZB:
+				case GaugeOrientation.Bottom:
 					return 225f;
 
 			}
@@ -70,13 +70,13 @@ namespace Gauges
 		{
 			switch (orientation)
 			{
-				case GaugeOrientation.BZA:
+				case GaugeOrientation.Right:
 					return 45f;
 
-				case GaugeOrientation.BZb:
+				case GaugeOrientation.Top:
 					return 45f;
 
-				case GaugeOrientation.BZB:
+				case GaugeOrientation.Bottom:
 					return 135f;
 
 			}
@@ -92,7 +92,7 @@ namespace Gauges
         /// </summary>
         private int GetMajorTickCount()
         {
-            double range = model.cZb - model.cZA;
+            double range = model.Maximum - model.Minimum;
 			int count;
 			double exponent = Math.Log10(range) - 1d;
             double step = Math.Pow(10d, Math.Round(exponent));
@@ -125,7 +125,7 @@ namespace Gauges
         /// </summary>
         private double GetTickValue(int index, int count)
 		{
-			return (model.cZb - model.cZA) * index / count + model.cZA;
+			return (model.Maximum - model.Minimum) * index / count + model.Minimum;
 		}
 
         /// <summary>
@@ -135,36 +135,36 @@ namespace Gauges
         /// </summary>
         private double ValueToAngle(double val)
 		{
-            if (Math.Abs(model.cZb - model.cZA) < 0.001)
+            if (Math.Abs(model.Maximum - model.Minimum) < 0.001)
 			{
 				return StartAngle;
 			}
 
             float sweep = EndAngle - StartAngle;
-			return (val - model.cZA) * sweep / (model.cZb - model.cZA) + StartAngle;
+			return (val - model.Minimum) * sweep / (model.Maximum - model.Minimum) + StartAngle;
 		}
 
         private PointF GetDefaultValuePosition()
 		{
 			var position = PointF.Empty;
-			switch (model.Style.cZb.cZA)
+			switch (model.Style.Face.ArcOrientation)
 			{
-				case GaugeOrientation.BZa:
+				case GaugeOrientation.Left:
 					position.X = 0.38000003f;
 					position.Y = 0.5f;
 					break;
 
-				case GaugeOrientation.BZA:
+				case GaugeOrientation.Right:
 					position.X = 0.04f;
 					position.Y = 0.5f;
 					break;
 
-				case GaugeOrientation.BZb:
+				case GaugeOrientation.Top:
 					position.X = 0.5f;
                     position.Y = 0.35000002f;
 					break;
 
-				case GaugeOrientation.BZB:
+				case GaugeOrientation.Bottom:
 					position.X = 0.5f;
 					position.Y = 0.04f;
 					break;
@@ -177,8 +177,8 @@ namespace Gauges
 		{
 			PointF position = GetDefaultValuePosition();
 
-            position.X += model.Style.cZb.cZD;
-            position.Y += model.Style.cZb.cZd;
+            position.X += model.Style.Face.ValueOffsetX;
+            position.Y += model.Style.Face.ValueY;
 
 			return position;
 		}
@@ -186,31 +186,31 @@ namespace Gauges
 		private PointF GetUnitPosition()
 		{
 			PointF position = PointF.Empty;
-			switch (model.Style.cZb.cZA)
+			switch (model.Style.Face.ArcOrientation)
 			{
-				case GaugeOrientation.BZa:
+				case GaugeOrientation.Left:
 					position.X = 0.30100003f;
 					position.Y = 0.88000005f;
 					break;
 
-				case GaugeOrientation.BZA:
+				case GaugeOrientation.Right:
 					position.X = 0.12f;
 					position.Y = 0.88000005f;
 					break;
 
-				case GaugeOrientation.BZb:
+				case GaugeOrientation.Top:
 					position.X = 0.098f;
 					position.Y = 0.34899998f;
 					break;
 
-				case GaugeOrientation.BZB:
+				case GaugeOrientation.Bottom:
 					position.X = 0.098f;
 					position.Y = 0.052f;
 					break;
 			}
 
-            position.X += model.Style.cZb.cZB;
-            position.Y += model.Style.cZb.cZb;
+            position.X += model.Style.Face.UnitX;
+            position.Y += model.Style.Face.UnitOffsetY;
 
 			return position;
 		}
@@ -223,11 +223,11 @@ namespace Gauges
         /// </summary>
         public override void FinalizeLayoutSize(ref float suggestedWidth, ref float suggestedHeight)
         {
-			GaugeOrientation orientation = model.Style.cZb.cZA;
+			GaugeOrientation orientation = model.Style.Face.ArcOrientation;
 			switch (orientation)
 			{
-				case GaugeOrientation.BZa:
-				case GaugeOrientation.BZA:
+				case GaugeOrientation.Left:
+				case GaugeOrientation.Right:
                     {
                         float ratio = GetHorizontalExtent();
                         float scaled = ratio * suggestedHeight;
@@ -242,8 +242,8 @@ namespace Gauges
                         break;
                     }
 
-                case GaugeOrientation.BZb:
-                case GaugeOrientation.BZB:
+                case GaugeOrientation.Top:
+                case GaugeOrientation.Bottom:
                     {
                         // For the vertical orientations the ratio is height over width, so the
                         // roles of the two dimensions are swapped.
@@ -278,11 +278,11 @@ namespace Gauges
 			{
 				panelLayoutLocation = new PanelLayoutLocation();
 			}
-			this.bgz = panelLayoutLocation;
+			this.layoutLocation = panelLayoutLocation;
 
-			this.model.bZa += OnModelChanged;
+			this.model.Changed += OnModelChanged;
 
-			bfz = new GaugeAnimation.ValueSmoother(tB(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+			smoother = new GaugeAnimation.ValueSmoother(GetSmoothingShare(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
 		}
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace Gauges
         /// </summary>
         internal override void Detach()
         {
-			this.model.bZa -= OnModelChanged;
+			this.model.Changed -= OnModelChanged;
 
 			ReleaseBitmap();
 		}
@@ -352,7 +352,7 @@ namespace Gauges
 		/// </summary>
 		internal void SetMidValue()
 		{
-			bfz.SetValue(0.5 * (model.cZb - model.cZA) + model.cZA);
+			smoother.SetValue(0.5 * (model.Maximum - model.Minimum) + model.Minimum);
 		}
 
         internal override double Value
@@ -366,14 +366,14 @@ namespace Gauges
 				// Assigning a value outside the model range stores the nearest bound instead.
 				if (this.currentValue != value)
 				{
-                    if (value < model.cZA)
+                    if (value < model.Minimum)
 					{
-						value = model.cZA;
+						value = model.Minimum;
 					}
 
-                    else if (value > model.cZb)
+                    else if (value > model.Maximum)
 					{
-						value = model.cZb;
+						value = model.Maximum;
 					}
 
 					this.currentValue = value;
@@ -385,7 +385,7 @@ namespace Gauges
         {
             set
             {
-				bfz.SetTarget(value);
+				smoother.SetTarget(value);
 			}
 		}
 
@@ -393,7 +393,7 @@ namespace Gauges
         {
             get
             {
-				return GetStartAngle(model.Style.cZb.cZA);
+				return GetStartAngle(model.Style.Face.ArcOrientation);
 			}
 		}
 
@@ -401,7 +401,7 @@ namespace Gauges
         {
             get
             {
-				return GetEndAngle(model.Style.cZb.cZA);
+				return GetEndAngle(model.Style.Face.ArcOrientation);
 			}
 		}
 
@@ -422,8 +422,8 @@ namespace Gauges
 		{
 			using (var paint = new Paint(PaintFlags.AntiAlias))
 			{
-				var startColor = te(model.Style.cZb.cZf);
-				var endColor = te(model.Style.cZb.cZF);
+				var startColor = ToAndroidColor(model.Style.Face.BezelStartColor);
+				var endColor = ToAndroidColor(model.Style.Face.BezelEndColor);
 
 				using (Path outerPath = CreateBezelPath(bounds, false))
 				{
@@ -434,7 +434,7 @@ namespace Gauges
 					}
 				}
 
-                if (model.Style.cZb.cZE > 0f)
+                if (model.Style.Face.InnerBezelShare > 0f)
 				{
 					using (Path innerPath = CreateBezelPath(bounds, true))
 					{
@@ -465,8 +465,8 @@ namespace Gauges
             double endCos = Math.Cos(endRadians);
             // Zero for the outer outline. For the inner outline, the bezel width is scaled by (1 -
             // cZE), so the inner shape is drawn inset from the outer edge.
-            float insetFactor = inner ? 1f - model.Style.cZb.cZE : 0f;
-            float bezelWidth = model.Style.cZb.cZe * HorizontalScale;
+            float insetFactor = inner ? 1f - model.Style.Face.InnerBezelShare : 0f;
+            float bezelWidth = model.Style.Face.BezelWidth * HorizontalScale;
             float outerRadius = radius - insetFactor * bezelWidth;
             float outerStartX = circle.CenterX + (float)(outerRadius * startCos);
             float outerStartY = circle.CenterY - (float)(outerRadius * startSin);
@@ -475,7 +475,7 @@ namespace Gauges
             float outerEndX = circle.CenterX + (float)(radius * endCos);
             float outerEndY = circle.CenterY - (float)(outerRadius * endSin);
             var outerRect = new RectF(circle.CenterX - outerRadius, circle.CenterY - outerRadius, circle.CenterX + outerRadius, circle.CenterY + outerRadius);
-            float extension = model.Style.cZb.cZa * HorizontalScale;
+            float extension = model.Style.Face.BezelExtension * HorizontalScale;
             float innerRadius = radius - bezelWidth;
             var innerRect = new RectF(circle.CenterX - innerRadius, circle.CenterY - innerRadius, circle.CenterX + innerRadius, circle.CenterY + innerRadius);
             float endOffsetX = (float)(endCos * bezelWidth);
@@ -486,9 +486,9 @@ namespace Gauges
             float innerEndY = circle.CenterY - (float)(innerRadius * endSin);
             float sweep = arcEnd - arcStart;
             var path = new Path();
-            switch (model.Style.cZb.cZA)
+            switch (model.Style.Face.ArcOrientation)
             {
-                case GaugeOrientation.BZa:
+                case GaugeOrientation.Left:
                     // The outline follows the outer arc, runs out to a straight extension beyond
                     // the arc end, comes back along the inner arc in reverse (-sweep), and closes.
                     // The four cases differ only in which axis the extension runs along and in
@@ -503,7 +503,7 @@ namespace Gauges
                     path.LineTo(outerStartX, outerStartY);
                     path.Close();
                     break;
-                case GaugeOrientation.BZA:
+                case GaugeOrientation.Right:
                     path.AddArc(outerRect, arcStart, sweep);
                     path.LineTo(outerEndX - endOffsetX - extension, outerEndY);
                     path.LineTo(outerEndX - endOffsetX - extension, innerEndY);
@@ -514,7 +514,7 @@ namespace Gauges
                     path.LineTo(outerStartX, outerStartY);
                     path.Close();
                     break;
-                case GaugeOrientation.BZb:
+                case GaugeOrientation.Top:
                     outerEndX = circle.CenterX + (float)(outerRadius * endCos);
                     outerEndY = circle.CenterY - (float)(radius * endSin);
                     path.AddArc(outerRect, arcStart, sweep);
@@ -527,7 +527,7 @@ namespace Gauges
                     path.LineTo(outerStartX, outerStartY);
                     path.Close();
                     break;
-                case GaugeOrientation.BZB:
+                case GaugeOrientation.Bottom:
                     outerEndX = circle.CenterX + (float)(outerRadius * endCos);
                     outerEndY = circle.CenterY - (float)(radius * endSin);
                     path.AddArc(outerRect, arcStart, sweep);
@@ -554,13 +554,13 @@ namespace Gauges
 		{
             RectF bounds = GetBounds(false);
 			GaugeOrientation orientation;
-			if (model.Style.cZb.cZA == GaugeOrientation.BZA || model.Style.cZb.cZA == GaugeOrientation.BZa)
+			if (model.Style.Face.ArcOrientation == GaugeOrientation.Right || model.Style.Face.ArcOrientation == GaugeOrientation.Left)
 			{
-				orientation = GaugeOrientation.BZa;
+				orientation = GaugeOrientation.Left;
 			}
 			else
 			{
-				orientation = GaugeOrientation.BZb;
+				orientation = GaugeOrientation.Top;
 			}
 
 			var scale = 1f;
@@ -584,13 +584,13 @@ namespace Gauges
 		{
             RectF bounds = GetBounds(false);
 			GaugeOrientation orientation;
-			if (model.Style.cZb.cZA == GaugeOrientation.BZb || model.Style.cZb.cZA == GaugeOrientation.BZB)
+			if (model.Style.Face.ArcOrientation == GaugeOrientation.Top || model.Style.Face.ArcOrientation == GaugeOrientation.Bottom)
 			{
-				orientation = GaugeOrientation.BZb;
+				orientation = GaugeOrientation.Top;
 			}
 			else
 			{
-				orientation = GaugeOrientation.BZa;
+				orientation = GaugeOrientation.Left;
 			}
 
 			var scale = 1f;
@@ -622,13 +622,13 @@ namespace Gauges
             circle = new Circle(circle.CenterX, circle.CenterY, scaleRadius);
             RectF scaleRect = ToRect(circle);
 
-			if (model.Style.cZA.cZB.cZb > 0f)
+			if (model.Style.Scale.Arc.cZb > 0f)
 			{
 				using (Paint arcPaint = new Paint(PaintFlags.AntiAlias))
 				{
 					arcPaint.SetStyle(Paint.Style.Stroke);
-                    arcPaint.Color = te(model.Style.cZA.cZB.cZa);
-                    arcPaint.StrokeWidth = model.Style.cZA.cZB.cZb;
+                    arcPaint.Color = ToAndroidColor(model.Style.Scale.Arc.LineColor);
+                    arcPaint.StrokeWidth = model.Style.Scale.Arc.cZb;
                     float sweep = EndAngle - StartAngle;
 
                     canvas.DrawArc(
@@ -641,9 +641,9 @@ namespace Gauges
 				}
 			}
 
-            bool showLabels = model.Style.cZA.cZb.cZa;
-            bool showMinor = model.Style.cZA.cZa.cZA > 0f && model.Style.cZA.cZa.cZb > 0f;
-            bool showMajor = model.Style.cZA.cZA.cZA > 0f && model.Style.cZA.cZA.cZb > 0f;
+            bool showLabels = model.Style.Scale.TickLabels.IsVisible;
+            bool showMinor = model.Style.Scale.MinorTicks.cZA > 0f && model.Style.Scale.MinorTicks.cZb > 0f;
+            bool showMajor = model.Style.Scale.MajorTicks.cZA > 0f && model.Style.Scale.MajorTicks.cZb > 0f;
 
             // If no labels, minor ticks or major ticks are shown, the method returns before
             // allocating any paint. The scale arc above has already been drawn.
@@ -657,10 +657,10 @@ namespace Gauges
 				if (showLabels == true)
 				{
 					labelPaint = new Paint(PaintFlags.AntiAlias);
-                    labelPaint.Color = te(model.Style.cZA.cZb.cZA);
+                    labelPaint.Color = ToAndroidColor(model.Style.Scale.TickLabels.TextColor);
 					labelPaint.TextAlign = Paint.Align.Center;
-                    labelPaint.TextSize = model.Style.cZA.cZb.cZB * HorizontalScale;
-					typeface = tE();
+                    labelPaint.TextSize = model.Style.Scale.TickLabels.TextSize * HorizontalScale;
+					typeface = CreateNormalTypeface();
                     labelPaint.SetTypeface(typeface);
 				}
 
@@ -668,16 +668,16 @@ namespace Gauges
 				{
 					minorPaint = new Paint(PaintFlags.AntiAlias);
 					minorPaint.SetStyle(Paint.Style.Stroke);
-                    minorPaint.Color = te(model.Style.cZA.cZa.cZa);
-                    minorPaint.StrokeWidth = model.Style.cZA.cZa.cZA;
+                    minorPaint.Color = ToAndroidColor(model.Style.Scale.MinorTicks.LineColor);
+                    minorPaint.StrokeWidth = model.Style.Scale.MinorTicks.cZA;
 				}
 
                 if (showMajor == true)
 				{
 					majorPaint = new Paint(PaintFlags.AntiAlias);
 					majorPaint.SetStyle(Paint.Style.Stroke);
-                    majorPaint.Color = te(model.Style.cZA.cZA.cZa);
-                    majorPaint.StrokeWidth = model.Style.cZA.cZA.cZA;
+                    majorPaint.Color = ToAndroidColor(model.Style.Scale.MajorTicks.LineColor);
+                    majorPaint.StrokeWidth = model.Style.Scale.MajorTicks.cZA;
 				}
 
 				int majorCount = GetMajorTickCount();
@@ -712,7 +712,7 @@ namespace Gauges
                     // Labels sit inward of the tick by a share of the face width. The offset is
                     // shifted by half the text size so the text center, not its baseline, lands at
                     // that distance.
-                    float labelOffset = -0.75f * model.Style.cZA.cZb.cZc * bounds.Width();
+                    float labelOffset = -0.75f * model.Style.Scale.TickLabels.InwardOffset * bounds.Width();
 					if (labelPaint != null)
 					{
 						labelOffset += 0.5f * labelPaint.TextSize;
@@ -732,7 +732,7 @@ namespace Gauges
 					{
 						double tickValue = GetTickValue(i, majorCount);
 						// Only labels inside the model range are drawn.
-						if (tickValue >= model.cZA && tickValue <= model.cZb)
+						if (tickValue >= model.Minimum && tickValue <= model.Maximum)
 						{
 							// On a full 360-degree dial, the last tick coincides with the first,
 							// so its label is skipped to avoid drawing two labels on top of each
@@ -742,7 +742,7 @@ namespace Gauges
                                 string label;
                                 // The tick value is divided by the integer value of model.cZa and
                                 // rounded to the digit count from the GaugeText cast.
-                                label = Math.Round(tickValue / (int) model.cZa, (int) ((GaugeText) model).cZb).ToString();
+                                label = Math.Round(tickValue / (int) model.LabelFactor, (int) ((GaugeText) model).DecimalPlaces).ToString();
                                 using (Path labelPath = new Path())
 								{
                                     float halfWidth = 0.5f * labelPaint.MeasureText(label);
@@ -757,14 +757,14 @@ namespace Gauges
                                     canvas.Save();
 									try
 									{
-                                        if (model.Style.cZA.cZb.cZb)
+                                        if (model.Style.Scale.TickLabels.IsRotatedAlongScale)
 										{
 											float rotation = 0f;
-											switch(model.Style.cZb.cZA)
+											switch(model.Style.Face.ArcOrientation)
 											{
 												// This orientation adds 180 degrees, so rotated
 												// labels are turned upright.
-												case GaugeOrientation.BZB:
+												case GaugeOrientation.Bottom:
 													rotation = 180f;
 													break;
 
@@ -829,12 +829,12 @@ namespace Gauges
 		/// </summary>
 		private float GetMajorTickLength()
 		{
-            return model.Style.cZA.cZA.cZb + model.Style.cZA.cZB.cZb;
+            return model.Style.Scale.MajorTicks.cZb + model.Style.Scale.Arc.cZb;
         }
 
 		private float GetMinorTickLength()
 		{
-            return model.Style.cZA.cZa.cZb + model.Style.cZA.cZB.cZb;
+            return model.Style.Scale.MinorTicks.cZb + model.Style.Scale.Arc.cZb;
         }
 
 		/// <summary>
@@ -858,12 +858,12 @@ namespace Gauges
             inner = new Android.Graphics.PointF(centerX + radiusX * cos, centerY + radiusY * sin);
             radiusX -= labelOffset;
             radiusY -= labelOffset;
-            labelPoint = new Android.Graphics.PointF(centerX + radiusX * cos, centerY + radiusY * sin + 0.5f * model.Style.cZA.cZb.cZB * bounds.Height());
+            labelPoint = new Android.Graphics.PointF(centerX + radiusX * cos, centerY + radiusY * sin + 0.5f * model.Style.Scale.TickLabels.TextSize * bounds.Height());
 		}
 
 		private Circle GetCircle(RectF bounds)
 		{
-			return GetCircle(bounds, model.Style.cZb.cZA, HorizontalScale);
+			return GetCircle(bounds, model.Style.Face.ArcOrientation, HorizontalScale);
 		}
 
         /// <summary>
@@ -879,19 +879,19 @@ namespace Gauges
             float half;
             switch (orientation)
             {
-                case GaugeOrientation.BZa:
+                case GaugeOrientation.Left:
                     radius = RadiusFactor * bounds.Width();
                     half = bounds.Height() / 2f;
                     circle = new Circle(bounds.Left + radius, bounds.Top + half, radius);
                     break;
 
-                case GaugeOrientation.BZA:
+                case GaugeOrientation.Right:
                     radius = RadiusFactor * bounds.Width();
                     half = bounds.Height() / 2f;
                     circle = new Circle(bounds.Left - RadiusFactor * radius + GetBezelOffset(scale), bounds.Top + half, radius);
                     break;
 
-                case GaugeOrientation.BZB:
+                case GaugeOrientation.Bottom:
                     radius = RadiusFactor * bounds.Height();
                     half = bounds.Width() / 2f;
                     circle = new Circle(bounds.Left + half, bounds.Top - RadiusFactor * radius + GetBezelOffset(scale), radius);
@@ -914,7 +914,7 @@ namespace Gauges
         /// </summary>
         private float GetBezelOffset(float scale)
 		{
-			float width = model.Style.cZb.cZa;
+			float width = model.Style.Face.BezelExtension;
             width = Math.Max(width, 0.1f);
 
             return 1.707f * width * scale;
@@ -926,7 +926,7 @@ namespace Gauges
         /// </summary>
         private void DrawLabels(Canvas canvas, RectF bounds)
         {
-            if (string.IsNullOrEmpty(((GaugeText)model).cZa) == false)
+            if (string.IsNullOrEmpty(((GaugeText)model).Title) == false)
             {
                 RectF scaleBounds = GetScaleBounds(bounds);
                 Circle circle = GetCircle(bounds);
@@ -936,33 +936,33 @@ namespace Gauges
 
                 using (Paint paint = new Paint(PaintFlags.AntiAlias))
                 {
-                    paint.Color = te(model.Style.cZb.cZg);
+                    paint.Color = ToAndroidColor(model.Style.Face.TitleColor);
                     paint.TextAlign = Paint.Align.Center;
-                    paint.TextSize = model.Style.cZb.cZG * HorizontalScale;
-                    using (Typeface typeface = tE())
+                    paint.TextSize = model.Style.Face.TitleTextSize * HorizontalScale;
+                    using (Typeface typeface = CreateNormalTypeface())
                     {
                         paint.SetTypeface(typeface);
-                        float offsetY = model.Style.cZb.cZh * VerticalScale;
-                        float offsetX = model.Style.cZb.cZH * HorizontalScale;
+                        float offsetY = model.Style.Face.TitleY * VerticalScale;
+                        float offsetX = model.Style.Face.TitleX * HorizontalScale;
                         // Pushes the title past the major ticks and the label text, so it does not
                         // overlap them. The sign of the shift depends on orientation.
-                        float tickOffset = GetMajorTickLength() - 0.75f * model.Style.cZA.cZb.cZc * bounds.Width();
-                        tickOffset += model.Style.cZA.cZb.cZB * HorizontalScale;
-                        switch (model.Style.cZb.cZA)
+                        float tickOffset = GetMajorTickLength() - 0.75f * model.Style.Scale.TickLabels.InwardOffset * bounds.Width();
+                        tickOffset += model.Style.Scale.TickLabels.TextSize * HorizontalScale;
+                        switch (model.Style.Face.ArcOrientation)
                         {
-                            case GaugeOrientation.BZa:
+                            case GaugeOrientation.Left:
                                 offsetX += paint.Descent() - paint.Ascent() + tickOffset;
                                 break;
 
-                            case GaugeOrientation.BZA:
+                            case GaugeOrientation.Right:
                                 offsetX += -paint.Descent() + paint.Ascent() - tickOffset;
                                 break;
 
-                            case GaugeOrientation.BZb:
+                            case GaugeOrientation.Top:
                                 offsetY += paint.Descent() - paint.Ascent() + tickOffset;
                                 break;
 
-                            case GaugeOrientation.BZB:
+                            case GaugeOrientation.Bottom:
                                 offsetY += paint.Descent() + paint.Ascent() - tickOffset;
                                 break;
 
@@ -977,14 +977,14 @@ namespace Gauges
                             float start = StartAngle;
                             // For this orientation the arc is traced from the end angle backward,
                             // so the title text runs along it in the reverse direction.
-                            if (model.Style.cZb.cZA == GaugeOrientation.BZA)
+                            if (model.Style.Face.ArcOrientation == GaugeOrientation.Right)
                             {
                                 start = EndAngle;
                                 sweep = -sweep;
                             }
 
                             path.AddArc(labelRect, start - 90f, sweep);
-                            canvas.DrawTextOnPath(((GaugeText)model).cZa, path, 0f, 0f, paint);
+                            canvas.DrawTextOnPath(((GaugeText)model).Title, path, 0f, 0f, paint);
                         }
                     }
                 }
@@ -993,34 +993,34 @@ namespace Gauges
                 labelRect.Dispose();
             }
 
-            if (string.IsNullOrEmpty(((GaugeText)model).cZA) == false)
+            if (string.IsNullOrEmpty(((GaugeText)model).Unit) == false)
             {
                 PointF position = GetUnitPosition();
                 using (Paint unitPaint = new Paint(PaintFlags.AntiAlias))
                 {
                     unitPaint.TextAlign = Paint.Align.Center;
-                    unitPaint.Color = te(((LabelStyle)model.Style.cZb).cZa);
-                    unitPaint.TextSize = ((LabelStyle)model.Style.cZb).cZA * HorizontalScale;
-                    using (Typeface typeface = tE())
+                    unitPaint.Color = ToAndroidColor(((LabelStyle)model.Style.Face).UnitColor);
+                    unitPaint.TextSize = ((LabelStyle)model.Style.Face).UnitTextSize * HorizontalScale;
+                    using (Typeface typeface = CreateNormalTypeface())
                     {
                         unitPaint.SetTypeface(typeface);
                         float ascent = unitPaint.Ascent();
                         float y = position.Y * VerticalScale;
                         float x = position.X * HorizontalScale;
-                        string unitText = ((GaugeText)this.model).cZA;
+                        string unitText = ((GaugeText)this.model).Unit;
                         // When model.cZa is not BZa, that value is formatted into the unit text.
-                        if (this.model.cZa != ValueFormat.BZa)
+                        if (this.model.LabelFactor != ValueFormat.Times1)
                         {
                             unitText = string.Format(
                                 global::App.StringTable.DecodeText142(),
                                 unitText,
-                                ((int)this.model.cZa)
+                                ((int)this.model.LabelFactor)
                             );
                         }
 
-                        switch (model.Style.cZb.cZA)
+                        switch (model.Style.Face.ArcOrientation)
                         {
-                            case GaugeOrientation.BZA:
+                            case GaugeOrientation.Right:
                                 unitPaint.TextAlign = Paint.Align.Right;
                                 break;
 
@@ -1050,21 +1050,21 @@ namespace Gauges
         private void DrawValue(global::Android.Graphics.Canvas canvas, global::Android.Graphics.RectF bounds)
         {
             double clamped;
-            if (model.Style.cZb.ValueVisible == true)
+            if (model.Style.Face.ValueVisible == true)
             {
                 using (Paint paint = new Paint(PaintFlags.AntiAlias))
                 {
-                    paint.Color = te(model.Style.cZb.cZc);
-                    paint.TextSize = model.Style.cZb.cZC * HorizontalScale;
+                    paint.Color = ToAndroidColor(model.Style.Face.ValueColor);
+                    paint.TextSize = model.Style.Face.ValueTextSize * HorizontalScale;
                     PointF position = GetValuePosition();
-                    tF(ref valueTextPath);
+                    CreateOrResetPath(ref valueTextPath);
                     float x = position.X * HorizontalScale;
                     float y = position.Y * VerticalScale;
                     float offset = 0f;
-                    GaugeOrientation orientation = model.Style.cZb.cZA;
+                    GaugeOrientation orientation = model.Style.Face.ArcOrientation;
                     switch (orientation)
                     {
-                        case GaugeOrientation.BZa:
+                        case GaugeOrientation.Left:
                             paint.TextAlign = Paint.Align.Center;
                             x += 0.5f * (paint.Descent() - paint.Ascent());
                             valueTextPath.MoveTo(x, Height);
@@ -1074,7 +1074,7 @@ namespace Gauges
                             offset = -y + 0.5f * Height;
                             break;
 
-                        case GaugeOrientation.BZA:
+                        case GaugeOrientation.Right:
                             paint.TextAlign = Paint.Align.Center;
                             x -= 0.5f * (paint.Descent() - paint.Ascent());
                             valueTextPath.MoveTo(x, 0f);
@@ -1082,14 +1082,14 @@ namespace Gauges
                             offset = y - 0.5f * Height;
                             break;
 
-                        case GaugeOrientation.BZb:
-                        case GaugeOrientation.BZB:
+                        case GaugeOrientation.Top:
+                        case GaugeOrientation.Bottom:
                             paint.TextAlign = Paint.Align.Center;
-                            if (model.Style.cZb.cZA == GaugeOrientation.BZB)
+                            if (model.Style.Face.ArcOrientation == GaugeOrientation.Bottom)
                             {
                                 y += paint.Descent();
                             }
-                            else if (model.Style.cZb.cZA == GaugeOrientation.BZb)
+                            else if (model.Style.Face.ArcOrientation == GaugeOrientation.Top)
                             {
                                 y += paint.Descent() + 0.04f * VerticalScale;
                             }
@@ -1102,10 +1102,10 @@ namespace Gauges
                             break;
                     }
 
-                    using (Typeface typeface = tE())
+                    using (Typeface typeface = CreateNormalTypeface())
                     {
                         paint.SetTypeface(typeface);
-                        string text = displayValue.ToString(model.cZB);
+                        string text = displayValue.ToString(model.NumberFormat);
                         canvas.DrawTextOnPath(
                             text,
                             valueTextPath,
@@ -1120,34 +1120,34 @@ namespace Gauges
             // The smoothed value is not clamped by the Value setter. It is clamped here so the bar
             // never extends past either end of the scale.
             clamped = this.displayValue;
-            if (this.displayValue < model.cZA)
+            if (this.displayValue < model.Minimum)
             {
-                clamped = model.cZA;
+                clamped = model.Minimum;
             }
-            else if (this.displayValue > model.cZb)
+            else if (this.displayValue > model.Maximum)
             {
-                clamped = model.cZb;
+                clamped = model.Maximum;
             }
 
-            if (model.Style.cZB.cZC == true)
+            if (model.Style.Bands.ShowsValueBar == true)
             {
                 // The returned path is kept in barPath and passed back in on the next frame, so
                 // one Path object is reused.
-                barPath = CreateBandPath(bounds, model.Style.cZB.cZd, model.Style.cZB.cZD, model.cZA, clamped, barPath);
+                barPath = CreateBandPath(bounds, model.Style.Bands.BarOuterRadius, model.Style.Bands.BarInnerRadius, model.Minimum, clamped, barPath);
                 using (Paint barPaint = new Paint(PaintFlags.AntiAlias))
                 {
                     barPaint.SetStyle(Paint.Style.Fill);
-                    barPaint.Color = te(model.Style.cZB.cZe);
+                    barPaint.Color = ToAndroidColor(model.Style.Bands.BarColor);
                     canvas.DrawPath(
                         barPath,
                         barPaint
                     );
 
-                    if (model.Style.cZB.cZE > 0f)
+                    if (model.Style.Bands.BarOutlineWidth > 0f)
                     {
                         barPaint.SetStyle(Paint.Style.Stroke);
-                        barPaint.Color = te(model.Style.cZB.cZf);
-                        barPaint.StrokeWidth = model.Style.cZB.cZE;
+                        barPaint.Color = ToAndroidColor(model.Style.Bands.BarOutlineColor);
+                        barPaint.StrokeWidth = model.Style.Bands.BarOutlineWidth;
                         canvas.DrawPath(
                             barPath,
                             barPaint
@@ -1161,28 +1161,28 @@ namespace Gauges
         {
             // Each color stop is drawn as its own band from stop.Position with stop.Spread. The
             // outline stroke is added only when its width is above zero.
-            if (model.Style.cZB != null && model.Style.cZB.cZa.Count > 0)
+            if (model.Style.Bands != null && model.Style.Bands.ColorStops.Count > 0)
             {
                 using (new Paint(PaintFlags.AntiAlias))
                 {
-                    foreach (ColorStop stop in model.Style.cZB.cZa)
+                    foreach (ColorStop stop in model.Style.Bands.ColorStops)
                     {
-                        using (Path path = CreateBandPath(bounds, model.Style.cZB.cZA, model.Style.cZB.cZb, stop.Position, stop.Spread))
+                        using (Path path = CreateBandPath(bounds, model.Style.Bands.BandOuterRadius, model.Style.Bands.BandInnerRadius, stop.Position, stop.Spread))
                         {
                             using (Paint paint = new Paint(PaintFlags.AntiAlias))
                             {
                                 paint.SetStyle(Paint.Style.Fill);
-                                paint.Color = te(stop.Tint);
+                                paint.Color = ToAndroidColor(stop.Tint);
                                 canvas.DrawPath(
                                     path,
                                     paint
                                 );
 
-                                if (model.Style.cZB.cZB > 0f)
+                                if (model.Style.Bands.BandOutlineWidth > 0f)
                                 {
                                     paint.SetStyle(Paint.Style.Stroke);
-                                    paint.Color = te(model.Style.cZB.cZc);
-                                    paint.StrokeWidth = model.Style.cZB.cZB;
+                                    paint.Color = ToAndroidColor(model.Style.Bands.BandOutlineColor);
+                                    paint.StrokeWidth = model.Style.Bands.BandOutlineWidth;
                                     canvas.DrawPath(
                                         path,
                                         paint
@@ -1233,7 +1233,7 @@ namespace Gauges
             float startX = circle.CenterX + (float)(startRadius * startSin);
             float startY = circle.CenterY - (float)(startRadius * startCos);
 
-            tF(ref path);
+            CreateOrResetPath(ref path);
             path.MoveTo(startX, startY);
             path.AddArc(startRect, arcStart, sweep);
             path.LineTo(circle.CenterX + (float)(endRadius * endSin), circle.CenterY - (float)(endRadius * endCos));
@@ -1273,8 +1273,8 @@ namespace Gauges
         private void DrawFace(Canvas canvas, RectF faceBounds, RectF bounds)
         {
             Circle circle = GetCircle(bounds);
-            float extension = model.Style.cZb.cZa * HorizontalScale;
-            float bezelWidth = model.Style.cZb.cZe * HorizontalScale;
+            float extension = model.Style.Face.BezelExtension * HorizontalScale;
+            float bezelWidth = model.Style.Face.BezelWidth * HorizontalScale;
             float faceRadius = circle.Radius - 1.707f * extension;
             int scale = HorizontalScale;
             var faceRect = new RectF(bounds);
@@ -1310,9 +1310,9 @@ namespace Gauges
             {
                 using (Path clipPath = new Path())
                 {
-                    switch (model.Style.cZb.cZA)
+                    switch (model.Style.Face.ArcOrientation)
                     {
-                        case GaugeOrientation.BZa:
+                        case GaugeOrientation.Left:
                             clipPath.AddArc(innerRect, startAngle, sweep);
                             clipPath.LineTo(edgeX - endOffsetX + extension, edgeY);
                             clipPath.LineTo(faceEndX, faceEndY);
@@ -1322,7 +1322,7 @@ namespace Gauges
                             clipPath.Close();
                             break;
 
-                        case GaugeOrientation.BZA:
+                        case GaugeOrientation.Right:
                             clipPath.AddArc(innerRect, startAngle, sweep);
                             clipPath.LineTo(edgeX - endOffsetX - extension, edgeY);
                             clipPath.LineTo(faceEndX, faceEndY);
@@ -1332,7 +1332,7 @@ namespace Gauges
                             clipPath.Close();
                             break;
 
-                        case GaugeOrientation.BZb:
+                        case GaugeOrientation.Top:
                             edgeX = circle.CenterX + (float)(innerRadius * endCos);
                             edgeY = circle.CenterY - (float)(circle.Radius * endSin);
 
@@ -1345,7 +1345,7 @@ namespace Gauges
                             clipPath.Close();
                             break;
 
-                        case GaugeOrientation.BZB:
+                        case GaugeOrientation.Bottom:
                             edgeX = circle.CenterX + (float)(innerRadius * endCos);
                             edgeY = circle.CenterY - (float)(circle.Radius * endSin);
 
@@ -1364,20 +1364,20 @@ namespace Gauges
 
                     canvas.ClipPath(clipPath);
 
-                    var style = model.Style.cZb;
-                    var centerColor = te(((GradientStyle)style).cZa);
-                    var edgeColor = te(((GradientStyle)style).cZA);
+                    var style = model.Style.Face;
+                    var centerColor = ToAndroidColor(((GradientStyle)style).CenterColor);
+                    var edgeColor = ToAndroidColor(((GradientStyle)style).EdgeColor);
                     using (Paint paint = new Paint(PaintFlags.AntiAlias | PaintFlags.FilterBitmap))
                     {
                         paint.SetStyle(Paint.Style.Fill);
                         // The gradient radius is a fraction of the face width, so the
                         // center-to-edge color change scales with the gauge.
-                        float gradientRadius = ((GradientStyle)style).cZb * faceBounds.Width();
+                        float gradientRadius = ((GradientStyle)style).GradientRadius * faceBounds.Width();
                         using (
                             var gradient = new RadialGradient(
                                 faceBounds.CenterX(),
                                 faceBounds.CenterY(),
-                                ((GradientStyle)style).cZb * faceBounds.Width(),
+                                ((GradientStyle)style).GradientRadius * faceBounds.Width(),
                                 centerColor,
                                 edgeColor,
                                 Shader.TileMode.Clamp
@@ -1425,20 +1425,20 @@ namespace Gauges
         /// </summary>
         private RectF GetFaceBounds(RectF bounds)
 		{
-            GaugeElementStyle style = model.Style.cZb;
-            float right = style.cZe * HorizontalScale;
-            float bottom = style.cZe * VerticalScale;
+            GaugeElementStyle style = model.Style.Face;
+            float right = style.BezelWidth * HorizontalScale;
+            float bottom = style.BezelWidth * VerticalScale;
             float left = right;
             float top = bottom;
 
-            switch (model.Style.cZb.cZA)
+            switch (model.Style.Face.ArcOrientation)
             {
-                case GaugeOrientation.BZA:
+                case GaugeOrientation.Right:
                     right += 1.5f * left;
                     left = -0.5f * left;
                     break;
 
-                case GaugeOrientation.BZB:
+                case GaugeOrientation.Bottom:
                     bottom += 1.5f * top;
                     top -= 1.5f * top;
                     break;
@@ -1456,7 +1456,7 @@ namespace Gauges
         /// </summary>
         private RectF GetScaleBounds(RectF bounds)
 		{
-			float factor = model.Style.cZA.cZB.cZA;
+			float factor = model.Style.Scale.Arc.cZA;
             float insetX = 0.5f * (1f - factor) * bounds.Width();
             float insetY = 0.5f * (1f - factor) * bounds.Height();
 

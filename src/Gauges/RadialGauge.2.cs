@@ -4,7 +4,7 @@ namespace Gauges
 {
     internal partial class RadialGauge
     {
-        private c model;
+        private DialGaugeModel model;
 
         private PanelLayoutLocation layout;
 

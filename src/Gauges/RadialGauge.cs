@@ -13,7 +13,7 @@ namespace Gauges
     internal partial class RadialGauge : GaugeViewBase
     {
         private static int tickSubdivisions = 4;
-        internal c Gauge
+        internal DialGaugeModel Gauge
         {
             get
             {
@@ -24,7 +24,7 @@ namespace Gauges
         {
             get
             {
-                return model.Style.cZB;
+                return model.Style.Face;
             }
         }
         internal override double Value
@@ -41,21 +41,21 @@ namespace Gauges
                 {
                     // Out-of-range values are clamped to the scale limits before they are stored,
                     // so the needle and the min/max traces never leave the dial.
-                    if (value < model.cZA)
+                    if (value < model.Minimum)
                     {
-                        value = model.cZA;
+                        value = model.Minimum;
                     }
-                    else if (value > model.cZb)
+                    else if (value > model.Maximum)
                     {
-                        value = model.cZb;
+                        value = model.Maximum;
                     }
                     currentValue = value;
                     // Update trace min and max.
                     DisplayMin = Math.Min (DisplayMin, currentValue);
                     DisplayMax = Math.Max (DisplayMax, currentValue);
                     // Limit min/max to needle range min/max.
-                    DisplayMin = Math.Max (DisplayMin, model.cZA);
-                    DisplayMax = Math.Min (DisplayMax, model.cZb);
+                    DisplayMin = Math.Max (DisplayMin, model.Minimum);
+                    DisplayMax = Math.Min (DisplayMax, model.Maximum);
                 }
                 // A reset started by ResetRange finishes on the next assignment, so the min and
                 // max traces restart from the first value received after the reset.
@@ -90,7 +90,7 @@ namespace Gauges
         {
             // Angle is the value halfway between the scale minimum and maximum; for a 0 to 8000
             // range the needle animates toward 4000 after a model change.
-            double newZeroAngle = 0.5 * (model.cZb - model.cZA) + model.cZA;
+            double newZeroAngle = 0.5 * (model.Maximum - model.Minimum) + model.Minimum;
             needleAnimator.SetValue(newZeroAngle);
         }
         internal void SnapToValue()
@@ -144,7 +144,7 @@ namespace Gauges
         {
             // A zero or negative range makes Log10 return minus infinity or NaN, and the tick
             // count that follows is not meaningful.
-            double range = model.cZb - model.cZA;
+            double range = model.Maximum - model.Minimum;
             int result;
 
             // Calculate order of magnitude for the range.
@@ -177,20 +177,20 @@ namespace Gauges
         {
             // Integer i is multiplied before dividing by tickCount, so the arithmetic stays in
             // double precision. Example: range 0 to 8000 with 8 ticks gives 3000 for i = 3.
-            return (model.cZb - model.cZA) * i / tickCount + model.cZA;
+            return (model.Maximum - model.Minimum) * i / tickCount + model.Minimum;
         }
         private double ValueToAngle (double value)
         {
             // A range narrower than 0.001 maps every value to the start angle, which avoids
             // dividing by nearly zero.
-            if (Math.Abs(model.cZb - model.cZA) < .001)
+            if (Math.Abs(model.Maximum - model.Minimum) < .001)
             {
-                return model.Style.cZB.cZa;
+                return model.Style.Face.StartAngle;
             }
-            float gaugeArcAngle = model.Style.cZB.cZA - model.Style.cZB.cZa;
+            float gaugeArcAngle = model.Style.Face.EndAngle - model.Style.Face.StartAngle;
             // Linear map from value to degrees. Example: start 0, end 270, range 0 to 100 puts 50
             // at 135 degrees.
-            return (value - model.cZA) * gaugeArcAngle / (model.cZb - model.cZA) + model.Style.cZB.cZa;
+            return (value - model.Minimum) * gaugeArcAngle / (model.Maximum - model.Minimum) + model.Style.Face.StartAngle;
         }
         internal void RefreshState()
         {
@@ -199,7 +199,7 @@ namespace Gauges
         }
         private void UpdateActiveBand(double val)
         {
-            RuleSet region = model.Style.cZC;
+            RuleSet region = model.Style.Rules;
             if (region == null)
             {
                 return;
@@ -242,12 +242,12 @@ namespace Gauges
         {
             return activeBand?.Highlight;
         }
-        internal RadialGauge(ContextHolder context, c gauge, PanelLayoutLocation location)
+        internal RadialGauge(ContextHolder context, DialGaugeModel gauge, PanelLayoutLocation location)
             : base(context.Context)
         {
             if (gauge == null)
             {
-                gauge = new c();
+                gauge = new DialGaugeModel();
             }
             model = gauge;
 
@@ -259,12 +259,12 @@ namespace Gauges
             layout = location;
 
             // Attach the appropriate event handlers.
-            model.bZa += new EventHandler(OnModelChanged);
+            model.Changed += new EventHandler(OnModelChanged);
 
             // Set up smoothing.
-            needleAnimator = new GaugeAnimation.ValueSmoother(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
-            minAnimator = new GaugeAnimation.ValueSmoother(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
-            maxAnimator = new GaugeAnimation.ValueSmoother(tB(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            needleAnimator = new GaugeAnimation.ValueSmoother(GetSmoothingShare(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            minAnimator = new GaugeAnimation.ValueSmoother(GetSmoothingShare(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            maxAnimator = new GaugeAnimation.ValueSmoother(GetSmoothingShare(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
         }
         internal override void ReleaseNativeObjects()
         {
@@ -272,7 +272,7 @@ namespace Gauges
 
             // A new delegate built from the same method compares equal, so this removes the
             // handler added in the constructor.
-            model.bZa -= new EventHandler(OnModelChanged);
+            model.Changed -= new EventHandler(OnModelChanged);
 
             // Dispose of Paths.
             if (markerPath != null)
@@ -300,7 +300,7 @@ namespace Gauges
         private void DrawScale (global::Android.Graphics.Canvas canvas, global::Android.Graphics.RectF bounds)
         {
             // Make sure gauge style is available.
-            if (model.Style.cZA == null)
+            if (model.Style.Scale == null)
             {
                 return;
             }
@@ -315,23 +315,23 @@ namespace Gauges
             RectF arcBounds = GetInnerBounds(bounds);
 
             // Draw the range arc (dial).
-            if (model.Style.cZA.cZB.cZb > 0)
+            if (model.Style.Scale.Arc.cZb > 0)
             {
                 using (Paint rangePaint = new Paint(PaintFlags.AntiAlias))
                 {
                     rangePaint.SetStyle(Paint.Style.Stroke);
-                    rangePaint.Color = GaugeBaseView.te(model.Style.cZA.cZB.cZa);
-                    rangePaint.StrokeWidth = model.Style.cZA.cZB.cZb;
-                    float gaugeArcAngle = model.Style.cZB.cZA - model.Style.cZB.cZa;
+                    rangePaint.Color = GaugeBaseView.ToAndroidColor(model.Style.Scale.Arc.LineColor);
+                    rangePaint.StrokeWidth = model.Style.Scale.Arc.cZb;
+                    float gaugeArcAngle = model.Style.Face.EndAngle - model.Style.Face.StartAngle;
                     // Canvas angles count from 3 o'clock, while gauge angles count from 12
                     // o'clock, hence the 90 degree shift here and elsewhere.
-                    canvas.DrawArc(arcBounds, model.Style.cZB.cZa - 90, gaugeArcAngle, false, rangePaint);
+                    canvas.DrawArc(arcBounds, model.Style.Face.StartAngle - 90, gaugeArcAngle, false, rangePaint);
                 }
             }
 
-            bool labelsVisible = model.Style.cZA.cZb.cZa;
-            bool minorTicksVisible = model.Style.cZA.cZa.cZA > 0 && model.Style.cZA.cZa.cZb > 0;
-            bool majorTicksVisible = model.Style.cZA.cZA.cZA > 0 && model.Style.cZA.cZA.cZb > 0;
+            bool labelsVisible = model.Style.Scale.TickLabels.IsVisible;
+            bool minorTicksVisible = model.Style.Scale.MinorTicks.cZA > 0 && model.Style.Scale.MinorTicks.cZb > 0;
+            bool majorTicksVisible = model.Style.Scale.MajorTicks.cZA > 0 && model.Style.Scale.MajorTicks.cZb > 0;
 
             if (!labelsVisible && !minorTicksVisible && !majorTicksVisible)
             {
@@ -344,30 +344,30 @@ namespace Gauges
                 if (labelsVisible)
                 {
                     labelPaint = new Paint(PaintFlags.AntiAlias);
-                    labelPaint.Color = GaugeBaseView.te(model.Style.cZA.cZb.cZA);
+                    labelPaint.Color = GaugeBaseView.ToAndroidColor(model.Style.Scale.TickLabels.TextColor);
                     labelPaint.TextAlign = Paint.Align.Center;
-                    labelPaint.TextSize = model.Style.cZA.cZb.cZB * Width;
-                    tickTypeface = tE();
+                    labelPaint.TextSize = model.Style.Scale.TickLabels.TextSize * Width;
+                    tickTypeface = CreateNormalTypeface();
                     labelPaint.SetTypeface(tickTypeface);
                 }
                 if (minorTicksVisible)
                 {
                     minorTickPaint = new Paint(PaintFlags.AntiAlias);
                     minorTickPaint.SetStyle(Paint.Style.Stroke);
-                    minorTickPaint.Color = GaugeBaseView.te(model.Style.cZA.cZa.cZa);
-                    minorTickPaint.StrokeWidth = model.Style.cZA.cZa.cZA;
+                    minorTickPaint.Color = GaugeBaseView.ToAndroidColor(model.Style.Scale.MinorTicks.LineColor);
+                    minorTickPaint.StrokeWidth = model.Style.Scale.MinorTicks.cZA;
                 }
                 if (majorTicksVisible)
                 {
                     majorTickPaint = new Paint(PaintFlags.AntiAlias);
                     majorTickPaint.SetStyle(Paint.Style.Stroke);
-                    majorTickPaint.Color = GaugeBaseView.te(model.Style.cZA.cZA.cZa);
-                    majorTickPaint.StrokeWidth = model.Style.cZA.cZA.cZA;
+                    majorTickPaint.Color = GaugeBaseView.ToAndroidColor(model.Style.Scale.MajorTicks.LineColor);
+                    majorTickPaint.StrokeWidth = model.Style.Scale.MajorTicks.cZA;
                 }
 
                 int subdivisionCount = ComputeTickCount();
-                float angle = model.Style.cZB.cZa;
-                float gaugeArcAngle = model.Style.cZB.cZA - model.Style.cZB.cZa;
+                float angle = model.Style.Face.StartAngle;
+                float gaugeArcAngle = model.Style.Face.EndAngle - model.Style.Face.StartAngle;
                 float gaugeTickAngle = gaugeArcAngle / subdivisionCount;
                 // Each major interval is split into tickSubdivisions + 1 equal steps; with 4 there
                 // are 4 minor ticks and 5 gaps.
@@ -385,7 +385,7 @@ namespace Gauges
                         // Draw the minor tick marks.
                         for (int j = 0; j < tickSubdivisions; j++)
                         {
-                            float minorTickInnerRadius = model.Style.cZA.cZa.cZb + model.Style.cZA.cZB.cZb;
+                            float minorTickInnerRadius = model.Style.Scale.MinorTicks.cZb + model.Style.Scale.Arc.cZb;
                             float minorTickAngle1 = angle + minorTickAngle * (j + 1);
                             ComputePoints(arcBounds, minorTickAngle1, minorTickInnerRadius, 0.0f, out innerp, out outerp, out textp);
                             canvas.DrawLine(innerp.X, innerp.Y, outerp.X, outerp.Y, minorTickPaint);
@@ -393,10 +393,10 @@ namespace Gauges
                     }
 
                     // Draw the major tick marks.
-                    float majorTickInnerRadius = model.Style.cZA.cZA.cZb + model.Style.cZA.cZB.cZb;
+                    float majorTickInnerRadius = model.Style.Scale.MajorTicks.cZb + model.Style.Scale.Arc.cZb;
                     // The label is pushed inward by a style fraction of the width and pulled back
                     // by half the text size, which roughly centers it vertically on that radius.
-                    float offset = -0.75f * model.Style.cZA.cZb.cZc * bounds.Width();
+                    float offset = -0.75f * model.Style.Scale.TickLabels.InwardOffset * bounds.Width();
                     if (labelPaint != null)
                     {
                         offset += 0.5f * labelPaint.TextSize;
@@ -411,13 +411,13 @@ namespace Gauges
                     if (labelsVisible)
                     {
                         double val = GetTickValue(i, subdivisionCount);
-                        if (val >= model.cZA && val <= model.cZb &&
+                        if (val >= model.Minimum && val <= model.Maximum &&
                             (!(Math.Abs(gaugeArcAngle) == 360 && i == subdivisionCount)))
                         {
                             // The value is divided by the model's integer scale setting and
                             // rounded to its digits count; a zero scale makes this division by
                             // zero.
-                            string label = Math.Round(val / (int)model.cZa, (int)((GaugeText)model).cZb).ToString();
+                            string label = Math.Round(val / (int)model.LabelFactor, (int)((GaugeText)model).DecimalPlaces).ToString();
                             using (Android.Graphics.Path path = new Android.Graphics.Path())
                             {
                                 float len = 0.5f * labelPaint.MeasureText(label);
@@ -428,7 +428,7 @@ namespace Gauges
                                 canvas.Save();
                                 try
                                 {
-                                    if (model.Style.cZA.cZb.cZb) // Rotate tick mark labels.
+                                    if (model.Style.Scale.TickLabels.IsRotatedAlongScale) // Rotate tick mark labels.
                                     {
                                         canvas.Rotate(angle, textp.X, textp.Y);
                                     }
@@ -468,7 +468,7 @@ namespace Gauges
         private void DrawBands (global::Android.Graphics.Canvas canvas, global::Android.Graphics.RectF bounds)
         {
             // Sanity-check style object.
-            if (model.Style.cZc == null || model.Style.cZc.cZa.Count == 0)
+            if (model.Style.Bands == null || model.Style.Bands.ColorStops.Count == 0)
             {
                 return;
             }
@@ -477,20 +477,20 @@ namespace Gauges
             using (Paint arcPaint = new Paint (PaintFlags.AntiAlias))
             {
                 // Loop through the gauge arcs defined by style.
-                foreach (ColorStop arc in model.Style.cZc.cZa)
+                foreach (ColorStop arc in model.Style.Bands.ColorStops)
                 {
                     // Calculate the gauge arc bounds.
-                    using (Android.Graphics.Path path = CreateArcPath(bounds, model.Style.cZc.cZA, model.Style.cZc.cZb, arc.Position, arc.Spread))
+                    using (Android.Graphics.Path path = CreateArcPath(bounds, model.Style.Bands.BandOuterRadius, model.Style.Bands.BandInnerRadius, arc.Position, arc.Spread))
                     {
                         // Draw the gauge arc.
                         arcPaint.SetStyle(Paint.Style.Fill);
-                        arcPaint.Color = GaugeBaseView.te(arc.Tint);
+                        arcPaint.Color = GaugeBaseView.ToAndroidColor(arc.Tint);
                         canvas.DrawPath(path, arcPaint);
-                        if (model.Style.cZc.cZB > 0)
+                        if (model.Style.Bands.BandOutlineWidth > 0)
                         {
                             arcPaint.SetStyle(Paint.Style.Stroke);
-                            arcPaint.Color = GaugeBaseView.te(model.Style.cZc.cZc);
-                            arcPaint.StrokeWidth = model.Style.cZc.cZB;
+                            arcPaint.Color = GaugeBaseView.ToAndroidColor(model.Style.Bands.BandOutlineColor);
+                            arcPaint.StrokeWidth = model.Style.Bands.BandOutlineWidth;
                             canvas.DrawPath(path, arcPaint);
                         }
                     }
@@ -519,7 +519,7 @@ namespace Gauges
             outerP = new PointF(cx + radiusX * cosA, cy + radiusY * sinA);
             radiusX -= innerDelta;
             radiusY -= innerDelta;
-            textp = new PointF(cx + radiusX * cosA, cy + radiusY * sinA + 0.5f * model.Style.cZA.cZb.cZB * rectF.Height());
+            textp = new PointF(cx + radiusX * cosA, cy + radiusY * sinA + 0.5f * model.Style.Scale.TickLabels.TextSize * rectF.Height());
         }
         private PointF GetArcPoint (global::Android.Graphics.RectF bounds, float angle)
         {
@@ -536,42 +536,42 @@ namespace Gauges
         private void DrawLabels (global::Android.Graphics.Canvas canvas)
         {
             // Draw info-text.
-            if (!string.IsNullOrEmpty(((GaugeText)model).cZa))
+            if (!string.IsNullOrEmpty(((GaugeText)model).Title))
             {
                 using (Paint paint = new Paint(PaintFlags.AntiAlias))
                 {
-                    paint.Color = GaugeBaseView.te(model.Style.cZB.cZg);
+                    paint.Color = GaugeBaseView.ToAndroidColor(model.Style.Face.TitleColor);
                     paint.TextAlign = Paint.Align.Center;
-                    paint.TextSize = model.Style.cZB.cZG * Width;
-                    using (Typeface typeface = tE())
+                    paint.TextSize = model.Style.Face.TitleTextSize * Width;
+                    using (Typeface typeface = CreateNormalTypeface())
                     {
                         paint.SetTypeface(typeface);
-                        float y = model.Style.cZB.cZh * Height;
-                        float x = model.Style.cZB.cZH * Width;
-                        canvas.DrawText(((GaugeText)model).cZa, x, y - paint.Ascent(), paint);
+                        float y = model.Style.Face.TitleY * Height;
+                        float x = model.Style.Face.TitleX * Width;
+                        canvas.DrawText(((GaugeText)model).Title, x, y - paint.Ascent(), paint);
                     }
                 }
             }
 
             // Draw units-text and value-text.
-            if (!string.IsNullOrEmpty(((GaugeText)model).cZA))
+            if (!string.IsNullOrEmpty(((GaugeText)model).Unit))
             {
                 using (Paint paint = new Paint(PaintFlags.AntiAlias))
                 {
                     paint.TextAlign = Paint.Align.Center;
-                    paint.Color = GaugeBaseView.te(((LabelStyle)model.Style.cZB).cZa);
-                    paint.TextSize = ((LabelStyle)model.Style.cZB).cZA * Width;
-                    using (Typeface typeface = tE())
+                    paint.Color = GaugeBaseView.ToAndroidColor(((LabelStyle)model.Style.Face).UnitColor);
+                    paint.TextSize = ((LabelStyle)model.Style.Face).UnitTextSize * Width;
+                    using (Typeface typeface = CreateNormalTypeface())
                     {
                         paint.SetTypeface(typeface);
                         float ascent = paint.Ascent();
-                        float y = ((LabelStyle)model.Style.cZB).cZb * Height;
-                        float x = ((LabelStyle)model.Style.cZB).cZB * Width;
-                        canvas.DrawText(((GaugeText)model).cZA, x, y - ascent, paint);
-                        if (model.cZa != ValueFormat.BZa)
+                        float y = ((LabelStyle)model.Style.Face).UnitY * Height;
+                        float x = ((LabelStyle)model.Style.Face).UnitX * Width;
+                        canvas.DrawText(((GaugeText)model).Unit, x, y - ascent, paint);
+                        if (model.LabelFactor != ValueFormat.Times1)
                         {
                             float y2 = y + paint.Descent() - ascent;
-                            canvas.DrawText(string.Format(CultureInfo.CurrentCulture, StringTable.DecodeText112(), (int)model.cZa), x, y2 - ascent, paint);
+                            canvas.DrawText(string.Format(CultureInfo.CurrentCulture, StringTable.DecodeText112(), (int)model.LabelFactor), x, y2 - ascent, paint);
                         }
                     }
                 }
@@ -582,21 +582,21 @@ namespace Gauges
             double value;
 
             // Draw value.
-            if (model.Style.cZB.ValueVisible)
+            if (model.Style.Face.ValueVisible)
             {
                 using (Paint paint = new Paint(PaintFlags.AntiAlias))
                 {
-                    paint.Color = GaugeBaseView.te(((LabelStyle)model.Style.cZB).cZc);
+                    paint.Color = GaugeBaseView.ToAndroidColor(((LabelStyle)model.Style.Face).ValueColor);
                     paint.TextAlign = Paint.Align.Center;
-                    using (Typeface typeface = tE())
+                    using (Typeface typeface = CreateNormalTypeface())
                     {
                         paint.SetTypeface(typeface);
-                        paint.TextSize = model.Style.cZB.cZC * Width;
-                        string text = DisplayValue.ToString(model.cZB);
+                        paint.TextSize = model.Style.Face.ValueTextSize * Width;
+                        string text = DisplayValue.ToString(model.NumberFormat);
                         // The shared path is reused between frames and released in
                         // ReleaseNativeObjects.
-                        GaugeBaseView.tF(ref textPath);
-                        float ty = model.Style.cZB.cZd * Height;
+                        GaugeBaseView.CreateOrResetPath(ref textPath);
+                        float ty = model.Style.Face.ValueY * Height;
                         textPath.MoveTo(0.05f * Width, ty);
                         textPath.LineTo(0.95f * Width, ty);
                         canvas.DrawTextOnPath(text, textPath, 0.0f, -paint.Ascent(), paint);
@@ -608,45 +608,45 @@ namespace Gauges
             value = DisplayValue;
             // The drawn value is clamped again because DisplayValue is smoothed and may briefly
             // overshoot the scale.
-            if (DisplayValue < model.cZA)
+            if (DisplayValue < model.Minimum)
             {
-                value = model.cZA;
+                value = model.Minimum;
             }
-            else if (DisplayValue > model.cZb)
+            else if (DisplayValue > model.Maximum)
             {
-                value = model.cZb;
+                value = model.Maximum;
             }
-            if (model.Style.cZc != null && model.Style.cZc.cZC)
+            if (model.Style.Bands != null && model.Style.Bands.ShowsValueBar)
             {
-                sectionPath = CreateArcPath(bounds, model.Style.cZc.cZd, model.Style.cZc.cZD, model.cZA, value, sectionPath);
+                sectionPath = CreateArcPath(bounds, model.Style.Bands.BarOuterRadius, model.Style.Bands.BarInnerRadius, model.Minimum, value, sectionPath);
                 using (Paint paint = new Paint(PaintFlags.AntiAlias))
                 {
                     paint.SetStyle(Paint.Style.Fill);
-                    paint.Color = GaugeBaseView.te(model.Style.cZc.cZe);
+                    paint.Color = GaugeBaseView.ToAndroidColor(model.Style.Bands.BarColor);
                     canvas.DrawPath(sectionPath, paint);
-                    if (model.Style.cZc.cZE > 0)
+                    if (model.Style.Bands.BarOutlineWidth > 0)
                     {
                         paint.SetStyle(Paint.Style.Stroke);
-                        paint.Color = GaugeBaseView.te(model.Style.cZc.cZf);
-                        paint.StrokeWidth = model.Style.cZc.cZE;
+                        paint.Color = GaugeBaseView.ToAndroidColor(model.Style.Bands.BarOutlineColor);
+                        paint.StrokeWidth = model.Style.Bands.BarOutlineWidth;
                         canvas.DrawPath(sectionPath, paint);
                     }
                 }
             }
 
             // Draw the needle.
-            if (model.Style.cZb != null && ((J)model.Style.cZb).cZa)
+            if (model.Style.Needle != null && ((NeedleShapeStyle)model.Style.Needle).IsVisible)
             {
                 double gaugeAngle = ValueToAngle(value);
-                DrawNeedle(canvas, bounds, gaugeAngle, model.Style.cZb.cZc);
+                DrawNeedle(canvas, bounds, gaugeAngle, model.Style.Needle.NeedleColor);
 
                 // Draw counter-needle.
-                if (model.Style.cZb.cZD)
+                if (model.Style.Needle.HasCounterNeedle)
                 {
                     // The counter-needle points the opposite way, 180 degrees from the main
                     // needle.
                     double counterGaugeAngle = gaugeAngle - 180.0;
-                    DrawNeedle(canvas, bounds, counterGaugeAngle, model.Style.cZb.cZe);
+                    DrawNeedle(canvas, bounds, counterGaugeAngle, model.Style.Needle.CounterNeedleColor);
                 }
 
                 // Draw needle center circle.
@@ -654,13 +654,13 @@ namespace Gauges
                 {
                     float halfWidth = 0.5f * Width;
                     float halfHeight = 0.5f * Height;
-                    float diameter = model.Style.cZb.cZa * Width;
-                    paint.Color = GaugeBaseView.te(model.Style.cZb.cZb);
+                    float diameter = model.Style.Needle.HubSize * Width;
+                    paint.Color = GaugeBaseView.ToAndroidColor(model.Style.Needle.HubColor);
                     paint.SetStyle(Paint.Style.Fill);
                     canvas.DrawCircle(halfWidth, halfHeight, diameter, paint);
-                    paint.Color = GaugeBaseView.te(model.Style.cZb.cZB);
+                    paint.Color = GaugeBaseView.ToAndroidColor(model.Style.Needle.HubOutlineColor);
                     paint.SetStyle(Paint.Style.Stroke);
-                    paint.StrokeWidth = model.Style.cZb.cZA;
+                    paint.StrokeWidth = model.Style.Needle.HubOutlineWidth;
                     canvas.DrawCircle(halfWidth, halfHeight, diameter, paint);
                 }
             }
@@ -675,12 +675,12 @@ namespace Gauges
                 canvas.Rotate((float)angle, 0.5f * Width, 0.5f * Height);
 
                 // Set up the needle path.
-                GaugeBaseView.tF(ref needlePath);
+                GaugeBaseView.CreateOrResetPath(ref needlePath);
                 float centerX = 0.5f * Width;
                 float centerY = 0.5f * Height;
-                float radiusSize = centerY - 0.5f * ((J)model.Style.cZb).cZA * Height;
-                float tailLength = ((J)model.Style.cZb).cZb * bounds.Height();
-                float needleThickness = ((J)model.Style.cZb).cZB * Width;
+                float radiusSize = centerY - 0.5f * ((NeedleShapeStyle)model.Style.Needle).ScaleGap * Height;
+                float tailLength = ((NeedleShapeStyle)model.Style.Needle).TailLength * bounds.Height();
+                float needleThickness = ((NeedleShapeStyle)model.Style.Needle).Thickness * Width;
                 needlePath.MoveTo(centerX, radiusSize);
                 needlePath.LineTo(centerX + 0.5f * needleThickness, radiusSize);
                 needlePath.LineTo(centerX, centerY - 0.5f * tailLength);
@@ -689,12 +689,12 @@ namespace Gauges
                
                 using (Paint paint = new Paint(PaintFlags.AntiAlias))
                 {
-                    paint.Color = GaugeBaseView.te(color);
+                    paint.Color = GaugeBaseView.ToAndroidColor(color);
                     paint.SetStyle(Paint.Style.Fill);
                     canvas.DrawPath(needlePath, paint);
-                    paint.Color = GaugeBaseView.te(model.Style.cZb.cZd);
+                    paint.Color = GaugeBaseView.ToAndroidColor(model.Style.Needle.NeedleOutlineColor);
                     paint.SetStyle(Paint.Style.Stroke);
-                    paint.StrokeWidth = model.Style.cZb.cZC;
+                    paint.StrokeWidth = model.Style.Needle.NeedleOutlineWidth;
                     canvas.DrawPath(needlePath, paint);
                 }
             }
@@ -705,12 +705,12 @@ namespace Gauges
         }
         private void DrawMarkers (global::Android.Graphics.Canvas canvas, global::Android.Graphics.RectF bounds)
         {
-            if (model.Style.cZB.cZb)
+            if (model.Style.Face.ShowsMinMaxMarkers)
             {
                 using (RectF enclosingRect = GetInnerBounds(bounds))
                 {
-                    DrawMarker(canvas, enclosingRect, AnimatedMin, model.Style.cZB.cZB);
-                    DrawMarker(canvas, enclosingRect, AnimatedMax, model.Style.cZB.cZc);
+                    DrawMarker(canvas, enclosingRect, AnimatedMin, model.Style.Face.MinMarkerColor);
+                    DrawMarker(canvas, enclosingRect, AnimatedMax, model.Style.Face.MaxMarkerColor);
                 }
             }
         }
@@ -734,14 +734,14 @@ namespace Gauges
                 canvas.Rotate(angle, rotation.X, rotation.Y);
 
                 // Draw the polyline
-                GaugeBaseView.tF(ref markerPath);
+                GaugeBaseView.CreateOrResetPath(ref markerPath);
                 markerPath.MoveTo(rotation.X + 0.5f * width, rotation.Y + 0.5f * height);
                 markerPath.LineTo(rotation.X, rotation.Y + 0.5f * thickness);
                 markerPath.LineTo(rotation.X - 0.5f * width, rotation.Y + 0.5f * height);
 
                 using (Paint paint = new Paint(PaintFlags.AntiAlias))
                 {
-                    paint.Color = GaugeBaseView.te(color);
+                    paint.Color = GaugeBaseView.ToAndroidColor(color);
                     paint.SetStyle(Paint.Style.Stroke);
                     paint.StrokeWidth = thickness;
                     paint.StrokeJoin = Paint.Join.Round;
@@ -815,7 +815,7 @@ namespace Gauges
         protected RectF GetInnerBounds(RectF rectF)
         {
             // Without a tick style the inset factor is 1, so the bounds are returned unchanged.
-            float relativeTickInset = model.Style.cZA == null ? 1f : model.Style.cZA.cZB.cZA;
+            float relativeTickInset = model.Style.Scale == null ? 1f : model.Style.Scale.Arc.cZA;
             float left = 0.5f * (1.0f - relativeTickInset) * rectF.Width();
             float top = 0.5f * (1.0f - relativeTickInset) * rectF.Height();
             RectF r = new RectF(rectF);

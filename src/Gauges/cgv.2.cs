@@ -5,7 +5,7 @@ namespace Gauges
     internal partial class cgv
     {
         /// <summary>The heading last drawn, and the values before it.</summary>
-        private double BZa;
+        private double lastHeading;
 
         private double BZA;
 
@@ -15,6 +15,6 @@ namespace Gauges
 
         private double BZc;
 
-        private Path a;
+        private Path starPointPath;
     }
 }

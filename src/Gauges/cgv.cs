@@ -12,8 +12,8 @@ namespace Gauges
             // Reports whether the value has moved more than 0.001 from the last drawn value, so a
             // redraw is requested only for a visible change; the new value is then stored as the
             // baseline.
-            bool result = !NumericUtilities.DoubleExtensions.NearlyEquals(((GaugeBaseView)this).Value, BZa, 0.001);
-            BZa = ((GaugeBaseView)this).Value;
+            bool result = !NumericUtilities.DoubleExtensions.NearlyEquals(((GaugeBaseView)this).Value, lastHeading, 0.001);
+            lastHeading = ((GaugeBaseView)this).Value;
             // These copies shift the stored state forward after each step, so the next call
             // compares against the value just drawn.
             BZB = BZA;
@@ -27,20 +27,20 @@ namespace Gauges
             return 8;
         }
 
-        public cgv(global::Dialogs.ContextHolder context, A configuration, PanelLayoutLocation panelLayoutLocation) : base(context, configuration != null ? configuration : new A(), panelLayoutLocation)
+        public cgv(global::Dialogs.ContextHolder context, CompassGaugeModel configuration, PanelLayoutLocation panelLayoutLocation) : base(context, configuration != null ? configuration : new CompassGaugeModel(), panelLayoutLocation)
         {
         }
 
         protected override void DrawContent(Canvas canvas, RectF rawInterior, RectF interior)
         {
-            q style = ((A)(object)Gauge).cZa;
+            CompassStyle style = ((CompassGaugeModel)(object)Gauge).Compass;
             // Star points are optional; the direction labels below are drawn either way.
-            if (style.cZa.cZa)
+            if (style.Star.IsVisible)
             {
-                float lineWidth1 = style.cZa.cZB;
-                float lineWidth2 = style.cZa.cZc;
-                float diameter = style.cZa.cZb;
-                System.Drawing.Color lineColor = style.cZa.cZA;
+                float lineWidth1 = style.Star.CardinalPointWidth;
+                float lineWidth2 = style.Star.DiagonalPointWidth;
+                float diameter = style.Star.Diameter;
+                System.Drawing.Color lineColor = style.Star.PointColor;
                 // The 0 and 90 degree points use the first line width and the 45 and 135 degree
                 // points use the second; each diamond spans both sides of the centre, so four
                 // rotations give all eight points.
@@ -65,7 +65,7 @@ namespace Gauges
                 canvas.Rotate(angle, centerX, centerY);
                 // The shared path field is reset or created here, so each star point starts from
                 // an empty path instead of adding to the previous diamond.
-                GaugeBaseView.tF(ref a);
+                GaugeBaseView.CreateOrResetPath(ref starPointPath);
                 // Width scales with interior height but length scales with the full view width;
                 // with lineWidth 0.05 and interior height 200, the diamond is 10 pixels across at
                 // its middle.
@@ -73,16 +73,16 @@ namespace Gauges
                 float actualDiameter = diameter * Width;
                 // Traces a thin diamond: the top, the right tip, the bottom, the left tip, and
                 // back to the top, before the rotation is applied.
-                a.MoveTo(centerX, -0.5f * actualLineWidth + centerY);
-                a.LineTo(0.5f * actualDiameter + centerX, centerY);
-                a.LineTo(centerX, 0.5f * actualLineWidth + centerY);
-                a.LineTo(-0.5f * actualDiameter + centerX, centerY);
-                a.LineTo(centerX, -0.5f * actualLineWidth + centerY);
+                starPointPath.MoveTo(centerX, -0.5f * actualLineWidth + centerY);
+                starPointPath.LineTo(0.5f * actualDiameter + centerX, centerY);
+                starPointPath.LineTo(centerX, 0.5f * actualLineWidth + centerY);
+                starPointPath.LineTo(-0.5f * actualDiameter + centerX, centerY);
+                starPointPath.LineTo(centerX, -0.5f * actualLineWidth + centerY);
                 using (Paint paint = new Paint(PaintFlags.AntiAlias))
                 {
-                    paint.Color = GaugeBaseView.te(color);
+                    paint.Color = GaugeBaseView.ToAndroidColor(color);
                     paint.SetStyle(Paint.Style.Fill);
-                    canvas.DrawPath(a, paint);
+                    canvas.DrawPath(starPointPath, paint);
                 }
             }
             finally
@@ -97,17 +97,17 @@ namespace Gauges
             using (Paint textPaint = new Paint(PaintFlags.AntiAlias))
             using (Paint minorTextPaint = new Paint(PaintFlags.AntiAlias))
             {
-                textPaint.Color = GaugeBaseView.te(Gauge.Style.cZA.cZb.cZA);
+                textPaint.Color = GaugeBaseView.ToAndroidColor(Gauge.Style.Scale.TickLabels.TextColor);
                 textPaint.TextAlign = Paint.Align.Center;
                 // Major labels are 1.25 times the size of minor labels; with a size factor of 0.05
                 // on a 400 pixel view, that gives 25 and 20 pixels.
-                textPaint.TextSize = 1.25f * Gauge.Style.cZA.cZb.cZB * Width;
-                textPaint.SetTypeface(tf());
+                textPaint.TextSize = 1.25f * Gauge.Style.Scale.TickLabels.TextSize * Width;
+                textPaint.SetTypeface(CreateBoldTypeface());
 
-                minorTextPaint.Color = GaugeBaseView.te(Gauge.Style.cZA.cZb.cZA);
+                minorTextPaint.Color = GaugeBaseView.ToAndroidColor(Gauge.Style.Scale.TickLabels.TextColor);
                 minorTextPaint.TextAlign = Paint.Align.Center;
-                minorTextPaint.TextSize = Gauge.Style.cZA.cZb.cZB * Width;
-                minorTextPaint.SetTypeface(tE());
+                minorTextPaint.TextSize = Gauge.Style.Scale.TickLabels.TextSize * Width;
+                minorTextPaint.SetTypeface(CreateNormalTypeface());
 
                 string[] labels = new string[] { global::App.StringTable.DecodeText133(), global::App.StringTable.DecodeText134(), global::App.StringTable.DecodeText135(), global::App.StringTable.DecodeText136(), global::App.StringTable.DecodeText137(), global::App.StringTable.DecodeText138(), global::App.StringTable.DecodeText139(), global::App.StringTable.DecodeText140() };
                 // Labels are placed clockwise from 0 degrees in 45 degree steps, so eight labels
@@ -121,8 +121,8 @@ namespace Gauges
                     if (__n4d7b3ef7300acf70c892d832.ParityHelper.IsEven(i))
                     paint = textPaint;
                     else paint = minorTextPaint;
-                    float innerRadius = Gauge.Style.cZA.cZA.cZb + Gauge.Style.cZA.cZB.cZb;
-                    float offset = -0.75f * Gauge.Style.cZA.cZb.cZc * interior.Width();
+                    float innerRadius = Gauge.Style.Scale.MajorTicks.cZb + Gauge.Style.Scale.Arc.cZb;
+                    float offset = -0.75f * Gauge.Style.Scale.TickLabels.InwardOffset * interior.Width();
                     // Half the text size is added so the text baseline falls near the radial point
                     // rather than the top of the glyphs.
                     offset += 0.5f * paint.TextSize;
@@ -153,10 +153,10 @@ namespace Gauges
             base.ReleaseNativeObjects();
             // The guard allows repeated release calls; the field is set to null so later drawing
             // creates a new path.
-            if ((a != null))
+            if ((starPointPath != null))
             {
-                a.Dispose();
-                a = null;
+                starPointPath.Dispose();
+                starPointPath = null;
             }
         }
     }

@@ -4,24 +4,24 @@ namespace Gauges
 {
     internal partial class dgv
     {
-        private B bgk;
+        private DigitalGaugeModel model;
 
         /// <summary>The value fed, and the value shown on the way to it.</summary>
-        protected double BZa;
+        protected double currentValue;
 
-        private double a;
+        private double displayValue;
 
-        private GaugeAnimation.ValueSmoother bgi;
+        private GaugeAnimation.ValueSmoother valueSmoother;
 
         /// <summary>The rule the shown value meets, whose colour fills the panel.</summary>
-        private ThresholdRule bgj;
+        private ThresholdRule activeRule;
 
-        private bool bln;
+        private bool ruleChanged;
 
-        private Path bgl;
+        private Path valueTextPath;
 
-        private float bgm;
+        private float labelOffset;
 
-        private Typeface bgn;
+        private Typeface valueTypeface;
     }
 }

@@ -11,13 +11,13 @@ using WelmeBex.Mobile.Applications;
 namespace Gauges
 {
     [global::c.ComponentName("dgv")]
-    internal partial class dgv : sqv
+    internal partial class dgv : DigitalGaugeViewBase
     {
-        internal B Model
+        internal DigitalGaugeModel Model
         {
             get
             {
-                return bgk;
+                return model;
             }
         }
 
@@ -25,13 +25,13 @@ namespace Gauges
         {
             get
             {
-                return BZa;
+                return currentValue;
             }
             set
             {
                 // Setting the value here does not apply the rules or redraw; ApplySmoothing or
                 // ResetValue do that.
-                BZa = value;
+                currentValue = value;
             }
         }
 
@@ -39,7 +39,7 @@ namespace Gauges
         {
             get
             {
-                return a.ToString(bgk.cZB);
+                return displayValue.ToString(model.NumberFormat);
             }
         }
 
@@ -47,15 +47,15 @@ namespace Gauges
         {
             set
             {
-                bgi.SetTarget(value);
+                valueSmoother.SetTarget(value);
             }
         }
 
         internal void ResetValue()
         {
             // Jumps the displayed value straight to the target and skips smoothing.
-            a = BZa;
-            ApplyRule(a);
+            displayValue = currentValue;
+            ApplyRule(displayValue);
         }
 
         internal override bool ApplySmoothing()
@@ -63,17 +63,17 @@ namespace Gauges
             bool result = true;
             // The smoother moves the displayed value toward the stored value; returning false once
             // they match stops further animation frames.
-            a = bgi.StepTowards(BZa);
-            if ((a == BZa))
+            displayValue = valueSmoother.StepTowards(currentValue);
+            if ((displayValue == currentValue))
             {
                 result = false;
             }
-            else if ((Math.Abs((BZa - a)) < 0.01))
+            else if ((Math.Abs((currentValue - displayValue)) < 0.01))
             {
-                a = BZa;
+                displayValue = currentValue;
             }
 
-            ApplyRule(a);
+            ApplyRule(displayValue);
             return result;
         }
 
@@ -91,13 +91,13 @@ namespace Gauges
 
         internal void RefreshDisplay()
         {
-            ApplyRule(a);
+            ApplyRule(displayValue);
             Invalidate();
         }
 
         private void ApplyRule(double value)
         {
-            RuleSet bands = bgk.Style.cZb;
+            RuleSet bands = model.Style.Rules;
             // With no rule set, the current rule and redraw flag are left unchanged.
             if (bands == null) return;
 
@@ -105,10 +105,10 @@ namespace Gauges
             {
                 // An empty rule list clears a previous match and flags a redraw only if one was
                 // set.
-                if ((bgj != null))
+                if ((activeRule != null))
                 {
-                    bln = true;
-                    bgj = null;
+                    ruleChanged = true;
+                    activeRule = null;
                 }
                 return;
             }
@@ -118,58 +118,58 @@ namespace Gauges
             {
                 if (band.Matches(value))
                 {
-                    if (!((bgj == band)))
+                    if (!((activeRule == band)))
                     {
-                        bgj = band;
-                        bln = true;
+                        activeRule = band;
+                        ruleChanged = true;
                     }
                     return;
                 }
             }
 
             // When no rule matches, a redraw is flagged only if a rule was matched before.
-            bln |= (bgj != null);
-            bgj = null;
+            ruleChanged |= (activeRule != null);
+            activeRule = null;
         }
 
         private System.Drawing.Color? GetRuleColor()
         {
-            if ((bgj != null))
+            if ((activeRule != null))
             {
-                return bgj.Highlight;
+                return activeRule.Highlight;
             }
 
             // Null means no highlight, so the default background is used.
             return default(System.Drawing.Color?);
         }
 
-        internal dgv(global::Dialogs.ContextHolder context, B instrument, PanelLayoutLocation panelLayoutLocation) : base(context.Context)
+        internal dgv(global::Dialogs.ContextHolder context, DigitalGaugeModel instrument, PanelLayoutLocation panelLayoutLocation) : base(context.Context)
         {
             if ((instrument == null))
             {
-                instrument = new B();
+                instrument = new DigitalGaugeModel();
             }
 
-            bgk = instrument;
+            model = instrument;
             if ((panelLayoutLocation == null))
             {
                 panelLayoutLocation = new PanelLayoutLocation();
             }
 
-            bgz = panelLayoutLocation;
+            layoutLocation = panelLayoutLocation;
             // This subscription is removed in ReleaseResources; without that, the model would keep
             // the view alive.
-            bgk.bZa += OnModelChanged;
+            model.Changed += OnModelChanged;
             // The smoothing level is read once at construction, so a later preference change does
             // not affect gauges that already exist.
-            bgi = new GaugeAnimation.ValueSmoother(GetValueAtLevel(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            valueSmoother = new GaugeAnimation.ValueSmoother(GetValueAtLevel(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
         }
 
-        internal override Q Style
+        internal override DigitalGaugeStyle Style
         {
             get
             {
-                return bgk.Style;
+                return model.Style;
             }
         }
 
@@ -177,21 +177,21 @@ namespace Gauges
         {
             get
             {
-                return bgm;
+                return labelOffset;
             }
             set
             {
-                bgm = value;
+                labelOffset = value;
             }
         }
 
         internal override void ReleaseResources()
         {
-            bgk.bZa -= OnModelChanged;
-            if ((bgl != null))
+            model.Changed -= OnModelChanged;
+            if ((valueTextPath != null))
             {
-                bgl.Dispose();
-                bgl = null;
+                valueTextPath.Dispose();
+                valueTextPath = null;
             }
 
             base.ReleaseResources();
@@ -199,19 +199,19 @@ namespace Gauges
 
         private Android.Graphics.Typeface GetValueTypeface()
         {
-            if ((bgn == null))
+            if ((valueTypeface == null))
             {
                 // The typeface is loaded from assets once and cached on first use.
-                bgn = Android.Graphics.Typeface.CreateFromAsset(Context.Assets, global::App.StringTable.DecodeText132());
+                valueTypeface = Android.Graphics.Typeface.CreateFromAsset(Context.Assets, global::App.StringTable.DecodeText132());
             }
 
-            return bgn;
+            return valueTypeface;
         }
 
         protected override void Render(Android.Graphics.Canvas canvas)
         {
-            using (Android.Graphics.RectF interior = Sh())
-            using (Android.Graphics.RectF textArea = SH(interior))
+            using (Android.Graphics.RectF interior = GetPanelInterior())
+            using (Android.Graphics.RectF textArea = GetTextArea(interior))
             {
                 canvas.Save();
                 try
@@ -233,7 +233,7 @@ namespace Gauges
 
         protected void DrawTexts(Android.Graphics.Canvas canvas, Android.Graphics.RectF textArea)
         {
-            using (Android.Graphics.Typeface typeface = tE())
+            using (Android.Graphics.Typeface typeface = CreateNormalTypeface())
             {
                 DrawTitle(canvas, typeface, textArea);
                 DrawSubtitle(canvas, typeface, textArea);
@@ -245,35 +245,35 @@ namespace Gauges
             using (Android.Graphics.Paint paint = new Android.Graphics.Paint(PaintFlags.AntiAlias))
             {
                 paint.TextAlign = Android.Graphics.Paint.Align.Center;
-                paint.Color = GaugeBaseView.te(bgk.Style.cZA.cZc);
+                paint.Color = GaugeBaseView.ToAndroidColor(model.Style.Texts.ValueColor);
                 Android.Graphics.Typeface typeface = GetValueTypeface();
                 paint.SetTypeface(typeface);
-                paint.TextSize = bgk.Style.cZA.cZC * Width;
-                GaugeBaseView.tF(ref bgl);
-                float y = bgk.Style.cZA.cZd * Height;
-                bgl.MoveTo(0.05f * Width, y);
-                bgl.LineTo(0.95f * Width, y);
+                paint.TextSize = model.Style.Texts.ValueTextSize * Width;
+                GaugeBaseView.CreateOrResetPath(ref valueTextPath);
+                float y = model.Style.Texts.ValueY * Height;
+                valueTextPath.MoveTo(0.05f * Width, y);
+                valueTextPath.LineTo(0.95f * Width, y);
                 // Shifting by -0.75 of the ascent, which is negative, moves the text down so the
                 // value's top sits near the configured y position.
-                canvas.DrawTextOnPath(FormattedValue, bgl, 0f, -0.75f * paint.Ascent(), paint);
+                canvas.DrawTextOnPath(FormattedValue, valueTextPath, 0f, -0.75f * paint.Ascent(), paint);
             }
         }
 
         private void DrawTitle(Android.Graphics.Canvas canvas, Android.Graphics.Typeface typeface, Android.Graphics.RectF interior)
         {
-            string text = bgk.cZa;
+            string text = model.Title;
             if ((!string.IsNullOrEmpty(text)))
             {
                 using (Android.Graphics.Paint paint = new Android.Graphics.Paint(PaintFlags.AntiAlias))
                 {
-                    paint.Color = GaugeBaseView.te(bgk.Style.cZA.cZg);
+                    paint.Color = GaugeBaseView.ToAndroidColor(model.Style.Texts.TitleColor);
                     paint.SetTypeface(typeface);
                     paint.TextAlign = Android.Graphics.Paint.Align.Center;
-                    paint.TextSize = bgk.Style.cZA.cZG * Width;
+                    paint.TextSize = model.Style.Texts.TitleTextSize * Width;
                     using (Android.Graphics.RectF bounds = new Android.Graphics.RectF())
                     using (Android.Graphics.Path path = new Android.Graphics.Path())
                     {
-                        float y = bgk.Style.cZA.cZh * Height;
+                        float y = model.Style.Texts.TitleY * Height;
                         float smallValueWidth = 0.025f * interior.Width();
                         // This insets the caller's rectangle in place, so textArea is changed for
                         // the rest of this draw.
@@ -311,13 +311,13 @@ namespace Gauges
             {
                 using (Android.Graphics.Paint paint = new Android.Graphics.Paint(PaintFlags.AntiAlias))
                 {
-                    paint.Color = GaugeBaseView.te(bgk.Style.cZA.cZa);
+                    paint.Color = GaugeBaseView.ToAndroidColor(model.Style.Texts.UnitColor);
                     paint.SetTypeface(typeface);
                     paint.TextAlign = Android.Graphics.Paint.Align.Center;
-                    paint.TextSize = bgk.Style.cZA.cZA * Width;
+                    paint.TextSize = model.Style.Texts.UnitTextSize * Width;
                     using (Android.Graphics.Path path = new Android.Graphics.Path())
                     {
-                        float y = bgk.Style.cZA.cZb * Height;
+                        float y = model.Style.Texts.UnitY * Height;
                         path.MoveTo(interior.Left + LabelOffset, y);
                         path.LineTo(interior.Right, y);
                         canvas.DrawTextOnPath(text, path, 0f, 0f, paint);
@@ -330,7 +330,7 @@ namespace Gauges
         {
             get
             {
-                return bgk.cZA;
+                return model.Unit;
             }
         }
 

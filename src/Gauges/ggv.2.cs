@@ -4,24 +4,24 @@ namespace Gauges
 {
     internal partial class ggv
     {
-        private readonly SampleHistory a = new SampleHistory();
+        private readonly SampleHistory history = new SampleHistory();
 
-        private D bhe;
+        private GraphGaugeModel graphModel;
 
         /// <summary>Whether the graph has changed since it was drawn.</summary>
-        private bool bhf;
+        private bool isDirty;
 
-        private Path bhg;
+        private Path gridPath;
 
-        private Path bhh;
+        private Path labelPath;
 
-        private Path bhi;
+        private Path dataPath;
 
-        private Path bhj;
+        private Path stalePath;
 
-        internal ggv(global::Dialogs.ContextHolder context, D series, PanelLayoutLocation panelLayoutLocation) : base(context, series ?? new D(), panelLayoutLocation)
+        internal ggv(global::Dialogs.ContextHolder context, GraphGaugeModel series, PanelLayoutLocation panelLayoutLocation) : base(context, series ?? new GraphGaugeModel(), panelLayoutLocation)
         {
-            SetSeries((D)Model);
+            SetSeries((GraphGaugeModel)Model);
         }
     }
 }

@@ -11,14 +11,14 @@ namespace Gauges
         {
             get
             {
-                return BZa;
+                return currentValue;
             }
             set
             {
-                BZa = value;
+                currentValue = value;
                 // Every value set also adds a sample to the history and marks the graph dirty.
-                a.Gq(value);
-                bhf = true;
+                history.Add(value);
+                isDirty = true;
             }
         }
 
@@ -26,14 +26,14 @@ namespace Gauges
         {
             get
             {
-                return Value.ToString(Model.cZB) + global::App.StringTable.DecodeText113() + Model.cZA;
+                return Value.ToString(Model.NumberFormat) + global::App.StringTable.DecodeText113() + Model.Unit;
             }
         }
 
         internal void FillRandomSamples()
         {
-            double leftBound = bhe.cZB;
-            double rightBound = bhe.cZc;
+            double leftBound = graphModel.Minimum;
+            double rightBound = graphModel.Maximum;
             // Equal bounds would make every random sample the same, so the range is widened by
             // one.
             if ((leftBound == rightBound))
@@ -52,31 +52,31 @@ namespace Gauges
                 Value = temp;
             }
 
-            bhf = true;
+            isDirty = true;
         }
 
-        private void SetSeries(D series)
+        private void SetSeries(GraphGaugeModel series)
         {
-            bhe = series;
+            graphModel = series;
             RefreshSeries();
         }
 
         private void RefreshSeries()
         {
-            a.tO(bhe.cZA);
-            bhf = true;
+            history.SetCapacity(graphModel.SampleCount);
+            isDirty = true;
         }
 
         internal override void ClearValue()
         {
             base.ClearValue();
-            double? tmp = a.cZb;
+            double? tmp = history.Latest;
             // A NaN sample is added only if the latest sample is a real number, so repeated clears
             // do not add a run of NaN samples.
             if ((tmp.HasValue && !double.IsNaN(tmp.Value)))
             {
-                a.Gq(double.NaN);
-                bhf = true;
+                history.Add(double.NaN);
+                isDirty = true;
             }
         }
 
@@ -84,23 +84,23 @@ namespace Gauges
         internal override void ReleaseResources()
         {
             base.ReleaseResources();
-            a.to();
+            history.Clear();
             DisposePaths();
-            bhf = false;
+            isDirty = false;
         }
 
         internal override void ResetSeries()
         {
             base.ResetSeries();
-            a.to();
-            bhf = true;
+            history.Clear();
+            isDirty = true;
         }
 
         protected override void OnValueChanged()
         {
             RefreshSeries();
             base.OnValueChanged();
-            bhf = true;
+            isDirty = true;
         }
 
         internal override bool ApplySmoothing()
@@ -108,12 +108,12 @@ namespace Gauges
             // The base smoothing result is ignored; a redraw is requested whenever the graph is
             // dirty.
             base.ApplySmoothing();
-            return bhf;
+            return isDirty;
         }
 
         public override void Invalidate()
         {
-            bhf = true;
+            isDirty = true;
             base.Invalidate();
         }
 
@@ -121,23 +121,23 @@ namespace Gauges
         {
             // The dirty flag is cleared first, so changes made while drawing trigger another
             // frame.
-            bhf = false;
+            isDirty = false;
 
-            f data = a.tN();
+            PlotData data = history.ToPlotData();
             // When auto-ranging is off or there is no data, the configured range is used as the y
             // range.
-            if ((!bhe.cZb || data.cZa.Length == 0))
+            if ((!graphModel.IsAutoScaled || data.Values.Length == 0))
             {
-                data.cZA = bhe.cZB;
-                data.cZb = bhe.cZc;
+                data.Minimum = graphModel.Minimum;
+                data.Maximum = graphModel.Maximum;
             }
 
             float adjust = System.Math.Min(Width, Height);
             float spacing = 0.025f * adjust;
             RectF axisArea = new RectF(textArea);
             axisArea.Inset(spacing, spacing);
-            r plotterStyle = bhe.cZa;
-            int yLabelCount = plotterStyle.cZa.cZc;
+            GraphStyle plotterStyle = graphModel.Graph;
+            int yLabelCount = plotterStyle.Plot.YLabelCount;
             // At least two labels are needed; (count - 1) is used as a divisor below.
             if ((yLabelCount < 2))
             {
@@ -145,17 +145,17 @@ namespace Gauges
             }
 
             float yAxisX, hdlth;
-            using (Typeface typeface = tE())
+            using (Typeface typeface = CreateNormalTypeface())
             using (Paint paint = new Paint(PaintFlags.AntiAlias))
             {
-                paint.Color = GaugeBaseView.te(plotterStyle.cZa.cZC);
+                paint.Color = GaugeBaseView.ToAndroidColor(plotterStyle.Plot.AxisColor);
                 paint.SetTypeface(typeface);
                 paint.TextAlign = Paint.Align.Right;
-                paint.TextSize = plotterStyle.cZa.cZB * adjust;
+                paint.TextSize = plotterStyle.Plot.LabelTextSize * adjust;
                 // With a range of 0 to 100 and 5 labels, the step is 25, giving labels 0, 25, 50,
                 // 75, 100.
-                double yLabelSpacingData = (data.cZb - data.cZA) / (yLabelCount - 1);
-                double yLabelValue = data.cZA;
+                double yLabelSpacingData = (data.Maximum - data.Minimum) / (yLabelCount - 1);
+                double yLabelValue = data.Minimum;
                 string[] yLabelText = new string[yLabelCount];
                 float[] ylabelTextWidths = new float[yLabelCount];
                 float yLabelMaxTextX = 0f;
@@ -163,7 +163,7 @@ namespace Gauges
                 for (int i = 0; i < yLabelCount; ++i)
                 {
                     // do the calculations for the Y labels.
-                    yLabelText[i] = System.Math.Round(yLabelValue, (int)((GaugeText)bhe).cZb).ToString();
+                    yLabelText[i] = System.Math.Round(yLabelValue, (int)((GaugeText)graphModel).DecimalPlaces).ToString();
                     yLabelValue += yLabelSpacingData;
 
                     float textWidth = paint.MeasureText(yLabelText[i]);
@@ -179,8 +179,8 @@ namespace Gauges
                 hdlth = 0.5f * yLabelMaxTextY;
 
                 // draw the Y tick text and the horizontal grid lines.
-                GaugeBaseView.tF(ref bhg);
-                GaugeBaseView.tF(ref bhh);
+                GaugeBaseView.CreateOrResetPath(ref gridPath);
+                GaugeBaseView.CreateOrResetPath(ref labelPath);
                 // Labels run from bottom to top, with half a text height kept clear at each end so
                 // the end labels are not clipped.
                 float yAxisYIncrement = (axisArea.Height() - 2 * hdlth) / (yLabelCount - 1);
@@ -190,60 +190,60 @@ namespace Gauges
                     float textLeft = yAxisX - spacing1 - ylabelTextWidths[i];
                     float tickTop = yAxisX - spacing1;
                     float tickYPos = yTickTop + paint.Descent();
-                    bhh.Reset();
-                    bhh.MoveTo(textLeft, tickYPos);
-                    bhh.LineTo(tickTop, tickYPos);
-                    canvas.DrawTextOnPath(yLabelText[i], bhh, 0f, 0f, paint);
-                    bhg.MoveTo(yAxisX, yTickTop);
-                    bhg.LineTo(axisArea.Right, yTickTop);
+                    labelPath.Reset();
+                    labelPath.MoveTo(textLeft, tickYPos);
+                    labelPath.LineTo(tickTop, tickYPos);
+                    canvas.DrawTextOnPath(yLabelText[i], labelPath, 0f, 0f, paint);
+                    gridPath.MoveTo(yAxisX, yTickTop);
+                    gridPath.LineTo(axisArea.Right, yTickTop);
                     yTickTop -= yAxisYIncrement;
                 }
 
                 using (Paint tickPaint = new Paint(PaintFlags.AntiAlias))
                 {
-                    tickPaint.Color = GaugeBaseView.te(plotterStyle.cZa.cZD);
+                    tickPaint.Color = GaugeBaseView.ToAndroidColor(plotterStyle.Plot.GridColor);
                     tickPaint.SetStyle(Paint.Style.Stroke);
-                    tickPaint.StrokeWidth = (plotterStyle.cZa.cZd * adjust);
-                    canvas.DrawPath(bhg, tickPaint);
+                    tickPaint.StrokeWidth = (plotterStyle.Plot.GridLineWidth * adjust);
+                    canvas.DrawPath(gridPath, tickPaint);
                 }
 
                 // draw the Y-axis itself
-                GaugeBaseView.tF(ref bhg);
-                bhg.MoveTo(yAxisX, axisArea.Top);
-                bhg.LineTo(yAxisX, axisArea.Bottom);
+                GaugeBaseView.CreateOrResetPath(ref gridPath);
+                gridPath.MoveTo(yAxisX, axisArea.Top);
+                gridPath.LineTo(yAxisX, axisArea.Bottom);
                 using (Paint paintAxis = new Paint(PaintFlags.AntiAlias))
                 {
-                    paintAxis.Color = GaugeBaseView.te(plotterStyle.cZa.cZC);
+                    paintAxis.Color = GaugeBaseView.ToAndroidColor(plotterStyle.Plot.AxisColor);
                     paintAxis.SetStyle(Paint.Style.Stroke);
-                    paintAxis.StrokeWidth = plotterStyle.cZa.cZb * adjust;
-                    canvas.DrawPath(bhg, paintAxis);
+                    paintAxis.StrokeWidth = plotterStyle.Plot.AxisLineWidth * adjust;
+                    canvas.DrawPath(gridPath, paintAxis);
                 }
             }
 
-            if ((data.cZa.Length != 0))
+            if ((data.Values.Length != 0))
             {
                 // draw the data
-                float xDataStep = (axisArea.Right - yAxisX) / data.cZa.Length;
-                GaugeBaseView.tF(ref bhj);
-                GaugeBaseView.tF(ref bhi);
+                float xDataStep = (axisArea.Right - yAxisX) / data.Values.Length;
+                GaugeBaseView.CreateOrResetPath(ref stalePath);
+                GaugeBaseView.CreateOrResetPath(ref dataPath);
                 // calculate the y data values, then plot them. We set up an array
                 // to hold the y data, then plot all at once so that the dashes connect properly.
                 float xDataPoint = yAxisX;
                 float gvYIntercept = axisArea.Bottom - hdlth;
                 float gvYInterceptTop = axisArea.Top + hdlth;
                 // compute the scale.
-                double yDataScale = data.tr(0, gvYIntercept, gvYInterceptTop);
+                double yDataScale = data.MapToY(0, gvYIntercept, gvYInterceptTop);
                 double xDataDisplayWidth = 0.75 * xDataStep;
                 // Bars grow from the zero line when the flag is set; otherwise they grow from the
                 // top or bottom edge, depending on whether the minimum is negative.
-                double yLowLineValue = data.cZB ? data.tr(0d, gvYIntercept, gvYInterceptTop) : data.cZA < 0d ? gvYInterceptTop : gvYIntercept;
+                double yLowLineValue = data.ContainsZero ? data.MapToY(0d, gvYIntercept, gvYInterceptTop) : data.Minimum < 0d ? gvYInterceptTop : gvYIntercept;
                 float yDataPoint;
                 // A NaN sample is drawn as a full-height stale marker, and the data line has a gap
                 // at that point.
                 if (double.IsNaN(yDataScale))
                 {
-                    bhj.MoveTo(xDataPoint, axisArea.Bottom);
-                    bhj.LineTo(xDataPoint, axisArea.Top);
+                    stalePath.MoveTo(xDataPoint, axisArea.Bottom);
+                    stalePath.LineTo(xDataPoint, axisArea.Top);
                 }
                 else
                 {
@@ -259,23 +259,23 @@ namespace Gauges
                         yDataPoint = gvYIntercept;
                     }
 
-                    bhi.MoveTo(xDataPoint, yDataPoint);
-                    if ((bhe.cZC == e.BZA))
+                    dataPath.MoveTo(xDataPoint, yDataPoint);
+                    if ((graphModel.DrawMode == GraphDrawMode.Bars))
                     {
-                        bhi.AddRect((float)(xDataPoint - 0.5 * xDataDisplayWidth), System.Math.Min(yDataPoint, (float)yLowLineValue), (float)(xDataPoint + 0.5 * xDataDisplayWidth), System.Math.Max(yDataPoint, (float)yLowLineValue), Path.Direction.Ccw);
+                        dataPath.AddRect((float)(xDataPoint - 0.5 * xDataDisplayWidth), System.Math.Min(yDataPoint, (float)yLowLineValue), (float)(xDataPoint + 0.5 * xDataDisplayWidth), System.Math.Max(yDataPoint, (float)yLowLineValue), Path.Direction.Ccw);
                     }
                 }
 
-                for (int i = 1; i < data.cZa.Length; ++i)
+                for (int i = 1; i < data.Values.Length; ++i)
                 {
                     xDataPoint += xDataStep;
                     // now, move over and draw the y data line.
                     bool prevYInvalid = double.IsNaN(yDataScale);
-                    yDataScale = data.tr(i, gvYIntercept, gvYInterceptTop);
+                    yDataScale = data.MapToY(i, gvYIntercept, gvYInterceptTop);
                     if (double.IsNaN(yDataScale))
                     {
-                        bhj.MoveTo(xDataPoint, axisArea.Bottom);
-                        bhj.LineTo(xDataPoint, axisArea.Top);
+                        stalePath.MoveTo(xDataPoint, axisArea.Bottom);
+                        stalePath.LineTo(xDataPoint, axisArea.Top);
                     }
                     else
                     {
@@ -290,13 +290,13 @@ namespace Gauges
                         }
                         // After a gap the line starts again with MoveTo, so no segment crosses the
                         // NaN sample.
-                        if (prevYInvalid && (bhe.cZC != e.BZA))
+                        if (prevYInvalid && (graphModel.DrawMode != GraphDrawMode.Bars))
                         {
-                            bhi.MoveTo(xDataPoint, yDataPoint);
+                            dataPath.MoveTo(xDataPoint, yDataPoint);
                         }
                         else
                         {
-                            if ((bhe.cZC == e.BZA))
+                            if ((graphModel.DrawMode == GraphDrawMode.Bars))
                             {
                                 float left = (float)(xDataPoint - 0.5 * xDataDisplayWidth);
                                 float right = (float)(xDataPoint + 0.5 * xDataDisplayWidth);
@@ -308,40 +308,40 @@ namespace Gauges
                                 {
                                     __n4d7b3ef7300acf70c892d832.SwapHelper.Swap(ref pdy, ref low);
                                 }
-                                bhi.AddRect(left, pdy, right, low, Path.Direction.Ccw);
+                                dataPath.AddRect(left, pdy, right, low, Path.Direction.Ccw);
                             }
                             else
                             {
-                                bhi.LineTo(xDataPoint, yDataPoint);
+                                dataPath.LineTo(xDataPoint, yDataPoint);
                             }
                         }
                     }
                 }
                 using (Paint paintDataLine = new Paint(PaintFlags.AntiAlias))
                 {
-                    paintDataLine.Color = GaugeBaseView.te(plotterStyle.cZa.cZA);
-                    if ((bhe.cZC == e.BZA))
+                    paintDataLine.Color = GaugeBaseView.ToAndroidColor(plotterStyle.Plot.DataColor);
+                    if ((graphModel.DrawMode == GraphDrawMode.Bars))
                     {
                         paintDataLine.SetStyle(Paint.Style.Fill);
                     }
                     else
                     {
                         paintDataLine.SetStyle(Paint.Style.Stroke);
-                        paintDataLine.StrokeWidth = plotterStyle.cZa.cZa * adjust;
+                        paintDataLine.StrokeWidth = plotterStyle.Plot.DataLineWidth * adjust;
                     }
-                    canvas.DrawPath(bhi, paintDataLine);
+                    canvas.DrawPath(dataPath, paintDataLine);
                 }
                 // draw the stale data if any
-                if ((!bhj.IsEmpty))
+                if ((!stalePath.IsEmpty))
                 {
                     using (Paint paintStaleLine = new Paint(PaintFlags.AntiAlias))
                     {
-                        paintStaleLine.Color = GaugeBaseView.te(plotterStyle.cZa.cZC);
+                        paintStaleLine.Color = GaugeBaseView.ToAndroidColor(plotterStyle.Plot.AxisColor);
                         paintStaleLine.SetStyle(Paint.Style.Stroke);
                         // Stale markers use half the data line width and the axis colour so they
                         // look different from real data.
-                        paintStaleLine.StrokeWidth = 0.5f * plotterStyle.cZa.cZa * adjust;
-                        canvas.DrawPath(bhj, paintStaleLine);
+                        paintStaleLine.StrokeWidth = 0.5f * plotterStyle.Plot.DataLineWidth * adjust;
+                        canvas.DrawPath(stalePath, paintStaleLine);
                     }
                 }
             }
@@ -354,25 +354,25 @@ namespace Gauges
 
         private void DisposePaths()
         {
-            if ((bhg != null))
+            if ((gridPath != null))
             {
-                bhg.Dispose();
-                bhg = null;
+                gridPath.Dispose();
+                gridPath = null;
             }
-            if ((bhh != null))
+            if ((labelPath != null))
             {
-                bhh.Dispose();
-                bhh = null;
+                labelPath.Dispose();
+                labelPath = null;
             }
-            if ((bhi != null))
+            if ((dataPath != null))
             {
-                bhi.Dispose();
-                bhi = null;
+                dataPath.Dispose();
+                dataPath = null;
             }
-            if ((bhj != null))
+            if ((stalePath != null))
             {
-                bhj.Dispose();
-                bhj = null;
+                stalePath.Dispose();
+                stalePath = null;
             }
         }
     }

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using Android.Host;
 using Dialogs;
 using Gauges;
-using B = Gauges.B;
 using Xunit;
 
 namespace App.Tests
@@ -16,7 +15,7 @@ namespace App.Tests
 		/// <summary>A digital gauge whose colour the test can read.</summary>
 		private class Probe : dgv
 		{
-			internal Probe(B model) : base(new ContextHolder(Xamarin.Essentials.Platform.CurrentActivity), model, null)
+			internal Probe(DigitalGaugeModel model) : base(new ContextHolder(Xamarin.Essentials.Platform.CurrentActivity), model, null)
 			{
 			}
 
@@ -58,10 +57,10 @@ namespace App.Tests
 		public void AThresholdRulesComparisonPicksTheColour()
 		{
 			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
-			var model = new B();
-			model.Style.cZb.Rules.Add(Rule(ComparisonOperator.GreaterThan, 4000, ComparisonOperator.Always, 0, Color.Red));
-			model.Style.cZb.Rules.Add(Rule(ComparisonOperator.LessThan, 1000, ComparisonOperator.Always, 0, Color.Blue));
-			model.Style.cZb.Rules.Add(Rule(ComparisonOperator.GreaterThan, 1000, ComparisonOperator.LessThan, 4000, Color.Green));
+			var model = new DigitalGaugeModel();
+			model.Style.Rules.Rules.Add(Rule(ComparisonOperator.GreaterThan, 4000, ComparisonOperator.Always, 0, Color.Red));
+			model.Style.Rules.Rules.Add(Rule(ComparisonOperator.LessThan, 1000, ComparisonOperator.Always, 0, Color.Blue));
+			model.Style.Rules.Rules.Add(Rule(ComparisonOperator.GreaterThan, 1000, ComparisonOperator.LessThan, 4000, Color.Green));
 			Color? ColourAt(Probe probe, double value)
 			{
 				probe.Value = value;
@@ -84,11 +83,11 @@ namespace App.Tests
 			string folder = Path.Combine(Path.GetTempPath(), "gauges-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			Dashboard dashboard = Dashboard.CreateDefault();
-			((GaugeModel)dashboard.Gauges[1].Model).cZa = ValueFormat.BZB;
-			((GaugeModel)dashboard.Gauges[1].Model).Style.cZB.cZa.Add(new ColorStop { Position = 120, Spread = 255, Tint = Color.Red });
-			((D)dashboard.Gauges[3].Model).cZC = e.BZA;
-			dashboard.Gauges[2].Model.cZb = 1;
-			dashboard.Gauges[2].Model.cZB = "F1";
+			((GaugeModel)dashboard.Gauges[1].Model).LabelFactor = ValueFormat.Times1000;
+			((GaugeModel)dashboard.Gauges[1].Model).Style.Bands.ColorStops.Add(new ColorStop { Position = 120, Spread = 255, Tint = Color.Red });
+			((GraphGaugeModel)dashboard.Gauges[3].Model).DrawMode = GraphDrawMode.Bars;
+			dashboard.Gauges[2].Model.DecimalPlaces = 1;
+			dashboard.Gauges[2].Model.NumberFormat = "F1";
 			string first = Path.Combine(folder, "first.xml"), second = Path.Combine(folder, "second.xml");
 			dashboard.Save(first);
 

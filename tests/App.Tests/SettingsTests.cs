@@ -84,7 +84,7 @@ namespace App.Tests
 		{
 			var dashboard = new Dashboard();
 			dashboard.Gauges.Add(new DashboardGauge("rgv", 0x0C, 0));
-			dashboard.Gauges[0].Model.cZb = 1;
+			dashboard.Gauges[0].Model.DecimalPlaces = 1;
 			dashboard.Gauges.Add(new DashboardGauge("dgv", 0x0F, 0));
 			return dashboard;
 		}
@@ -160,9 +160,9 @@ namespace App.Tests
 
 			Assert.Equal(new[] { "rgv", "agv", "dgv", "ggv", "cgv", "dgv" }, added.Gauges.Select(g => g.Kind));
 			Assert.Equal(0x0F, added.Gauges[5].Pid);
-			Assert.Equal(0, added.Gauges[0].Model.cZb);
+			Assert.Equal(0, added.Gauges[0].Model.DecimalPlaces);
 			Assert.Equal(6, overwritten.Gauges.Count);
-			Assert.Equal(1, overwritten.Gauges[0].Model.cZb);
+			Assert.Equal(1, overwritten.Gauges[0].Model.DecimalPlaces);
 		}
 	}
 }
