@@ -173,7 +173,7 @@ namespace Core
 		/// <summary>
 		/// A byte of flags shows its eight bits, the highest first.
 		/// </summary>
-		private void igt(byte value)
+		private void SetBitsText(byte value)
 		{
 			alsk = Convert.ToString(value, 2).PadLeft(8, '0');
 		}
@@ -186,7 +186,7 @@ namespace Core
 			/// <summary>
 			/// Keeps the readings that exist.
 			/// </summary>
-			internal bool xhb(TimedReading reading)
+			internal bool IsNotNull(TimedReading reading)
 			{
 				return reading != null;
 			}

@@ -426,7 +426,7 @@ namespace Core
 	{
 		private readonly TroubleCodeStatus status;
 
-		public ModelEvent(ModelComponent component, DateTime time, TroubleCodeStatus status) : base(component, time, iep(status))
+		public ModelEvent(ModelComponent component, DateTime time, TroubleCodeStatus status) : base(component, time, GetTroubleCodeNumber(status))
 		{
 			this.status = status;
 		}
@@ -744,10 +744,10 @@ namespace Core
 		{
 			// Each of the four values passes through igf before it is stored, while value goes to
 			// the base unchanged. The stored fields and the base value can therefore differ.
-			this.first = igf(firstValue);
-			this.second = igf(secondValue);
-			this.third = igf(thirdValue);
-			this.fourth = igf(fourthValue);
+			this.first = RoundToThousandth(firstValue);
+			this.second = RoundToThousandth(secondValue);
+			this.third = RoundToThousandth(thirdValue);
+			this.fourth = RoundToThousandth(fourthValue);
 		}
 
 		public override string ToString()
@@ -764,7 +764,7 @@ namespace Core
 		{
 			// The stored field goes through igm, while the base keeps the raw value, so the two
 			// can differ.
-			this.value = igm(value);
+			this.value = RoundToHundredth(value);
 		}
 
 		public override string ToString()
@@ -837,7 +837,7 @@ namespace Core
 	{
 		internal FlagEvent(ModelComponent component, DateTime time, byte value) : base(component, time, (int)value)
 		{
-			igt(value);
+			SetBitsText(value);
 		}
 	}
 
@@ -869,7 +869,7 @@ namespace Core
 			// Readings are filtered through xhb before storing. An explicitly null array makes
 			// Where throw ArgumentNullException. The filter delegate is built on first use and
 			// then kept in a static field.
-			this.readings = new List<TimedReading>(readings.Where(EventCollection.DelegateCache.FilterCache ?? (EventCollection.DelegateCache.FilterCache = new Func<TimedReading, bool>(EventCollection.DelegateCache.Instance.xhb))));
+			this.readings = new List<TimedReading>(readings.Where(EventCollection.DelegateCache.FilterCache ?? (EventCollection.DelegateCache.FilterCache = new Func<TimedReading, bool>(EventCollection.DelegateCache.Instance.IsNotNull))));
 			// A single remaining reading only gets the back-reference. With none left, the
 			// collection stays empty and nothing is linked.
 			if (this.readings.Count == 1)
@@ -885,7 +885,7 @@ namespace Core
 				foreach (TimedReading current in this.readings)
 				{
 					current.alsi = this;
-					current.kfd(first);
+					current.LinkToFirst(first);
 				}
 			}
 		}

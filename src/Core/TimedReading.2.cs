@@ -38,7 +38,7 @@ namespace Core
         /// <summary>
         /// Ties this reading to the first reading of its answer.
         /// </summary>
-        internal void kfd(TimedReading first)
+        internal void LinkToFirst(TimedReading first)
         {
             result = new Result(first);
         }
@@ -46,7 +46,7 @@ namespace Core
         /// <summary>
         /// The number a trouble code reading carries: its code bytes read as one big-endian number.
         /// </summary>
-        internal static double iep(TroubleCodeStatus status)
+        internal static double GetTroubleCodeNumber(TroubleCodeStatus status)
         {
             double number = 0;
             foreach (byte part in status.Code)
@@ -59,7 +59,7 @@ namespace Core
         /// <summary>
         /// A maximum value as it is kept: rounded to the thousandth.
         /// </summary>
-        internal static double igf(double value)
+        internal static double RoundToThousandth(double value)
         {
             return Math.Round(value, 3);
         }
@@ -67,7 +67,7 @@ namespace Core
         /// <summary>
         /// A maximum flow as it is kept: rounded to the hundredth.
         /// </summary>
-        internal static double igm(double value)
+        internal static double RoundToHundredth(double value)
         {
             return Math.Round(value, 2);
         }

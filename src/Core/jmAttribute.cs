@@ -4,9 +4,9 @@ namespace Core
 	/// Description attribute that reads a monitor's text from <see cref="Labels.LabelResources"/>
 	/// under the name of its <see cref="Labels.MonitorId"/>.
 	/// </summary>
-	public class jmAttribute : WelmeBex.Resources.ResourcefulDescriptionAttribute
+	public class MonitorDescriptionAttribute : WelmeBex.Resources.ResourcefulDescriptionAttribute
 	{
-		public jmAttribute(Labels.MonitorId value) : base(value) { }
+		public MonitorDescriptionAttribute(Labels.MonitorId value) : base(value) { }
 
 		public override System.Resources.ResourceManager ResourceManager
 		{

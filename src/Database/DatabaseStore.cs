@@ -2,7 +2,7 @@ using System;
 using SQLite;
 namespace Database
 {
-    public partial class DatabaseStore : lb, IDisposable
+    public partial class DatabaseStore : DatabaseStoreBase, IDisposable
     {
         private static readonly string firstText;
         private static readonly TextDecoder decoder;
@@ -26,7 +26,7 @@ namespace Database
         {
             this.path = path;
             this.IsReadOnly = readOnly;
-            this.hol = this.eat(null);
+            this.Connection = this.OpenConnection(null);
         }
 
 

@@ -2,8 +2,8 @@ using SQLite;
 namespace Database
 {
     /// <summary>Base of the database stores: holds the open database.</summary>
-    public abstract class lb
+    public abstract class DatabaseStoreBase
     {
-        protected SQLiteConnection hol;
+        protected SQLiteConnection Connection;
     }
 }

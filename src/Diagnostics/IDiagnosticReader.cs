@@ -16,8 +16,8 @@ namespace Diagnostics {
 		/// The frame is passed as raw bytes; how short or empty input is handled is up to each
 		/// implementation.
 		/// </summary>
-		fn ParseFrame(System.Byte[] data);
-		bf.hn CreateSnapshot();
+		ParsedFrame ParseFrame(System.Byte[] data);
+		bf.DiagnosticSnapshot CreateSnapshot();
 		System.String FormatValue(System.Double value);
 	}
 }

@@ -1,14 +1,14 @@
 namespace Diagnostics
 {
 	/// <summary>The result of <see cref="IDiagnosticReader.ParseFrame"/>.</summary>
-	internal class fn
+	internal class ParsedFrame
 	{
 	}
 
 	internal class bf
 	{
 		/// <summary>The result of <see cref="IDiagnosticReader.CreateSnapshot"/>.</summary>
-		internal class hn
+		internal class DiagnosticSnapshot
 		{
 		}
 	}

@@ -54,7 +54,7 @@ namespace Dialogs
         internal static void QueueWork(Action action) => Run(action);
 
         /// <summary>Runs the work on a worker thread with the state it is given.</summary>
-        internal static void Ll<T>(Action<T> work, T state) => Run(() => work(state));
+        internal static void RunWithState<T>(Action<T> work, T state) => Run(() => work(state));
 
         internal static void RunInBackground(Action action) => Run(action);
 
@@ -93,7 +93,7 @@ namespace Dialogs
         internal static void Ll(Action action) => Run(action);
 
         /// <summary>Runs the action on a worker thread; its failure is shown in the activity.</summary>
-        internal static void LL(Activity activity, Action action)
+        internal static void RunShowingErrors(Activity activity, Action action)
         {
             Task.Run(() =>
             {
@@ -119,7 +119,7 @@ namespace Dialogs
         internal static void Lm(Activity activity, Action action) => RunOnUiThread(activity, action);
 
         /// <summary>Runs long work on its own thread.</summary>
-        internal static void LK(Action action)
+        internal static void StartLongRunning(Action action)
         {
             Task.Factory.StartNew(() => Guard(action), TaskCreationOptions.LongRunning);
         }

@@ -18,14 +18,14 @@ namespace Dialogs
         double sumZ;
 
         private bool collecting;
-        internal new bool X {
+        internal new bool IsCollecting {
             get { return collecting; }
             private set { collecting = value; }
         }
         
 
         private int count;
-        internal new int Y {
+        internal new int SampleCount {
             get { return count; }
             private set { count = value; }
         }
@@ -40,20 +40,20 @@ namespace Dialogs
             sumY = 0d;
             sumZ = 0d;
 
-            Y = 0;
+            SampleCount = 0;
 
-            X = true;
+            IsCollecting = true;
         }
 
         internal void ComputeAverage()
         {
             // Collection stops before the lock is taken, so no more samples arrive while the sum
             // is divided.
-            X = false;
+            IsCollecting = false;
 
             lock (sync)
             {
-                int n = Y;
+                int n = SampleCount;
 
                 // With no samples the previous offset stays, which is zero after Reset.
                 if (n > 0)
@@ -71,14 +71,14 @@ namespace Dialogs
         {
             // Samples are read only while collecting; the flag is checked outside the lock, so one
             // sample may slip in right as ComputeAverage begins.
-            if (X)
+            if (IsCollecting)
             {
                 lock (sync)
                 {
                     sumX += vector.X;
                     sumY += vector.Y;
                     sumZ += vector.Z;
-                    Y++;
+                    SampleCount++;
                 }
             }
         }

@@ -5,12 +5,12 @@ namespace Dialogs
         /// <summary>
         /// The Bluetooth search auto-connect runs, while it runs.
         /// </summary>
-        private BluetoothAutoConnect.BluetoothAdapterSearch ase;
+        private BluetoothAutoConnect.BluetoothAdapterSearch bluetoothSearcher;
 
         /// <summary>
         /// The Bluetooth LE search auto-connect runs, while it runs.
         /// </summary>
-        private ConnectionTypes.BleAdapterSearch asf;
+        private ConnectionTypes.BleAdapterSearch bleSearcher;
 
         /// <summary>Connects with the listener: the dialog hosts call it so.</summary>
         internal void KD(ListenerState connectOptions) => Connect(connectOptions);

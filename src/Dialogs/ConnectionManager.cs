@@ -17,7 +17,7 @@ namespace Dialogs
         /// shown on it. It is cleared after the attempt ends, unless Bluetooth pairing has started
         /// and the attempt goes on.
         /// </summary>
-        private B activeDialog;
+        private IDialogHost activeDialog;
         private bool isConnected;
         /// <summary>
         /// Guards against overlapping attempts. Every path that starts an attempt must reset it on
@@ -35,7 +35,7 @@ namespace Dialogs
             AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(OnConnectionChanged);
             AppBootstrap.Database.AddErrorHandler(OnError);
             AppBootstrap.Database.__n6d245736afaea20d5dc092b9().AddDeviceInfoChangedHandler(OnDeviceInfoChanged);
-            LocationCatalog.bZa += OnNetworkChanged;
+            LocationCatalog.NetworkChanged += OnNetworkChanged;
             AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(OnConnectionChangedRememberAdapter);
         }
 
@@ -131,7 +131,7 @@ namespace Dialogs
                 try
                 {
                     AppBootstrap.Session.__n56a920d9f2bdb7f5b65774ee();
-                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().TestConnection(connectionSettings, AppBootstrap.Logger.cZa, onInterfaceConnectionResult, onVehicleConnectionResult);
+                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().TestConnection(connectionSettings, AppBootstrap.Logger.LogAdapterTraffic, onInterfaceConnectionResult, onVehicleConnectionResult);
                 }
                 catch (Core.ConnectingCanceledException ex)
                 {
@@ -187,7 +187,7 @@ namespace Dialogs
                 // state. Otherwise the callback does nothing.
                 if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc25de0bd1e0bb96a2f10ad53() == ConnectionTypes.ConnectionState.Connected)
                 {
-                    connectOptionsLocal.Source?.Show(b.BZa, Strings.PerformingNetworkScanText);
+                    connectOptionsLocal.Source?.Show(DialogId.BZa, Strings.PerformingNetworkScanText);
                     BackgroundRunner.Ll(() =>
                     {
                         __nafd335e41d3bbca938bfd9e1.NetworkScanResult networkScan = null;
@@ -201,7 +201,7 @@ namespace Dialogs
                             // Cleanup in finally so the progress dialog is dismissed and the link
                             // torn down even when the scan throws. A thrown exception still leaves
                             // the background action after the result message below.
-                            connectOptionsLocal.Source?.Dismiss(b.BZa);
+                            connectOptionsLocal.Source?.Dismiss(DialogId.BZa);
 
                             // Blocks this background thread until the teardown work finishes, so
                             // the reconnect offered below does not race it.
@@ -216,18 +216,18 @@ namespace Dialogs
 
                             if (networkScan == null || !networkScan.HasSucceeded())
                             {
-                                N.mc(Strings.ScanFailedCaption, Strings.NetworkScanFailedTryAgainText, null);
+                                Prompts.ShowMessage(Strings.ScanFailedCaption, Strings.NetworkScanFailedTryAgainText, null);
                             }
                             else if (networkScan.GetModuleCount() > 0)
                             {
                                 // OK reconnects with the caller's original options, not the paused
                                 // local copy.
-                                N.mc(Strings.ScanCompleteCaption, Strings.NetworkScanCompletedPressOKToConnectText,
+                                Prompts.ShowMessage(Strings.ScanCompleteCaption, Strings.NetworkScanCompletedPressOKToConnectText,
                                     () => Connect(connectOptions));
                             }
                             else
                             {
-                                N.mc(Strings.ScanCompleteCaption, Strings.NetworkScanCompletedNoModulesDetectedCheckSettingsTryAgainText, null);
+                                Prompts.ShowMessage(Strings.ScanCompleteCaption, Strings.NetworkScanCompletedNoModulesDetectedCheckSettingsTryAgainText, null);
                             }
                         }
                     });
@@ -243,7 +243,7 @@ namespace Dialogs
         {
             // Declining the scan retries with allowScan false, so this prompt is not shown again
             // in a loop.
-            N.mB(Strings.ScanRequiredCaption,
+            Prompts.AskYesNo(Strings.ScanRequiredCaption,
                 string.Format(Strings.NetworkScanRequiredPerformScanNowPromptFormatString, vehicle.__n676ed0bd9956ea0524d443d3()),
                 () => RunNetworkScan(connectOptions, diagnostic, vehicle, rescanModules),
                 () => TryConnectWithDiagnostic(connectOptions, false));
@@ -349,13 +349,13 @@ namespace Dialogs
                     if (connectOptions.Source != null)
                     {
                         // Closes any earlier error dialogs before the progress dialog is shown.
-                        connectOptions.Source.Dismiss(b.BZA);
-                        connectOptions.Source.Dismiss(b.BZb);
+                        connectOptions.Source.Dismiss(DialogId.CommunicationError);
+                        connectOptions.Source.Dismiss(DialogId.ConnectionFailure);
                     }
 
                     if (!connectSilently && connectOptions.Source != null && ShowProgress)
                     {
-                        connectOptions.Source.Show(b.BZa, string.Empty);
+                        connectOptions.Source.Show(DialogId.BZa, string.Empty);
                     }
 
                     ConnectWithCurrentMode(connectOptions, enhancedNetwork, connectSilently);
@@ -404,7 +404,7 @@ namespace Dialogs
                 }
                 else
                 {
-                    connectionSettings = LocationCatalog.Lt(networkProduct);
+                    connectionSettings = LocationCatalog.GetWifiEndpoint(networkProduct);
                 }
             }
 
@@ -421,15 +421,15 @@ namespace Dialogs
                 return;
             }
 
-            ConnectWithSettings(connectOptions, enhancedNetwork, connectSilently, LocationCatalog.Lt(networkProduct));
+            ConnectWithSettings(connectOptions, enhancedNetwork, connectSilently, LocationCatalog.GetWifiEndpoint(networkProduct));
         }
 
         private void DiscoverWifiAdapter(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, bool connectSilently)
         {
-            B localDialog = activeDialog;
+            IDialogHost localDialog = activeDialog;
             if (!connectSilently && localDialog != null)
             {
-                localDialog.SetMessage(b.BZa, Strings.DiscoveringOBDLinkText);
+                localDialog.SetMessage(DialogId.BZa, Strings.DiscoveringOBDLinkText);
             }
 
             AdapterProtocol.AdapterDiscovery.DiscoverAsync(30000).ContinueWith(task =>
@@ -483,18 +483,18 @@ namespace Dialogs
             {
                 // Snapshot of the field, because another thread can clear activeDialog while this
                 // work runs.
-                B localDialog = activeDialog;
+                IDialogHost localDialog = activeDialog;
                 Core.ErrorCodedDeviceException deferredError = null;
                 try
                 {
                     AppBootstrap.Session.__n56a920d9f2bdb7f5b65774ee();
                     AppBootstrap.Database.__n3b351a81777adbac4c79cca4().SetAutoReconnect(AppBootstrap.Config.cZa.cZD);
-                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().ConnectWithProtocol(connectionSettings, obd2Protocol, doAutomaticSearch, AppBootstrap.Logger.cZa,
+                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().ConnectWithProtocol(connectionSettings, obd2Protocol, doAutomaticSearch, AppBootstrap.Logger.LogAdapterTraffic,
                         enhancedNetwork, connectOptions.IsPaused, connectionProfile);
                 }
                 catch (Core.ConnectingCanceledException ex)
                 {
-                    localDialog?.Dismiss(b.BZa);
+                    localDialog?.Dismiss(DialogId.BZa);
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
                 }
                 catch (ConnectionTypes.AdapterFirmwareException ex)
@@ -515,8 +515,8 @@ namespace Dialogs
 
                     if (localDialog != null)
                     {
-                        localDialog.Dismiss(b.BZa);
-                        localDialog.Show(b.BZE, ex);
+                        localDialog.Dismiss(DialogId.BZa);
+                        localDialog.Show(DialogId.FirmwareUpdateFailure, ex);
                     }
                 }
                 catch (Core.ErrorCodedDeviceException ex)
@@ -526,8 +526,8 @@ namespace Dialogs
                     // TryRunConnectedActions shows it only if no action runs.
                     if (localDialog != null && connectOptions.Actions == null)
                     {
-                        localDialog.Dismiss(b.BZa);
-                        localDialog.Show(b.BZb, ex);
+                        localDialog.Dismiss(DialogId.BZa);
+                        localDialog.Show(DialogId.ConnectionFailure, ex);
                     }
                     else
                     {
@@ -556,12 +556,12 @@ namespace Dialogs
                     }
                     else if (pairingStatus == PairingEvents.BluetoothPairingHub.StartPairingStatus.NotEnabled)
                     {
-                        localDialog?.Dismiss(b.BZa);
+                        localDialog?.Dismiss(DialogId.BZa);
                     }
                     else
                     {
-                        localDialog?.Dismiss(b.BZa);
-                        localDialog?.Show(b.BZb, ex);
+                        localDialog?.Dismiss(DialogId.BZa);
+                        localDialog?.Show(DialogId.ConnectionFailure, ex);
                     }
                 }
                 catch (ConnectionTypes.UnsupportedAdapterException ex)
@@ -569,7 +569,7 @@ namespace Dialogs
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
                     if (activeDialog != null)
                     {
-                        activeDialog.Show(b.BZc, string.Empty);
+                        activeDialog.Show(DialogId.UnsupportedScanTool, string.Empty);
                     }
                 }
                 catch (Exception ex)
@@ -577,8 +577,8 @@ namespace Dialogs
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
                     if (localDialog != null)
                     {
-                        localDialog.Dismiss(b.BZa);
-                        localDialog.Show(b.BZB, ex);
+                        localDialog.Dismiss(DialogId.BZa);
+                        localDialog.Show(DialogId.BZB, ex);
                     }
 
                     // After an unexpected failure, pending follow-up actions are dropped so that
@@ -594,14 +594,14 @@ namespace Dialogs
                         isConnecting = false;
                         if (!connectSilently && localDialog != null && !doNotDismissDisplay)
                         {
-                            localDialog.Dismiss(b.BZa);
+                            localDialog.Dismiss(DialogId.BZa);
                         }
 
                         if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f()
                             && AppBootstrap.Database.__n3b351a81777adbac4c79cca4().GetConnectionMode() == ConnectionTypes.ConnectionMode.Demo
                             && localDialog != null)
                         {
-                            localDialog.Show(b.BZf, string.Empty);
+                            localDialog.Show(DialogId.DemoModeConnected, string.Empty);
                         }
 
                         // Passes the field rather than the snapshot, and does so before the field
@@ -663,7 +663,7 @@ namespace Dialogs
             {
                 if (!AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && connectOptions.Actions != null)
                 {
-                    B localDialog = activeDialog;
+                    IDialogHost localDialog = activeDialog;
                     IEnumerator<Action> actions = connectOptions.Actions.GetEnumerator();
                     if (actions.MoveNext())
                     {
@@ -673,8 +673,8 @@ namespace Dialogs
                     }
                     else if (localDialog != null && error != null)
                     {
-                        localDialog.Dismiss(b.BZa);
-                        localDialog.Show(b.BZb, error);
+                        localDialog.Dismiss(DialogId.BZa);
+                        localDialog.Show(DialogId.ConnectionFailure, error);
                     }
                 }
             }
@@ -693,13 +693,13 @@ namespace Dialogs
         {
             isConnecting = false;
             AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
-            B localDialog = activeDialog;
+            IDialogHost localDialog = activeDialog;
             if (localDialog != null)
             {
-                localDialog.Dismiss(b.BZa);
+                localDialog.Dismiss(DialogId.BZa);
                 if (!canceled)
                 {
-                    localDialog.Show(b.BZb, ex);
+                    localDialog.Show(DialogId.ConnectionFailure, ex);
                 }
             }
         }
@@ -733,12 +733,12 @@ namespace Dialogs
         /// Runs only for a connected, non-demo link. The work runs on a background thread with the
         /// dialog passed in.
         /// </summary>
-        private static void CheckAdapterRegistration(B dialog)
+        private static void CheckAdapterRegistration(IDialogHost dialog)
         {
             if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f()
                 && AppBootstrap.Database.__n3b351a81777adbac4c79cca4().GetConnectionMode() != ConnectionTypes.ConnectionMode.Demo)
             {
-                BackgroundRunner.Ll<B>(localDialog =>
+                BackgroundRunner.RunWithState<IDialogHost>(localDialog =>
                 {
                     AdapterLicensing.DeviceInformation adapter = AppBootstrap.Database.__n6575dbc7b42ca7a733d65bc1();
                     // Hardware that fails this check, or has no serial number, gets the hardware
@@ -754,7 +754,7 @@ namespace Dialogs
                     AppBootstrap.Preferences.StartBackgroundWork();
                     if (localDialog != null)
                     {
-                        localDialog.Show(b.BZB, new ConnectionTypes.UnsupportedAdapterException(Strings.NotScanToolNetHardwareMessage));
+                        localDialog.Show(DialogId.BZB, new ConnectionTypes.UnsupportedAdapterException(Strings.NotScanToolNetHardwareMessage));
                     }
                 }, dialog);
             }
@@ -764,7 +764,7 @@ namespace Dialogs
         /// A successful session removes the stored device entry. Otherwise the entry is saved, and
         /// DurationMs &gt;= 3 picks which dialog is shown.
         /// </summary>
-        private static void UpdateDeviceStore(string dir, AdapterLicensing.DeviceInformation adapter, B dialog)
+        private static void UpdateDeviceStore(string dir, AdapterLicensing.DeviceInformation adapter, IDialogHost dialog)
         {
             AdapterLicensing.SessionRecord session = AdapterLicensing.DeviceFileStore.Ng(dir, adapter, true);
 
@@ -782,19 +782,19 @@ namespace Dialogs
 
                 if (dialog != null)
                 {
-                    dialog.Show(b.BZD, string.Empty);
+                    dialog.Show(DialogId.RegistrationRequired, string.Empty);
                 }
             }
             else
             {
                 if (dialog != null)
                 {
-                    dialog.Show(b.BZd, string.Empty);
+                    dialog.Show(DialogId.RegistrationWarning, string.Empty);
                 }
             }
         }
 
-        private static void CheckForFirmwareUpdate(string dir, AdapterLicensing.DeviceInformation adapter, B dialog)
+        private static void CheckForFirmwareUpdate(string dir, AdapterLicensing.DeviceInformation adapter, IDialogHost dialog)
         {
             AdapterLicensing.DeviceRecord device = AdapterLicensing.DeviceDatabase.CreateDeviceFromRecord(dir, adapter);
             // Needs the config flag, a dialog and a device record. Without any of them nothing is
@@ -804,12 +804,12 @@ namespace Dialogs
                 AdapterLicensing.CatalogItem update = AdapterLicensing.UpdateCatalog.FindRequiredItem(AppBootstrap.DataFolder, device);
                 if (update != null && device.IsNewerThan(update.Version))
                 {
-                    dialog.Show(b.BZe, string.Empty);
+                    dialog.Show(DialogId.FirmwareUpdate, string.Empty);
                 }
             }
         }
 
-        private static void RegisterAdapter(string dir, AdapterLicensing.DeviceInformation adapter, B dialog)
+        private static void RegisterAdapter(string dir, AdapterLicensing.DeviceInformation adapter, IDialogHost dialog)
         {
             // A record and its audit entry are created only the first time a serial number is
             // seen. Later connections just re-check registration.
@@ -1051,10 +1051,10 @@ namespace Dialogs
         {
             try
             {
-                B localDialog = activeDialog;
+                IDialogHost localDialog = activeDialog;
                 if (localDialog != null)
                 {
-                    localDialog.SetMessage(b.BZa, e.GetMessage());
+                    localDialog.SetMessage(DialogId.BZa, e.GetMessage());
                 }
             }
             catch (Exception x)
@@ -1154,7 +1154,7 @@ namespace Dialogs
             return true;
         }
 
-        private void ConfirmEnhancedNetwork(B dialog, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork selectedEnhancedNetwork, Action onContinueConnectingAction)
+        private void ConfirmEnhancedNetwork(IDialogHost dialog, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork selectedEnhancedNetwork, Action onContinueConnectingAction)
         {
             var dialogImp = dialog as DialogManager;
             if (dialogImp != null && dialogImp.Activity != null)
@@ -1299,9 +1299,9 @@ namespace Dialogs
             // disposes the searcher under the same lock.
             lock (searchLock)
             {
-                if (ase != null)
+                if (bluetoothSearcher != null)
                 {
-                    ase.Cancel();
+                    bluetoothSearcher.Cancel();
                 }
             }
         }
@@ -1365,16 +1365,16 @@ namespace Dialogs
             ConnectionTypes.ProfileSettings bluetoothSettings = AppBootstrap.Config.cZa.cZH;
             bluetoothSettings.SetAdapter(adapter);
 
-            if (ase == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
+            if (bluetoothSearcher == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
             {
                 try
                 {
                     lock (searchLock)
                     {
-                        ase = new BluetoothAutoConnect.BluetoothAdapterSearch();
+                        bluetoothSearcher = new BluetoothAutoConnect.BluetoothAdapterSearch();
                     }
 
-                    if (ase.HasPairedAdapter(bluetoothSettings))
+                    if (bluetoothSearcher.HasPairedAdapter(bluetoothSettings))
                     {
                         BackgroundRunner.LM(ConnectToFoundBluetooth);
                     }
@@ -1385,8 +1385,8 @@ namespace Dialogs
                     // never reaches a disposed searcher.
                     lock (searchLock)
                     {
-                        var searcher = ase;
-                        ase = null;
+                        var searcher = bluetoothSearcher;
+                        bluetoothSearcher = null;
                         searcher.Dispose();
                     }
                 }
@@ -1395,10 +1395,10 @@ namespace Dialogs
 
         private void StartBleSearch()
         {
-            if (asf == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
+            if (bleSearcher == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
             {
-                asf = new ConnectionTypes.BleAdapterSearch();
-                asf.StartSearch(OnBleSearchFinished);
+                bleSearcher = new ConnectionTypes.BleAdapterSearch();
+                bleSearcher.StartSearch(OnBleSearchFinished);
             }
         }
 
@@ -1431,7 +1431,7 @@ namespace Dialogs
         {
             try
             {
-                if (StaticApplication.cZB && AppBootstrap.Config.cZa.cZA == ConnectionTypes.ConnectionMode.Wifi)
+                if (StaticApplication.IsInForeground && AppBootstrap.Config.cZa.cZA == ConnectionTypes.ConnectionMode.Wifi)
                 {
                     RescanIfPending();
                 }
@@ -1489,7 +1489,7 @@ namespace Dialogs
 
         private void ConnectToFoundBleAdapter()
         {
-            var search = asf;
+            var search = bleSearcher;
             if (search != null)
             {
                 try
@@ -1503,7 +1503,7 @@ namespace Dialogs
                 {
                     // Cleared before Dispose so later calls do not reuse the disposed search
                     // object.
-                    asf = null;
+                    bleSearcher = null;
                     search.Dispose();
                 }
             }

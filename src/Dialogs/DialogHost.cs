@@ -1,25 +1,25 @@
 // The dialog host of an activity stands under several names in its callers.
-global using DialogDisplay = Dialogs.B;
-global using IEmailService = Dialogs.B;
-global using ErrorDialogHost = Dialogs.B;
-global using ListenerSource = Dialogs.B;
-global using DialogIds = Dialogs.b;
-global using DialogKind = Dialogs.b;
+global using DialogDisplay = Dialogs.IDialogHost;
+global using IEmailService = Dialogs.IDialogHost;
+global using ErrorDialogHost = Dialogs.IDialogHost;
+global using ListenerSource = Dialogs.IDialogHost;
+global using DialogIds = Dialogs.DialogId;
+global using DialogKind = Dialogs.DialogId;
 
 namespace Dialogs
 {
     /// <summary>
     /// Shows the connection's dialogs in an activity; DialogManager is the one kind.
     /// </summary>
-    internal interface B
+    internal interface IDialogHost
     {
-        void Show(b dialogId, System.Exception ex);
+        void Show(DialogId dialogId, System.Exception ex);
 
-        void Show(b dialogId, string message);
+        void Show(DialogId dialogId, string message);
 
-        void SetMessage(b dialogId, string message);
+        void SetMessage(DialogId dialogId, string message);
 
-        void Dismiss(b dialogId);
+        void Dismiss(DialogId dialogId);
 
         void IxtaVelPromptUserToRegister(global::AdapterLicensing.AdapterRecord userRegistrationAdapter, global::AdapterLicensing.UserRecord userToPrefillFields);
     }
@@ -27,30 +27,30 @@ namespace Dialogs
     /// <summary>
     /// The dialogs a host shows.
     /// </summary>
-    internal enum b
+    internal enum DialogId
     {
         /// <summary>Connecting, with progress.</summary>
         BZa,
         /// <summary>Communication error.</summary>
-        BZA,
+        CommunicationError,
         /// <summary>Connection failure.</summary>
-        BZb,
+        ConnectionFailure,
         /// <summary>An error.</summary>
         BZB,
         /// <summary>Unsupported scan tool.</summary>
-        BZc,
+        UnsupportedScanTool,
         /// <summary>Unsupported scan tool, when its notice is enabled.</summary>
-        BZC,
+        UnsupportedScanToolIfEnabled,
         /// <summary>Registration.</summary>
-        BZd,
+        RegistrationWarning,
         /// <summary>Registration after an error.</summary>
-        BZD,
+        RegistrationRequired,
         /// <summary>Firmware update.</summary>
-        BZe,
+        FirmwareUpdate,
         /// <summary>Firmware update failure.</summary>
-        BZE,
+        FirmwareUpdateFailure,
         /// <summary>Demo mode connected.</summary>
-        BZf,
+        DemoModeConnected,
         StartupDialog,
         ConnectingDialog = BZa,
         Error = BZB

@@ -10,7 +10,7 @@ namespace Dialogs
     /// Keeps at most one live dialog per id in the dictionary; every Show first dismisses the
     /// previous dialog for that id, so a repeated id replaces rather than stacks.
     /// </summary>
-    internal class DialogManager : B, IDisposable
+    internal class DialogManager : IDialogHost, IDisposable
     {
         private readonly Android.App.Activity activity;
 
@@ -18,8 +18,8 @@ namespace Dialogs
         /// Only the progress dialog (BZa) and the communication-error dialog (BZA) are stored here;
         /// other ids show untracked dialogs, so Dismiss and SetMessage do nothing for them.
         /// </summary>
-        private readonly Dictionary<b,
-            AlertDialog> dialogs = new Dictionary<b, AlertDialog>();
+        private readonly Dictionary<DialogId,
+            AlertDialog> dialogs = new Dictionary<DialogId, AlertDialog>();
 
         internal DialogManager(Android.App.Activity activity)
         {
@@ -253,7 +253,7 @@ namespace Dialogs
         /// All work runs through BackgroundRunner.Lm with the activity, and any exception is
         /// reported rather than thrown back to the caller.
         /// </summary>
-        public void Show(b dialogId, System.Exception ex)
+        public void Show(DialogId dialogId, System.Exception ex)
         {
             BackgroundRunner.Lm(this.activity, delegate
             {
@@ -264,10 +264,10 @@ namespace Dialogs
                     Dismiss(dialogId);
                     switch (dialogId)
                     {
-                        case b.BZB:
+                        case DialogId.BZB:
                             AppBootstrap.ErrorReporter.jO(this.activity, ex);
                             break;
-                        case b.BZb:
+                        case DialogId.ConnectionFailure:
                             String txt;
 
                             Core.ErrorCodedDeviceException ep = ex as
@@ -340,7 +340,7 @@ namespace Dialogs
                             // its buttons does not close it; the button press closes it.
                             dialogBuilder.Show();
                             break;
-                        case b.BZA:
+                        case DialogId.CommunicationError:
                             AlertDialog.Builder dialogBuilder2 = new AlertDialog.Builder(this.activity);
                             View dialogView2 =
                                 ((LayoutInflater)this.activity.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(
@@ -400,7 +400,7 @@ namespace Dialogs
                             }
 
                             break;
-                        case b.BZE:
+                        case DialogId.FirmwareUpdateFailure:
                             String tet;
 
                             ConnectionTypes.AdapterFirmwareException elx = ex as
@@ -453,7 +453,7 @@ namespace Dialogs
             });
         }
 
-        public void Show(b dialogId, string message)
+        public void Show(DialogId dialogId, string message)
         {
             BackgroundRunner.Lm(this.activity, delegate
             {
@@ -462,7 +462,7 @@ namespace Dialogs
                     Dismiss(dialogId);
                     switch (dialogId)
                     {
-                        case b.BZa:
+                        case DialogId.BZa:
                             // A null or empty message falls back to the default "connecting,
                             // please wait" text.
                             String msg = String.IsNullOrEmpty(message)
@@ -473,23 +473,23 @@ namespace Dialogs
                             // close it when the connection finishes.
                             dialogs.Add(dialogId, _a);
                             break;
-                        case b.BZf:
+                        case DialogId.DemoModeConnected:
                             DialogHelper.ShowMessage(this.activity, WelmeBex.Resources.General.Strings.DemoModeConnectedMessage,
                                 WelmeBex.Resources.General.Strings.DemoModeCaption);
                             break;
-                        case b.BZc:
+                        case DialogId.UnsupportedScanTool:
                             ShowUnsupportedScantoolDialog(this.activity, false);
                             break;
-                        case b.BZC:
+                        case DialogId.UnsupportedScanToolIfEnabled:
                             ShowUnsupportedScantoolDialog(this.activity, true);
                             break;
-                        case b.BZd:
+                        case DialogId.RegistrationWarning:
                             ShowRegistrationDialog(this.activity, false);
                             break;
-                        case b.BZD:
+                        case DialogId.RegistrationRequired:
                             ShowRegistrationDialog(this.activity, true);
                             break;
-                        case b.BZe:
+                        case DialogId.FirmwareUpdate:
                             ShowFirmwareUpdateDialog(this.activity);
                             break;
                     }
@@ -505,7 +505,7 @@ namespace Dialogs
         /// Only ids currently in the dictionary are updated; for any other id the call does
         /// nothing.
         /// </summary>
-        public void SetMessage(b dialogId, string message)
+        public void SetMessage(DialogId dialogId, string message)
         {
             if (this.dialogs.TryGetValue(dialogId, out var alertDialog))
             {
@@ -532,7 +532,7 @@ namespace Dialogs
             }
         }
 
-        public void Dismiss(b dialogId)
+        public void Dismiss(DialogId dialogId)
         {
             BackgroundRunner.Lm(this.activity, delegate
             {

@@ -5,7 +5,7 @@ using R = WelmeBex.Resources.General.Strings;
 
 namespace Dialogs
 {
-	[global::c.ComponentName("prhfap")]
+	[global::UiComponents.ComponentName("prhfap")]
 	internal class PermissionRequester : Java.Lang.Object, AndroidX.Activity.Result.IActivityResultCallback
 	{
 		private Android.App.Activity activity;
@@ -315,7 +315,7 @@ namespace Dialogs
 		}
 	}
 
-	[global::c.ComponentName("ddhfap")]
+	[global::UiComponents.ComponentName("ddhfap")]
 	internal class SettingsLauncher : Java.Lang.Object, AndroidX.Activity.Result.IActivityResultCallback
 	{
 		private AndroidX.Activity.Result.ActivityResultLauncher launcher;

@@ -22,10 +22,10 @@ namespace Dialogs
         private static readonly List<LocationKind> kinds = new List<LocationKind>();
 
         /// <summary>Raised when the phone joins another Wi-Fi network.</summary>
-        internal static event EventHandler bZa;
+        internal static event EventHandler NetworkChanged;
 
         /// <summary>The kind used until the settings name one.</summary>
-        internal static LocationKind cZa
+        internal static LocationKind DefaultKind
         {
             get { return LocationKind.Generic; }
         }
@@ -41,7 +41,7 @@ namespace Dialogs
         }
 
         /// <summary>The kinds the settings may hold.</summary>
-        internal static IList<LocationKind> LS()
+        internal static IList<LocationKind> GetKinds()
         {
             return kinds;
         }
@@ -49,7 +49,7 @@ namespace Dialogs
         /// <summary>
         /// The Wi-Fi settings of a kind: the adapter's address and port as stored in the settings.
         /// </summary>
-        internal static ConnectionTypes.IpEndpoint Lt(LocationKind kind)
+        internal static ConnectionTypes.IpEndpoint GetWifiEndpoint(LocationKind kind)
         {
             return AppBootstrap.Config.GeneralSection.Endpoint;
         }
@@ -69,7 +69,7 @@ namespace Dialogs
         internal static void RaiseNetworkChanged(EventArgs e)
         {
             LastKnownSsid = GetCurrentSsid();
-            bZa?.Invoke(null, e);
+            NetworkChanged?.Invoke(null, e);
         }
     }
 }

@@ -3,10 +3,10 @@ using System;
 namespace Dialogs
 {
     /// <summary>Messages and questions in the activity in front.</summary>
-    internal static class N
+    internal static class Prompts
     {
         /// <summary>Shows a message; the action runs when it is closed.</summary>
-        internal static void mc(string title, string text, Action closed)
+        internal static void ShowMessage(string title, string text, Action closed)
         {
             BackgroundRunner.RunOnMainThread(() =>
             {
@@ -17,7 +17,7 @@ namespace Dialogs
         }
 
         /// <summary>Asks a yes/no question.</summary>
-        internal static void mB(string title, string text, Action yes, Action no)
+        internal static void AskYesNo(string title, string text, Action yes, Action no)
         {
             BackgroundRunner.RunOnMainThread(() =>
             {

@@ -201,7 +201,7 @@ namespace Dialogs
             }
 
 
-            BackgroundRunner.LK(() =>
+            BackgroundRunner.StartLongRunning(() =>
             {
                 try
                 {

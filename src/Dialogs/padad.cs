@@ -5,7 +5,7 @@ using Android.Widget;
 
 namespace Dialogs
 {
-    [global::c.ComponentNameAttribute("padad")]
+    [global::UiComponents.ComponentNameAttribute("padad")]
     internal class padad : AlertDialog
     {
         private readonly TextView messageText;

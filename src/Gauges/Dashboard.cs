@@ -21,7 +21,7 @@ namespace Gauges
     internal class DashboardGauge
     {
         private static readonly Dictionary<string, Type> views = new[] { typeof(GaugeView), typeof(RadialGauge), typeof(cgv), typeof(dgv), typeof(ggv) }
-            .ToDictionary(type => type.GetCustomAttribute<global::c.ComponentNameAttribute>().Name);
+            .ToDictionary(type => type.GetCustomAttribute<global::UiComponents.ComponentNameAttribute>().Name);
 
         internal DashboardGauge(string kind, int pid, int position)
         {

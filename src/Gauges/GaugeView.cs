@@ -16,7 +16,7 @@ using WelmeBex.Mobile.Applications;
 
 namespace Gauges
 {
-	[global::c.ComponentName("agv")]
+	[global::UiComponents.ComponentName("agv")]
 	sealed class GaugeView : GaugeBaseView
 	{
 		/// <summary>

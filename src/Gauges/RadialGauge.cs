@@ -1,6 +1,6 @@
 using Android.Graphics;
 using App;
-using c;
+using UiComponents;
 using WelmeBex.Mobile.Applications;
 using System;
 using System.Globalization;

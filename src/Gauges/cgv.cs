@@ -4,7 +4,7 @@ using WelmeBex.Mobile.Applications;
 
 namespace Gauges
 {
-    [global::c.ComponentName("cgv")]
+    [global::UiComponents.ComponentName("cgv")]
     internal partial class cgv : RadialGauge
     {
         internal override bool Animate()

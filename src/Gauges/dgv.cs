@@ -10,7 +10,7 @@ using WelmeBex.Mobile.Applications;
 
 namespace Gauges
 {
-    [global::c.ComponentName("dgv")]
+    [global::UiComponents.ComponentName("dgv")]
     internal partial class dgv : DigitalGaugeViewBase
     {
         internal DigitalGaugeModel Model

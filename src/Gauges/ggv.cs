@@ -4,7 +4,7 @@ using Android.Graphics;
 
 namespace Gauges
 {
-    [global::c.ComponentName("ggv")]
+    [global::UiComponents.ComponentName("ggv")]
     internal partial class ggv : dgv
     {
         internal override double Value

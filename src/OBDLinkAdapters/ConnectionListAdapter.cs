@@ -10,7 +10,7 @@ using ResourceLookup;
 
 namespace OBDLinkAdapters
 {
-    [c.ComponentName("swra")]
+    [UiComponents.ComponentName("swra")]
     internal class ConnectionListAdapter : ArrayAdapter<ResourceResolver>
     {
         private List<object> _items;

@@ -6,7 +6,7 @@ namespace Physics
 {
     public partial class FuelRateTracker
     {
-        private readonly __n42628d1218bfd5b6c3630f97 dvt;
+        private readonly __n42628d1218bfd5b6c3630f97 obdContext;
         private double total;
         private double distance;
         private double speed;
@@ -43,14 +43,14 @@ namespace Physics
         }
 
         /// <summary>Selects the calculation; None stops the rate.</summary>
-        internal void dwt(PidKind method)
+        internal void SelectCalculation(PidKind method)
         {
             lock (rateLock)
                 activeCalc = calculators[method];
         }
 
         /// <summary>A new connection starts the tracking afresh; a lost one stops it.</summary>
-        private void dxo(object sender, ConnectionChangedEventArgs e)
+        private void OnConnectionChanged(object sender, ConnectionChangedEventArgs e)
         {
             lock (sampleLock)
             {
@@ -72,7 +72,7 @@ namespace Physics
         /// Each recorded pass gives the rate; the fuel burnt since the pass before is added to the
         /// total at the rate then, and the distance driven at the speed then.
         /// </summary>
-        private void dxn(object sender, StatusEventArgs e)
+        private void OnPassRecorded(object sender, StatusEventArgs e)
         {
             double rate, burnt;
             lock (sampleLock)

@@ -40,16 +40,16 @@ namespace Physics
         internal FuelRateTracker(Recorder recorder, __n42628d1218bfd5b6c3630f97 adapter)
         {
             this.recorder = recorder;
-            this.dvt = adapter;
+            this.obdContext = adapter;
             // PidKind.None maps to null, so looking up that method gives no calculator.
             this.calculators.Add(PidKind.None, null);
             this.calculators.Add(PidKind.MassAirFlow, new MassAirFlowCalc());
             this.calculators.Add(PidKind.IntakeManifoldPressure, new ManifoldPressureCalc());
             this.calculators.Add(PidKind.DirectFuelRate, new DirectFuelRateCalc());
             // Mass air flow is the method selected at construction.
-            this.dwt(PidKind.MassAirFlow);
-            this.dvt.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(new EventHandler<ConnectionChangedEventArgs>(this.dxo));
-            this.recorder.ValuesRecorded += new EventHandler<StatusEventArgs>(this.dxn);
+            this.SelectCalculation(PidKind.MassAirFlow);
+            this.obdContext.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(new EventHandler<ConnectionChangedEventArgs>(this.OnConnectionChanged));
+            this.recorder.ValuesRecorded += new EventHandler<StatusEventArgs>(this.OnPassRecorded);
             // The tracker is given to the recorder after both subscriptions are in place.
             this.recorder.AddSource(this);
         }

@@ -3,21 +3,21 @@ namespace Runtime
     /// <summary>
     /// A sensor of a vehicle, as the provider saves, finds and lists them.
     /// </summary>
-    public class gl
+    public class SensorRecord
     {
     }
 
     /// <summary>
     /// A PID of a vehicle, as the provider lists, inserts and deletes them.
     /// </summary>
-    public class gs
+    public class PidRecord
     {
     }
 
     /// <summary>
     /// A module of a vehicle, as the provider lists, inserts, updates and deletes them.
     /// </summary>
-    public class gr
+    public class ModuleRecord
     {
     }
 

@@ -2,6 +2,6 @@ namespace Sampling
 {
     public partial class Averager
     {
-        private int hoc => this.capacity;
+        private int Capacity => this.capacity;
     }
 }

@@ -22,11 +22,11 @@ namespace Sampling
             this.mode = mode;
             this.capacity = capacity;
             // A capacity of zero or less becomes 1, so the queue always holds at least one sample.
-            if (this.hoc <= 0)
+            if (this.Capacity <= 0)
             {
                 this.capacity = 1;
             }
-            this.samples = new Queue<float>(this.hoc);
+            this.samples = new Queue<float>(this.Capacity);
         }
     }
 }

@@ -4,7 +4,7 @@ namespace Sampling
     public partial class Statistics
     {
         /// <summary>Takes one value into the minimum, maximum, total and count.</summary>
-        internal void dyr(double value)
+        internal void AddValue(double value)
         {
             this.minimum = this.count == 0 ? value : Math.Min(this.minimum, value);
             this.maximum = this.count == 0 ? value : Math.Max(this.maximum, value);

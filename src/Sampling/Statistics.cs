@@ -15,7 +15,7 @@ namespace Sampling
         public Statistics(double initialValue)
         {
             // The first value is applied through the same path as later values.
-            this.dyr(initialValue);
+            this.AddValue(initialValue);
         }
     }
 }

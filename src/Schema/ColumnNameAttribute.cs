@@ -7,7 +7,7 @@ namespace Schema
         /// <summary>
         /// The column name comes from ColumnNames for the given kind.
         /// </summary>
-        internal ColumnNameAttribute(ColumnNames.ColumnKind kind) : base(ColumnNames.ece(kind))
+        internal ColumnNameAttribute(ColumnNames.ColumnKind kind) : base(ColumnNames.GetName(kind))
         {
 
         }

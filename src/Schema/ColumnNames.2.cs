@@ -14,12 +14,12 @@ namespace Schema
             Column24, Column25, Column26, Column27, Column28, Column29,
         }
 
-        internal static string ece(ColumnKind kind)
+        internal static string GetName(ColumnKind kind)
         {
             return new[] { name0, name1, name2, name3, name4, name5, name6, name7, name8, name9, name10 }[(int)kind];
         }
 
-        internal static string ece(ColumnName key)
+        internal static string GetKeyName(ColumnName key)
         {
             return key.ToString();
         }

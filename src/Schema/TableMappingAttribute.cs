@@ -7,7 +7,7 @@ namespace Schema
     /// </summary>
     internal class TableMappingAttribute : TableAttribute
     {
-        internal TableMappingAttribute(ColumnNames.ColumnName key) : base(ColumnNames.ece(key))
+        internal TableMappingAttribute(ColumnNames.ColumnName key) : base(ColumnNames.GetKeyName(key))
         {
         }
     }
@@ -17,7 +17,7 @@ namespace Schema
     /// </summary>
     internal class ColumnMappingAttribute : ColumnAttribute
     {
-        internal ColumnMappingAttribute(ColumnNames.ColumnName key) : base(ColumnNames.ece(key))
+        internal ColumnMappingAttribute(ColumnNames.ColumnName key) : base(ColumnNames.GetKeyName(key))
         {
         }
     }

@@ -6,7 +6,7 @@ namespace Schema
         /// <summary>
         /// The table name comes from ColumnNames for the given kind.
         /// </summary>
-        internal TableNameAttribute(ColumnNames.ColumnKind kind) : base(ColumnNames.ece(kind))
+        internal TableNameAttribute(ColumnNames.ColumnKind kind) : base(ColumnNames.GetName(kind))
         {
 
         }

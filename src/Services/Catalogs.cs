@@ -171,10 +171,10 @@ namespace Location2
         internal event EventHandler<LocationEventArgs> LocationChanged;
 
         /// <summary>Whether location updates are active.</summary>
-        internal bool cZB => service != null && service.IsActive;
+        internal bool IsUpdatingLocation => service != null && service.IsActive;
 
         /// <summary>The last location read, or null.</summary>
-        internal LocationReading cZa { get; private set; }
+        internal LocationReading LastLocation { get; private set; }
 
         /// <summary>Logs take the location while logging is on and the location may be read.</summary>
         internal bool ShouldUpdateLocation => Dialogs.AppBootstrap.Config.Logging.IsEnabled && Dialogs.PermissionChecker.HasLocationPermission;
@@ -218,7 +218,7 @@ namespace Location2
 
         private void OnLocationChanged(object sender, LocationEventArgs e)
         {
-            cZa = e.Location;
+            LastLocation = e.Location;
             LocationChanged?.Invoke(this, e);
         }
     }

@@ -372,7 +372,7 @@ namespace Protocol
         internal string LogFilePath => Path.Combine(dataFolder, "communication.log");
 
         /// <summary>Logs one line of the conversation with the adapter, while its traffic is logged (the advanced settings).</summary>
-        internal void cZa(string text, bool isDebugMessage)
+        internal void LogAdapterTraffic(string text, bool isDebugMessage)
         {
             if (CommandSettings.GetAllowLoggingAdapterTraffic())
                 File.AppendAllText(LogFilePath, text + Environment.NewLine);

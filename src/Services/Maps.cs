@@ -109,18 +109,18 @@ namespace App.Views
 namespace Dialogs
 {
     /// <summary>The screens shown, logged as analytics events.</summary>
-    internal static class a
+    internal static class ScreenAnalytics
     {
-        internal static class CZa
+        internal static class ScreenEvents
         {
-            internal enum CZA
+            internal enum ScreenKind
             {
                 /// <summary>The map.</summary>
                 BZa
             }
         }
 
-        internal static void Jb(CZa.CZA screen) => Analytics2.LogSimpleEvent(screen.ToString());
+        internal static void LogScreen(ScreenEvents.ScreenKind screen) => Analytics2.LogSimpleEvent(screen.ToString());
     }
 
     partial class TipsPresenter

@@ -203,7 +203,7 @@ namespace Sensors
             {
                 Dialogs.AppBootstrap.Tracker.LocationChanged -= OnLocationChanged;
                 Dialogs.AppBootstrap.Tracker.LocationChanged += OnLocationChanged;
-                if (!Dialogs.AppBootstrap.Tracker.cZB)
+                if (!Dialogs.AppBootstrap.Tracker.IsUpdatingLocation)
                     Dialogs.AppBootstrap.Tracker.StartLocationUpdates();
             }
         }

@@ -98,7 +98,7 @@ namespace __n4a64a107f0cb32536e5bce6c
     /// <summary>How a vehicle being added is identified: eO, by the VIN the user typed.</summary>
     internal enum VehicleIdSource
     {
-        eO
+        ByVin
     }
 
     /// <summary>

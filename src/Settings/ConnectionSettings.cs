@@ -3,7 +3,7 @@ namespace Settings
     public static class ConnectionSettings
     {
         public static readonly string Key;
-        private static Database.lb store;
+        private static Database.DatabaseStoreBase store;
         private static bool initialized;
         static ConnectionSettings() 
         {

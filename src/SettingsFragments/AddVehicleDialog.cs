@@ -134,7 +134,7 @@ namespace SettingsFragments
                     // The lookup and add run off the UI thread, and its results come back through
                     // BackgroundRunner calls on the activity.
                     this.addInProgress = true;
-                    BackgroundRunner.LL(this.activity, () =>
+                    BackgroundRunner.RunShowingErrors(this.activity, () =>
                     {
                         try
                         {
@@ -187,7 +187,7 @@ namespace SettingsFragments
                     completion.lookupContext = this;
                     // The engine fills both out values on the completion object before CompleteAdd
                     // is scheduled, so CompleteAdd reads a finished result.
-                    completion.vehicle = AppBootstrap.Engine.AddVehicle(this.name, this.vin, VehicleIdSource.eO, out completion.vehicleHasMultipleVinMatches, out completion.possibleVehicles);
+                    completion.vehicle = AppBootstrap.Engine.AddVehicle(this.name, this.vin, VehicleIdSource.ByVin, out completion.vehicleHasMultipleVinMatches, out completion.possibleVehicles);
                     BackgroundRunner.LM(this.addContext.activity, new System.Action(completion.CompleteAdd));
                 }
                 return;

@@ -15,7 +15,7 @@ namespace SettingsFragments
     /// Lays out categories, each preceded by a spacer row, and ends with a spacer and one
     /// restore-purchases row.
     /// </summary>
-    [c.ComponentName("iaca")]
+    [UiComponents.ComponentName("iaca")]
     class IapCategoryListAdapter : ArrayAdapter<ProductGroup>
     {
 		readonly List<object>	items;

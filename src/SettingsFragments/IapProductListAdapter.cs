@@ -16,7 +16,7 @@ namespace SettingsFragments
     /// Binds one category's add-ons to list rows. The rows come from the adapter's own list, so the
     /// count and lookups follow that list and not the items handed to the base adapter.
     /// </summary>
-    [c.ComponentName("iapa")]
+    [UiComponents.ComponentName("iapa")]
     class IapProductListAdapter : ArrayAdapter<ProductViewModel>
     {
 		/// <summary>

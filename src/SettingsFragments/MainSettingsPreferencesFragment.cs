@@ -6,7 +6,7 @@ using AndroidX.Preference;
 using WelmeBex.Resources.General;
 using WelmeBex.Mobile.Applications.Screens.Settings.OBDLink;
 using WelmeBex.Mobile.Applications.Settings;
-using c;
+using UiComponents;
 using App;
 using App.Location;
 using Dialogs;

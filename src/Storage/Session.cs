@@ -14,9 +14,9 @@ namespace Storage
 
         public Session(string name)
         {
-            this.hmw = name;
+            this.Name = name;
             // 16777215 is 0xFFFFFF, the largest 24-bit value.
-            this.hmx = System.Convert.ToInt32(16777215);
+            this.ColorValue = System.Convert.ToInt32(16777215);
         }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 
-namespace c
+namespace UiComponents
 {
     /// <summary>
     /// The name a component (activity, fragment, view, adapter) is known by to the platform.

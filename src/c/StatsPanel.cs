@@ -9,61 +9,61 @@ using OxyPlot;
 using OxyPlot.Axes;
 using OxyPlot.Series;
 
-namespace c
+namespace UiComponents
 {
     /// <summary>The plot of a statistics panel.</summary>
-    internal class a : PlotModel
+    internal class StatsPlotModel : PlotModel
     {
-        internal a(int kind)
+        internal StatsPlotModel(int kind)
         {
         }
     }
 
     /// <summary>Where a swipe on the statistics panel asks to go.</summary>
-    internal enum e
+    internal enum SwipeDirection
     {
         /// <summary>To the newer range.</summary>
-        BZa,
+        Newer,
         /// <summary>To the older range.</summary>
-        BZA,
+        Older,
         /// <summary>To the previous grouping.</summary>
-        BZb,
+        PreviousGrouping,
         /// <summary>To the next grouping.</summary>
-        BZB
+        NextGrouping
     }
 
-    internal class D : EventArgs
+    internal class SwipeEventArgs : EventArgs
     {
-        internal D(e direction)
+        internal SwipeEventArgs(SwipeDirection direction)
         {
-            cZa = direction;
+            Direction = direction;
         }
 
-        internal e cZa { get; }
+        internal SwipeDirection Direction { get; }
     }
 
     /// <summary>
     /// The statistics panel: draws its plot (title, value axis title, each bar's label and value)
     /// and turns a tap into bZa (next measure) and a swipe into bZA (range or grouping).
     /// </summary>
-    internal class d : View
+    internal class StatsPanelView : View
     {
         private const float SwipeDistance = 100f;
-        private readonly a model;
+        private readonly StatsPlotModel model;
         private float downX;
         private float downY;
 
-        internal d(Context context, IAttributeSet attrs, a model) : base(context, attrs)
+        internal StatsPanelView(Context context, IAttributeSet attrs, StatsPlotModel model) : base(context, attrs)
         {
             this.model = model;
         }
 
-        internal event EventHandler bZa;
+        internal event EventHandler Tapped;
 
-        internal event EventHandler<D> bZA;
+        internal event EventHandler<SwipeEventArgs> Swiped;
 
         /// <summary>The panel's background.</summary>
-        internal System.Drawing.Color cZa
+        internal System.Drawing.Color BackgroundColor
         {
             set { SetBackgroundColor(Color.Argb(value.A, value.R, value.G, value.B)); }
         }
@@ -80,11 +80,11 @@ namespace c
                 return base.OnTouchEvent(ev);
             float dx = ev.GetX() - downX, dy = ev.GetY() - downY;
             if (Math.Abs(dx) < SwipeDistance && Math.Abs(dy) < SwipeDistance)
-                bZa?.Invoke(this, EventArgs.Empty);
+                Tapped?.Invoke(this, EventArgs.Empty);
             else if (Math.Abs(dx) >= Math.Abs(dy))
-                bZA?.Invoke(this, new D(dx > 0 ? e.BZA : e.BZa));
+                Swiped?.Invoke(this, new SwipeEventArgs(dx > 0 ? SwipeDirection.Older : SwipeDirection.Newer));
             else
-                bZA?.Invoke(this, new D(dy > 0 ? e.BZb : e.BZB));
+                Swiped?.Invoke(this, new SwipeEventArgs(dy > 0 ? SwipeDirection.PreviousGrouping : SwipeDirection.NextGrouping));
             return true;
         }
 

@@ -47,7 +47,7 @@ namespace App.Tests
 				double byAirFlow = values[0x10] * 3600 / (14.7 * 745);
 				Assert.Equal(byAirFlow, tracker.Rate, 6);
 
-				tracker.dwt(PidKind.IntakeManifoldPressure);
+				tracker.SelectCalculation(PidKind.IntakeManifoldPressure);
 				recorder.Record(values, start.AddHours(0.5));
 				double airFlow = values[0x0B] * 2 * 0.65 * values[0x0C] / 120 / (8.314 * (values[0x0F] + 273.15)) * 28.97;
 				Assert.Equal(airFlow * 3600 / (14.7 * 745), tracker.Rate, 6);

@@ -30,7 +30,7 @@ namespace App.Tests
 				Vehicle2 vehicle = null;
 				driver.Run(() =>
 				{
-					vehicle = AppBootstrap.Engine.AddVehicle("Trip car", "1SXAB12C3LS654321", __n4a64a107f0cb32536e5bce6c.VehicleIdSource.eO, out _, out _);
+					vehicle = AppBootstrap.Engine.AddVehicle("Trip car", "1SXAB12C3LS654321", __n4a64a107f0cb32536e5bce6c.VehicleIdSource.ByVin, out _, out _);
 					AppBootstrap.Engine.SelectVehicle(vehicle, false);
 				});
 				try

@@ -104,7 +104,7 @@ namespace App.Tests
 				file = driver.Run(() =>
 				{
 					Exported().Save(Dashboard.FilePath);
-					Vehicle2 vehicle = AppBootstrap.Engine.AddVehicle("Exported car", Vin, VehicleIdSource.eO, out _, out _);
+					Vehicle2 vehicle = AppBootstrap.Engine.AddVehicle("Exported car", Vin, VehicleIdSource.ByVin, out _, out _);
 					string exported = SettingsTransfer.Export(driver.DataDir, null, DashboardAndVehicles);
 					AppBootstrap.Engine.ClearVehicleData(vehicle);
 					File.Delete(Dashboard.FilePath);

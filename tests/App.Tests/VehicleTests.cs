@@ -56,7 +56,7 @@ namespace App.Tests
 			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
 			{
 				Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
-				driver.Run(() => AppBootstrap.Engine.AddVehicle("Test car", Vin, VehicleIdSource.eO, out _, out _));
+				driver.Run(() => AppBootstrap.Engine.AddVehicle("Test car", Vin, VehicleIdSource.ByVin, out _, out _));
 				Assert.Contains("( ) Test car", OpenEditor(driver));
 				Assert.Contains("(x) Test car", driver.Tap("Test car"));
 				Open(driver, typeof(WelmeBex.Mobile.Applications.Logs.LogsActivity));
@@ -88,7 +88,7 @@ namespace App.Tests
 			using var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, StartTests.AcceptedDataFolder());
 			Assert.True(Until(driver, () => AppBootstrap.Engine.IsStarted));
 			Exception error = null;
-			driver.Run(() => error = Record.Exception(() => AppBootstrap.Engine.AddVehicle(" ", Vin, VehicleIdSource.eO, out _, out _)));
+			driver.Run(() => error = Record.Exception(() => AppBootstrap.Engine.AddVehicle(" ", Vin, VehicleIdSource.ByVin, out _, out _)));
 			Assert.IsType<ArgumentException>(error);
 			StartTests.Check(driver, () => Assert.False(DescriptorCatalog.IsVinStored(Vin)));
 		}
@@ -101,13 +101,13 @@ namespace App.Tests
 			StartTests.Check(driver, () =>
 			{
 				var engine = AppBootstrap.Engine;
-				var first = engine.AddVehicle("First", "2HGFA16508H000001", VehicleIdSource.eO, out _, out _);
+				var first = engine.AddVehicle("First", "2HGFA16508H000001", VehicleIdSource.ByVin, out _, out _);
 				engine.TakeBuild(first, new Vehicle2("b", "b") { Make = "Make", Model = "One" });
-				var second = engine.AddVehicle("Second", "2HGFA16518H000002", VehicleIdSource.eO, out bool several, out _);
+				var second = engine.AddVehicle("Second", "2HGFA16518H000002", VehicleIdSource.ByVin, out bool several, out _);
 				Assert.False(several);
 				Assert.Equal("One", second.Model);
 				engine.TakeBuild(second, new Vehicle2("b", "b") { Make = "Make", Model = "Two" });
-				var third = engine.AddVehicle("Third", "2HGFA16528H000003", VehicleIdSource.eO, out several, out var builds);
+				var third = engine.AddVehicle("Third", "2HGFA16528H000003", VehicleIdSource.ByVin, out several, out var builds);
 				Assert.True(several);
 				Assert.Equal(new[] { "Make One", "Make Two" }, builds.Select(b => b.GetDetails().GetDisplayName()).OrderBy(n => n));
 				Assert.Null(third.Make);

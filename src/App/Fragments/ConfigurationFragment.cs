@@ -14,7 +14,7 @@ namespace App.Fragments
     /// <summary>
     /// Data item list fragment.
     /// </summary>
-    [global::c.ComponentName("pgsf")]
+    [global::UiComponents.ComponentName("pgsf")]
     internal partial class ConfigurationFragment : WelmeBex.Mobile.Applications.BaseListFragment, Logging.PidRequirements, Sensors.SensorRequirements, Protocol.SelectionConfiguration, WelmeBex.Mobile.Applications.IStoreLoggingConfiguration, WelmeBex.Mobile.Applications.INotifyFragmentSelected
     {
         public override void OnCreate(Android.OS.Bundle savedInstanceState)

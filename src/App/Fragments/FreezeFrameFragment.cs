@@ -10,7 +10,7 @@ namespace App.Fragments
     using global::Dialogs;
     using General = global::WelmeBex.Resources.General;
 
-    [global::c.ComponentName("fff")]
+    [global::UiComponents.ComponentName("fff")]
     internal partial class FreezeFrameFragment : WelmeBex.Mobile.Applications.StatefulListFragment<ConnectionTypes.FreezeFrameCollection>
     {
         /// <summary>

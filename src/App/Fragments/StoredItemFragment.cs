@@ -1,4 +1,4 @@
-using c;
+using UiComponents;
 using App.Dialogs.Adapters;
 using StoredSetting = Core.TroubleCodeStatus;
 

@@ -10,7 +10,7 @@ namespace App.Location
     /// <summary>
     /// Fixed name for the Java peer type.
     /// </summary>
-    [global::c.ComponentName("arcl")]
+    [global::UiComponents.ComponentName("arcl")]
     class ActivityResultBridge : Java.Lang.Object, AndroidX.Activity.Result.IActivityResultCallback
     {
         AndroidX.Activity.Result.ActivityResultLauncher launcher;

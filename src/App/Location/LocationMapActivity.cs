@@ -17,7 +17,7 @@ using App.Views;
 
 namespace App.Location
 {
-    [c.ComponentName("cmma")]
+    [UiComponents.ComponentName("cmma")]
     internal abstract class LocationMapActivity : LocationActivityBase
     {
         protected ImageButton menuButton;
@@ -69,7 +69,7 @@ namespace App.Location
             // Called after InitializeMap so the presenter reads the launching intent once the map
             // exists; the flags it exposes (cZA, cZb) are checked by the lifecycle and event
             // handlers below.
-            this.mapPresenter.qT(this.Intent);
+            this.mapPresenter.ReadStartIntent(this.Intent);
 
             // Permission is only requested when missing; when already granted, OnResume starts
             // location updates directly, so the granted callback is not needed here.
@@ -113,7 +113,7 @@ namespace App.Location
         {
             try
             {
-                if (!mapPresenter.cZb)
+                if (!mapPresenter.IsClosing)
                 {
                     if (PermissionChecker.HasLocationPermission)
                     {
@@ -138,11 +138,11 @@ namespace App.Location
 
         void StartLocationUpdates()
         {
-            if (AppBootstrap.Tracker.cZB)
+            if (AppBootstrap.Tracker.IsUpdatingLocation)
             {
-                if (!mapPresenter.cZA)
+                if (!mapPresenter.IsShowingLog)
                 {
-                    var ba = AppBootstrap.Tracker.cZa;
+                    var ba = AppBootstrap.Tracker.LastLocation;
                     if (ba != null)
                     {
                         AWenTL(ba);
@@ -195,12 +195,12 @@ namespace App.Location
                 // unlike in OnResume, OnPause and OnStop, which call the base method in finally.
                 base.OnStart();
                 AppBootstrap.ErrorReporter.jR(locationListener);
-                if (!mapPresenter.cZb)
+                if (!mapPresenter.IsClosing)
                 {
                     AppBootstrap.Notifier.MT(this);
-                    mapPresenter.qv();
+                    mapPresenter.Start();
                 }
-                global::Dialogs.a.Jb(global::Dialogs.a.CZa.CZA.BZa);
+                global::Dialogs.ScreenAnalytics.LogScreen(global::Dialogs.ScreenAnalytics.ScreenEvents.ScreenKind.BZa);
             }
             catch (System.Exception ex)
             {
@@ -392,7 +392,7 @@ namespace App.Location
             {
                 // The presenter gets the first chance at every item id; only ids it does not
                 // handle go to the base activity.
-                if (mapPresenter.qU(item.ItemId))
+                if (mapPresenter.HandleMenuItem(item.ItemId))
                 {
                     return true;
                 }
@@ -413,7 +413,7 @@ namespace App.Location
         {
             // Skipped while the presenter reports cZA, the same condition that suppresses live
             // values and the initial location.
-            if (!mapPresenter.cZA)
+            if (!mapPresenter.IsShowingLog)
             {
                 BackgroundRunner.Lm(this, () => { this.RefreshLocationInfo(); });
             }
@@ -423,7 +423,7 @@ namespace App.Location
         {
             try
             {
-                if (!mapPresenter.cZA && !IsRouteActive())
+                if (!mapPresenter.IsShowingLog && !IsRouteActive())
                 {
                     var loggableItem = AppBootstrap.Synchronizer.GetMapItem();
                     // Yields a default pair when no key matches the selected item, so the null Key

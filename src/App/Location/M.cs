@@ -7,7 +7,7 @@ using Android.Views;
 using Android.Widget;
 using WelmeBex.Mobile.Applications;
 using Dialogs;
-using c;
+using UiComponents;
 
 namespace App.Location
 {

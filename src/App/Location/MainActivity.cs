@@ -22,7 +22,7 @@ using WelmeBex.Mobile.Applications.Monitors;
 using WelmeBex.Mobile.Applications.Performance;
 using WelmeBex.Mobile.Applications.Logs;
 using Dialogs;
-using c;
+using UiComponents;
 using Fragment = AndroidX.Fragment.App.Fragment;
 
 namespace App.Location

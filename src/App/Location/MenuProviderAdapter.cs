@@ -5,7 +5,7 @@ using System;
 
 namespace App.Location
 {
-    [global::c.ComponentName("mp")]
+    [global::UiComponents.ComponentName("mp")]
     class MenuProviderAdapter : Java.Lang.Object, AndroidX.Core.View.IMenuProvider
     {
         readonly int menuResource;

@@ -260,7 +260,7 @@ namespace App.Location
     {
       get
       {
-        global::Dialogs.LocationKind kind = global::Dialogs.LocationCatalog.cZa;
+        global::Dialogs.LocationKind kind = global::Dialogs.LocationCatalog.DefaultKind;
         // If parsing fails, TryParse sets kind to the enum's zero value rather than keeping cZa.
         // The parse is also case-sensitive, unlike Mode.
         Enum.TryParse<global::Dialogs.LocationKind>(this.jT(LocationKey, kind.ToString()), out kind);
@@ -269,7 +269,7 @@ namespace App.Location
       set
       {
         // Only values contained in LS() are stored, and any other value is dropped without notice.
-        bool flag = global::Dialogs.LocationCatalog.LS().Contains(value);
+        bool flag = global::Dialogs.LocationCatalog.GetKinds().Contains(value);
         if (flag)
         {
           this.ju(LocationKey, value.ToString());

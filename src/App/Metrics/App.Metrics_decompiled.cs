@@ -77,15 +77,15 @@ namespace Workflow {
 
 		void Remove(Runtime.Stopwatch2 stopwatch);
 
-		void SaveSensor(Runtime.gl sensor);
+		void SaveSensor(Runtime.SensorRecord sensor);
 
-		System.Collections.Generic.List<Runtime.gl> FindSensors(Runtime.ProbeSource vehicle, string filter);
+		System.Collections.Generic.List<Runtime.SensorRecord> FindSensors(Runtime.ProbeSource vehicle, string filter);
 
-		void SaveSensorRecord(Runtime.gl sensor);
+		void SaveSensorRecord(Runtime.SensorRecord sensor);
 
-		Runtime.gl UpdateSensor(Runtime.gl sensor);
+		Runtime.SensorRecord UpdateSensor(Runtime.SensorRecord sensor);
 
-		System.Collections.Generic.List<Runtime.gl> ListSensors(Runtime.ProbeSource vehicle);
+		System.Collections.Generic.List<Runtime.SensorRecord> ListSensors(Runtime.ProbeSource vehicle);
 
 		Runtime.ProbeSource GetActiveVehicle();
 
@@ -98,21 +98,21 @@ namespace Workflow {
 
 		void RemoveDatabase(string path);
 
-		bool IsSensorUsed(Runtime.gl sensor);
+		bool IsSensorUsed(Runtime.SensorRecord sensor);
 
-		IList<Runtime.gs> ListPids(Runtime.ProbeSource vehicle);
+		IList<Runtime.PidRecord> ListPids(Runtime.ProbeSource vehicle);
 
-		void Insert(System.Collections.Generic.IEnumerable<Runtime.gs> pids);
+		void Insert(System.Collections.Generic.IEnumerable<Runtime.PidRecord> pids);
 
-		IList<Runtime.gr> ListModules(Runtime.ProbeSource vehicle);
+		IList<Runtime.ModuleRecord> ListModules(Runtime.ProbeSource vehicle);
 
-		void Insert(System.Collections.Generic.IEnumerable<Runtime.gr> modules);
+		void Insert(System.Collections.Generic.IEnumerable<Runtime.ModuleRecord> modules);
 
-		void Update(System.Collections.Generic.IEnumerable<Runtime.gr> modules);
+		void Update(System.Collections.Generic.IEnumerable<Runtime.ModuleRecord> modules);
 
-		void Delete(System.Collections.Generic.IEnumerable<Runtime.gr> modules);
+		void Delete(System.Collections.Generic.IEnumerable<Runtime.ModuleRecord> modules);
 
-		void Delete(System.Collections.Generic.IEnumerable<Runtime.gs> pids);
+		void Delete(System.Collections.Generic.IEnumerable<Runtime.PidRecord> pids);
 	}
 }
 

@@ -5,12 +5,12 @@ namespace App.Storage
 	/// <summary>
 	/// The database stores' base under the name this store uses; its open database is the base's.
 	/// </summary>
-	public abstract class StoreBase : global::Database.lb
+	public abstract class StoreBase : global::Database.DatabaseStoreBase
 	{
 		protected SQLiteConnection Database
 		{
-			get { return hol; }
-			set { hol = value; }
+			get { return Connection; }
+			set { Connection = value; }
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace App.Vehicle
     using MonitorStatuses = global::ConnectionTypes.MonitorStatuses;
     using EnumText = global::ConnectionTypes.EnumText;
 
-    [c.ComponentName("mtf")]
+    [UiComponents.ComponentName("mtf")]
     internal partial class ReadinessFragment : WelmeBex.Mobile.Applications.StatefulListFragment<MonitorStatus>
     {
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)

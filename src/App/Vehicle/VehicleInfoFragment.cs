@@ -18,7 +18,7 @@ using Dialogs;
 
 namespace App.Vehicle
 {
-  [c.ComponentName("vif")]
+  [UiComponents.ComponentName("vif")]
   internal class VehicleInfoFragment : StatefulListFragment<VehicleReport>
   {
     ProgressBar progressBar;

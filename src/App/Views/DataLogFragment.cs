@@ -15,7 +15,7 @@ using Path = System.IO.Path;
 using App.Colors;
 using App.Dialogs.Adapters;
 using App.Location;
-using c;
+using UiComponents;
 using ConnectionTypes;
 using Dialogs;
 using Logging;

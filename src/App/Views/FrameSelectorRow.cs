@@ -16,7 +16,7 @@ namespace App.Views
     /// <summary>
     /// MY PIDs configuration item view.
     /// </summary>
-    [global::c.ComponentName("giv")]
+    [global::UiComponents.ComponentName("giv")]
     internal partial class FrameSelectorRow : LinearLayout, Protocol.SelectionConfiguration
     {
         /// <summary>

@@ -21,7 +21,7 @@ using Strings = WelmeBex.Resources.General.Strings;
 
 namespace App.Views
 {
-  [global::c.ComponentName("gcf")]
+  [global::UiComponents.ComponentName("gcf")]
   internal class GraphFragment : BaseFragment, PidRequirements, SensorRequirements
   {
     #region Internal Classes

@@ -7,7 +7,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using c;
+using UiComponents;
 using App.Location;
 using Dialogs;
 using WelmeBex.Mobile.Applications;
@@ -20,9 +20,6 @@ using AndroidX.AppCompat.App;
 
 namespace App.Views
 {
-    using d = c.d;
-    using e = c.e;
-    using a = c.a;
 
     /// <summary>
     /// View for viewing vehicle trip stats
@@ -94,8 +91,8 @@ namespace App.Views
             if (chart == null)
             {
                 chart = CreateChart();
-                chart.StatsPanel.bZa+=OnCycleMeasure;
-                chart.StatsPanel.bZA+=OnNavigate;
+                chart.StatsPanel.Tapped+=OnCycleMeasure;
+                chart.StatsPanel.Swiped+=OnNavigate;
             }
             // This guards against adding the panel twice to the container, because the same
             // panel is kept across refreshes.
@@ -106,25 +103,25 @@ namespace App.Views
             chart.UpdateSeries(SelectedTrip,SelectedMeasure);
         }
 
-        private void OnNavigate(object o, D p)
+        private void OnNavigate(object o, SwipeEventArgs p)
         {
             try
             {
-                switch (p.cZa)
+                switch (p.Direction)
                 {
                     // The offset never goes below zero, so paging back past the newest range
                     // leaves it at 0.
-                    case e.BZa: if (Quantity > 0) { Quantity--; } break;
+                    case SwipeDirection.Newer: if (Quantity > 0) { Quantity--; } break;
                     // Unlike OnNextClick, this path does not update prevButton.Enabled or its
                     // color.
-                    case e.BZA: Quantity++; break;
-                    case e.BZb:
-                    case e.BZB:
+                    case SwipeDirection.Older: Quantity++; break;
+                    case SwipeDirection.PreviousGrouping:
+                    case SwipeDirection.NextGrouping:
                         // This steps to the neighbouring grouping in the declared order. When the
                         // step falls outside the range, it wraps to the first value going forward
                         // and to the last value going back.
                         var v = __n4d7b3ef7300acf70c892d832.EnumUtilities.GetValues<__n4d7b3ef7300acf70c892d832.TripGrouping>() ;
-                        var forward = p.cZa == e.BZB;
+                        var forward = p.Direction == SwipeDirection.NextGrouping;
                         var i = __n4d7b3ef7300acf70c892d832.EnumUtilities.IndexOf<__n4d7b3ef7300acf70c892d832.TripGrouping>(SelectedGroup ,v) ;
                         if(forward) i++; else i--;
 
@@ -178,7 +175,7 @@ namespace App.Views
         {
             // The top plot margin is fixed at 20 while the other margins stay NaN, which OxyPlot
             // treats as sized automatically.
-            var model = new a(0)
+            var model = new StatsPlotModel(0)
             {
                 PlotMargins = new OxyPlot.OxyThickness(double.NaN ,double.NaN,20d,double.NaN),
                 Padding = new OxyPlot.OxyThickness(8d),
@@ -221,7 +218,7 @@ namespace App.Views
             xAxis.MinorGridlineStyle = LineStyle.Solid;
 
             var dd = CreateStatsPanel(model) ;
-            dd.cZa = ThemeColors.Palette.DarkBackground ; 
+            dd.BackgroundColor = ThemeColors.Palette.DarkBackground ; 
 
             return new ChartBundle
             {
@@ -358,7 +355,7 @@ namespace App.Views
         /// Create the stats panel control for the given model
         /// </summary>
         /// <returns></returns>
-        private d CreateStatsPanel(a model)=>new d(Activity,null,model);
+        private StatsPanelView CreateStatsPanel(StatsPlotModel model)=>new StatsPanelView(Activity,null,model);
 
         internal  void AddChartIfMissing(Android.Views.View view)
         {
@@ -528,21 +525,21 @@ namespace App.Views
         /// </summary>
         private class ChartBundle
         {
-            private a model ;
+            private StatsPlotModel model ;
             private OxyPlot.Axes.CategoryAxis labelAxis ;
             private OxyPlot.Axes.Axis valueAxis ;
             private OxyPlot.OxyColor titleColor ;
-            private d statsPanel ;
+            private StatsPanelView statsPanel ;
             private double baseFontSize ;
 
             /// <summary>
             /// Model to be plotted
             /// </summary>
-            internal a Model { get => model; set => model = value; }
+            internal StatsPlotModel Model { get => model; set => model = value; }
             internal OxyPlot.Axes.CategoryAxis LabelAxis { get => labelAxis; set => labelAxis = value ; }
             internal OxyPlot.Axes.Axis ValueAxis { get => valueAxis; set => valueAxis = value ; }
             internal OxyPlot.OxyColor TitleColor { get => titleColor; set => titleColor = value; }
-            internal d StatsPanel { get => statsPanel; set => statsPanel = value ; }
+            internal StatsPanelView StatsPanel { get => statsPanel; set => statsPanel = value ; }
 
             /// <summary>
             /// Display data for based on this state

@@ -18,7 +18,7 @@ using Vehicle2 = __n4a64a107f0cb32536e5bce6c.Vehicle2;
 
 namespace App.Views
 {
-    [global::c.ComponentNameAttribute("trf")]
+    [global::UiComponents.ComponentNameAttribute("trf")]
     partial class MetricListFragment : ListFragment, View.IOnClickListener
     {
         #region Private Members
@@ -384,7 +384,7 @@ namespace App.Views
         }
     }
 
-    [global::c.ComponentNameAttribute("mlf")]
+    [global::UiComponents.ComponentNameAttribute("mlf")]
     partial class ItemListFragment : BaseListFragment
     {
         #region Public Methods

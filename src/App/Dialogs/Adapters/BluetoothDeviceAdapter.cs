@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Android.Widget;
 using Android.Views;
 using Android.Bluetooth;
-using c;
+using UiComponents;
 
 namespace App.Dialogs.Adapters
 {

@@ -57,7 +57,7 @@ namespace App.Dialogs.Adapters
     /// <summary>
     /// Adapter for Free AddOn Selection
     /// </summary>
-    [global::c.ComponentName("faosa")]
+    [global::UiComponents.ComponentName("faosa")]
     internal class FreeAddOnSelectorAdapter : HeaderAwareAdapter
     {
         /// <summary>
@@ -351,7 +351,7 @@ namespace App.Dialogs.Adapters
     /// <summary>
     /// Adapter for Enhanced Network Selection
     /// </summary>
-    [global::c.ComponentName("ensa")]
+    [global::UiComponents.ComponentName("ensa")]
     internal class EnhancedNetworkSelectorAdapter : HeaderAwareAdapter
     {
         /// <summary>
@@ -633,7 +633,7 @@ namespace App.Dialogs.Adapters
         }
     }
 
-    [global::c.ComponentName("ligsa")]
+    [global::UiComponents.ComponentName("ligsa")]
     internal class LoggableItemGroupSectionAdapter : LoggableItemSectionAdapter<global::App.Location.GroupSection>
     {
         protected class ListItemHolder : Java.Lang.Object

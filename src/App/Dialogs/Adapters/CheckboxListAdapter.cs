@@ -7,7 +7,7 @@ using Android.Widget;
 
 using WelmeBex.Mobile.Applications.Components;
 
-using c;
+using UiComponents;
 
 namespace App.Dialogs.Adapters
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using c;
+using UiComponents;
 using __nafd335e41d3bbca938bfd9e1;
 
 namespace App.Dialogs.Adapters

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using c;
+using UiComponents;
 using Dialogs;
 using WelmeBex.Mobile.Applications.Components;
 using WelmeBex.Resources.General;

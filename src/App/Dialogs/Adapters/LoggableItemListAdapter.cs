@@ -4,7 +4,7 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using App.Location;
-using c;
+using UiComponents;
 using Logging;
 using Dialogs;
 using WelmeBex.Mobile.Applications.Adapters;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using c;
+using UiComponents;
 using Dialogs;
 
 namespace App.Dialogs.Adapters {

@@ -1,7 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using System.Collections.Generic;
-using c;
+using UiComponents;
 
 namespace App.Dialogs.Adapters
 {

@@ -5,7 +5,7 @@ using Android.Content;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using c;
+using UiComponents;
 
 namespace App.Dialogs.Adapters
 {

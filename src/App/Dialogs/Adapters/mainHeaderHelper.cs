@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Android.Views;
 using Android.Widget;
-using c;
+using UiComponents;
 
 namespace App.Dialogs.Adapters
 {

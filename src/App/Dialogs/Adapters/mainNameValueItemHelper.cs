@@ -1,4 +1,4 @@
-using c;
+using UiComponents;
 
 namespace App.Dialogs.Adapters
 {

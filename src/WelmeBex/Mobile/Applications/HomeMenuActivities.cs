@@ -96,7 +96,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
             SetupMap();
         }
 
-        protected override bool IsRouteActive() => mapPresenter.cZA;
+        protected override bool IsRouteActive() => mapPresenter.IsShowingLog;
 
         protected override void ClearRoute()
         {
@@ -106,14 +106,14 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
 
         protected override void ShowMessage(string text) => infoText.Text = text;
 
-        protected override void RefreshMapState() => colorBar.Visibility = mapPresenter.cZA ? Android.Views.ViewStates.Gone : Android.Views.ViewStates.Visible;
+        protected override void RefreshMapState() => colorBar.Visibility = mapPresenter.IsShowingLog ? Android.Views.ViewStates.Gone : Android.Views.ViewStates.Visible;
 
         internal void ClearRouteShown() => ClearMap();
 
         /// <summary>Adds the location to the route, in the colour of the value read there, and centres the map on it.</summary>
         internal override void AWenTL(Location2.LocationReading location)
         {
-            if (map == null || location == null || mapPresenter.cZA)
+            if (map == null || location == null || mapPresenter.IsShowingLog)
                 return;
             var point = new Android.Gms.Maps.Model.LatLng(location.Latitude, location.Longitude);
             int color = value.HasValue ? App.Colors.ColorRamp.ColorAt((float)value.Value, colorBar.MinimumValue, colorBar.MaximumValue, false).ToArgb() : Android.Graphics.Color.Gray.ToArgb();
@@ -138,7 +138,7 @@ namespace WelmeBex.Mobile.Applications.Maps.Google
         /// <summary>Once the location service runs, the map follows it.</summary>
         private void OnGpsConnectionChanged(object sender, System.EventArgs e) => RunOnUiThread(() =>
         {
-            if (AppBootstrap.Tracker.cZB && !IsFinishing)
+            if (AppBootstrap.Tracker.IsUpdatingLocation && !IsFinishing)
                 OnLocationPermissionGranted();
         });
 

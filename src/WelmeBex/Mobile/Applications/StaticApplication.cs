@@ -31,7 +31,7 @@ namespace WelmeBex.Mobile.Applications
         internal static Android.Content.Context cZb => Context;
 
         /// <summary>Whether an activity of the app is in front.</summary>
-        internal static bool cZB => inForeground;
+        internal static bool IsInForeground => inForeground;
 
         public override void OnCreate()
         {

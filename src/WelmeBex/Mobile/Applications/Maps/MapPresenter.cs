@@ -51,23 +51,23 @@ namespace WelmeBex.Mobile.Applications.Maps
         }
 
         /// <summary>Whether a data log is shown (no live values).</summary>
-        internal bool cZA => logPath != null;
+        internal bool IsShowingLog => logPath != null;
 
         /// <summary>Whether the screen is closing.</summary>
-        internal bool cZb => pane.IsFinishing;
+        internal bool IsClosing => pane.IsFinishing;
 
         /// <summary>Reads what the screen was opened for; a live map starts following the location.</summary>
-        internal void qT(Intent intent)
+        internal void ReadStartIntent(Intent intent)
         {
             logPath = intent?.GetBundleExtra(Protocol.ExtraKeys.Arguments)?.GetString(Protocol.ExtraKeys.FilePath);
-            if (!AppBootstrap.Tracker.cZB)
+            if (!AppBootstrap.Tracker.IsUpdatingLocation)
                 AppBootstrap.Tracker.StartLocationUpdates();
         }
 
         /// <summary>Has the session read the item shown, while the screen is open.</summary>
-        internal void qv()
+        internal void Start()
         {
-            if (!cZA)
+            if (!IsShowingLog)
                 AppBootstrap.Session.AddPidRequester(this);
         }
 
@@ -78,7 +78,7 @@ namespace WelmeBex.Mobile.Applications.Maps
         public event EventHandler RequiredPIDsChanged;
 
         /// <summary>The menu: the value shown, the kind of map, clearing the route.</summary>
-        internal bool qU(int itemId)
+        internal bool HandleMenuItem(int itemId)
         {
             switch (itemId)
             {
