@@ -26,7 +26,7 @@ namespace Core
 			// Primary must be fully built and refreshed before the alternate system is made,
 			// because the alternate starts from a copy of a default-constructed description table.
 			_primary = new UnitSystem();
-			Primary._combinedDescriptionText = (string)Resources2.StringResources.PrimaryModalityText();
+			Primary._combinedDescriptionText = Resources2.StringResources.PrimaryModalityText();
 			Primary.Refresh();
 			// The alternate system is built from the full unit list, then each description is
 			// swapped for the alternate converter's text.
@@ -48,7 +48,7 @@ namespace Core
 			Alternate._descriptions = alternateDescriptions;
 			// Overwrites the default text set by the private constructor, and must come before
 			// Refresh.
-			Alternate._combinedDescriptionText = (string)Resources2.StringResources.AlternateModalityText();
+			Alternate._combinedDescriptionText = Resources2.StringResources.AlternateModalityText();
 			Alternate.Refresh();
 		}
 
@@ -169,7 +169,7 @@ namespace Core
 		{
 			// Every instance starts with the default text, and the static constructor then
 			// overwrites it for the primary and alternate systems.
-			_combinedDescriptionText = (string)Resources2.StringResources.DefaultModalityText();
+			_combinedDescriptionText = Resources2.StringResources.DefaultModalityText();
 			// Copies the entries into a new dictionary, so later changes to the caller's
 			// dictionary do not reach this instance.
 			_descriptions = new Dictionary<MeasureUnit, string>(descriptions.Count);

@@ -54,11 +54,11 @@ namespace Database
         /// </summary>
         static DatabaseStore()
         {
-            firstText = (string)Resources.Embedded.EncodedPayloadHolder.fhe();
+            firstText = Resources.Embedded.EncodedPayloadHolder.fhe();
             decoder = new TextDecoder();
-            secondText = (string)Resources.Embedded.EncodedPayloadHolder.fhf();
-            thirdText = (string)Resources.Embedded.EncodedPayloadHolder.fhg();
-            fourthText = (string)Resources.Embedded.EncodedPayloadHolder.fhh();
+            secondText = Resources.Embedded.EncodedPayloadHolder.fhf();
+            thirdText = Resources.Embedded.EncodedPayloadHolder.fhg();
+            fourthText = Resources.Embedded.EncodedPayloadHolder.fhh();
         }
 
         private class TextDecoder

@@ -64,7 +64,7 @@ namespace Dialogs
                     return null;
 
                 return System.IO.Path.Combine(Engine.GetVehicleDirectory(hood),
-                    (string) global::App.StringTable.ReadText26900Len14());
+                    global::App.StringTable.ReadText26900Len14());
             }
         }
     }

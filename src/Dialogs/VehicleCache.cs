@@ -38,7 +38,7 @@ namespace Dialogs
             // GetVehicleDirectory returns null for every vehicle.
             if (!string.IsNullOrEmpty(appUniqueId))
             {
-                dropboxVehicleFolderPath = Path.Combine(appUniqueId, (string)StringTable.exb());
+                dropboxVehicleFolderPath = Path.Combine(appUniqueId, StringTable.exb());
 
                 // A failure to create the root folder is logged and not rethrown, so construction
                 // still succeeds and the path stays set even if the folder is absent.
@@ -75,7 +75,7 @@ namespace Dialogs
         {
             if (vehicle == null)
             {
-                throw new Exception((string)StringTable.exa());
+                throw new Exception(StringTable.exa());
             }
 
             if (string.IsNullOrEmpty(dropboxVehicleFolderPath))
@@ -242,7 +242,7 @@ namespace Dialogs
                             {
                                 // A null dialog here means the toast path was used at start, so a
                                 // closing toast is shown instead of a dismiss.
-                                Android.Widget.Toast.MakeText(Android.App.Application.Context, (string)StringTable.ReadText26442Len28(), Android.Widget.ToastLength.Long).Show();
+                                Android.Widget.Toast.MakeText(Android.App.Application.Context, StringTable.ReadText26442Len28(), Android.Widget.ToastLength.Long).Show();
                             }
 
                             if (activeActivity != null)
@@ -293,7 +293,7 @@ namespace Dialogs
                         // updates keep the original text.
                         if (progress.GetFoundCount() > 0)
                         {
-                            ((Android.App.Dialog)progressDialogScanningPids).SetTitle(string.Format((string)StringTable.ReadText25754Len82(), progress.GetFoundCount()));
+                            ((Android.App.Dialog)progressDialogScanningPids).SetTitle(string.Format(StringTable.ReadText25754Len82(), progress.GetFoundCount()));
                         }
                         progressDialogScanningPids.SetProgressValue(progress.GetPercent());
                     }

@@ -573,7 +573,7 @@ namespace Gauges
             double endRadians = 0.017453292519943295 * (endAngle - 90d);
             float startX = (float)(circle.CenterX + circle.Radius * Math.Cos(startRadians));
             float endX = (float)(circle.CenterX + circle.Radius * Math.Cos(endRadians));
-            return (float)(Math.Max(startX, endX) + GetBezelOffset(scale));
+            return Math.Max(startX, endX) + GetBezelOffset(scale);
         }
 
         /// <summary>
@@ -601,7 +601,7 @@ namespace Gauges
             double endRadians = 0.017453292519943295 * (endAngle - 90d);
             float startY = (float)(circle.CenterY + circle.Radius * Math.Sin(startRadians));
             float endY = (float)(circle.CenterY + circle.Radius * Math.Sin(endRadians));
-            return (float)(Math.Max(startY, endY) + GetBezelOffset(scale));
+            return Math.Max(startY, endY) + GetBezelOffset(scale);
         }
 
 		private static RectF ToRect(Circle circle)
@@ -742,7 +742,7 @@ namespace Gauges
                                 string label;
                                 // The tick value is divided by the integer value of model.cZa and
                                 // rounded to the digit count from the GaugeText cast.
-                                label = Math.Round(tickValue / (int) model.LabelFactor, (int) ((GaugeText) model).DecimalPlaces).ToString();
+                                label = Math.Round(tickValue / (int) model.LabelFactor, ((GaugeText) model).DecimalPlaces).ToString();
                                 using (Path labelPath = new Path())
 								{
                                     float halfWidth = 0.5f * labelPaint.MeasureText(label);

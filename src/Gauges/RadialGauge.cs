@@ -417,7 +417,7 @@ namespace Gauges
                             // The value is divided by the model's integer scale setting and
                             // rounded to its digits count; a zero scale makes this division by
                             // zero.
-                            string label = Math.Round(val / (int)model.LabelFactor, (int)((GaugeText)model).DecimalPlaces).ToString();
+                            string label = Math.Round(val / (int)model.LabelFactor, ((GaugeText)model).DecimalPlaces).ToString();
                             using (Android.Graphics.Path path = new Android.Graphics.Path())
                             {
                                 float len = 0.5f * labelPaint.MeasureText(label);

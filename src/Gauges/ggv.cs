@@ -163,7 +163,7 @@ namespace Gauges
                 for (int i = 0; i < yLabelCount; ++i)
                 {
                     // do the calculations for the Y labels.
-                    yLabelText[i] = System.Math.Round(yLabelValue, (int)((GaugeText)graphModel).DecimalPlaces).ToString();
+                    yLabelText[i] = System.Math.Round(yLabelValue, ((GaugeText)graphModel).DecimalPlaces).ToString();
                     yLabelValue += yLabelSpacingData;
 
                     float textWidth = paint.MeasureText(yLabelText[i]);

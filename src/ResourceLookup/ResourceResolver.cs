@@ -54,17 +54,17 @@ namespace ResourceLookup
             {
                 if (Kind == WarningIndicatorStyle.Standard)
                 {
-                    return (string)global::App.StringTable.ReadText872Len4();
+                    return global::App.StringTable.ReadText872Len4();
                 }
                 if (Kind == WarningIndicatorStyle.Alternate)
                 {
-                    return (string)global::App.StringTable.ReadText308Len4();
+                    return global::App.StringTable.ReadText308Len4();
                 }
                 if (Kind == WarningIndicatorStyle.Contrast)
                 {
-                    return (string)global::App.StringTable.ReadText1276Len4();
+                    return global::App.StringTable.ReadText1276Len4();
                 }
-                return (string)global::App.StringTable.ReadText12140Len6();
+                return global::App.StringTable.ReadText12140Len6();
             }
         }
 
@@ -127,25 +127,25 @@ namespace ResourceLookup
                         // NotStarted is the only step that skips the style folder. Its animated
                         // image sits directly under imageFolder and is shared by all styles, which
                         // matches its static id being the same in every style's table.
-                        path = Path.Combine(imageFolder, (string)global::App.StringTable.ReadText11908Len36());
+                        path = Path.Combine(imageFolder, global::App.StringTable.ReadText11908Len36());
                         animated = true;
                     }
                     break;
                 case InterfaceSetupStep.Detecting:
                     {
-                        path = Path.Combine(imageFolder, folder, (string)global::App.StringTable.ReadText6260Len34());
+                        path = Path.Combine(imageFolder, folder, global::App.StringTable.ReadText6260Len34());
                         animated = true;
                     }
                     break;
                 case InterfaceSetupStep.Configuring:
                     {
-                        path = Path.Combine(imageFolder, folder, (string)global::App.StringTable.ReadText10268Len42());
+                        path = Path.Combine(imageFolder, folder, global::App.StringTable.ReadText10268Len42());
                         animated = true;
                     }
                     break;
                 case InterfaceSetupStep.Ready:
                     {
-                        path = Path.Combine(imageFolder, folder, (string)global::App.StringTable.ReadText9348Len38());
+                        path = Path.Combine(imageFolder, folder, global::App.StringTable.ReadText9348Len38());
                         animated = true;
                     }
                     break;
@@ -174,32 +174,32 @@ namespace ResourceLookup
             {
                 case VehicleConnectionStep.Idle:
                     {
-                        path = Path.Combine(imageFolder, folder, (string)global::App.StringTable.ReadText8272Len46());
+                        path = Path.Combine(imageFolder, folder, global::App.StringTable.ReadText8272Len46());
                     }
                     break;
                 case VehicleConnectionStep.Searching:
                     {
-                        path = Path.Combine(imageFolder, folder, (string)global::App.StringTable.ReadText4868Len58());
+                        path = Path.Combine(imageFolder, folder, global::App.StringTable.ReadText4868Len58());
                     }
                     break;
                 case VehicleConnectionStep.Negotiating:
                     {
-                        path = Path.Combine(imageFolder, folder, (string)global::App.StringTable.ReadText7090Len44());
+                        path = Path.Combine(imageFolder, folder, global::App.StringTable.ReadText7090Len44());
                     }
                     break;
                 case VehicleConnectionStep.Connected:
                     {
-                        path = Path.Combine(imageFolder, folder, (string)global::App.StringTable.ReadText5978Len42());
+                        path = Path.Combine(imageFolder, folder, global::App.StringTable.ReadText5978Len42());
                     }
                     break;
                 case VehicleConnectionStep.Failed:
                     {
-                        path = Path.Combine(imageFolder, folder, (string)global::App.StringTable.ReadText3812Len54());
+                        path = Path.Combine(imageFolder, folder, global::App.StringTable.ReadText3812Len54());
                     }
                     break;
                 case VehicleConnectionStep.Unavailable:
                     {
-                        path = Path.Combine(imageFolder, folder, (string)global::App.StringTable.ReadText1854Len40());
+                        path = Path.Combine(imageFolder, folder, global::App.StringTable.ReadText1854Len40());
                     }
                     break;
                 default:
@@ -267,25 +267,25 @@ namespace ResourceLookup
                 {
                     case WarningIndicatorStyle.Standard:
                         {
-                            return (string)global::App.StringTable.ReadText856Len20();
+                            return global::App.StringTable.ReadText856Len20();
                         }
                     case WarningIndicatorStyle.Alternate:
                         {
-                            return (string)global::App.StringTable.ReadText292Len20();
+                            return global::App.StringTable.ReadText292Len20();
                         }
                     case WarningIndicatorStyle.Contrast:
                         {
-                            return (string)global::App.StringTable.ReadText1260Len20();
+                            return global::App.StringTable.ReadText1260Len20();
                         }
                     // Minimal and unlisted styles return the same title, so splitting them later
                     // needs both branches edited.
                     case WarningIndicatorStyle.Minimal:
                         {
-                            return (string)global::App.StringTable.ReadText1260Len22();
+                            return global::App.StringTable.ReadText1260Len22();
                         }
                     default:
                         {
-                            return (string)global::App.StringTable.ReadText1260Len22();
+                            return global::App.StringTable.ReadText1260Len22();
                         }
                 }
             }
@@ -324,7 +324,7 @@ namespace ResourceLookup
         {
             // Three segments joined with Path.Combine, so the platform separator is used between
             // them.
-            imageFolder = System.IO.Path.Combine((string)global::App.StringTable.ReadText14472Len26(), (string)global::App.StringTable.ReadText4168Len14(), (string)global::App.StringTable.ReadText18578Len22());
+            imageFolder = System.IO.Path.Combine(global::App.StringTable.ReadText14472Len26(), global::App.StringTable.ReadText4168Len14(), global::App.StringTable.ReadText18578Len22());
             // Every style lists all six setup steps. Keep this full grid when adding a style or a
             // step, because lookups index it without a fallback.
             artifactIds = new Dictionary<WarningIndicatorStyle, Dictionary<InterfaceSetupStep, int>>

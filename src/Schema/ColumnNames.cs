@@ -42,17 +42,17 @@ namespace Schema
         static ColumnNames()
         {
             // Each name comes from the embedded payload holder and is cast to string.
-            name0 = (string)Resources.Embedded.EncodedPayloadHolder.fgs();
-            name1 = (string)Resources.Embedded.EncodedPayloadHolder.fgt();
-            name2 = (string)Resources.Embedded.EncodedPayloadHolder.fgu();
-            name3 = (string)Resources.Embedded.EncodedPayloadHolder.fgv();
-            name4 = (string)Resources.Embedded.EncodedPayloadHolder.fgw();
-            name5 = (string)Resources.Embedded.EncodedPayloadHolder.fgx();
-            name6 = (string)Resources.Embedded.EncodedPayloadHolder.fgy();
-            name7 = (string)Resources.Embedded.EncodedPayloadHolder.fgz();
-            name8 = (string)Resources.Embedded.EncodedPayloadHolder.fha();
-            name9 = (string)Resources.Embedded.EncodedPayloadHolder.fhb();
-            name10 = (string)Resources.Embedded.EncodedPayloadHolder.fhc();
+            name0 = Resources.Embedded.EncodedPayloadHolder.fgs();
+            name1 = Resources.Embedded.EncodedPayloadHolder.fgt();
+            name2 = Resources.Embedded.EncodedPayloadHolder.fgu();
+            name3 = Resources.Embedded.EncodedPayloadHolder.fgv();
+            name4 = Resources.Embedded.EncodedPayloadHolder.fgw();
+            name5 = Resources.Embedded.EncodedPayloadHolder.fgx();
+            name6 = Resources.Embedded.EncodedPayloadHolder.fgy();
+            name7 = Resources.Embedded.EncodedPayloadHolder.fgz();
+            name8 = Resources.Embedded.EncodedPayloadHolder.fha();
+            name9 = Resources.Embedded.EncodedPayloadHolder.fhb();
+            name10 = Resources.Embedded.EncodedPayloadHolder.fhc();
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Settings
         static ConnectionSettings() 
         {
             // The key is read once, when the class is first used.
-            Key = (string)Resources.Embedded.EncodedPayloadHolder.fhk();
+            Key = Resources.Embedded.EncodedPayloadHolder.fhk();
         }
     }
 }

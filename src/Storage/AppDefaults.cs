@@ -6,7 +6,7 @@ namespace Storage
         static AppDefaults()
         {
             // Read once, when the class is first used, from the embedded payload holder.
-            Root = (string)Resources.Embedded.EncodedPayloadHolder.fke();
+            Root = Resources.Embedded.EncodedPayloadHolder.fke();
         }
     }
 }

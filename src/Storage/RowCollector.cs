@@ -15,7 +15,7 @@ namespace Storage
             this.rows = new System.Collections.Generic.List<string[]>();
             this.columns = new System.Collections.Generic.Dictionary<int, string>();
             // The delimiter is loaded from the embedded payload holder, not passed in.
-            this.delimiter = (string)Resources.Embedded.EncodedPayloadHolder.fka();
+            this.delimiter = Resources.Embedded.EncodedPayloadHolder.fka();
             this.headers = headers;
         }
     }

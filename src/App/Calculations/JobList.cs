@@ -7,7 +7,7 @@ namespace App.Calculations {
         /// string.
         /// </summary>
         static JobList() {
-            payload = (string)global::Resources.Embedded.EncodedPayloadHolder.Read();
+            payload = global::Resources.Embedded.EncodedPayloadHolder.Read();
         }
         
         internal JobList() {

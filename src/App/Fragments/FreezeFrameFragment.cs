@@ -157,7 +157,7 @@ namespace App.Fragments
                 var framesOfData = new List<object>();
                 foreach (var freezeFrameData in frames.GetFrames())
                 {
-                    framesOfData.Add(General.Strings.FreezeFrameText + (string)StringTable.DecodeText150() + freezeFrameData.GetTitle());
+                    framesOfData.Add(General.Strings.FreezeFrameText + StringTable.DecodeText150() + freezeFrameData.GetTitle());
                     if (freezeFrameData.GetCode() != null)
                     {
                         framesOfData.Add(freezeFrameData.GetCode());

@@ -36,10 +36,10 @@ namespace App.Location
         ConnectionTypes.ConfigData configData;
         try
         {
-          string text = this.jT(ConfigFileStore.ConfigTypeKey, (string)StringTable.fbx());
+          string text = this.jT(ConfigFileStore.ConfigTypeKey, StringTable.fbx());
           // The type text is compared ignoring case under the current culture, and any other value
           // selects the second factory.
-          configData = (string.Equals((string)StringTable.fby(), text, StringComparison.CurrentCultureIgnoreCase) ? ConnectionTypes.ConfigData.__n6cf5f9027676ce1c6f72e0f1() : ConnectionTypes.ConfigData.__nb7cce6ff55fa5103f66201f9());
+          configData = (string.Equals(StringTable.fby(), text, StringComparison.CurrentCultureIgnoreCase) ? ConnectionTypes.ConfigData.__n6cf5f9027676ce1c6f72e0f1() : ConnectionTypes.ConfigData.__nb7cce6ff55fa5103f66201f9());
         }
         catch
         {
@@ -53,7 +53,7 @@ namespace App.Location
     {
       get
       {
-        return this.jT(ConfigSourceKey, (string)StringTable.fbw());
+        return this.jT(ConfigSourceKey, StringTable.fbw());
       }
       set
       {
@@ -109,8 +109,8 @@ namespace App.Location
 
     static ConfigFileStore()
     {
-      ConfigFileStore.ConfigTypeKey = (string)StringTable.fbu();
-      ConfigFileStore.ConfigSourceKey = (string)StringTable.fbv();
+      ConfigFileStore.ConfigTypeKey = StringTable.fbu();
+      ConfigFileStore.ConfigSourceKey = StringTable.fbv();
     }
   }
 }

@@ -274,7 +274,7 @@ namespace App.Location
                 var value = fna.GetUnitText(AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52());
                 // When the item has no unit text only its name is shown; otherwise name and unit
                 // are combined through the format string.
-                var bca = string.IsNullOrEmpty(value) ? fna.__nb5fdf3f56ae63088b9030ed7() : string.Format((string)StringTable.ReadText38940Len18(), fna.__nb5fdf3f56ae63088b9030ed7(), value);
+                var bca = string.IsNullOrEmpty(value) ? fna.__nb5fdf3f56ae63088b9030ed7() : string.Format(StringTable.ReadText38940Len18(), fna.__nb5fdf3f56ae63088b9030ed7(), value);
                 var width1 = Bounds.GetBounds((Logging.ListItem)fna, true);
                 // The bounds are narrowed to float for the colour bar; null input clears the text
                 // but leaves the bar's previous bounds as they were.
@@ -435,7 +435,7 @@ namespace App.Location
                         var value = itemAndValue.Value;
                         // Example: a value of 12.345 is rounded to 12.3 before formatting with the
                         // item's unit text.
-                        var valueText = string.Format((string)StringTable.ReadText38422Len14(), System.Math.Round(value, 1), loggableItem.GetUnitText(AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52()));
+                        var valueText = string.Format(StringTable.ReadText38422Len14(), System.Math.Round(value, 1), loggableItem.GetUnitText(AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52()));
 
                         BackgroundRunner.LM(this, () =>
                         {

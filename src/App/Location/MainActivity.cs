@@ -85,7 +85,7 @@ namespace App.Location
 
             if (bundle != null)
             {
-                var currentItem = bundle.GetInt((string)StringTable.GetCurrentTabKey());
+                var currentItem = bundle.GetInt(StringTable.GetCurrentTabKey());
                 viewPager2.CurrentItem = currentItem;
             }
 
@@ -143,7 +143,7 @@ namespace App.Location
 
         protected override void OnSaveInstanceState(Bundle outState)
         {
-            outState.PutInt((string)StringTable.GetCurrentTabKey(), viewPager2.CurrentItem);
+            outState.PutInt(StringTable.GetCurrentTabKey(), viewPager2.CurrentItem);
             base.OnSaveInstanceState(outState);
         }
 
@@ -263,7 +263,7 @@ namespace App.Location
     class ButtonMenuFragment : AndroidX.Fragment.App.Fragment, View.IOnTouchListener
     {
         private const int NUMBER_OF_BUTTONS = 6;
-        protected static readonly string ArgumentKey = (string)StringTable.GetMenuItemsKey();
+        protected static readonly string ArgumentKey = StringTable.GetMenuItemsKey();
 
         private Button[] m_buttons;
         private List<MenuEntry> m_items;

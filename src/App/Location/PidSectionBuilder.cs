@@ -186,9 +186,9 @@ namespace App.Location
 
             List<LoggableItemSection> locationSections = new List<LoggableItemSection>
             {
-                new ItemSection((string)StringTable.GetSectionTitle(), LocationPidCatalog.Create(ItemDetails.GetCurrentUnits()).GetItems().Select(pid => (ListItem)new SensorItem(pid)).ToList())
+                new ItemSection(StringTable.GetSectionTitle(), LocationPidCatalog.Create(ItemDetails.GetCurrentUnits()).GetItems().Select(pid => (ListItem)new SensorItem(pid)).ToList())
             };
-            MenuGroup locationMenu = new MenuGroup((string)StringTable.GetSectionTitle(), locationSections, configuration);
+            MenuGroup locationMenu = new MenuGroup(StringTable.GetSectionTitle(), locationSections, configuration);
             groups.Add(new GroupSection(string.Empty, new List<MenuGroup> { locationMenu }));
             return groups;
         }

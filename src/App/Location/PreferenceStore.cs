@@ -347,7 +347,7 @@ namespace App.Location
     {
       get
       {
-        string text = this.jT(RetryCountKey, (string)StringTable.ReadText128Len2());
+        string text = this.jT(RetryCountKey, StringTable.ReadText128Len2());
         int num = 0;
         // Unparseable text leaves num at 0, because TryParse writes 0 on failure.
         int.TryParse(text, out num);
@@ -674,37 +674,37 @@ namespace App.Location
     /// </summary>
     static PreferenceStore()
     {
-      PreferenceStore.ModeKey = (string)StringTable.fbz();
-      PreferenceStore.ProtocolKey = (string)StringTable.fca();
-      PreferenceStore.ProxyTypeKey = (string)StringTable.fcb();
-      PreferenceStore.AutoConnectKey = (string)StringTable.fcc();
-      PreferenceStore.AddressKey = (string)StringTable.fcd();
-      PreferenceStore.PortKey = (string)StringTable.fce();
-      PreferenceStore.LocationKey = (string)StringTable.fcf();
-      PreferenceStore.AutoUpdateKey = (string)StringTable.fcg();
-      PreferenceStore.LegacyKey = (string)StringTable.fch();
-      PreferenceStore.NotifyKey = (string)StringTable.fci();
-      PreferenceStore.RetryCountKey = (string)StringTable.fcj();
-      PreferenceStore.SecureKey = (string)StringTable.fck();
-      PreferenceStore.HiddenKey = (string)StringTable.fcl();
-      PreferenceStore.ModeTypeKey = (string)StringTable.ReadText22558Len58();
-      PreferenceStore.MeteredKey = (string)StringTable.fcm();
-      PreferenceStore.LastSsidKey = (string)StringTable.fcn();
-      PreferenceStore.FlagKey = (string)StringTable.fco();
-      PreferenceStore.ThemeKey = (string)StringTable.fcp();
-      PreferenceStore.SyncKey = (string)StringTable.fcq();
-      PreferenceStore.TimeoutKey = (string)StringTable.fcr();
-      PreferenceStore.BackupKey = (string)StringTable.fcs();
-      PreferenceStore.DebugKey = (string)StringTable.fct();
-      PreferenceStore.OffsetKey = (string)StringTable.fcu();
-      PreferenceStore.CacheKey = (string)StringTable.fcv();
-      PreferenceStore.ProfileKey = (string)StringTable.fcw();
-      PreferenceStore.RememberKey = (string)StringTable.fcx();
-      PreferenceStore.AuthUserKey = (string)StringTable.fcy();
-      PreferenceStore.AuthModeKey = (string)StringTable.fcz();
-      PreferenceStore.ReconnectKey = (string)StringTable.fda();
-      PreferenceStore.LastUsbProductKey = (string)StringTable.fdb();
-      PreferenceStore.ExperimentalKey = (string)StringTable.ReadText39724Len118();
+      PreferenceStore.ModeKey = StringTable.fbz();
+      PreferenceStore.ProtocolKey = StringTable.fca();
+      PreferenceStore.ProxyTypeKey = StringTable.fcb();
+      PreferenceStore.AutoConnectKey = StringTable.fcc();
+      PreferenceStore.AddressKey = StringTable.fcd();
+      PreferenceStore.PortKey = StringTable.fce();
+      PreferenceStore.LocationKey = StringTable.fcf();
+      PreferenceStore.AutoUpdateKey = StringTable.fcg();
+      PreferenceStore.LegacyKey = StringTable.fch();
+      PreferenceStore.NotifyKey = StringTable.fci();
+      PreferenceStore.RetryCountKey = StringTable.fcj();
+      PreferenceStore.SecureKey = StringTable.fck();
+      PreferenceStore.HiddenKey = StringTable.fcl();
+      PreferenceStore.ModeTypeKey = StringTable.ReadText22558Len58();
+      PreferenceStore.MeteredKey = StringTable.fcm();
+      PreferenceStore.LastSsidKey = StringTable.fcn();
+      PreferenceStore.FlagKey = StringTable.fco();
+      PreferenceStore.ThemeKey = StringTable.fcp();
+      PreferenceStore.SyncKey = StringTable.fcq();
+      PreferenceStore.TimeoutKey = StringTable.fcr();
+      PreferenceStore.BackupKey = StringTable.fcs();
+      PreferenceStore.DebugKey = StringTable.fct();
+      PreferenceStore.OffsetKey = StringTable.fcu();
+      PreferenceStore.CacheKey = StringTable.fcv();
+      PreferenceStore.ProfileKey = StringTable.fcw();
+      PreferenceStore.RememberKey = StringTable.fcx();
+      PreferenceStore.AuthUserKey = StringTable.fcy();
+      PreferenceStore.AuthModeKey = StringTable.fcz();
+      PreferenceStore.ReconnectKey = StringTable.fda();
+      PreferenceStore.LastUsbProductKey = StringTable.fdb();
+      PreferenceStore.ExperimentalKey = StringTable.ReadText39724Len118();
     }
   }
 }

@@ -49,28 +49,28 @@ namespace App.Location
             writer.WriteStartDocument();
 
             // The root element name must match the one LoadFromFile looks up.
-            writer.WriteStartElement((string)StringTable.TextAt23592Len22());
+            writer.WriteStartElement(StringTable.TextAt23592Len22());
             // The version attribute is written but LoadFromFile does not check it.
-            writer.WriteAttributeString((string)StringTable.DecodeText109(), formatVersion);
+            writer.WriteAttributeString(StringTable.DecodeText109(), formatVersion);
 
             // The advanced section is not saved, loaded or exported.
-            writer.WriteStartElement((string)StringTable.GeneralSectionName());
+            writer.WriteStartElement(StringTable.GeneralSectionName());
             WriteEntries(writer, GeneralSection.BuildItems());
             writer.WriteEndElement();
 
-            writer.WriteStartElement((string)StringTable.ConnectionSectionName());
+            writer.WriteStartElement(StringTable.ConnectionSectionName());
             WriteEntries(writer, ConnectionSection.BuildItems());
             writer.WriteEndElement();
 
-            writer.WriteStartElement((string)StringTable.ProtocolSectionName());
+            writer.WriteStartElement(StringTable.ProtocolSectionName());
             WriteEntries(writer, ProtocolSection.CreateEntries());
             writer.WriteEndElement();
 
-            writer.WriteStartElement((string)StringTable.ReadText1814Len10());
+            writer.WriteStartElement(StringTable.ReadText1814Len10());
             WriteEntries(writer, LoggingSection.BuildItems());
             writer.WriteEndElement();
 
-            writer.WriteStartElement((string)StringTable.DeviceSectionName());
+            writer.WriteStartElement(StringTable.DeviceSectionName());
             WriteEntries(writer, DeviceSection.BuildItems());
             writer.WriteEndElement();
 
@@ -100,31 +100,31 @@ namespace App.Location
             document.XmlResolver = null;
             document.Load(stream);
             // A file with a different root name loads nothing and raises no error.
-            var root = document[(string)StringTable.TextAt23592Len22()];
+            var root = document[StringTable.TextAt23592Len22()];
             if(root is not null)
             {
-                var generalNode = root[(string)StringTable.GeneralSectionName()];
+                var generalNode = root[StringTable.GeneralSectionName()];
                 if(generalNode is not null)
                 {
                     // A missing section leaves its current values untouched.
                     ReadEntries(generalNode, GeneralSection.BuildItems());
                 }
-                var connectionNode = root[(string)StringTable.ConnectionSectionName()];
+                var connectionNode = root[StringTable.ConnectionSectionName()];
                 if(connectionNode is not null)
                 {
                     ReadEntries(connectionNode, ConnectionSection.BuildItems());
                 }
-                var protocolNode = root[(string)StringTable.ProtocolSectionName()];
+                var protocolNode = root[StringTable.ProtocolSectionName()];
                 if(protocolNode is not null)
                 {
                     ReadEntries(protocolNode, ProtocolSection.CreateEntries());
                 }
-                var loggingNode = root[(string)StringTable.ReadText1814Len10()];
+                var loggingNode = root[StringTable.ReadText1814Len10()];
                 if(loggingNode is not null)
                 {
                     ReadEntries(loggingNode, LoggingSection.BuildItems());
                 }
-                var deviceNode = root[(string)StringTable.DeviceSectionName()];
+                var deviceNode = root[StringTable.DeviceSectionName()];
                 if(deviceNode is not null)
                 {
                     ReadEntries(deviceNode, DeviceSection.BuildItems());
@@ -158,11 +158,11 @@ namespace App.Location
         internal IList<Tuple<string, string, string>> ExportEntries()
         {
             List<Tuple<string, string, string>> result = new List<Tuple<string, string, string>>();
-            result.AddRange(CollectEntries((string)StringTable.GeneralSectionName(), GeneralSection.BuildItems()));
-            result.AddRange(CollectEntries((string)StringTable.ConnectionSectionName(), ConnectionSection.BuildItems()));
-            result.AddRange(CollectEntries((string)StringTable.ProtocolSectionName(), ProtocolSection.CreateEntries()));
-            result.AddRange(CollectEntries((string)StringTable.ReadText1814Len10(), LoggingSection.BuildItems()));
-            result.AddRange(CollectEntries((string)StringTable.DeviceSectionName(), DeviceSection.BuildItems()));
+            result.AddRange(CollectEntries(StringTable.GeneralSectionName(), GeneralSection.BuildItems()));
+            result.AddRange(CollectEntries(StringTable.ConnectionSectionName(), ConnectionSection.BuildItems()));
+            result.AddRange(CollectEntries(StringTable.ProtocolSectionName(), ProtocolSection.CreateEntries()));
+            result.AddRange(CollectEntries(StringTable.ReadText1814Len10(), LoggingSection.BuildItems()));
+            result.AddRange(CollectEntries(StringTable.DeviceSectionName(), DeviceSection.BuildItems()));
             return result;
         }
 
@@ -192,6 +192,6 @@ namespace App.Location
         /// <summary>
         /// Read once per process.
         /// </summary>
-        static PreferenceStore2() => formatVersion = (string)StringTable.DecodeText016();
+        static PreferenceStore2() => formatVersion = StringTable.DecodeText016();
     }
 }

@@ -79,7 +79,7 @@ namespace App.Location
         document.Load(path);
       }
       else
-        document.AppendChild(document.CreateElement((string)StringTable.TextAt23592Len22()));
+        document.AppendChild(document.CreateElement(StringTable.TextAt23592Len22()));
       if (kinds.HasFlag(SettingsKind.Dashboards))
       {
         using (XmlWriter writer = document.DocumentElement.CreateNavigator().AppendChild())
@@ -109,7 +109,7 @@ namespace App.Location
         AppBootstrap.Config.LoadFromFile(file);
       var document = new XmlDocument { XmlResolver = null };
       document.Load(file);
-      XmlNode root = document[(string)StringTable.TextAt23592Len22()];
+      XmlNode root = document[StringTable.TextAt23592Len22()];
       XmlNode dashboard = root?[Dashboard.ElementName], vehicles = root?[VehiclesElement];
       if (selection.Kinds.HasFlag(SettingsKind.Dashboards) && dashboard != null)
       {

@@ -141,7 +141,7 @@ namespace App.Vehicle
                 var testIndex = 0;
                 foreach (MonitorGroup group in v)
                 {
-                    dataList.Add(WelmeBex.Resources.General.Strings.TestResultsText + (string)global::App.StringTable.DecodeText150() + group.GetTestIndex(testIndex));
+                    dataList.Add(WelmeBex.Resources.General.Strings.TestResultsText + global::App.StringTable.DecodeText150() + group.GetTestIndex(testIndex));
                     foreach (ReadinessItem subStatus in group.GetData().GetTestStatuses())
                     {
                         dataList.Add(subStatus);
@@ -363,7 +363,7 @@ namespace App.Vehicle
                     TestStatusViewHolder viewHolder;
                     if (view is null || !(view.Tag is TestStatusViewHolder))
                     {
-                        var inflater = (Android.Views.LayoutInflater)this.Context.GetSystemService((string)global::App.StringTable.TextAt44522Len30());
+                        var inflater = (Android.Views.LayoutInflater)this.Context.GetSystemService(global::App.StringTable.TextAt44522Len30());
                         view = inflater.Inflate(Resource.Layout.mtf_list_item, null);
 
                         viewHolder = new TestStatusViewHolder()
@@ -394,7 +394,7 @@ namespace App.Vehicle
                     IsReadyRowViewHolder viewHolder;
                     if (view is null || !(view.Tag is IsReadyRowViewHolder))
                     {
-                        var inflater = (Android.Views.LayoutInflater)this.Context.GetSystemService((string)global::App.StringTable.TextAt44522Len30());
+                        var inflater = (Android.Views.LayoutInflater)this.Context.GetSystemService(global::App.StringTable.TextAt44522Len30());
                         view = inflater.Inflate(Resource.Layout.mtf_summary_item, null);
 
                         viewHolder = new IsReadyRowViewHolder

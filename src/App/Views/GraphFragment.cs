@@ -259,9 +259,9 @@ namespace App.Views
 
     internal static Boolean IsLoading { get; set; }
 
-    internal static String GraphCollectionPath => Path.Combine(AppBootstrap.DataFolder, String.Concat((String) StringTable.DecodeText171(), GraphConfiguration.FileExtension()));
+    internal static String GraphCollectionPath => Path.Combine(AppBootstrap.DataFolder, String.Concat(StringTable.DecodeText171(), GraphConfiguration.FileExtension()));
 
-    internal static String GraphSettingsPath => Path.Combine(AppBootstrap.DataFolder, String.Concat((String) StringTable.DecodeText170(), GraphSettings.FileExtension));
+    internal static String GraphSettingsPath => Path.Combine(AppBootstrap.DataFolder, String.Concat(StringTable.DecodeText170(), GraphSettings.FileExtension));
 
     private Activity HostActivity => Activity;
 
@@ -516,7 +516,7 @@ namespace App.Views
     {
       if (_graphCollection != null && _graphCollection.IsRunning())
       {
-        throw new InvalidOperationException((String) StringTable.DecodeText169());
+        throw new InvalidOperationException(StringTable.DecodeText169());
       }
 
       if (_isApplyingConfiguration)
@@ -835,7 +835,7 @@ namespace App.Views
         graphItems[itemIndex] = plotItems[itemIndex];
       }
 
-      var dialogView = ((LayoutInflater) Activity.GetSystemService((String) StringTable.TextAt44522Len30())).Inflate(2131427410, null);
+      var dialogView = ((LayoutInflater) Activity.GetSystemService(StringTable.TextAt44522Len30())).Inflate(2131427410, null);
       var graphItemsLayout = dialogView.FindViewById<LinearLayout>(2131230832);
 
       var graphItemViews = new FrameSelectorRow[graphItems.Length];
@@ -1174,7 +1174,7 @@ namespace App.Views
             case 2131230840:
               if (_graphCollection.IsRunning())
               {
-                throw new InvalidOperationException((String) StringTable.DecodeText168());
+                throw new InvalidOperationException(StringTable.DecodeText168());
               }
 
               ShowSettingsDialog();

@@ -32,7 +32,7 @@ namespace App.Views
 					// A recycled view is reused as it is; a fresh layout is inflated only when
 					// there is none to reuse.
 					if (view is null)
-						view = ((Android.Views.LayoutInflater)this.Context.GetSystemService((string)StringTable.TextAt44522Len30())).Inflate(2131427458, null);
+						view = ((Android.Views.LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30())).Inflate(2131427458, null);
 
 					var entry = items[position];
 

@@ -54,7 +54,7 @@ namespace App.Views
 					case MetricKind.Fuel: return device.GetFuel();
 					case MetricKind.FuelEconomy: return device.GetFuelEconomy();
 					default:
-						throw new ArgumentException((string)StringTable.ReadText14970Len28());
+						throw new ArgumentException(StringTable.ReadText14970Len28());
 				}
 			}
 		}
@@ -83,7 +83,7 @@ namespace App.Views
 					case MetricKind.Fuel: return hood.GetTripTotals().GetFuel();
 					case MetricKind.FuelEconomy: return ConnectionTypes.DistanceFormatter.CalculateFuelEconomy(hood.GetTripTotals());
 					default:
-						throw new ArgumentException((string)StringTable.ReadText14970Len28());
+						throw new ArgumentException(StringTable.ReadText14970Len28());
 				}
 			}
 		}

@@ -68,10 +68,10 @@ namespace Bluetooth.Pairing
 
         public void RegisterPairingReceiver(Activity activity)
         {
-            IntentFilter filter = new IntentFilter((string)StringTable.aagg());
-            filter.AddAction((string)StringTable.aagk());
-            filter.AddAction((string)StringTable.aagi());
-            filter.AddAction((string)StringTable.aagj());
+            IntentFilter filter = new IntentFilter(StringTable.aagg());
+            filter.AddAction(StringTable.aagk());
+            filter.AddAction(StringTable.aagi());
+            filter.AddAction(StringTable.aagj());
             activity.RegisterReceiver(Receiver, filter);
         }
 
@@ -180,26 +180,26 @@ namespace Bluetooth.Pairing
                 try
                 {
                     string action = intent.Action;
-                    if (action == (string)StringTable.aagg())
+                    if (action == StringTable.aagg())
                     {
-                        BluetoothDevice device = intent.GetParcelableExtra((string)StringTable.aagh()) as BluetoothDevice;
+                        BluetoothDevice device = intent.GetParcelableExtra(StringTable.aagh()) as BluetoothDevice;
                         if (device != null)
                         {
                             bluetoothPairingDiscoveryResponder.OnDeviceFound(device);
                         }
                     }
-                    else if (action == (string)StringTable.aagi())
+                    else if (action == StringTable.aagi())
                     {
                         bluetoothPairingDiscoveryResponder.OnConnected();
                     }
-                    else if (action == (string)StringTable.aagj())
+                    else if (action == StringTable.aagj())
                     {
                         bluetoothPairingDiscoveryResponder.OnDisconnected();
                     }
-                    else if (action == (string)StringTable.aagk())
+                    else if (action == StringTable.aagk())
                     {
-                        int state = intent.GetIntExtra((string)StringTable.aagl(), int.MinValue);
-                        BluetoothDevice device = intent.GetParcelableExtra((string)StringTable.aagh()) as BluetoothDevice;
+                        int state = intent.GetIntExtra(StringTable.aagl(), int.MinValue);
+                        BluetoothDevice device = intent.GetParcelableExtra(StringTable.aagh()) as BluetoothDevice;
                         if (state == (int)Bond.Bonded || state == (int)Bond.None)
                         {
                             if (device != null)

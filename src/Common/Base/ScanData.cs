@@ -19,7 +19,7 @@ namespace Common.Base
 
 		public override string ToString()
 		{
-			return string.Format( (string)StringTable.ScanSummaryFormat(), Id, Address, Name, Protocol, Count, Flags, IsActive );
+			return string.Format( StringTable.ScanSummaryFormat(), Id, Address, Name, Protocol, Count, Flags, IsActive );
 		}
 	}
 

@@ -16,9 +16,9 @@ namespace Settings.Network
             internal static readonly string thirdKey;
             static StoreKeys()
             {
-                firstKey = (string)StringTable.aagd();
-                secondKey = (string)StringTable.aage();
-                thirdKey = (string)StringTable.aagf();
+                firstKey = StringTable.aagd();
+                secondKey = StringTable.aage();
+                thirdKey = StringTable.aagf();
             }
         }
     }

@@ -71,7 +71,7 @@ namespace App.Dialogs.Adapters
 			}
 			else
 			{
-				LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService((string)StringTable.TextAt44522Len30());
+				LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
 				row = inflater.Inflate(2131427360, null);
                 ts = new BluetoothPairingSelectorRowViewHolder();
                 ts.Radio = row.FindViewById<RadioButton>(2131230734);

@@ -196,7 +196,7 @@ namespace App.Dialogs.Adapters
                 // inflated for other item kinds are replaced, so a holder cast never fails.
                 if (view == null || !(view.Tag is FreeAddOnSelectorRowViewHolder))
                 {
-                    view = ((Android.Views.LayoutInflater)Context.GetSystemService((string)global::App.StringTable.TextAt44522Len30())).Inflate(2131427403, null);
+                    view = ((Android.Views.LayoutInflater)Context.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(2131427403, null);
                     holder = new FreeAddOnSelectorRowViewHolder
                     {
                         NameView = view.FindViewById<Android.Widget.TextView>(2131230801),
@@ -553,7 +553,7 @@ namespace App.Dialogs.Adapters
                 // TextViews with no Tag, so they are never rebound as full rows.
                 if (view == null || !(view.Tag is EnhancedNetworkSelectorRowViewHolder))
                 {
-                    view = ((Android.Views.LayoutInflater)Context.GetSystemService((string)global::App.StringTable.TextAt44522Len30())).Inflate(2131427400, null);
+                    view = ((Android.Views.LayoutInflater)Context.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(2131427400, null);
                     holder = new EnhancedNetworkSelectorRowViewHolder
                     {
                         NameView = view.FindViewById<Android.Widget.TextView>(2131230796),
@@ -738,7 +738,7 @@ namespace App.Dialogs.Adapters
 
         private void InflateListItem(ref Android.Views.View view, ref ListItemHolder holder)
         {
-            Android.Views.LayoutInflater inflater = (Android.Views.LayoutInflater)Context.GetSystemService((string)global::App.StringTable.TextAt44522Len30());
+            Android.Views.LayoutInflater inflater = (Android.Views.LayoutInflater)Context.GetSystemService(global::App.StringTable.TextAt44522Len30());
             // A null root means layout parameters from the XML root are not applied against a
             // parent.
             view = inflater.Inflate(m_ResourceId, null);
@@ -756,7 +756,7 @@ namespace App.Dialogs.Adapters
             // In single-selector mode the row shows the first matched item's name. Otherwise it
             // shows the count through a format string, for example 3 matches passed as argument
             // {0}.
-            holder.NumberSelectedTextView.Text = isUsingSingleSelector ? GetSelectedItemText(group) : string.Format((string)global::App.StringTable.ReadText45354Len24(), group.MatchCount);
+            holder.NumberSelectedTextView.Text = isUsingSingleSelector ? GetSelectedItemText(group) : string.Format(global::App.StringTable.ReadText45354Len24(), group.MatchCount);
         }
 
         private string GetSelectedItemText(global::App.Location.MenuGroup group)

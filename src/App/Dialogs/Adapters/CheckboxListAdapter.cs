@@ -35,7 +35,7 @@ namespace App.Dialogs.Adapters
 				NameCheckboxRowViewHolder listItemHolder;
 				if ( rowView == null || !( rowView.Tag is NameCheckboxRowViewHolder ) )
 				{
-					rowView = ( (LayoutInflater)Context.GetSystemService( (string)global::App.StringTable.TextAt44522Len30() ) ).Inflate
+					rowView = ( (LayoutInflater)Context.GetSystemService( global::App.StringTable.TextAt44522Len30() ) ).Inflate
 						( 2131427493, null );
 					listItemHolder = new NameCheckboxRowViewHolder
 					{

@@ -65,7 +65,7 @@ namespace App.Dialogs.Adapters
 			HeaderViewViewHolder ItemHolder;
 			if ( view == null || !( view.Tag is HeaderViewViewHolder ) )
 			{
-				view = ( (LayoutInflater)Context.GetSystemService( (string)global::App.StringTable.TextAt44522Len30() ) ).Inflate
+				view = ( (LayoutInflater)Context.GetSystemService( global::App.StringTable.TextAt44522Len30() ) ).Inflate
 					( 2131427423, null );
 				ItemHolder = new HeaderViewViewHolder();
 				ItemHolder.HeaderTextView = view.FindViewById<TextView>( 2131230881 );

@@ -93,7 +93,7 @@ namespace App.Dialogs.Adapters
 
 		private void InflateRow( ref View view, ref ListItemHolder vh )
 		{
-			var inflater = (LayoutInflater)Context.GetSystemService( (string)global::App.StringTable.TextAt44522Len30() );
+			var inflater = (LayoutInflater)Context.GetSystemService( global::App.StringTable.TextAt44522Len30() );
 			view = inflater.Inflate( layoutResourceId, null );
 			vh = CreateHolder( view );
 			view.Tag = vh;
@@ -105,7 +105,7 @@ namespace App.Dialogs.Adapters
 			var unitsProvider = global::Dialogs.AppBootstrap.Platform2.GetCurrent().GetUnitsManager().GetUnitsProvider( pgs.Key.GetUnitType() );
 			holder.Unit.Text = pgs.Measure != null ?
 					global::Dialogs.WindowHelper.PrefixForRtl( EnhancedNetwork.ValueFormatter.Format( pgs.Measure, true ) ) :
-					(string)global::App.StringTable.ReadText1580Len4() + unitsProvider.GetUnitLabel();
+					global::App.StringTable.ReadText1580Len4() + unitsProvider.GetUnitLabel();
 			var reading = pgs.Range;
 			if ( reading != null )
 			{
@@ -130,11 +130,11 @@ namespace App.Dialogs.Adapters
 				}
 
 				holder.Name.Text = minAsDoubleInMyUnits.HasValue
-					? string.Format( (string)global::App.StringTable.ReadText38422Len14(), minAsDoubleInMyUnits.Value, unitsProvider.GetUnitLabel() ) : string.Empty;
+					? string.Format( global::App.StringTable.ReadText38422Len14(), minAsDoubleInMyUnits.Value, unitsProvider.GetUnitLabel() ) : string.Empty;
 				holder.Minimum.Text = maxAsDoubleInMyUnits.HasValue
-					? string.Format( (string)global::App.StringTable.ReadText38422Len14(), maxAsDoubleInMyUnits.Value, unitsProvider.GetUnitLabel() ) : string.Empty;
+					? string.Format( global::App.StringTable.ReadText38422Len14(), maxAsDoubleInMyUnits.Value, unitsProvider.GetUnitLabel() ) : string.Empty;
 				holder.Rate.Text = reading.GetLatest().HasValue()
-					? string.Format( (string)global::App.StringTable.ReadText38422Len14(), System.Math.Round( unitsProvider.GetConverter().Invoke( reading.GetLatest().GetValue() ), pgs.Key.GetDecimalPlaces() ), unitsProvider.GetUnitLabel() ) : string.Empty;
+					? string.Format( global::App.StringTable.ReadText38422Len14(), System.Math.Round( unitsProvider.GetConverter().Invoke( reading.GetLatest().GetValue() ), pgs.Key.GetDecimalPlaces() ), unitsProvider.GetUnitLabel() ) : string.Empty;
 			}
 			else
 			{

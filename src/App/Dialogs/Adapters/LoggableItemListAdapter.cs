@@ -107,7 +107,7 @@ namespace App.Dialogs.Adapters
 
         private void InflateView(ref View convertView, ref ListItemHolder itemHolder)
         {
-            LayoutInflater inflater = (LayoutInflater)Context.GetSystemService((string)StringTable.TextAt44522Len30());
+            LayoutInflater inflater = (LayoutInflater)Context.GetSystemService(StringTable.TextAt44522Len30());
             convertView = inflater.Inflate(m_ResourceId, null);
 
             itemHolder = CreateItemHolder(convertView);

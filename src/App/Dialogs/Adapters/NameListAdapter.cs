@@ -70,7 +70,7 @@ namespace App.Dialogs.Adapters
 				NameStringViewHolder listItemHolder;
 				if ( retval == null || !( retval.Tag is NameStringViewHolder ) )
 				{
-					retval = ( (LayoutInflater)Context.GetSystemService( (string)global::App.StringTable.TextAt44522Len30() ) ).Inflate
+					retval = ( (LayoutInflater)Context.GetSystemService( global::App.StringTable.TextAt44522Len30() ) ).Inflate
 						( LayoutResourceId, null );
 					listItemHolder = new NameStringViewHolder();
 					listItemHolder.NameTextView = retval.FindViewById<TextView>( TextViewId );

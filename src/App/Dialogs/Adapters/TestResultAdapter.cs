@@ -35,7 +35,7 @@ namespace App.Dialogs.Adapters
 		        }
 		        else
 		        {
-			        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService((string)StringTable.TextAt44522Len30());
+			        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
 			        row = inflater.Inflate(2131427584, null);
                     vh = new TIDResultO2ViewHolder();
 
@@ -87,7 +87,7 @@ namespace App.Dialogs.Adapters
                 {
                     if (string.IsNullOrEmpty(tr.GetComment()))
                     {
-                        vh.Comment.Text = (string)StringTable.ReadText44788Len6();
+                        vh.Comment.Text = StringTable.ReadText44788Len6();
                     }
                     else{
                         vh.Comment.Text = tr.GetComment();
@@ -119,7 +119,7 @@ namespace App.Dialogs.Adapters
 		        }
 		        else
 		        {
-			        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService((string)StringTable.TextAt44522Len30());
+			        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
 			        row = inflater.Inflate(2131427584, null);
                     vh = new TestResultViewHolder();
 
@@ -178,7 +178,7 @@ namespace App.Dialogs.Adapters
                 {
                     if (string.IsNullOrEmpty(tr.GetComment()))
                     {
-                        vh.Comment.Text = (string)StringTable.ReadText44788Len6();
+                        vh.Comment.Text = StringTable.ReadText44788Len6();
                     }
                     else
                     {

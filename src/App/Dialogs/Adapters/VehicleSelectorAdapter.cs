@@ -39,7 +39,7 @@ namespace App.Dialogs.Adapters
 				PossibleVehicleSelectorRowViewHolder listItemHolder;
 				if ( retval == null || !( retval.Tag is PossibleVehicleSelectorRowViewHolder ) )
 				{
-					retval = ( (LayoutInflater)Context.GetSystemService( (string)global::App.StringTable.TextAt44522Len30() ) ).Inflate
+					retval = ( (LayoutInflater)Context.GetSystemService( global::App.StringTable.TextAt44522Len30() ) ).Inflate
 						( 2131427536, null );
 					listItemHolder = new PossibleVehicleSelectorRowViewHolder();
 					listItemHolder.Label = retval.FindViewById<TextView>( 2131231074 );

@@ -71,7 +71,7 @@ namespace App.Dialogs.Adapters
                     }
                     else
                     {
-                        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService((string)StringTable.TextAt44522Len30());
+                        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
                         row = inflater.Inflate(2131427496, null);
                         hl = new NameValueRowHolder();
 
@@ -100,7 +100,7 @@ namespace App.Dialogs.Adapters
                     }
                     else
                     {
-                        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService((string)StringTable.TextAt44522Len30());
+                        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
                         row = inflater.Inflate(2131427497, null);
                         hl = new CompactNameValueHolder();
 
@@ -176,7 +176,7 @@ namespace App.Dialogs.Adapters
                     }
                     else
                     {
-                        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService((string)StringTable.TextAt44522Len30());
+                        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
                         row = inflater.Inflate(2131427496, null);
                         hl = new NameValueRowHolder();
 
@@ -227,7 +227,7 @@ namespace App.Dialogs.Adapters
                     }
                     else
                     {
-                        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService((string)StringTable.TextAt44522Len30());
+                        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
                         row = inflater.Inflate(2131427497, null);
                         hl = new CompactNameValueHolder();
 

@@ -57,7 +57,7 @@ namespace WelmeBex.Mobile.Applications
                     {
                         // Must use the same key as OnSaveInstanceState, or restore always finds no
                         // data.
-                        byte[] data = savedInstanceState.GetByteArray((string)StringTable.StateDataKey());
+                        byte[] data = savedInstanceState.GetByteArray(StringTable.StateDataKey());
                         // Nothing was saved when GetState returned null, so an absent or empty
                         // array is normal.
                         if (data is null || data.Length <= 0)
@@ -101,11 +101,11 @@ namespace WelmeBex.Mobile.Applications
                     using (XmlTextWriter writer = new XmlTextWriter(memStream, Encoding.UTF8))
                     {
                         writer.Indentation = 0;
-                        writer.WriteStartElement((string)StringTable.ReadText4Len2());
+                        writer.WriteStartElement(StringTable.ReadText4Len2());
                         WriteState(state, writer, CultureInfo.InvariantCulture);
                         writer.WriteEndElement();
                     }
-                    outState.PutByteArray((string)StringTable.StateDataKey(), memStream.ToArray());
+                    outState.PutByteArray(StringTable.StateDataKey(), memStream.ToArray());
                 }
             }
             catch (Exception e)
