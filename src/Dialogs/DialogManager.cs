@@ -42,10 +42,10 @@ namespace Dialogs
                 AlertDialog.Builder dialogBuilder = new AlertDialog.Builder(activity);
                 dialogBuilder.SetTitle(WelmeBex.Resources.IxtaVel.Strings.IxtaVelDevicesOnlyText);
                 View dialogView =
-                    ((LayoutInflater)activity.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(2131427585,
+                    ((LayoutInflater)activity.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(Resource.Layout.dialog_unsupported_tool,
                         null);
-                TextView textView = dialogView.FindViewById<TextView>(2131231344);
-                CheckBox checkBox = dialogView.FindViewById<CheckBox>(2131231345);
+                TextView textView = dialogView.FindViewById<TextView>(Resource.Id.unsupported_tool_message);
+                CheckBox checkBox = dialogView.FindViewById<CheckBox>(Resource.Id.unsupported_tool_checkbox);
 
                 if (supportedOnly)
                 {
@@ -67,7 +67,7 @@ namespace Dialogs
 
                 dialogBuilder.SetView(dialogView);
 
-                dialogBuilder.SetPositiveButton(2131820754, (s, ev) =>
+                dialogBuilder.SetPositiveButton(Resource.String.ok, (s, ev) =>
                 {
                     try
                     {
@@ -137,8 +137,8 @@ namespace Dialogs
                 : WelmeBex.Resources.IxtaVel.Strings.IxtaVelRegistrationFailedWarningMessage;
             View v =
                 ((LayoutInflater)activity.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(
-                    2131427357, null);
-            TextView textView = v.FindViewById<TextView>(2131230729);
+                    Resource.Layout.dialog_message, null);
+            TextView textView = v.FindViewById<TextView>(Resource.Id.dialog_message_text);
             textView.SetText(message, TextView.BufferType.Normal);
             dialogBuilder.SetView(v);
 
@@ -193,8 +193,8 @@ namespace Dialogs
             var dialogBuilder = new AlertDialog.Builder(activity);
             View v =
                 ((LayoutInflater)activity.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(
-                    2131427357, null);
-            TextView textView = v.FindViewById<TextView>(2131230729);
+                    Resource.Layout.dialog_message, null);
+            TextView textView = v.FindViewById<TextView>(Resource.Id.dialog_message_text);
             textView.SetText(WelmeBex.Resources.IxtaVel.Strings.IxtaVelFirmwareUpdateAvailablePrompt,
                 TextView.BufferType.Normal);
             dialogBuilder.SetView(v).SetTitle(WelmeBex.Resources.General.Strings.UpdateAvailableText).SetView(v)
@@ -288,8 +288,8 @@ namespace Dialogs
                             AlertDialog.Builder dialogBuilder = new AlertDialog.Builder(this.activity);
                             View dialogView =
                                 ((LayoutInflater)this.activity.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(
-                                    2131427357, null);
-                            TextView textView = dialogView.FindViewById<TextView>(2131230729);
+                                    Resource.Layout.dialog_message, null);
+                            TextView textView = dialogView.FindViewById<TextView>(Resource.Id.dialog_message_text);
                             textView.SetText(txt, TextView.BufferType.Normal);
                             dialogBuilder.SetView(dialogView);
                             dialogBuilder.SetTitle(WelmeBex.Resources.General.Strings.ConnectionFailureText);
@@ -344,9 +344,9 @@ namespace Dialogs
                             AlertDialog.Builder dialogBuilder2 = new AlertDialog.Builder(this.activity);
                             View dialogView2 =
                                 ((LayoutInflater)this.activity.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(
-                                    2131427357, null);
+                                    Resource.Layout.dialog_message, null);
                             TextView textView2 =
-                                dialogView2.FindViewById<TextView>(2131230729);
+                                dialogView2.FindViewById<TextView>(Resource.Id.dialog_message_text);
                             textView2.SetText(
                                 ConnectionTypes.UserText.GetFullMessage(ex),
                                 TextView.BufferType.Normal);
@@ -418,9 +418,9 @@ namespace Dialogs
                             AlertDialog.Builder dialogBuilder3 = new AlertDialog.Builder(this.activity);
                             View dialogView3 =
                                 ((LayoutInflater)this.activity.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(
-                                    2131427357, null);
+                                    Resource.Layout.dialog_message, null);
                             TextView textView3 =
-                                dialogView3.FindViewById<TextView>(2131230729);
+                                dialogView3.FindViewById<TextView>(Resource.Id.dialog_message_text);
                             textView3.SetText(tet, TextView.BufferType.Normal);
                             dialogBuilder3.SetView(dialogView3);
                             dialogBuilder3.SetTitle(WelmeBex.Resources.General.Strings.ConnectionFailureText);

@@ -95,8 +95,8 @@ namespace Dialogs
             {
                 shown = true;
                 Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(activity);
-                Android.Views.View view = ((Android.Views.LayoutInflater)activity.GetSystemService(StringTable.TextAt44522Len30())).Inflate(2131427357, null);
-                ((Android.Widget.TextView)view.FindViewById(2131230729)).SetText(ReadLicenseText(activity), Android.Widget.TextView.BufferType.Normal);
+                Android.Views.View view = ((Android.Views.LayoutInflater)activity.GetSystemService(StringTable.TextAt44522Len30())).Inflate(Resource.Layout.dialog_message, null);
+                ((Android.Widget.TextView)view.FindViewById(Resource.Id.dialog_message_text)).SetText(ReadLicenseText(activity), Android.Widget.TextView.BufferType.Normal);
                 builder.SetView(view);
                 builder.SetPositiveButton(WelmeBex.Resources.General.Strings.AcceptText, delegate(object sender, Android.Content.DialogClickEventArgs e) 
                 {
@@ -806,7 +806,7 @@ namespace Dialogs
             Android.App.PendingIntent pendingIntent = taskStackBuilder.GetPendingIntent(0, Android.App.PendingIntentFlags.Immutable | Android.App.PendingIntentFlags.UpdateCurrent);
 
             AndroidX.Core.App.NotificationCompat.Builder builder = new AndroidX.Core.App.NotificationCompat.Builder(context, channelId);
-            builder.SetContentIntent(pendingIntent).SetOngoing(true).SetSmallIcon(2131165531).SetPriority((int)this.priority);
+            builder.SetContentIntent(pendingIntent).SetOngoing(true).SetSmallIcon(Resource.Drawable.notification_icon).SetPriority((int)this.priority);
             notification = builder.Build();
 
             // The caller passes this id when it shows or cancels the notification. It must stay

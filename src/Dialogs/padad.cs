@@ -31,22 +31,22 @@ namespace Dialogs
             LayoutInflater inflater = (LayoutInflater)context.GetSystemService(global::App.StringTable.TextAt44522Len30());
 
             int i = type == ProgressStyle.Detailed
-                ? 2131427555
-                : 2131427556;
+                ? Resource.Layout.progress_detailed
+                : Resource.Layout.progress_simple;
 
             View layout = inflater.Inflate(i, null);
-            this.progressBar = layout.FindViewById<ProgressBar>(2131231102);
+            this.progressBar = layout.FindViewById<ProgressBar>(Resource.Id.progress_bar);
             SetView(layout);
             // Touches outside the dialog do not close it.
             SetCanceledOnTouchOutside(false);
             Window.SetFlags(Android.Views.WindowManagerFlags.Fullscreen, Android.Views.WindowManagerFlags.Fullscreen);
-            this.messageText = layout.FindViewById<TextView>(2131231723);
+            this.messageText = layout.FindViewById<TextView>(Resource.Id.progress_message);
             // Hidden until SetStatusMessage sets a non-empty text.
             this.messageText.Visibility = ViewStates.Gone;
             if (type == ProgressStyle.Detailed)
             {
-                this.percentText = layout.FindViewById<TextView>(2131231104);
-                this.percentOfText = layout.FindViewById<TextView>(2131231103);
+                this.percentText = layout.FindViewById<TextView>(Resource.Id.progress_percent);
+                this.percentOfText = layout.FindViewById<TextView>(Resource.Id.progress_percent_of);
             }
 
             if (dismissAction != null)

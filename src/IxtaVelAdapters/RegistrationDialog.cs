@@ -90,14 +90,14 @@ namespace IxtaVelAdapters
                 builder.SetTitle (titlePrefix);
 
                 var inflater = (LayoutInflater) activity.GetSystemService (global::App.StringTable.TextAt44522Len30 ());
-                var layout = inflater.Inflate (2131427528, null);
-                var messageText = layout.FindViewById<TextView> (2131231051);
+                var layout = inflater.Inflate (Resource.Layout.ixtavel_registration, null);
+                var messageText = layout.FindViewById<TextView> (Resource.Id.ixtavel_registration_message);
                 messageText.Text = WelmeBex.Resources.IxtaVel.Strings.IxtaVelUserRegistrationMessageText;
 
-                EditText firstNameText = layout.FindViewById<EditText> (2131231047);
-                EditText lastNameText = layout.FindViewById<EditText> (2131231049);
-                EditText emailText = layout.FindViewById<EditText> (2131231045);
-                CheckBox okToContactCheckBox = layout.FindViewById<CheckBox> (2131231050);
+                EditText firstNameText = layout.FindViewById<EditText> (Resource.Id.ixtavel_registration_first_name);
+                EditText lastNameText = layout.FindViewById<EditText> (Resource.Id.ixtavel_registration_last_name);
+                EditText emailText = layout.FindViewById<EditText> (Resource.Id.ixtavel_registration_email);
+                CheckBox okToContactCheckBox = layout.FindViewById<CheckBox> (Resource.Id.ixtavel_registration_contact);
 
                 if (userToPrefill != null)
                 {

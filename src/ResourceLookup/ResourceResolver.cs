@@ -81,20 +81,20 @@ namespace ResourceLookup
                 {
                     case WarningIndicatorStyle.Standard:
                         {
-                            return 2131165374;
+                            return Resource.Drawable.adapter_standard;
                         }
                     case WarningIndicatorStyle.Alternate:
                         {
-                            return 2131165375;
+                            return Resource.Drawable.adapter_alternate;
                         }
                     case WarningIndicatorStyle.Contrast:
                         {
-                            return 2131165376;
+                            return Resource.Drawable.adapter_contrast;
                         }
                     case WarningIndicatorStyle.Minimal:
                     default:
                         {
-                            return 2131165377;
+                            return Resource.Drawable.adapter_minimal;
                         }
                 }
             }
@@ -215,7 +215,7 @@ namespace ResourceLookup
         {
             // Default icon for the non-Standard styles. The NotStarted/default case below sets it
             // again, so this value is only a starting point.
-            int iconId = 2131165365;
+            int iconId = Resource.Drawable.setup_start;
             switch (step)
             {
                 // Any step not listed, including values added to the enum later, is treated like
@@ -225,17 +225,17 @@ namespace ResourceLookup
                     {
                         // Standard has its own icon set; all other styles share one set of ids, so
                         // style-specific artwork here exists only for Standard.
-                        iconId = Kind == WarningIndicatorStyle.Standard ? 2131165536 : 2131165365;
+                        iconId = Kind == WarningIndicatorStyle.Standard ? Resource.Drawable.setup_standard_start : Resource.Drawable.setup_start;
                     }
                     break;
                 case InterfaceSetupStep.Detecting:
                     {
-                        iconId = Kind == WarningIndicatorStyle.Standard ? 2131165537 : 2131165366;
+                        iconId = Kind == WarningIndicatorStyle.Standard ? Resource.Drawable.setup_standard_plug_in : Resource.Drawable.setup_plug_in;
                     }
                     break;
                 case InterfaceSetupStep.Configuring:
                     {
-                        iconId = Kind == WarningIndicatorStyle.Standard ? 2131165538 : 2131165367;
+                        iconId = Kind == WarningIndicatorStyle.Standard ? Resource.Drawable.setup_standard_check_power : Resource.Drawable.setup_check_power;
                     }
                     break;
                 case InterfaceSetupStep.Ready:
@@ -243,13 +243,13 @@ namespace ResourceLookup
                         // For Standard, Configuring, Ready, Failed and Unsupported all map to the
                         // same icon, 2131165538. Only the non-Standard styles tell Ready apart
                         // from the failure steps.
-                        iconId = Kind == WarningIndicatorStyle.Standard ? 2131165538 : 2131165368;
+                        iconId = Kind == WarningIndicatorStyle.Standard ? Resource.Drawable.setup_standard_check_power : Resource.Drawable.setup_pair;
                     }
                     break;
                 case InterfaceSetupStep.Failed:
                 case InterfaceSetupStep.Unsupported:
                     {
-                        iconId = Kind == WarningIndicatorStyle.Standard ? 2131165538 : 2131165369;
+                        iconId = Kind == WarningIndicatorStyle.Standard ? Resource.Drawable.setup_standard_check_power : Resource.Drawable.setup_pairing;
                     }
                     break;
             }
@@ -332,9 +332,9 @@ namespace ResourceLookup
                 {
                     WarningIndicatorStyle.Standard, new Dictionary<InterfaceSetupStep, int>
                     {
-                        { InterfaceSetupStep.NotStarted, 2131165503 },
-                        { InterfaceSetupStep.Detecting, 2131165507 },
-                        { InterfaceSetupStep.Configuring, 2131165504 },
+                        { InterfaceSetupStep.NotStarted, Resource.Drawable.setup_start_still },
+                        { InterfaceSetupStep.Detecting, Resource.Drawable.standard_plug_in_still },
+                        { InterfaceSetupStep.Configuring, Resource.Drawable.standard_check_power_still },
                         { InterfaceSetupStep.Ready, -1 },
                         { InterfaceSetupStep.Failed, -1 },
                         { InterfaceSetupStep.Unsupported, -1 }
@@ -343,34 +343,34 @@ namespace ResourceLookup
                 {
                     WarningIndicatorStyle.Alternate, new Dictionary<InterfaceSetupStep, int>
                     {
-                        { InterfaceSetupStep.NotStarted, 2131165503 },
-                        { InterfaceSetupStep.Detecting, 2131165513 },
-                        { InterfaceSetupStep.Configuring, 2131165510 },
-                        { InterfaceSetupStep.Ready, 2131165514 },
-                        { InterfaceSetupStep.Failed, 2131165514 },
-                        { InterfaceSetupStep.Unsupported, 2131165514 }
+                        { InterfaceSetupStep.NotStarted, Resource.Drawable.setup_start_still },
+                        { InterfaceSetupStep.Detecting, Resource.Drawable.alternate_plug_in_still },
+                        { InterfaceSetupStep.Configuring, Resource.Drawable.alternate_check_power_still },
+                        { InterfaceSetupStep.Ready, Resource.Drawable.alternate_pair_still },
+                        { InterfaceSetupStep.Failed, Resource.Drawable.alternate_pair_still },
+                        { InterfaceSetupStep.Unsupported, Resource.Drawable.alternate_pair_still }
                     }
                 },
                 {
                     WarningIndicatorStyle.Contrast, new Dictionary<InterfaceSetupStep, int>
                     {
-                        { InterfaceSetupStep.NotStarted, 2131165503 },
-                        { InterfaceSetupStep.Detecting, 2131165520 },
-                        { InterfaceSetupStep.Configuring, 2131165517 },
-                        { InterfaceSetupStep.Ready, 2131165521 },
-                        { InterfaceSetupStep.Failed, 2131165521 },
-                        { InterfaceSetupStep.Unsupported, 2131165521 }
+                        { InterfaceSetupStep.NotStarted, Resource.Drawable.setup_start_still },
+                        { InterfaceSetupStep.Detecting, Resource.Drawable.contrast_plug_in_still },
+                        { InterfaceSetupStep.Configuring, Resource.Drawable.contrast_check_power_still },
+                        { InterfaceSetupStep.Ready, Resource.Drawable.contrast_pair_still },
+                        { InterfaceSetupStep.Failed, Resource.Drawable.contrast_pair_still },
+                        { InterfaceSetupStep.Unsupported, Resource.Drawable.contrast_pair_still }
                     }
                 },
                 {
                     WarningIndicatorStyle.Minimal, new Dictionary<InterfaceSetupStep, int>
                     {
-                        { InterfaceSetupStep.NotStarted, 2131165503 },
-                        { InterfaceSetupStep.Detecting, 2131165527 },
-                        { InterfaceSetupStep.Configuring, 2131165524 },
-                        { InterfaceSetupStep.Ready, 2131165528 },
-                        { InterfaceSetupStep.Failed, 2131165528 },
-                        { InterfaceSetupStep.Unsupported, 2131165528 }
+                        { InterfaceSetupStep.NotStarted, Resource.Drawable.setup_start_still },
+                        { InterfaceSetupStep.Detecting, Resource.Drawable.minimal_plug_in_still },
+                        { InterfaceSetupStep.Configuring, Resource.Drawable.minimal_check_power_still },
+                        { InterfaceSetupStep.Ready, Resource.Drawable.minimal_pair_still },
+                        { InterfaceSetupStep.Failed, Resource.Drawable.minimal_pair_still },
+                        { InterfaceSetupStep.Unsupported, Resource.Drawable.minimal_pair_still }
                     }
                 }
             };
@@ -380,45 +380,45 @@ namespace ResourceLookup
                 {
                     WarningIndicatorStyle.Standard, new Dictionary<VehicleConnectionStep, int>
                     {
-                        { VehicleConnectionStep.Idle, 2131165506 },
-                        { VehicleConnectionStep.Searching, 2131165506 },
-                        { VehicleConnectionStep.Negotiating, 2131165505 },
-                        { VehicleConnectionStep.Connected, 2131165509 },
-                        { VehicleConnectionStep.Failed, 2131165509 },
-                        { VehicleConnectionStep.Unavailable, 2131165508 }
+                        { VehicleConnectionStep.Idle, Resource.Drawable.standard_test_still },
+                        { VehicleConnectionStep.Searching, Resource.Drawable.standard_test_still },
+                        { VehicleConnectionStep.Negotiating, Resource.Drawable.standard_ignition_still },
+                        { VehicleConnectionStep.Connected, Resource.Drawable.standard_result_still },
+                        { VehicleConnectionStep.Failed, Resource.Drawable.standard_result_still },
+                        { VehicleConnectionStep.Unavailable, Resource.Drawable.standard_complete_still }
                     }
                 },
                 {
                     WarningIndicatorStyle.Alternate, new Dictionary<VehicleConnectionStep, int>
                     {
-                        { VehicleConnectionStep.Idle, 2131165512 },
-                        { VehicleConnectionStep.Searching, 2131165512 },
-                        { VehicleConnectionStep.Negotiating, 2131165511 },
-                        { VehicleConnectionStep.Connected, 2131165516 },
-                        { VehicleConnectionStep.Failed, 2131165516 },
-                        { VehicleConnectionStep.Unavailable, 2131165515 }
+                        { VehicleConnectionStep.Idle, Resource.Drawable.alternate_test_still },
+                        { VehicleConnectionStep.Searching, Resource.Drawable.alternate_test_still },
+                        { VehicleConnectionStep.Negotiating, Resource.Drawable.alternate_ignition_still },
+                        { VehicleConnectionStep.Connected, Resource.Drawable.alternate_result_still },
+                        { VehicleConnectionStep.Failed, Resource.Drawable.alternate_result_still },
+                        { VehicleConnectionStep.Unavailable, Resource.Drawable.alternate_complete_still }
                     }
                 },
                 {
                     WarningIndicatorStyle.Contrast, new Dictionary<VehicleConnectionStep, int>
                     {
-                        { VehicleConnectionStep.Idle, 2131165519 },
-                        { VehicleConnectionStep.Searching, 2131165519 },
-                        { VehicleConnectionStep.Negotiating, 2131165518 },
-                        { VehicleConnectionStep.Connected, 2131165523 },
-                        { VehicleConnectionStep.Failed, 2131165523 },
-                        { VehicleConnectionStep.Unavailable, 2131165522 }
+                        { VehicleConnectionStep.Idle, Resource.Drawable.contrast_test_still },
+                        { VehicleConnectionStep.Searching, Resource.Drawable.contrast_test_still },
+                        { VehicleConnectionStep.Negotiating, Resource.Drawable.contrast_ignition_still },
+                        { VehicleConnectionStep.Connected, Resource.Drawable.contrast_result_still },
+                        { VehicleConnectionStep.Failed, Resource.Drawable.contrast_result_still },
+                        { VehicleConnectionStep.Unavailable, Resource.Drawable.contrast_complete_still }
                     }
                 },
                 {
                     WarningIndicatorStyle.Minimal, new Dictionary<VehicleConnectionStep, int>
                     {
-                        { VehicleConnectionStep.Idle, 2131165526 },
-                        { VehicleConnectionStep.Searching, 2131165526 },
-                        { VehicleConnectionStep.Negotiating, 2131165525 },
-                        { VehicleConnectionStep.Connected, 2131165530 },
-                        { VehicleConnectionStep.Failed, 2131165530 },
-                        { VehicleConnectionStep.Unavailable, 2131165522 }
+                        { VehicleConnectionStep.Idle, Resource.Drawable.minimal_test_still },
+                        { VehicleConnectionStep.Searching, Resource.Drawable.minimal_test_still },
+                        { VehicleConnectionStep.Negotiating, Resource.Drawable.minimal_ignition_still },
+                        { VehicleConnectionStep.Connected, Resource.Drawable.minimal_result_still },
+                        { VehicleConnectionStep.Failed, Resource.Drawable.minimal_result_still },
+                        { VehicleConnectionStep.Unavailable, Resource.Drawable.contrast_complete_still }
                     }
                 }
             };

@@ -20,10 +20,10 @@ namespace SettingsFragments
             string caption = WelmeBex.Resources.General.Strings.AddVehicleCaption;
             AlertDialog.Builder builder = new AlertDialog.Builder(context.activity);
             builder.SetTitle(caption);
-            View view = ((LayoutInflater)(object)context.activity.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(2131427439, (ViewGroup)null);
-            view.FindViewById<TextView>(2131230927).Text = WelmeBex.Resources.General.Strings.AddVehicleCaption;
-            context.vehicleNameText = view.FindViewById<EditText>(2131230929);
-            context.vinText = view.FindViewById<EditText>(2131230931);
+            View view = ((LayoutInflater)(object)context.activity.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(Resource.Layout.dialog_add_vehicle, (ViewGroup)null);
+            view.FindViewById<TextView>(Resource.Id.add_vehicle_caption).Text = WelmeBex.Resources.General.Strings.AddVehicleCaption;
+            context.vehicleNameText = view.FindViewById<EditText>(Resource.Id.add_vehicle_name);
+            context.vinText = view.FindViewById<EditText>(Resource.Id.add_vehicle_vin);
             // A null listener is passed on purpose; the real handler is attached in
             // OnShowListener.OnShow so the dialog stays open until the add work decides to close
             // it.

@@ -125,7 +125,7 @@ namespace SettingsFragments
         {
 			var	inflater = (LayoutInflater)Context.GetSystemService(StringTable.TextAt44522Len30());
 
-			view = inflater.Inflate(2131427413, null);
+			view = inflater.Inflate(Resource.Layout.iap_category_spacer, null);
 			holder = CreateSpacerHolder(view);
 			view.Tag = holder;
         }
@@ -141,7 +141,7 @@ namespace SettingsFragments
 		{
 			return new IAPCategorySpacerHolder()
 			{
-				Root = convertView.FindViewById<TextView>(2131230846)
+				Root = convertView.FindViewById<TextView>(Resource.Id.iap_category_spacer_text)
 			};
 		}
 
@@ -200,11 +200,11 @@ namespace SettingsFragments
 		{
 			var	holder = new ListItemHolder
 			{
-				Root = convertView.FindViewById<LinearLayout>(2131230847)
+				Root = convertView.FindViewById<LinearLayout>(Resource.Id.iap_category_row)
 			};
 			holder.Root.Click += OnCategoryClick;
-			holder.NameText = convertView.FindViewById<TextView>(2131230852);
-			holder.CountText = convertView.FindViewById<TextView>(2131230850);
+			holder.NameText = convertView.FindViewById<TextView>(Resource.Id.iap_category_name);
+			holder.CountText = convertView.FindViewById<TextView>(Resource.Id.iap_category_count);
 			return holder;
 		}
 
@@ -213,7 +213,7 @@ namespace SettingsFragments
         {
 			var	inflater = (LayoutInflater)Context.GetSystemService(StringTable.TextAt44522Len30());
 
-			view = inflater.Inflate(2131427419, null);
+			view = inflater.Inflate(Resource.Layout.iap_restore_item, null);
 			holder = CreateRestoreHolder(view);
 			view.Tag = holder;
 		}
@@ -223,8 +223,8 @@ namespace SettingsFragments
 		{
 			var	holder = new RestoreItemHolder
 			{
-				Label = convertView.FindViewById<TextView>(2131230874),
-				Root = convertView.FindViewById<LinearLayout>(2131230873)
+				Label = convertView.FindViewById<TextView>(Resource.Id.iap_restore_text),
+				Root = convertView.FindViewById<LinearLayout>(Resource.Id.iap_restore_row)
 			};
 			// Set here, but GetView overrides it from RestoreState on each bind.
 			holder.Root.Clickable = true;

@@ -116,7 +116,7 @@ namespace SettingsFragments
         {
 			var	inflater = (LayoutInflater)Context.GetSystemService(StringTable.TextAt44522Len30());
 
-			view = inflater.Inflate(2131427426, null);
+			view = inflater.Inflate(Resource.Layout.iap_product_header, null);
 			holder = CreateHeaderHolder(view);
 			view.Tag = holder;
         }
@@ -132,7 +132,7 @@ namespace SettingsFragments
 		{
 			return new ListHeaderHolder()
 			{
-				Title = convertView.FindViewById<TextView>(2131230891)
+				Title = convertView.FindViewById<TextView>(Resource.Id.iap_product_header_text)
 			};
 		}
 
@@ -258,7 +258,7 @@ namespace SettingsFragments
 		{
 			holder.StatusIcon.Visibility = ViewStates.Gone;
 			holder.ActionButton.Visibility = ViewStates.Visible;
-			holder.ActionButton.SetImageResource(2131165361);
+			holder.ActionButton.SetImageResource(Resource.Drawable.iap_stop);
 			holder.StatusText.Visibility = ViewStates.Gone;
 			holder.DownloadProgress.Visibility = ViewStates.Visible;
 			// Rounds to the nearest whole percent, for example 41.5 becomes 42 and 41.4 becomes
@@ -283,7 +283,7 @@ namespace SettingsFragments
 		{
 			holder.StatusIcon.Visibility = ViewStates.Gone;
 			holder.ActionButton.Visibility = ViewStates.Visible;
-			holder.ActionButton.SetImageResource(2131165359);
+			holder.ActionButton.SetImageResource(Resource.Drawable.iap_retry);
 			holder.StatusText.Visibility = ViewStates.Gone;
 			holder.DownloadProgress.Visibility = ViewStates.Visible;
 			holder.ProgressText.Visibility = ViewStates.Visible;
@@ -304,7 +304,7 @@ namespace SettingsFragments
 		{
 			holder.StatusIcon.Visibility = ViewStates.Gone;
 			holder.ActionButton.Visibility = ViewStates.Visible;
-			holder.ActionButton.SetImageResource(2131165360);
+			holder.ActionButton.SetImageResource(Resource.Drawable.iap_download);
 			holder.StatusText.Visibility = ViewStates.Gone;
 			holder.DownloadProgress.Visibility = ViewStates.Gone;
 			holder.ProgressText.Visibility = ViewStates.Invisible;
@@ -318,7 +318,7 @@ namespace SettingsFragments
 		{
 			holder.StatusIcon.Visibility = ViewStates.Gone;
 			holder.ActionButton.Visibility = ViewStates.Visible;
-			holder.ActionButton.SetImageResource(2131165544);
+			holder.ActionButton.SetImageResource(Resource.Drawable.iap_complete);
 			holder.StatusText.Visibility = ViewStates.Gone;
 			holder.DownloadProgress.Visibility = ViewStates.Gone;
 			holder.ProgressText.Visibility = ViewStates.Invisible;
@@ -369,19 +369,19 @@ namespace SettingsFragments
 		{
 			ListItemHolder holder = new IapProductListAdapter.ListItemHolder
 			{
-				Root = convertView.FindViewById<LinearLayout>(2131230865)
+				Root = convertView.FindViewById<LinearLayout>(Resource.Id.iap_product_row)
 			};
 			// Handlers are attached only when a holder is created. Recycled views keep them, so
 			// rebinding does not stack duplicate subscriptions.
 			holder.Root.Click += OnItemClick;
-			holder.NameText = convertView.FindViewById<TextView>(2131230872);
-			holder.StatusText = convertView.FindViewById<TextView>(2131230866);
-			holder.CountText = convertView.FindViewById<TextView>(2131230870);
-			holder.StatusIcon = convertView.FindViewById<ImageView>(2131230867);
-			holder.ActionButton = convertView.FindViewById<ImageButton>(2131230861);
+			holder.NameText = convertView.FindViewById<TextView>(Resource.Id.iap_product_name);
+			holder.StatusText = convertView.FindViewById<TextView>(Resource.Id.iap_product_status);
+			holder.CountText = convertView.FindViewById<TextView>(Resource.Id.iap_product_count);
+			holder.StatusIcon = convertView.FindViewById<ImageView>(Resource.Id.iap_product_icon);
+			holder.ActionButton = convertView.FindViewById<ImageButton>(Resource.Id.iap_product_action);
 			holder.ActionButton.Click += OnActionButtonClick;
-			holder.DownloadProgress = convertView.FindViewById<ProgressBar>(2131230863);
-			holder.ProgressText = convertView.FindViewById<TextView>(2131230864);
+			holder.DownloadProgress = convertView.FindViewById<ProgressBar>(Resource.Id.iap_product_progress);
+			holder.ProgressText = convertView.FindViewById<TextView>(Resource.Id.iap_product_progress_text);
 			return holder;
 		}
 

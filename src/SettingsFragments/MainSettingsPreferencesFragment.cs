@@ -39,7 +39,7 @@ internal class MainSettingsPreferencesFragment : PreferenceFragmentBase
 	{
 		try
 		{
-			SetPreferencesFromResource(2132017162, rootKey);
+			SetPreferencesFromResource(Resource.Xml.root_preferences, rootKey);
 			RemoveGoogleDriveBackupPreference();
 			RemoveGooglePlayServicesErrorPreferences();
 			((PreferenceGroup)PreferenceScreen).RemovePreference(FindPreference(StringTable.ReadText30408Len58()));
@@ -61,7 +61,7 @@ internal class MainSettingsPreferencesFragment : PreferenceFragmentBase
 	{
 		// The menu provider is tied to the view lifecycle and active only while resumed, so it is
 		// removed with the view and not added twice on recreation.
-		MenuProviderAdapter menuProvider = new MenuProviderAdapter(2131558420, (global::System.Func<int, bool>)delegate(int id)
+		MenuProviderAdapter menuProvider = new MenuProviderAdapter(Resource.Menu.settings_transfer_menu, (global::System.Func<int, bool>)delegate(int id)
 		{
 			try
 			{
@@ -72,10 +72,10 @@ internal class MainSettingsPreferencesFragment : PreferenceFragmentBase
 				{
 					switch (id)
 					{
-					case 2131231327:
+					case Resource.Id.settings_export:
 						new SettingsTransferController(settingsActivity, settingsActivity.TransferSource).ShowExportMenu();
 						return true;
-					case 2131231328:
+					case Resource.Id.settings_import:
 						new SettingsTransferController(settingsActivity, settingsActivity.TransferSource).ShowImportMenu();
 						return true;
 					}

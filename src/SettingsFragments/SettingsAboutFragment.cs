@@ -25,11 +25,11 @@ namespace SettingsFragments
         /// Fixed resource ids, which hold only while the generated resource table keeps these
         /// values.
         /// </summary>
-        private const int AboutPreferencesResourceId = 2132017152;
-        private const int FirstWebPageTitleResourceId = 2131820769;
-        private const int SecondWebPageTitleResourceId = 2131820545;
-        private const int LicenseLayoutResourceId = 2131427357;
-        private const int LicenseTextViewResourceId = 2131230729;
+        private const int AboutPreferencesResourceId = Resource.Xml.about_preferences;
+        private const int FirstWebPageTitleResourceId = Resource.String.about_web_page_title;
+        private const int SecondWebPageTitleResourceId = Resource.String.about_website_title;
+        private const int LicenseLayoutResourceId = Resource.Layout.dialog_message;
+        private const int LicenseTextViewResourceId = Resource.Id.dialog_message_text;
 
         #endregion
         #region Member Functions

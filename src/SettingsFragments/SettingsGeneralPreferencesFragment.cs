@@ -28,7 +28,7 @@ internal class SettingsGeneralPreferencesFragment : PreferenceFragmentBase
 		try
 		{
 			int num = 0;
-			SetPreferencesFromResource(2132017157, rootKey);
+			SetPreferencesFromResource(Resource.Xml.general_preferences, rootKey);
 			ListPreference listPreference = (ListPreference)(object)FindPreference(ConnectionPreferences.UnitModeKey);
 			UnitSystemMode[] array = (UnitSystemMode[])Enum.GetValues(typeof(UnitSystemMode));
 			// Entry values are enum names here. The snap-to-grid and trip lists below use the

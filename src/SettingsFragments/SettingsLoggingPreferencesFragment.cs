@@ -36,7 +36,7 @@ internal class SettingsLoggingPreferencesFragment : PreferenceFragmentBase, ISto
 	{
 		try
 		{
-			SetPreferencesFromResource(2132017159, rootKey);
+			SetPreferencesFromResource(Resource.Xml.logging_preferences, rootKey);
 			// The flag is reset on every build, so edits from an earlier visit are not applied
 			// again in OnDestroy.
 			SettingsActivity.LogFormatChanged = false;

@@ -26,7 +26,7 @@ internal class SettingsPreferencesFragment : PreferenceFragmentBase
 {
 	public override void OnCreatePreferences(Bundle savedInstanceState, string rootKey)
 	{
-		SetPreferencesFromResource(2132017161, rootKey);
+		SetPreferencesFromResource(Resource.Xml.preferences, rootKey);
 	}
 
 	public override bool OnPreferenceTreeClick(Preference preference)

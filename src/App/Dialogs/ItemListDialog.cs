@@ -25,7 +25,7 @@ namespace App.Dialogs
 		{
 			AlertDialog.Builder builder = new AlertDialog.Builder(context);
 			builder.SetTitle(_title);
-			DetailAdapter itemAdapter = new DetailAdapter(context, 2131427496, _items, false);
+			DetailAdapter itemAdapter = new DetailAdapter(context, Resource.Layout.listitem_detail, _items, false);
 			builder.SetAdapter(itemAdapter, new EventHandler<DialogClickEventArgs>(ItemClicked));
 			AlertDialog newDialog = builder.Show();
 			// Only outside taps are blocked; the back button can still close the dialog without

@@ -29,12 +29,12 @@ namespace App.Dialogs
 			AlertDialog.Builder builder = new AlertDialog.Builder(containingActivity);
 			builder.SetTitle(Strings.SelectANetworkText);
 			LayoutInflater inflater = (LayoutInflater)containingActivity.GetSystemService(Context.LayoutInflaterService);
-			View listLayout = inflater.Inflate(2131427399, null);
-			TextView availableTextView = listLayout.FindViewById<TextView>(2131230799);
+			View listLayout = inflater.Inflate(Resource.Layout.dialog_network_selection, null);
+			TextView availableTextView = listLayout.FindViewById<TextView>(Resource.Id.network_selection_vehicle);
 			availableTextView.Text = AppBootstrap.Engine.GetInterpreter()?.GetDeviceName();
-			TextView messageTextView = listLayout.FindViewById<TextView>(2131230798);
+			TextView messageTextView = listLayout.FindViewById<TextView>(Resource.Id.network_selection_message);
 			messageTextView.Text = Strings.ConnectingToVehicleWithMultipleDiagnosticNetworksMessage;
-			ListView listView = listLayout.FindViewById<ListView>(2131230797);
+			ListView listView = listLayout.FindViewById<ListView>(Resource.Id.network_selection_list);
 
 			listView.Adapter = CreateNetworkAdapter(containingActivity, _diagnostic);
 			builder.SetPositiveButton(Strings.ConnectText, (sender, args) =>

@@ -82,9 +82,9 @@ namespace App.Dialogs
 		private void ShowDeviceSelectionDialog ()
 		{
 			var inflater = (LayoutInflater)activity.GetSystemService (global::App.StringTable.TextAt44522Len30 ());
-			View layout = inflater.Inflate (2131427359, null);
+			View layout = inflater.Inflate (Resource.Layout.dialog_pairing, null);
 
-			var listView = layout.FindViewById<ListView> (2131230732);
+			var listView = layout.FindViewById<ListView> (Resource.Id.pairing_devices);
 			// The adapter calls EnablePairButton when the user picks a device, which is why Pair
 			// starts disabled further down.
 			deviceAdapter = new Adapters.BluetoothDeviceAdapter (activity, new List<BluetoothDevice> (), EnablePairButton);

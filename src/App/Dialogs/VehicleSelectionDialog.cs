@@ -36,12 +36,12 @@ namespace App.Dialogs
 			AlertDialog.Builder builder = new AlertDialog.Builder(containingActivity);
 			builder.SetTitle(Strings.SelectVehicleBuildText);
 			LayoutInflater inflater = (LayoutInflater)containingActivity.GetSystemService(Context.LayoutInflaterService);
-			View listLayout = inflater.Inflate(2131427535, null);
+			View listLayout = inflater.Inflate(Resource.Layout.dialog_vehicle_selection, null);
 			string captionText = showRetryVinText ? Strings.PossibleVehicleSelectorWithVinRetryCaptionFormatText : Strings.PossibleVehicleSelectorCaptionFormatText;
 			// The caption names the negative button, so its text is built the same way as the
 			// negative button's label below.
-			listLayout.FindViewById<TextView>(2131231075).Text = string.Format(captionText, showVehicleEditorButton ? Strings.VehicleEditorText : Strings.CancelText);
-			ListView listView = listLayout.FindViewById<ListView>(2131231076);
+			listLayout.FindViewById<TextView>(Resource.Id.vehicle_selection_caption).Text = string.Format(captionText, showVehicleEditorButton ? Strings.VehicleEditorText : Strings.CancelText);
+			ListView listView = listLayout.FindViewById<ListView>(Resource.Id.vehicle_selection_list);
 			String negativeButtonText = showVehicleEditorButton ? Strings.VehicleEditorText : Strings.CancelText;
 
 			listView.Adapter = CreateVehicleAdapter(containingActivity, _possibleVehicles);

@@ -58,8 +58,8 @@ namespace App.Fragments
         /// <param name="savedInstanceState">Saved instance state.</param>
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
         {
-            var view = inflater.Inflate(2131427532, container, false);
-            RegisterMenuProvider(new MenuProviderAdapter(2131558418, OnMenuItemSelected));
+            var view = inflater.Inflate(Resource.Layout.fragment_statistics, container, false);
+            RegisterMenuProvider(new MenuProviderAdapter(Resource.Menu.statistics, OnMenuItemSelected));
             return view;
         }
 
@@ -67,12 +67,12 @@ namespace App.Fragments
         {
             try
             {
-                if (itemId == 2131231057)
+                if (itemId == Resource.Id.statistics_reset)
                 {
                     ResetStatistics();
                     return true;
                 }
-                else if (itemId == 2131231058)
+                else if (itemId == Resource.Id.statistics_edit)
                 {
                     EditConfiguration();
                     return true;
@@ -216,7 +216,7 @@ namespace App.Fragments
             // instead of rebuilding the list.
             if (datalogItemsAdapter == null)
             {
-                ListAdapter = new ItemSummaryAdapter(Activity, 2131427534, values);
+                ListAdapter = new ItemSummaryAdapter(Activity, Resource.Layout.listitem_statistics, values);
             }
             else
             {

@@ -23,9 +23,9 @@ namespace App.Fragments
             AndroidX.Fragment.App.FragmentActivity activity = Activity;
             try
             {
-                var view = inflater.Inflate(2131427404, container, false);
-                RegisterMenuProvider(new MenuProviderAdapter(2131558403, OnMenuItemSelected));
-                progressBar = view.FindViewById<ProgressBar>(2131230808);
+                var view = inflater.Inflate(Resource.Layout.fragment_freeze_frame, container, false);
+                RegisterMenuProvider(new MenuProviderAdapter(Resource.Menu.freeze_frame_menu, OnMenuItemSelected));
+                progressBar = view.FindViewById<ProgressBar>(Resource.Id.freeze_frame_progress);
                 titleView = view.FindViewById<TextView>(Android.Resource.Id.Empty);
                 bool flag = false;
                 ConnectionTypes.FreezeFrameCollection selectedFrames = null;
@@ -173,7 +173,7 @@ namespace App.Fragments
                         }
                     }
                 }
-                ListAdapter = new ItemListAdapter(Activity, 2131427533,
+                ListAdapter = new ItemListAdapter(Activity, Resource.Layout.listview_menulayout,
                     framesOfData);
             }
             else
@@ -213,7 +213,7 @@ namespace App.Fragments
         {
             try
             {
-                if (itemId == 2131230807)
+                if (itemId == Resource.Id.freeze_frame_refresh)
                 {
                     if (AppBootstrap.Platform2.GetAdapter().IsConnected())
                         RequestFreezeFrames();

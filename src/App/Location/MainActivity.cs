@@ -65,10 +65,10 @@ namespace App.Location
             base.OnCreate(bundle);
             WindowHelper.EnableFullscreen(Window);
 
-            SetContentView(2131427499);
+            SetContentView(Resource.Layout.tabbed_activity);
 
-            var tabs = FindViewById<Google.Android.Material.Tabs.TabLayout>(2131230980);
-            viewPager2 = FindViewById<ViewPager2>(2131230982);
+            var tabs = FindViewById<Google.Android.Material.Tabs.TabLayout>(Resource.Id.tabbed_activity_tabs);
+            viewPager2 = FindViewById<ViewPager2>(Resource.Id.tabbed_activity_pager);
             viewPager2.RegisterOnPageChangeCallback(new NavigationFragmentPageChangeCallback(this, viewPager2));
 
             m_tabs = GetTabTitles();
@@ -304,14 +304,14 @@ namespace App.Location
         {
             try
             {
-                View view = inflater.Inflate(2131427438, container, false);
+                View view = inflater.Inflate(Resource.Layout.menu_buttons, container, false);
 
-                m_buttons[0] = view.FindViewById<Button>(2131230910);
-                m_buttons[1] = view.FindViewById<Button>(2131230911);
-                m_buttons[2] = view.FindViewById<Button>(2131230912);
-                m_buttons[3] = view.FindViewById<Button>(2131230913);
-                m_buttons[4] = view.FindViewById<Button>(2131230914);
-                m_buttons[5] = view.FindViewById<Button>(2131230915);
+                m_buttons[0] = view.FindViewById<Button>(Resource.Id.menu_button1);
+                m_buttons[1] = view.FindViewById<Button>(Resource.Id.menu_button2);
+                m_buttons[2] = view.FindViewById<Button>(Resource.Id.menu_button3);
+                m_buttons[3] = view.FindViewById<Button>(Resource.Id.menu_button4);
+                m_buttons[4] = view.FindViewById<Button>(Resource.Id.menu_button5);
+                m_buttons[5] = view.FindViewById<Button>(Resource.Id.menu_button6);
 
                 SetupButtons();
 
@@ -611,12 +611,12 @@ namespace App.Location
             get
             {
                 var items = new List<MenuEntry>();
-                items.Add(new MenuEntry(Strings.SettingsText, 2131165502, typeof(SettingsActivity)));
-                items.Add(new MenuEntry(Strings.DiagnosticsText, 2131165357, typeof(DiagnosticsActivity)));
-                items.Add(new MenuEntry(Strings.DashboardText, 2131165346, typeof(DashboardActivity)));
-                items.Add(new MenuEntry(Strings.MapsText, 2131165418, null));
-                items.Add(new MenuEntry(Strings.MonitorsText, 2131165429, typeof(MonitorsActivity)));
-                items.Add(new MenuEntry(Strings.LogsText, 2131165407, typeof(LogsActivity)));
+                items.Add(new MenuEntry(Strings.SettingsText, Resource.Drawable.menu_settings, typeof(SettingsActivity)));
+                items.Add(new MenuEntry(Strings.DiagnosticsText, Resource.Drawable.menu_diagnostics, typeof(DiagnosticsActivity)));
+                items.Add(new MenuEntry(Strings.DashboardText, Resource.Drawable.menu_dashboard, typeof(DashboardActivity)));
+                items.Add(new MenuEntry(Strings.MapsText, Resource.Drawable.menu_maps, null));
+                items.Add(new MenuEntry(Strings.MonitorsText, Resource.Drawable.menu_monitors, typeof(MonitorsActivity)));
+                items.Add(new MenuEntry(Strings.LogsText, Resource.Drawable.menu_logs, typeof(LogsActivity)));
                 return items;
             }
         }
@@ -626,7 +626,7 @@ namespace App.Location
             get
             {
                 var items = new List<MenuEntry>();
-                items.Add(new MenuEntry(Strings.PerformanceText, 2131165485, typeof(PerformanceActivity)));
+                items.Add(new MenuEntry(Strings.PerformanceText, Resource.Drawable.menu_performance, typeof(PerformanceActivity)));
                 return items;
             }
         }

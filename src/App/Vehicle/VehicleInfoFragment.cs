@@ -33,11 +33,11 @@ namespace App.Vehicle
       {
         FragmentActivity activity = Activity;
 
-        View view = inflater.Inflate(2131427596, container, false);
+        View view = inflater.Inflate(Resource.Layout.fragment_vehicle_info, container, false);
 
-        RegisterMenuProvider(new MenuProviderAdapter(2131558427, OnButtonClicked));
+        RegisterMenuProvider(new MenuProviderAdapter(Resource.Menu.vehicle_info_menu, OnButtonClicked));
 
-        progressBar = view.FindViewById<ProgressBar>(2131231452);
+        progressBar = view.FindViewById<ProgressBar>(Resource.Id.vehicle_info_progress);
 
         bool loadFromBundle = false;
         VehicleReport result = null;
@@ -200,7 +200,7 @@ namespace App.Vehicle
           }
         }
 
-        ConfigurableDetailAdapter adapter = new ConfigurableDetailAdapter(Activity, 2131427496, dataDisplayItems, false);
+        ConfigurableDetailAdapter adapter = new ConfigurableDetailAdapter(Activity, Resource.Layout.listitem_detail, dataDisplayItems, false);
         // Changes the column weights of the detail rows from the adapter's defaults.
         adapter.OverrideWeight(1, 5);
 
@@ -328,7 +328,7 @@ namespace App.Vehicle
       {
         // Returning true marks this menu item as handled. Any other id returns false, so other
         // handlers can take it.
-        if(id == 2131231451)
+        if(id == Resource.Id.vehicle_info_refresh)
         {
           if(AppBootstrap.Platform2.GetConnection().IsConnected())
             RequestVehicleInformation();

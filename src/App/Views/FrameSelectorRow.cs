@@ -114,7 +114,7 @@ namespace App.Views
 
         private void Initialize()
         {
-            ((LayoutInflater)Context.GetSystemService(StringTable.TextAt44522Len30())).Inflate(2131427409, this);
+            ((LayoutInflater)Context.GetSystemService(StringTable.TextAt44522Len30())).Inflate(Resource.Layout.listitem_graph_item, this);
             mainCheckBox = FindViewById<CheckBox>(2131230826);
             secondaryCheckBox = FindViewById<CheckBox>(2131230831);
             colorPicker = FindViewById<WelmeBex.Mobile.Applications.Gauges.Designer.ColorPickerRow>(2131230825);

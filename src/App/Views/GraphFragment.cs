@@ -835,7 +835,7 @@ namespace App.Views
         graphItems[itemIndex] = plotItems[itemIndex];
       }
 
-      var dialogView = ((LayoutInflater) Activity.GetSystemService(StringTable.TextAt44522Len30())).Inflate(2131427410, null);
+      var dialogView = ((LayoutInflater) Activity.GetSystemService(StringTable.TextAt44522Len30())).Inflate(Resource.Layout.dialog_graph_settings, null);
       var graphItemsLayout = dialogView.FindViewById<LinearLayout>(2131230832);
 
       var graphItemViews = new FrameSelectorRow[graphItems.Length];
@@ -1033,11 +1033,11 @@ namespace App.Views
     {
       try
       {
-        var rootView = inflater.Inflate(2131427408, container, false);
+        var rootView = inflater.Inflate(Resource.Layout.fragment_graph, container, false);
 
-        RegisterMenuProvider(new MenuProviderAdapter(2131558405, OnMenuItemSelected));
+        RegisterMenuProvider(new MenuProviderAdapter(Resource.Menu.graph, OnMenuItemSelected));
 
-        _graphView = rootView.FindViewById<LinearLayout>(2131230824);
+        _graphView = rootView.FindViewById<LinearLayout>(Resource.Id.graph_container);
         return rootView;
       }
       catch (Exception ex)
@@ -1163,15 +1163,15 @@ namespace App.Views
         {
           switch (itemId)
           {
-            case 2131230841:
+            case Resource.Id.graph_start:
               StartGraphs();
               return true;
 
-            case 2131230842:
+            case Resource.Id.graph_stop:
               StopGraphs();
               return true;
 
-            case 2131230840:
+            case Resource.Id.graph_settings:
               if (_graphCollection.IsRunning())
               {
                 throw new InvalidOperationException(StringTable.DecodeText168());

@@ -32,7 +32,7 @@ namespace App.Views
 					// A recycled view is reused as it is; a fresh layout is inflated only when
 					// there is none to reuse.
 					if (view is null)
-						view = ((Android.Views.LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30())).Inflate(2131427458, null);
+						view = ((Android.Views.LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30())).Inflate(Resource.Layout.listitem_message, null);
 
 					var entry = items[position];
 
@@ -40,7 +40,7 @@ namespace App.Views
 					// recycled view already showed.
 					if (entry != null)
 					{
-						TextView textView = view.FindViewById<TextView>(2131230949);
+						TextView textView = view.FindViewById<TextView>(Resource.Id.message_text);
 						if (textView != null)
 							textView.Text = entry.GetDisplayText();
 					}

@@ -45,7 +45,7 @@ namespace App.Views
 
             try
             {
-                View view = inflater.Inflate(2131427587, container, false);
+                View view = inflater.Inflate(Resource.Layout.fragment_trip_meters, container, false);
 
 
                 var vin = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
@@ -75,7 +75,7 @@ namespace App.Views
                     vTrips.Add(new StoredMetricProvider(con, vin, MetricKind.Fuel));
                     vTrips.Add(new StoredMetricProvider(con, vin, MetricKind.FuelEconomy));
 
-                    var adapter = new ConfigurableDetailAdapter(con, 2131427496, vTrips);
+                    var adapter = new ConfigurableDetailAdapter(con, Resource.Layout.listitem_detail, vTrips);
                     adapter.OverrideTextSize(16);
                     adapter.OverrideWeight(1, 1);
 
@@ -332,12 +332,12 @@ namespace App.Views
             {
                 // A new row view is inflated on every call and the passed-in view is ignored, so
                 // list views are never recycled here.
-                view = ((LayoutInflater)context.GetSystemService(StringTable.TextAt44522Len30())).Inflate(2131427586, null);
+                view = ((LayoutInflater)context.GetSystemService(StringTable.TextAt44522Len30())).Inflate(Resource.Layout.listitem_trip_meter, null);
 
-                var textView = view.FindViewById<TextView>(2131231346);
+                var textView = view.FindViewById<TextView>(Resource.Id.trip_meter_title);
                 textView.Text = string.Format(Strings.TripNumberFormatString, tripIndex + 1);
 
-                var button = view.FindViewById<Button>(2131231347);
+                var button = view.FindViewById<Button>(Resource.Id.trip_meter_reset);
                 // The meter is wrapped so the click handler can get it back from the Java-side
                 // tag.
                 button.Tag = new JavaObjectWrapper<MetricSource>(tripMeter);
@@ -365,12 +365,12 @@ namespace App.Views
 
             public View GetView(View view)
             {
-                view = ((LayoutInflater)context.GetSystemService(StringTable.TextAt44522Len30())).Inflate(2131427586, null);
+                view = ((LayoutInflater)context.GetSystemService(StringTable.TextAt44522Len30())).Inflate(Resource.Layout.listitem_trip_meter, null);
 
-                var textView = view.FindViewById<TextView>(2131231346);
+                var textView = view.FindViewById<TextView>(Resource.Id.trip_meter_title);
                 textView.Text = Strings.TotalText;
 
-                var button = view.FindViewById<Button>(2131231347);
+                var button = view.FindViewById<Button>(Resource.Id.trip_meter_reset);
                 button.Tag = new JavaObjectWrapper<Vehicle2>(totalsVehicle);
                 button.SetOnClickListener(clickListener);
 
@@ -400,7 +400,7 @@ namespace App.Views
             try
             {
                 // Set up the view
-                View view = inflater.Inflate(2131427457,
+                View view = inflater.Inflate(Resource.Layout.fragment_message_log,
                     container, false);
 
                 RegisterMenuProvider(new MenuProviderAdapter(this.OnCreateMenu, this.OnMenuItemSelected));
@@ -434,7 +434,7 @@ namespace App.Views
 
             }
 
-            ListAdapter = new ItemArrayAdapter(Activity, 2131427458,
+            ListAdapter = new ItemArrayAdapter(Activity, Resource.Layout.listitem_message,
                 AppBootstrap.ErrorReporter.GetMessageLog());
         }
         #endregion
@@ -442,10 +442,10 @@ namespace App.Views
 
         private void OnCreateMenu(global::Android.Views.IMenu _menu, global::Android.Views.MenuInflater _inflater)
         {
-            _inflater.Inflate(2131558411, _menu);
+            _inflater.Inflate(Resource.Menu.message_log, _menu);
             // The menu item's visibility follows a configuration flag that is read each time the
             // menu is created.
-            _menu.FindItem(2131230948).SetVisible(AppBootstrap.Config.cZA.cZA);
+            _menu.FindItem(Resource.Id.message_log_send).SetVisible(AppBootstrap.Config.cZA.cZA);
         }
 
         private bool OnMenuItemSelected(int itemId)
@@ -454,7 +454,7 @@ namespace App.Views
             {
                 switch (itemId)
                 {
-                    case 2131230947:
+                    case Resource.Id.message_log_refresh:
                         // The records are reloaded after this call so the list shows its effect
                         // immediately.
                         AppBootstrap.ErrorReporter.jn();
@@ -463,7 +463,7 @@ namespace App.Views
 
                         return true;
 
-                    case 2131230948:
+                    case Resource.Id.message_log_send:
                         DebugMailer.RequestDescription(Activity);
 
                         return true;

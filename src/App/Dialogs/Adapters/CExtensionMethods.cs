@@ -196,16 +196,16 @@ namespace App.Dialogs.Adapters
                 // inflated for other item kinds are replaced, so a holder cast never fails.
                 if (view == null || !(view.Tag is FreeAddOnSelectorRowViewHolder))
                 {
-                    view = ((Android.Views.LayoutInflater)Context.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(2131427403, null);
+                    view = ((Android.Views.LayoutInflater)Context.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(Resource.Layout.listitem_free_addon, null);
                     holder = new FreeAddOnSelectorRowViewHolder
                     {
-                        NameView = view.FindViewById<Android.Widget.TextView>(2131230801),
-                        SelectedView = view.FindViewById<Android.Widget.ImageView>(2131230802)
+                        NameView = view.FindViewById<Android.Widget.TextView>(Resource.Id.free_addon_row_name),
+                        SelectedView = view.FindViewById<Android.Widget.ImageView>(Resource.Id.free_addon_row_selected)
                     };
                     view.Tag = holder;
                     // The click is attached to the inner layout, not the root view, so that layout
                     // gets its own Tag. OnRowClick reads the holder from the sender's Tag.
-                    Android.Widget.LinearLayout layout = view.FindViewById<Android.Widget.LinearLayout>(2131230803);
+                    Android.Widget.LinearLayout layout = view.FindViewById<Android.Widget.LinearLayout>(Resource.Id.free_addon_row);
                     layout.Tag = holder;
                     // The handler is wired only when a row is inflated. Recycled rows keep their
                     // single subscription, so a click never fires twice.
@@ -553,17 +553,17 @@ namespace App.Dialogs.Adapters
                 // TextViews with no Tag, so they are never rebound as full rows.
                 if (view == null || !(view.Tag is EnhancedNetworkSelectorRowViewHolder))
                 {
-                    view = ((Android.Views.LayoutInflater)Context.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(2131427400, null);
+                    view = ((Android.Views.LayoutInflater)Context.GetSystemService(global::App.StringTable.TextAt44522Len30())).Inflate(Resource.Layout.listitem_network, null);
                     holder = new EnhancedNetworkSelectorRowViewHolder
                     {
-                        NameView = view.FindViewById<Android.Widget.TextView>(2131230796),
-                        DescriptionView = view.FindViewById<Android.Widget.TextView>(2131230795),
-                        IconView = view.FindViewById<Android.Widget.ImageView>(2131230793)
+                        NameView = view.FindViewById<Android.Widget.TextView>(Resource.Id.network_row_name),
+                        DescriptionView = view.FindViewById<Android.Widget.TextView>(Resource.Id.network_row_description),
+                        IconView = view.FindViewById<Android.Widget.ImageView>(Resource.Id.network_row_selected)
                     };
                     view.Tag = holder;
                     // As in the add-on adapter, the inner layout carries the holder so OnRowClick
                     // can find the network from the sender.
-                    Android.Widget.LinearLayout layout = view.FindViewById<Android.Widget.LinearLayout>(2131230794);
+                    Android.Widget.LinearLayout layout = view.FindViewById<Android.Widget.LinearLayout>(Resource.Id.network_row);
                     layout.Tag = holder;
                     layout.Click += OnRowClick;
                 }
@@ -773,9 +773,9 @@ namespace App.Dialogs.Adapters
         {
             ListItemHolder holder = new ListItemHolder
             {
-                MainLayout = view.FindViewById<Android.Widget.LinearLayout>(2131230889),
-                DisplayNameTextView = view.FindViewById<Android.Widget.TextView>(2131230888),
-                NumberSelectedTextView = view.FindViewById<Android.Widget.TextView>(2131230890)
+                MainLayout = view.FindViewById<Android.Widget.LinearLayout>(Resource.Id.loggable_group_layout),
+                DisplayNameTextView = view.FindViewById<Android.Widget.TextView>(Resource.Id.loggable_group_name),
+                NumberSelectedTextView = view.FindViewById<Android.Widget.TextView>(Resource.Id.loggable_group_count)
             };
             // Subscribed once per holder, and holders are created only on inflation, so recycled
             // rows never gain extra handlers.

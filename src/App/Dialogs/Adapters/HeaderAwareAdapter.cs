@@ -66,9 +66,9 @@ namespace App.Dialogs.Adapters
 			if ( view == null || !( view.Tag is HeaderViewViewHolder ) )
 			{
 				view = ( (LayoutInflater)Context.GetSystemService( global::App.StringTable.TextAt44522Len30() ) ).Inflate
-					( 2131427423, null );
+					( Resource.Layout.listitem_header, null );
 				ItemHolder = new HeaderViewViewHolder();
-				ItemHolder.HeaderTextView = view.FindViewById<TextView>( 2131230881 );
+				ItemHolder.HeaderTextView = view.FindViewById<TextView>( Resource.Id.header_text );
 			}
 			else
 			{

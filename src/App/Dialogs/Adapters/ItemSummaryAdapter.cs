@@ -147,11 +147,11 @@ namespace App.Dialogs.Adapters
 		private ListItemHolder CreateHolder( View view )
 		{
 			var holder = new ListItemHolder();
-			holder.Name = view.FindViewById<TextView>( 2131231063 );
-			holder.Rate = view.FindViewById<TextView>( 2131231061 );
-			holder.Minimum = view.FindViewById<TextView>( 2131231062 );
-			holder.Maximum = view.FindViewById<TextView>( 2131231064 );
-			holder.Unit = view.FindViewById<TextView>( 2131231065 );
+			holder.Name = view.FindViewById<TextView>( Resource.Id.statistics_item_minimum );
+			holder.Rate = view.FindViewById<TextView>( Resource.Id.statistics_item_latest );
+			holder.Minimum = view.FindViewById<TextView>( Resource.Id.statistics_item_maximum );
+			holder.Maximum = view.FindViewById<TextView>( Resource.Id.statistics_item_name );
+			holder.Unit = view.FindViewById<TextView>( Resource.Id.statistics_item_value );
 			return holder;
 		}
 		#endregion

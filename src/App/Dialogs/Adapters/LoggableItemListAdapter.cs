@@ -146,21 +146,21 @@ namespace App.Dialogs.Adapters
         {
             ListItemHolder itemHolder = new ListItemHolder();
 
-            itemHolder.MainLayout = convertView.FindViewById<LinearLayout>(2131230894);
+            itemHolder.MainLayout = convertView.FindViewById<LinearLayout>(Resource.Id.loggable_item_layout);
             // Handlers are attached only when the holder is created, so recycled views never
             // receive a second subscription.
             itemHolder.MainLayout.Click += OnMainLayoutClick;
 
-            itemHolder.DisplayNameTextView = convertView.FindViewById<TextView>(2131230895);
+            itemHolder.DisplayNameTextView = convertView.FindViewById<TextView>(Resource.Id.loggable_item_name);
 
             if (isUsingSingleSelector)
             {
                 itemHolder.SingleSelectedImageView =
-                    convertView.FindViewById<ImageView>(2131230893);
+                    convertView.FindViewById<ImageView>(Resource.Id.loggable_item_single);
             }
             else
             {
-                itemHolder.SelectedCheckBox = convertView.FindViewById<CheckBox>(2131230892);
+                itemHolder.SelectedCheckBox = convertView.FindViewById<CheckBox>(Resource.Id.loggable_item_check);
                 itemHolder.SelectedCheckBox.Click += OnSelectedCheckBoxClick;
             }
 
@@ -182,7 +182,7 @@ namespace App.Dialogs.Adapters
                         if (isUsingSingleSelector)
                         {
                             var selectedImageView =
-                                mainLayout.FindViewById<ImageView>(2131230893);
+                                mainLayout.FindViewById<ImageView>(Resource.Id.loggable_item_single);
 
                             selectedImageView.Visibility = ViewStates.Visible;
                             OnSelectionChanged(true, associatedItem);
@@ -190,7 +190,7 @@ namespace App.Dialogs.Adapters
                         else
                         {
                             var selectedCheckBox =
-                                mainLayout.FindViewById<CheckBox>(2131230892);
+                                mainLayout.FindViewById<CheckBox>(Resource.Id.loggable_item_check);
 
                             if (selectedCheckBox != null)
                             {

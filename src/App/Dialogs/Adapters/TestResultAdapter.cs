@@ -36,15 +36,15 @@ namespace App.Dialogs.Adapters
 		        else
 		        {
 			        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
-			        row = inflater.Inflate(2131427584, null);
+			        row = inflater.Inflate(Resource.Layout.test_result_row, null);
                     vh = new TIDResultO2ViewHolder();
 
-                    vh.Title = row.FindViewById<TextView>(2131231340);
-                    vh.Score = row.FindViewById<TextView>(2131231343);
-                    vh.Passed = row.FindViewById<TextView>(2131231339);
-                    vh.Failed = row.FindViewById<TextView>(2131231338);
-                    vh.Comment = row.FindViewById<TextView>(2131231342);
-                    vh.Icon = row.FindViewById<ImageView>(2131231341);
+                    vh.Title = row.FindViewById<TextView>(Resource.Id.test_result_title);
+                    vh.Score = row.FindViewById<TextView>(Resource.Id.test_result_score);
+                    vh.Passed = row.FindViewById<TextView>(Resource.Id.test_result_passed);
+                    vh.Failed = row.FindViewById<TextView>(Resource.Id.test_result_failed);
+                    vh.Comment = row.FindViewById<TextView>(Resource.Id.test_result_comment);
+                    vh.Icon = row.FindViewById<ImageView>(Resource.Id.test_result_icon);
 
 			        row.Tag = vh;
 		        }
@@ -99,11 +99,11 @@ namespace App.Dialogs.Adapters
                 {
                     if (tr.IsPassed())
                     {
-                        vh.Icon.SetImageResource(2131165316);
+                        vh.Icon.SetImageResource(Resource.Drawable.test_passed);
                     }
                     else
                     {
-                        vh.Icon.SetImageResource(2131165470);
+                        vh.Icon.SetImageResource(Resource.Drawable.test_failed);
                     }
                 }
             }
@@ -120,15 +120,15 @@ namespace App.Dialogs.Adapters
 		        else
 		        {
 			        LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
-			        row = inflater.Inflate(2131427584, null);
+			        row = inflater.Inflate(Resource.Layout.test_result_row, null);
                     vh = new TestResultViewHolder();
 
-                    vh.Title = row.FindViewById<TextView>(2131231340);
-                    vh.Score = row.FindViewById<TextView>(2131231343);
-                    vh.Passed = row.FindViewById<TextView>(2131231339);
-                    vh.Failed = row.FindViewById<TextView>(2131231338);
-                    vh.Comment = row.FindViewById<TextView>(2131231342);
-                    vh.Icon = row.FindViewById<ImageView>(2131231341);
+                    vh.Title = row.FindViewById<TextView>(Resource.Id.test_result_title);
+                    vh.Score = row.FindViewById<TextView>(Resource.Id.test_result_score);
+                    vh.Passed = row.FindViewById<TextView>(Resource.Id.test_result_passed);
+                    vh.Failed = row.FindViewById<TextView>(Resource.Id.test_result_failed);
+                    vh.Comment = row.FindViewById<TextView>(Resource.Id.test_result_comment);
+                    vh.Icon = row.FindViewById<ImageView>(Resource.Id.test_result_icon);
 
 			        row.Tag = vh;
 		        }
@@ -191,15 +191,15 @@ namespace App.Dialogs.Adapters
                 {
                     if (tr is ConnectionTypes.TestResultO2 && !((ConnectionTypes.TestResultO2)tr).IsTestAvailable())
                     {
-                        vh.Icon.SetImageResource(2131165542);
+                        vh.Icon.SetImageResource(Resource.Drawable.test_not_available);
                     }
                     else if (tr.HasPassed())
                     {
-                        vh.Icon.SetImageResource(2131165316);
+                        vh.Icon.SetImageResource(Resource.Drawable.test_passed);
                     }
                     else
                     {
-                        vh.Icon.SetImageResource(2131165470);
+                        vh.Icon.SetImageResource(Resource.Drawable.test_failed);
                     }
                 }
 

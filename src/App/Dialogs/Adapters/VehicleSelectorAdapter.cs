@@ -40,12 +40,12 @@ namespace App.Dialogs.Adapters
 				if ( retval == null || !( retval.Tag is PossibleVehicleSelectorRowViewHolder ) )
 				{
 					retval = ( (LayoutInflater)Context.GetSystemService( global::App.StringTable.TextAt44522Len30() ) ).Inflate
-						( 2131427536, null );
+						( Resource.Layout.listitem_vehicle_selector, null );
 					listItemHolder = new PossibleVehicleSelectorRowViewHolder();
-					listItemHolder.Label = retval.FindViewById<TextView>( 2131231074 );
-					listItemHolder.Icon = retval.FindViewById<ImageView>( 2131231072 );
+					listItemHolder.Label = retval.FindViewById<TextView>( Resource.Id.vehicle_selector_label );
+					listItemHolder.Icon = retval.FindViewById<ImageView>( Resource.Id.vehicle_selector_icon );
 					retval.Tag = listItemHolder;
-					var view = retval.FindViewById<LinearLayout>( 2131231073 );
+					var view = retval.FindViewById<LinearLayout>( Resource.Id.vehicle_selector_row );
 					view.Tag = listItemHolder;
 					view.Click += OnRowClicked;
 				}

@@ -72,11 +72,11 @@ namespace App.Dialogs.Adapters
                     else
                     {
                         LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
-                        row = inflater.Inflate(2131427496, null);
+                        row = inflater.Inflate(Resource.Layout.listitem_detail, null);
                         hl = new NameValueRowHolder();
 
-                        hl.NameTextView = row.FindViewById<TextView>(2131230975);
-                        hl.ValueTextView = row.FindViewById<TextView>(2131230976);
+                        hl.NameTextView = row.FindViewById<TextView>(Resource.Id.detail_name);
+                        hl.ValueTextView = row.FindViewById<TextView>(Resource.Id.detail_value);
                         row.Tag = hl;
                     }
 
@@ -101,11 +101,11 @@ namespace App.Dialogs.Adapters
                     else
                     {
                         LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
-                        row = inflater.Inflate(2131427497, null);
+                        row = inflater.Inflate(Resource.Layout.listitem_detail_compact, null);
                         hl = new CompactNameValueHolder();
 
-                        hl.NameTextView = row.FindViewById<TextView>(2131230973);
-                        hl.ValueTextView = row.FindViewById<TextView>(2131230974);
+                        hl.NameTextView = row.FindViewById<TextView>(Resource.Id.detail_compact_name);
+                        hl.ValueTextView = row.FindViewById<TextView>(Resource.Id.detail_compact_value);
 
                         row.Tag = hl;
                     }
@@ -177,11 +177,11 @@ namespace App.Dialogs.Adapters
                     else
                     {
                         LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
-                        row = inflater.Inflate(2131427496, null);
+                        row = inflater.Inflate(Resource.Layout.listitem_detail, null);
                         hl = new NameValueRowHolder();
 
-                        hl.NameTextView = row.FindViewById<TextView>(2131230975);
-                        hl.ValueTextView = row.FindViewById<TextView>(2131230976);
+                        hl.NameTextView = row.FindViewById<TextView>(Resource.Id.detail_name);
+                        hl.ValueTextView = row.FindViewById<TextView>(Resource.Id.detail_value);
                         row.Tag = hl;
                     }
 
@@ -228,11 +228,11 @@ namespace App.Dialogs.Adapters
                     else
                     {
                         LayoutInflater inflater = (LayoutInflater)this.Context.GetSystemService(StringTable.TextAt44522Len30());
-                        row = inflater.Inflate(2131427497, null);
+                        row = inflater.Inflate(Resource.Layout.listitem_detail_compact, null);
                         hl = new CompactNameValueHolder();
 
-                        hl.NameTextView = row.FindViewById<TextView>(2131230973);
-                        hl.ValueTextView = row.FindViewById<TextView>(2131230974);
+                        hl.NameTextView = row.FindViewById<TextView>(Resource.Id.detail_compact_name);
+                        hl.ValueTextView = row.FindViewById<TextView>(Resource.Id.detail_compact_value);
 
                         row.Tag = hl;
                     }

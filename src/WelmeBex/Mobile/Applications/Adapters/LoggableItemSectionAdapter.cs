@@ -40,11 +40,11 @@ namespace WelmeBex.Mobile.Applications.Adapters
         {
             if (m_Data[position] is string title)
             {
-                TextView header = convertView?.FindViewById<TextView>(2131230881);
+                TextView header = convertView?.FindViewById<TextView>(Resource.Id.header_text);
                 if (header == null)
                 {
-                    convertView = LayoutInflater.From(Context).Inflate(2131427423, null);
-                    header = convertView.FindViewById<TextView>(2131230881);
+                    convertView = LayoutInflater.From(Context).Inflate(Resource.Layout.listitem_header, null);
+                    header = convertView.FindViewById<TextView>(Resource.Id.header_text);
                 }
                 header.Text = title;
                 return convertView;

@@ -19,8 +19,8 @@ public class SupportedPIDsViewerActivity : ListViewActivityBase
 	{
 		base.OnCreate(savedInstanceState);
 		base.Title = Strings.SAEPidsText;
-		SetContentView(2131427364);
-		listView = FindViewById<ListView>(2131230739);
+		SetContentView(Resource.Layout.supported_pids_viewer);
+		listView = FindViewById<ListView>(Resource.Id.supported_pids_list);
 		List<PidSupport.SyncItem> pendingItems = PendingItems;
 		// PendingItems is cleared after being read, so a later launch does not show stale data. If
 		// it is recreated, the list is empty.
@@ -58,7 +58,7 @@ public class SupportedPIDsViewerActivity : ListViewActivityBase
 				num++;
 			}
 		}
-		adapter = new ConfigurableDetailAdapter(this, 2131427496, list, false);
+		adapter = new ConfigurableDetailAdapter(this, Resource.Layout.listitem_detail, list, false);
 		((AdapterView<IListAdapter>)(object)listView).Adapter = adapter;
 	}
 }
