@@ -219,7 +219,7 @@ namespace AdapterLicensing
 			return (__nfa814cc22ad1c831738f41ea.__nab897fbdedfa502b2d839b6a)m;
 		}
 
-		internal bool IsNotNewerThan(string vers)
+		internal bool IsNotOlderThan(string vers)
 		{
 			System.Version v;
 			System.Version v2;
@@ -232,7 +232,7 @@ namespace AdapterLicensing
 			return !success || v <= v2;
 		}
 
-		internal bool IsNewerThan(string vers)
+		internal bool IsOlderThan(string vers)
 		{
 			System.Version v;
 			System.Version v2;
@@ -367,7 +367,7 @@ namespace AdapterLicensing
 					if (compatibleFirmware != null && !compatibleFirmware.IsDownloaded && !string.IsNullOrEmpty(compatibleFirmware.Url))
 					{
 						// If the device version is less than the major release, download the file
-						if (device.IsNewerThan(compatibleFirmware.Version))
+						if (device.IsOlderThan(compatibleFirmware.Version))
 						{
 							DownloadPackage(folder, device, compatibleFirmware.Url);
 						}

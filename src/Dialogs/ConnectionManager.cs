@@ -802,7 +802,7 @@ namespace Dialogs
             if (AppBootstrap.Config.cZA.cZk && dialog != null && device != null)
             {
                 AdapterLicensing.CatalogItem update = AdapterLicensing.UpdateCatalog.FindRequiredItem(AppBootstrap.DataFolder, device);
-                if (update != null && device.IsNewerThan(update.Version))
+                if (update != null && device.IsOlderThan(update.Version))
                 {
                     dialog.Show(DialogId.FirmwareUpdate, string.Empty);
                 }

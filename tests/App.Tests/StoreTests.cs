@@ -214,10 +214,10 @@ namespace App.Tests
 			WriteCatalog(device, "4.3.0");
 			CatalogItem current = UpdateCatalog.FindRequiredItem(AppBootstrap.DataFolder, device);
 			Assert.Equal("4.3.0", current.Version);
-			Assert.False(device.IsNewerThan(current.Version));
+			Assert.False(device.IsOlderThan(current.Version));
 
 			WriteCatalog(device, "4.4.0");
-			Assert.True(device.IsNewerThan(UpdateCatalog.FindRequiredItem(AppBootstrap.DataFolder, device).Version));
+			Assert.True(device.IsOlderThan(UpdateCatalog.FindRequiredItem(AppBootstrap.DataFolder, device).Version));
 		}
 
 		[Fact]

@@ -185,7 +185,7 @@ namespace WelmeBex.Mobile.Applications.Settings.IxtaVel
                 {
                     AppBootstrap.ErrorReporter.Report(e);
                 }
-                RunOnUiThread(() => FindViewById<TextView>(Resource.Id.ixtavel_firmware_update).Text = update != null && device.IsNewerThan(update.Version)
+                RunOnUiThread(() => FindViewById<TextView>(Resource.Id.ixtavel_firmware_update).Text = update != null && device.IsOlderThan(update.Version)
                     ? WelmeBex.Resources.General.Strings.UpdateAvailableText + ": " + update.Version + "\n" + WelmeBex.Resources.IxtaVel.Strings.IxtaVelFirmwareUpdaterLocationInstructions
                     : GetString(Resource.String.ixtavel_firmware_none));
             });
