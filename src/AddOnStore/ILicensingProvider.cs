@@ -26,7 +26,7 @@ namespace AddOnStore
 	{
 		internal static string GetCurrent()
 		{
-			Android.Content.Context context = WelmeBex.Mobile.Applications.StaticApplication.cZb;
+			Android.Content.Context context = WelmeBex.Mobile.Applications.StaticApplication.Context;
 			return context.PackageManager.GetInstallerPackageName(context.PackageName);
 		}
 	}

@@ -368,7 +368,7 @@ namespace AddOnStore
             if (downloads == null || downloads.Count == 0
                     || downloads.Any(x => x.State != OperationState.Running && x.State != OperationState.NotStarted && x.State != OperationState.Cancelled))
             {
-                if (AppBootstrap.Platform2.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
+                if (AppBootstrap.Platform2.GetConnection().IsConnectingOrConnected())
                 {
                     ShowDisconnectRequired();
                 }
@@ -868,7 +868,7 @@ namespace AddOnStore
                 var manufacturers = new HashSet<string>(productMetadata.Manufacturers.Select(x => x.ToLowerInvariant()));
 
                 var makes = allMakes.Where(x => productMetadata.Supports(x.__nf28a7ef78b1e6a3d720fff9d()) && manufacturers.Contains(x.__nf7671084eb62ff2ad534a1bf().ToLowerInvariant()))
-                                    .Where(x => vehicleMakeDb.IsVehicleSupported(x.__nf28a7ef78b1e6a3d720fff9d(), x.__nf7671084eb62ff2ad534a1bf(), x.__na0c7189438dc159fd3f13bc5(), x.__nbe61be3dbdc914bffc80a55b(), contentVersion))
+                                    .Where(x => vehicleMakeDb.IsVehicleSupported(x.__nf28a7ef78b1e6a3d720fff9d(), x.__nf7671084eb62ff2ad534a1bf(), x.Model, x.Engine, contentVersion))
                                     .ToList();
                 // At most one group rule applies, checked in the order One, Two, Three. The makes
                 // it adds are appended without removing duplicates of makes already matched.
@@ -887,7 +887,7 @@ namespace AddOnStore
 
                 if (makes.Count > 0)
                 {
-                    models.AddRange(makes.Select(x => x.__n676ed0bd9956ea0524d443d3()));
+                    models.AddRange(makes.Select(x => x.GetDescriptor()));
                 }
             }
 
@@ -1315,10 +1315,10 @@ namespace AddOnStore
             ProductViewModel productViewModel = GetProductViewModel(productIdentifier);
             if (productViewModel != null && productViewModel.Item.IsOwned)
             {
-                Android.App.Activity activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+                Android.App.Activity activity = WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity;
                 if (activity != null)
                 {
-                    if (AppBootstrap.Platform2.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
+                    if (AppBootstrap.Platform2.GetConnection().IsConnectingOrConnected())
                     {
                         ShowDisconnectRequired();
                     }
@@ -1383,7 +1383,7 @@ namespace AddOnStore
             if (downloads == null ||
                     downloads.Any(x => x.State != OperationState.Running && x.State != OperationState.NotStarted && x.State != OperationState.Cancelled))
             {
-                if (AppBootstrap.Platform2.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
+                if (AppBootstrap.Platform2.GetConnection().IsConnectingOrConnected())
                 {
                     ShowDisconnectRequired();
                 }
@@ -1401,7 +1401,7 @@ namespace AddOnStore
 
         private static void ShowDisconnectRequired()
         {
-            var currentActivity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+            var currentActivity = WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity;
             if (currentActivity != null)
             {
                 DialogHelper.ShowConfirmDialog(currentActivity, WelmeBex.Resources.General.Strings.MustDisconnectBeforeDownloadContentForProductText, WelmeBex.Resources.General.Strings.DownloadRequiresDisconnectText,
@@ -1450,7 +1450,7 @@ namespace AddOnStore
 
         private void ShowFreeAddOnDialog(string productIdentifier)
         {
-            var activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+            var activity = WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity;
             if (activity != null)
             {
                 var information = licenseInformation;
@@ -1725,7 +1725,7 @@ namespace AddOnStore
 
         private void BeginPurchasedDownload(DownloadOperation download, VerifiedPurchase purchase)
         {
-            Android.App.Activity activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+            Android.App.Activity activity = WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity;
             if (activity != null)
             {
                 download.BeginDownload(purchase.ProductIdentifier, ((Context)activity).PackageName, purchase.PurchaseToken);
@@ -1771,7 +1771,7 @@ namespace AddOnStore
 
         private async Task SyncPurchasesAsync(IInAppBilling billing)
         {
-            var packageName = ((Context)WelmeBex.Mobile.Applications.StaticApplication.cZb).PackageName;
+            var packageName = ((Context)WelmeBex.Mobile.Applications.StaticApplication.Context).PackageName;
             var purchases = await billing.GetPurchasesAsync(ItemType.InAppPurchase).ConfigureAwait(false);
             // Only purchases in the Purchased state go into the persisted set. Deferred ones are
             // reported separately as pending. A null purchase list leaves this dictionary null,

@@ -171,7 +171,7 @@ namespace ConnectionTypes
         /// <summary>True while the vehicle's motion is watched, that is while connected.</summary>
         internal bool IsMotionMonitored()
         {
-            return __n5925620626ac26f181b2470f();
+            return IsConnected();
         }
 
         /// <summary>Whether the vehicle moves, from the speed last read.</summary>

@@ -87,7 +87,7 @@ namespace Dialogs
             System.Collections.Generic.ICollection<Android.Bluetooth.BluetoothDevice> bondedDevices)
         {
             // When this stored flag is set every bonded device is returned unfiltered.
-            if (AppBootstrap.Preferences2.cZa.cZJ)
+            if (AppBootstrap.Preferences2.GeneralSection.Flag)
             {
                 return bondedDevices;
             }

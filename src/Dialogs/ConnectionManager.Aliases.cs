@@ -24,7 +24,7 @@ namespace Dialogs
         /// <summary>Stops connecting and drops the connection, for a fresh start.</summary>
         internal void Reset()
         {
-            AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().Disconnect();
+            AppBootstrap.Database.GetConnection().Disconnect();
         }
     }
 }

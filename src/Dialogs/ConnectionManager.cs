@@ -32,11 +32,11 @@ namespace Dialogs
         internal ConnectionManager()
         {
             AppBootstrap.Database.GetStatusNotifier().AddMessageReceivedHandler(OnStatusMessage);
-            AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(OnConnectionChanged);
+            AppBootstrap.Database.GetConnection().AddConnectionChangedHandler(OnConnectionChanged);
             AppBootstrap.Database.AddErrorHandler(OnError);
-            AppBootstrap.Database.__n6d245736afaea20d5dc092b9().AddDeviceInfoChangedHandler(OnDeviceInfoChanged);
+            AppBootstrap.Database.GetConnection().AddDeviceInfoChangedHandler(OnDeviceInfoChanged);
             LocationCatalog.NetworkChanged += OnNetworkChanged;
-            AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(OnConnectionChangedRememberAdapter);
+            AppBootstrap.Database.GetConnection().AddConnectionChangedHandler(OnConnectionChangedRememberAdapter);
         }
 
         internal event EventHandler Connected;
@@ -68,18 +68,18 @@ namespace Dialogs
         /// </summary>
         internal bool TryConnect(Action<ConnectionTypes.ConnectionTestResult> onInterfaceConnectionResult, Action<ConnectionTypes.ConnectionTestResult> onVehicleConnectionResult)
         {
-            if (!isConnecting && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && !AppBootstrap.Engine.IsLoadingVehicle())
+            if (!isConnecting && !AppBootstrap.Database.GetConnection().IsConnected() && !AppBootstrap.Engine.IsLoadingVehicle())
             {
                 isConnecting = true;
                 try
                 {
-                    ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.cZa.cZA;
+                    ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.GeneralSection.Mode;
                     Core.ConnectionSettings connectionSettings = AppBootstrap.Preferences.CreateConnectionSettings(mode);
-                    AppBootstrap.Database.__n3b351a81777adbac4c79cca4().SetConnectionMode(mode);
+                    AppBootstrap.Database.GetConnection().SetConnectionMode(mode);
                     // CreateConnectionSettings returns null for this Wi-Fi product, so its
                     // settings must come from network discovery before the interface connection
                     // can start.
-                    if (mode == ConnectionTypes.ConnectionMode.Wifi && AppBootstrap.Config.cZa.cZB == LocationKind.OBDLinkMXWifi)
+                    if (mode == ConnectionTypes.ConnectionMode.Wifi && AppBootstrap.Config.GeneralSection.Location == LocationKind.OBDLinkMXWifi)
                     {
                         // Discovery runs asynchronously with a 30000 ms limit. The continuation
                         // replaces the null settings with the discovered result.
@@ -126,12 +126,12 @@ namespace Dialogs
             // Runs on a background thread. The finally block resets the guard whether the
             // connection succeeds or throws. Exceptions other than the caught type still escape
             // the background action after the reset.
-            BackgroundRunner.Ll(() =>
+            BackgroundRunner.RunInBackground(() =>
             {
                 try
                 {
-                    AppBootstrap.Session.__n56a920d9f2bdb7f5b65774ee();
-                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().TestConnection(connectionSettings, AppBootstrap.Logger.LogAdapterTraffic, onInterfaceConnectionResult, onVehicleConnectionResult);
+                    AppBootstrap.Session.StopAllActivities();
+                    AppBootstrap.Database.GetConnection().TestConnection(connectionSettings, AppBootstrap.Logger.LogAdapterTraffic, onInterfaceConnectionResult, onVehicleConnectionResult);
                 }
                 catch (Core.ConnectingCanceledException ex)
                 {
@@ -157,7 +157,7 @@ namespace Dialogs
 
             // TryConnectWithDiagnostic returns false only when it did not take over the flow. Only
             // then does this fall through to a plain connection.
-            if (ConnectionTypes.AdapterConnectionModes.UsesAdapter(AppBootstrap.Config.cZa.cZA) && TryConnectWithDiagnostic(connectOptions, true))
+            if (ConnectionTypes.AdapterConnectionModes.UsesAdapter(AppBootstrap.Config.GeneralSection.Mode) && TryConnectWithDiagnostic(connectOptions, true))
             {
                 return;
             }
@@ -185,10 +185,10 @@ namespace Dialogs
             {
                 // The scan runs only if the paused connection actually reached the connected
                 // state. Otherwise the callback does nothing.
-                if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__nc25de0bd1e0bb96a2f10ad53() == ConnectionTypes.ConnectionState.Connected)
+                if (AppBootstrap.Database.GetConnection().GetState() == ConnectionTypes.ConnectionState.Connected)
                 {
-                    connectOptionsLocal.Source?.Show(DialogId.BZa, Strings.PerformingNetworkScanText);
-                    BackgroundRunner.Ll(() =>
+                    connectOptionsLocal.Source?.Show(DialogId.ConnectingDialog, Strings.PerformingNetworkScanText);
+                    BackgroundRunner.RunInBackground(() =>
                     {
                         __nafd335e41d3bbca938bfd9e1.NetworkScanResult networkScan = null;
 
@@ -201,7 +201,7 @@ namespace Dialogs
                             // Cleanup in finally so the progress dialog is dismissed and the link
                             // torn down even when the scan throws. A thrown exception still leaves
                             // the background action after the result message below.
-                            connectOptionsLocal.Source?.Dismiss(DialogId.BZa);
+                            connectOptionsLocal.Source?.Dismiss(DialogId.ConnectingDialog);
 
                             // Blocks this background thread until the teardown work finishes, so
                             // the reconnect offered below does not race it.
@@ -244,7 +244,7 @@ namespace Dialogs
             // Declining the scan retries with allowScan false, so this prompt is not shown again
             // in a loop.
             Prompts.AskYesNo(Strings.ScanRequiredCaption,
-                string.Format(Strings.NetworkScanRequiredPerformScanNowPromptFormatString, vehicle.__n676ed0bd9956ea0524d443d3()),
+                string.Format(Strings.NetworkScanRequiredPerformScanNowPromptFormatString, vehicle.GetDescriptor()),
                 () => RunNetworkScan(connectOptions, diagnostic, vehicle, rescanModules),
                 () => TryConnectWithDiagnostic(connectOptions, false));
         }
@@ -258,10 +258,10 @@ namespace Dialogs
         {
             if (AppBootstrap.Billing != null)
             {
-                __nafd335e41d3bbca938bfd9e1.DiagnosticConnection diagnostic = AppBootstrap.Billing.__n385190d5458ce0f907052c0a();
+                __nafd335e41d3bbca938bfd9e1.DiagnosticConnection diagnostic = AppBootstrap.Billing.GetConnection();
                 if (diagnostic != null)
                 {
-                    __nafd335e41d3bbca938bfd9e1.ChoiceGroupProvider featureSelection = diagnostic.__nb7a507b0ea69def06ccfcf0c();
+                    __nafd335e41d3bbca938bfd9e1.ChoiceGroupProvider featureSelection = diagnostic.GetFeatureProvider();
                     // Feature selection comes first. Its dialog re-enters this method with
                     // allowScan true once the user closes it.
                     if (featureSelection.HasUnchosenGroup())
@@ -270,7 +270,7 @@ namespace Dialogs
                         return true;
                     }
 
-                    __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
+                    __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.GetCurrentVehicle();
                     if (vehicle != null)
                     {
                         if (allowScan && diagnostic.IsNetworkScanRequired())
@@ -279,9 +279,9 @@ namespace Dialogs
                             return true;
                         }
 
-                        if (vehicle.__n0b8e767ff99f5e490d955c76().HasValue)
+                        if (vehicle.NetworkProtocol.HasValue)
                         {
-                            var protocol = vehicle.__n0b8e767ff99f5e490d955c76().Value;
+                            var protocol = vehicle.NetworkProtocol.Value;
                             // A default protocol value means plain connection with no enhanced
                             // network.
                             if (protocol == default)
@@ -292,7 +292,7 @@ namespace Dialogs
 
                             __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork = null;
                             List<__nafd335e41d3bbca938bfd9e1.EnhancedNetwork> networks = diagnostic.GetNetworks()
-                                .Where(network => network.__n2e56fdbb05412882d211bcae() == protocol).ToList();
+                                .Where(network => network.GetProtocol() == protocol).ToList();
 
                             // One match is used directly. Several matches are narrowed down by the
                             // vehicle's stored identifier, and only when it is non-empty. No match
@@ -301,9 +301,9 @@ namespace Dialogs
                             {
                                 enhancedNetwork = networks[0];
                             }
-                            else if (!string.IsNullOrEmpty(vehicle.__n5e0f3303c56631002695b3de()))
+                            else if (!string.IsNullOrEmpty(vehicle.NetworkName))
                             {
-                                enhancedNetwork = networks.FirstOrDefault(network => network.__na18dec02d9cd45f45bec4d4d() == vehicle.__n5e0f3303c56631002695b3de());
+                                enhancedNetwork = networks.FirstOrDefault(network => network.NameOfNetwork() == vehicle.NetworkName);
                             }
 
                             if (enhancedNetwork != null)
@@ -339,13 +339,13 @@ namespace Dialogs
         {
             // Same guard as TryConnect. When it fails, the request is dropped without any
             // feedback.
-            if (!isConnecting && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && !AppBootstrap.Engine.IsLoadingVehicle())
+            if (!isConnecting && !AppBootstrap.Database.GetConnection().IsConnected() && !AppBootstrap.Engine.IsLoadingVehicle())
             {
                 isConnecting = true;
                 try
                 {
                     activeDialog = connectOptions.Source;
-                    bool connectSilently = AppBootstrap.Config.cZa.cZf;
+                    bool connectSilently = AppBootstrap.Config.GeneralSection.Hidden;
                     if (connectOptions.Source != null)
                     {
                         // Closes any earlier error dialogs before the progress dialog is shown.
@@ -355,7 +355,7 @@ namespace Dialogs
 
                     if (!connectSilently && connectOptions.Source != null && ShowProgress)
                     {
-                        connectOptions.Source.Show(DialogId.BZa, string.Empty);
+                        connectOptions.Source.Show(DialogId.ConnectingDialog, string.Empty);
                     }
 
                     ConnectWithCurrentMode(connectOptions, enhancedNetwork, connectSilently);
@@ -381,7 +381,7 @@ namespace Dialogs
 
             if (mode == ConnectionTypes.ConnectionMode.Bluetooth)
             {
-                ConnectionTypes.ProfileSettings bluetoothSettings = AppBootstrap.Config.cZa.cZH;
+                ConnectionTypes.ProfileSettings bluetoothSettings = AppBootstrap.Config.GeneralSection.Profile;
                 bluetoothSettings.SetAdapter(BluetoothHelper.Adapter);
                 connectionSettings = bluetoothSettings;
             }
@@ -391,13 +391,13 @@ namespace Dialogs
             }
             else if (mode == ConnectionTypes.ConnectionMode.Usb)
             {
-                ConnectionTypes.UsbConnectionSettings usbSettings = AppBootstrap.Config.cZa.cZj;
+                ConnectionTypes.UsbConnectionSettings usbSettings = AppBootstrap.Config.GeneralSection.Auth;
                 usbSettings.SetAuthDefaults(new ConnectionTypes.AuthDefaults(Android.App.Application.Context));
                 connectionSettings = usbSettings;
             }
             else if (mode == ConnectionTypes.ConnectionMode.Wifi)
             {
-                LocationKind networkProduct = AppBootstrap.Config.cZa.cZB;
+                LocationKind networkProduct = AppBootstrap.Config.GeneralSection.Location;
                 if (networkProduct == LocationKind.OBDLinkMXWifi)
                 {
                     connectionSettings = null;
@@ -413,8 +413,8 @@ namespace Dialogs
 
         private void ConnectWifi(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, bool connectSilently)
         {
-            AppBootstrap.Database.__n3b351a81777adbac4c79cca4().SetConnectionMode(ConnectionTypes.ConnectionMode.Wifi);
-            LocationKind networkProduct = AppBootstrap.Config.cZa.cZB;
+            AppBootstrap.Database.GetConnection().SetConnectionMode(ConnectionTypes.ConnectionMode.Wifi);
+            LocationKind networkProduct = AppBootstrap.Config.GeneralSection.Location;
             if (networkProduct == LocationKind.OBDLinkMXWifi)
             {
                 DiscoverWifiAdapter(connectOptions, enhancedNetwork, connectSilently);
@@ -429,7 +429,7 @@ namespace Dialogs
             IDialogHost localDialog = activeDialog;
             if (!connectSilently && localDialog != null)
             {
-                localDialog.SetMessage(DialogId.BZa, Strings.DiscoveringOBDLinkText);
+                localDialog.SetMessage(DialogId.ConnectingDialog, Strings.DiscoveringOBDLinkText);
             }
 
             AdapterProtocol.AdapterDiscovery.DiscoverAsync(30000).ContinueWith(task =>
@@ -453,7 +453,7 @@ namespace Dialogs
             // continues.
             bool doNotDismissDisplay = false;
 
-            var obd2Protocol = AppBootstrap.Config.cZa.cZc;
+            var obd2Protocol = AppBootstrap.Config.GeneralSection.Protocol;
 
             string connectionProfile = null;
 
@@ -461,17 +461,17 @@ namespace Dialogs
 
             // && binds tighter than ||, so this reads as IsActive || (protocol is default && cZd).
             // All of these values are captured before the background work starts.
-            if (connectOptions.IsActive || obd2Protocol == default && AppBootstrap.Config.cZa.cZd)
+            if (connectOptions.IsActive || obd2Protocol == default && AppBootstrap.Config.GeneralSection.Remember)
             {
-                __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
-                if (vehicle != null && vehicle.__n3ad5a28273ba4935faaf6fe5() != default)
+                __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.GetCurrentVehicle();
+                if (vehicle != null && vehicle.Protocol != default)
                 {
-                    obd2Protocol = vehicle.__n3ad5a28273ba4935faaf6fe5();
-                    connectionProfile = ConnectionTypes.ConnectionProfiles.GetConnectionProfile(vehicle.__nab039ddca7993866458c2b17());
+                    obd2Protocol = vehicle.Protocol;
+                    connectionProfile = ConnectionTypes.ConnectionProfiles.GetConnectionProfile(vehicle.GetDeviceProfile());
                 }
                 else
                 {
-                    obd2Protocol = AppBootstrap.Config.cZa.cZC;
+                    obd2Protocol = AppBootstrap.Config.GeneralSection.ProxyType;
                 }
 
                 // Automatic protocol search is requested only for the fallback case, never when
@@ -479,7 +479,7 @@ namespace Dialogs
                 doAutomaticSearch = !connectOptions.IsActive;
             }
 
-            BackgroundRunner.Ll(() =>
+            BackgroundRunner.RunInBackground(() =>
             {
                 // Snapshot of the field, because another thread can clear activeDialog while this
                 // work runs.
@@ -487,14 +487,14 @@ namespace Dialogs
                 Core.ErrorCodedDeviceException deferredError = null;
                 try
                 {
-                    AppBootstrap.Session.__n56a920d9f2bdb7f5b65774ee();
-                    AppBootstrap.Database.__n3b351a81777adbac4c79cca4().SetAutoReconnect(AppBootstrap.Config.cZa.cZD);
-                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().ConnectWithProtocol(connectionSettings, obd2Protocol, doAutomaticSearch, AppBootstrap.Logger.LogAdapterTraffic,
+                    AppBootstrap.Session.StopAllActivities();
+                    AppBootstrap.Database.GetConnection().SetAutoReconnect(AppBootstrap.Config.GeneralSection.Reconnect);
+                    AppBootstrap.Database.GetConnection().ConnectWithProtocol(connectionSettings, obd2Protocol, doAutomaticSearch, AppBootstrap.Logger.LogAdapterTraffic,
                         enhancedNetwork, connectOptions.IsPaused, connectionProfile);
                 }
                 catch (Core.ConnectingCanceledException ex)
                 {
-                    localDialog?.Dismiss(DialogId.BZa);
+                    localDialog?.Dismiss(DialogId.ConnectingDialog);
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
                 }
                 catch (ConnectionTypes.AdapterFirmwareException ex)
@@ -515,7 +515,7 @@ namespace Dialogs
 
                     if (localDialog != null)
                     {
-                        localDialog.Dismiss(DialogId.BZa);
+                        localDialog.Dismiss(DialogId.ConnectingDialog);
                         localDialog.Show(DialogId.FirmwareUpdateFailure, ex);
                     }
                 }
@@ -526,7 +526,7 @@ namespace Dialogs
                     // TryRunConnectedActions shows it only if no action runs.
                     if (localDialog != null && connectOptions.Actions == null)
                     {
-                        localDialog.Dismiss(DialogId.BZa);
+                        localDialog.Dismiss(DialogId.ConnectingDialog);
                         localDialog.Show(DialogId.ConnectionFailure, ex);
                     }
                     else
@@ -541,7 +541,7 @@ namespace Dialogs
                     var pairingStatus = PairingEvents.BluetoothPairingHub.StartPairingStatus.InProgress;
                     if (btDevice != null)
                     {
-                        PairingEvents.BluetoothPairingHub.GetInstance().RegisterReceivers(StaticApplication.cZc);
+                        PairingEvents.BluetoothPairingHub.GetInstance().RegisterReceivers(StaticApplication.CurrentActivity);
                         PairingEvents.BluetoothPairingHub.GetInstance().AddPairingCompleteHandler(OnPairComplete);
                         PairingEvents.BluetoothPairingHub.GetInstance().StartPairing(btDevice, ref pairingStatus);
                     }
@@ -551,16 +551,16 @@ namespace Dialogs
                     if (pairingStatus == PairingEvents.BluetoothPairingHub.StartPairingStatus.Started)
                     {
                         doNotDismissDisplay = true;
-                        AppBootstrap.Config.cZa.cZA = ConnectionTypes.ConnectionMode.Bluetooth;
+                        AppBootstrap.Config.GeneralSection.Mode = ConnectionTypes.ConnectionMode.Bluetooth;
                         ConnectWithCurrentMode(connectOptions, enhancedNetwork, connectSilently);
                     }
                     else if (pairingStatus == PairingEvents.BluetoothPairingHub.StartPairingStatus.NotEnabled)
                     {
-                        localDialog?.Dismiss(DialogId.BZa);
+                        localDialog?.Dismiss(DialogId.ConnectingDialog);
                     }
                     else
                     {
-                        localDialog?.Dismiss(DialogId.BZa);
+                        localDialog?.Dismiss(DialogId.ConnectingDialog);
                         localDialog?.Show(DialogId.ConnectionFailure, ex);
                     }
                 }
@@ -577,8 +577,8 @@ namespace Dialogs
                     AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
                     if (localDialog != null)
                     {
-                        localDialog.Dismiss(DialogId.BZa);
-                        localDialog.Show(DialogId.BZB, ex);
+                        localDialog.Dismiss(DialogId.ConnectingDialog);
+                        localDialog.Show(DialogId.Error, ex);
                     }
 
                     // After an unexpected failure, pending follow-up actions are dropped so that
@@ -594,11 +594,11 @@ namespace Dialogs
                         isConnecting = false;
                         if (!connectSilently && localDialog != null && !doNotDismissDisplay)
                         {
-                            localDialog.Dismiss(DialogId.BZa);
+                            localDialog.Dismiss(DialogId.ConnectingDialog);
                         }
 
-                        if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f()
-                            && AppBootstrap.Database.__n3b351a81777adbac4c79cca4().GetConnectionMode() == ConnectionTypes.ConnectionMode.Demo
+                        if (AppBootstrap.Database.GetConnection().IsConnected()
+                            && AppBootstrap.Database.GetConnection().GetConnectionMode() == ConnectionTypes.ConnectionMode.Demo
                             && localDialog != null)
                         {
                             localDialog.Show(DialogId.DemoModeConnected, string.Empty);
@@ -634,8 +634,8 @@ namespace Dialogs
             {
                 if (e.WasPairedSuccessfully())
                 {
-                    AppBootstrap.Config.cZa.cZA = ConnectionTypes.ConnectionMode.Bluetooth;
-                    AppBootstrap.Config.cZa.SetBluetoothDeviceAddress(e.GetPairedDevice().Address);
+                    AppBootstrap.Config.GeneralSection.Mode = ConnectionTypes.ConnectionMode.Bluetooth;
+                    AppBootstrap.Config.GeneralSection.SetBluetoothDeviceAddress(e.GetPairedDevice().Address);
                     RaiseConnected(EventArgs.Empty);
                 }
             }
@@ -646,7 +646,7 @@ namespace Dialogs
             finally
             {
                 PairingEvents.BluetoothPairingHub.GetInstance().RemovePairingCompleteHandler(OnPairComplete);
-                PairingEvents.BluetoothPairingHub.GetInstance().UnregisterReceivers(StaticApplication.cZc);
+                PairingEvents.BluetoothPairingHub.GetInstance().UnregisterReceivers(StaticApplication.CurrentActivity);
             }
         }
 
@@ -661,7 +661,7 @@ namespace Dialogs
             bool cbMethodExecuted = false;
             try
             {
-                if (!AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f() && connectOptions.Actions != null)
+                if (!AppBootstrap.Database.GetConnection().IsConnected() && connectOptions.Actions != null)
                 {
                     IDialogHost localDialog = activeDialog;
                     IEnumerator<Action> actions = connectOptions.Actions.GetEnumerator();
@@ -673,7 +673,7 @@ namespace Dialogs
                     }
                     else if (localDialog != null && error != null)
                     {
-                        localDialog.Dismiss(DialogId.BZa);
+                        localDialog.Dismiss(DialogId.ConnectingDialog);
                         localDialog.Show(DialogId.ConnectionFailure, error);
                     }
                 }
@@ -696,7 +696,7 @@ namespace Dialogs
             IDialogHost localDialog = activeDialog;
             if (localDialog != null)
             {
-                localDialog.Dismiss(DialogId.BZa);
+                localDialog.Dismiss(DialogId.ConnectingDialog);
                 if (!canceled)
                 {
                     localDialog.Show(DialogId.ConnectionFailure, ex);
@@ -716,7 +716,7 @@ namespace Dialogs
                 try
                 {
                     Thread.Sleep(50);
-                    AppBootstrap.Database.__n96fb27a8eb88683d6ba04cd6().Disconnect();
+                    AppBootstrap.Database.GetConnection().Disconnect();
                 }
                 catch (Exception x)
                 {
@@ -735,8 +735,8 @@ namespace Dialogs
         /// </summary>
         private static void CheckAdapterRegistration(IDialogHost dialog)
         {
-            if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f()
-                && AppBootstrap.Database.__n3b351a81777adbac4c79cca4().GetConnectionMode() != ConnectionTypes.ConnectionMode.Demo)
+            if (AppBootstrap.Database.GetConnection().IsConnected()
+                && AppBootstrap.Database.GetConnection().GetConnectionMode() != ConnectionTypes.ConnectionMode.Demo)
             {
                 BackgroundRunner.RunWithState<IDialogHost>(localDialog =>
                 {
@@ -754,7 +754,7 @@ namespace Dialogs
                     AppBootstrap.Preferences.StartBackgroundWork();
                     if (localDialog != null)
                     {
-                        localDialog.Show(DialogId.BZB, new ConnectionTypes.UnsupportedAdapterException(Strings.NotScanToolNetHardwareMessage));
+                        localDialog.Show(DialogId.Error, new ConnectionTypes.UnsupportedAdapterException(Strings.NotScanToolNetHardwareMessage));
                     }
                 }, dialog);
             }
@@ -799,7 +799,7 @@ namespace Dialogs
             AdapterLicensing.DeviceRecord device = AdapterLicensing.DeviceDatabase.CreateDeviceFromRecord(dir, adapter);
             // Needs the config flag, a dialog and a device record. Without any of them nothing is
             // shown.
-            if (AppBootstrap.Config.cZA.cZk && dialog != null && device != null)
+            if (AppBootstrap.Config.ConnectionSection.cZk && dialog != null && device != null)
             {
                 AdapterLicensing.CatalogItem update = AdapterLicensing.UpdateCatalog.FindRequiredItem(AppBootstrap.DataFolder, device);
                 if (update != null && device.IsOlderThan(update.Version))
@@ -842,27 +842,27 @@ namespace Dialogs
                             Location = AdapterLicensing.DeviceDatabase2.SummarizeCodes(codes)
                         };
 
-                        __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
+                        __n4a64a107f0cb32536e5bce6c.Vehicle2 vehicle = AppBootstrap.Engine.GetCurrentVehicle();
                         if (vehicle != null)
                         {
-                            audit.Title = VehicleSync.SyncClient.GetVehicleTitle(vehicle.__n27e6a922b4bf03616b53dcd2());
-                            audit.Description = vehicle.__n3ad5a28273ba4935faaf6fe5().ToString();
+                            audit.Title = VehicleSync.SyncClient.GetVehicleTitle(vehicle.Vin);
+                            audit.Description = vehicle.Protocol.ToString();
                             audit.Revision = vehicle.__nf28a7ef78b1e6a3d720fff9d();
                             audit.Category = vehicle.__nf7671084eb62ff2ad534a1bf();
-                            audit.Owner = vehicle.__na0c7189438dc159fd3f13bc5();
+                            audit.Owner = vehicle.Model;
                         }
                         else
                         {
                             // Without a vehicle, the title and description come from the current
                             // connection status instead.
-                            ConnectionTypes.ConnectedVehicleInfo status = AppBootstrap.Database.__n1dee08a803e40adbfd7139fc();
+                            ConnectionTypes.ConnectedVehicleInfo status = AppBootstrap.Database.GetDefaultDescriptor();
 
                             if (!string.IsNullOrEmpty(status.GetVin()))
                             {
                                 audit.Title = VehicleSync.SyncClient.GetVehicleTitle(status.GetVin());
                             }
 
-                            audit.Description = AppBootstrap.Database.__n6d245736afaea20d5dc092b9().GetProtocol().ToString();
+                            audit.Description = AppBootstrap.Database.GetConnection().GetProtocol().ToString();
                         }
 
                         database.SaveRecord(audit);
@@ -911,8 +911,8 @@ namespace Dialogs
         {
             // Blocks only when all three conditions hold, the last one being that the vehicle is
             // reported as moving.
-            if (AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsMotionMonitored() && !AppBootstrap.Database.__n3b351a81777adbac4c79cca4().CanUseFeaturesWhileMoving()
-                && AppBootstrap.Database.__n6d245736afaea20d5dc092b9().GetMotionState() == ConnectionTypes.MotionState.Moving)
+            if (AppBootstrap.Database.GetConnection().IsMotionMonitored() && !AppBootstrap.Database.GetConnection().CanUseFeaturesWhileMoving()
+                && AppBootstrap.Database.GetConnection().GetMotionState() == ConnectionTypes.MotionState.Moving)
             {
                 throw new Exception(string.Format(Strings.FeatureDisabledWhileVehicleInMotionWarningFormatString, AppBootstrap.AppDataFolderName));
             }
@@ -1026,17 +1026,17 @@ namespace Dialogs
                     {
                         AppBootstrap.Session.StartPolling();
 
-                        if (AppBootstrap.Database.__n3b351a81777adbac4c79cca4().GetConnectionMode() != ConnectionTypes.ConnectionMode.Demo)
+                        if (AppBootstrap.Database.GetConnection().GetConnectionMode() != ConnectionTypes.ConnectionMode.Demo)
                         {
-                            AppBootstrap.Config.cZA.cZd++;
+                            AppBootstrap.Config.ConnectionSection.LaunchCount++;
                         }
 
-                        ConnectionTypes.ObdProtocol currentObd2Protocol = AppBootstrap.Database.__n6d245736afaea20d5dc092b9().GetProtocol();
+                        ConnectionTypes.ObdProtocol currentObd2Protocol = AppBootstrap.Database.GetConnection().GetProtocol();
                         // The protocol is remembered only when it passes the check. It later
                         // becomes the fallback protocol in ConnectWithSettings.
                         if (ConnectionTypes.__n42628d1218bfd5b6c3630f97.IsFixedProtocol(currentObd2Protocol))
                         {
-                            AppBootstrap.Config.cZa.cZC = currentObd2Protocol;
+                            AppBootstrap.Config.GeneralSection.ProxyType = currentObd2Protocol;
                         }
                     }
                 }
@@ -1054,7 +1054,7 @@ namespace Dialogs
                 IDialogHost localDialog = activeDialog;
                 if (localDialog != null)
                 {
-                    localDialog.SetMessage(DialogId.BZa, e.GetMessage());
+                    localDialog.SetMessage(DialogId.ConnectingDialog, e.GetMessage());
                 }
             }
             catch (Exception x)
@@ -1069,13 +1069,13 @@ namespace Dialogs
             {
                 if (e.IsConnected())
                 {
-                    ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.cZa.cZA;
+                    ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.GeneralSection.Mode;
                     if (mode == ConnectionTypes.ConnectionMode.Wifi)
                     {
-                        string ssid = LocationCatalog.LT();
+                        string ssid = LocationCatalog.GetCurrentSsid();
                         if (!string.IsNullOrEmpty(ssid))
                         {
-                            AppBootstrap.Config.cZa.LastSSID = ssid;
+                            AppBootstrap.Config.GeneralSection.LastSSID = ssid;
                         }
                     }
                     else if (mode == ConnectionTypes.ConnectionMode.Usb)
@@ -1085,7 +1085,7 @@ namespace Dialogs
                         // attached, so the choice is never ambiguous.
                         if (deviceList != null && deviceList.Count == 1)
                         {
-                            AppBootstrap.Config.cZa.LastUsbProductId = deviceList.Values.ElementAt(0).ProductId;
+                            AppBootstrap.Config.GeneralSection.LastUsbProductId = deviceList.Values.ElementAt(0).ProductId;
                         }
                     }
                 }
@@ -1104,7 +1104,7 @@ namespace Dialogs
             }
             catch (Exception x)
             {
-                AppBootstrap.Profile.jq(x, null);
+                AppBootstrap.Profile.ReportWithMessage(x, null);
             }
         }
 
@@ -1117,7 +1117,7 @@ namespace Dialogs
         private void ConnectWithCurrentMode(ListenerState connectOptions, __nafd335e41d3bbca938bfd9e1.EnhancedNetwork enhancedNetwork, bool connectSilently)
         {
             // Wi-Fi goes through its own path because its settings may need discovery first.
-            ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.cZa.cZA;
+            ConnectionTypes.ConnectionMode mode = AppBootstrap.Config.GeneralSection.Mode;
 
             if (mode == ConnectionTypes.ConnectionMode.Wifi)
             {
@@ -1125,7 +1125,7 @@ namespace Dialogs
                 return;
             }
 
-            AppBootstrap.Database.__n3b351a81777adbac4c79cca4().SetConnectionMode(mode);
+            AppBootstrap.Database.GetConnection().SetConnectionMode(mode);
             var connectionSettings = CreateConnectionSettings(mode);
             ConnectWithSettings(connectOptions, enhancedNetwork, connectSilently, connectionSettings);
         }
@@ -1147,7 +1147,7 @@ namespace Dialogs
                 return false;
             }
 
-            BackgroundRunner.LM(() =>
+            BackgroundRunner.RunOnMainThread(() =>
             {
                 new global::App.Dialogs.NetworkSelectionDialog(diagnostic).Show(connectOptions);
             });
@@ -1179,13 +1179,13 @@ namespace Dialogs
 
         private void ShowFeatureSelection(__nafd335e41d3bbca938bfd9e1.ChoiceGroupProvider featureSelection, __nafd335e41d3bbca938bfd9e1.DiagnosticConnection diagnostic, ListenerState connectOptions)
         {
-            BackgroundRunner.LM(() =>
+            BackgroundRunner.RunOnMainThread(() =>
             {
                 // Uses the Activity of Source when Source is a DialogManager. The application-level
                 // object is used when there is no such Activity.
-                var choiceDialog = new global::App.Dialogs.DeviceChoiceDialog((connectOptions.Source as DialogManager)?.Activity ?? StaticApplication.cZc, featureSelection, closed =>
+                var choiceDialog = new global::App.Dialogs.DeviceChoiceDialog((connectOptions.Source as DialogManager)?.Activity ?? StaticApplication.CurrentActivity, featureSelection, closed =>
                 {
-                    BackgroundRunner.Ll(() =>
+                    BackgroundRunner.RunInBackground(() =>
                     {
                         try
                         {
@@ -1195,7 +1195,7 @@ namespace Dialogs
                         {
                             // Re-entry is in finally, so the connection flow continues even if
                             // applying the selection throws.
-                            BackgroundRunner.LM(() => TryConnectWithDiagnostic(connectOptions, true));
+                            BackgroundRunner.RunOnMainThread(() => TryConnectWithDiagnostic(connectOptions, true));
                         }
                     });
                 });
@@ -1205,7 +1205,7 @@ namespace Dialogs
 
         private void ShowError(ConnectionTypes.ConnectionErrorEventArgs e)
         {
-            BackgroundRunner.LM(() =>
+            BackgroundRunner.RunOnMainThread(() =>
             {
                 DialogHelper.ShowMessage(e.GetMessage(), e.GetTitle());
             });
@@ -1225,10 +1225,10 @@ namespace Dialogs
         /// </summary>
         private void StartAutoConnect()
         {
-            if (AppBootstrap.Config.cZa.cZE == global::App.Location.AdapterConnectMode.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
+            if (AppBootstrap.Config.GeneralSection.ModeValue == global::App.Location.AdapterConnectMode.Automatic && !AppBootstrap.Database.GetConnection().IsConnectingOrConnected())
             {
                 BluetoothAdapter adapter = BluetoothHelper.Adapter;
-                BackgroundRunner.Ll(() => AutoConnect(adapter));
+                BackgroundRunner.RunInBackground(() => AutoConnect(adapter));
             }
         }
 
@@ -1238,12 +1238,12 @@ namespace Dialogs
             // they may have changed while the run was queued.
             lock (autoConnectLock)
             {
-                if (AppBootstrap.Config.cZa.cZE == global::App.Location.AdapterConnectMode.Automatic && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
+                if (AppBootstrap.Config.GeneralSection.ModeValue == global::App.Location.AdapterConnectMode.Automatic && !AppBootstrap.Database.GetConnection().IsConnectingOrConnected())
                 {
                     __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.EnsureLoaded();
                     AppBootstrap.Engine.WaitUntilVehicleLoaded(10000);
 
-                    switch (AppBootstrap.Config.cZa.cZA)
+                    switch (AppBootstrap.Config.GeneralSection.Mode)
                     {
                         case ConnectionTypes.ConnectionMode.Bluetooth:
                             SearchBluetoothAdapter(adapter);
@@ -1270,7 +1270,7 @@ namespace Dialogs
         {
             try
             {
-                switch (AppBootstrap.Config.cZa.cZA)
+                switch (AppBootstrap.Config.GeneralSection.Mode)
                 {
                     case ConnectionTypes.ConnectionMode.Bluetooth:
                         CancelBluetoothSearch();
@@ -1308,7 +1308,7 @@ namespace Dialogs
 
         private void ConnectToUsbDevice()
         {
-            int stnUsbProductId = AppBootstrap.Config.cZa.LastUsbProductId;
+            int stnUsbProductId = AppBootstrap.Config.GeneralSection.LastUsbProductId;
             // Zero or negative means no product id has been remembered yet, so nothing is
             // attempted.
             if (stnUsbProductId > 0)
@@ -1318,7 +1318,7 @@ namespace Dialogs
                 {
                     if (stnUsbProductId == device.ProductId)
                     {
-                        BackgroundRunner.LM(ConnectToUsbAdapter);
+                        BackgroundRunner.RunOnMainThread(ConnectToUsbAdapter);
                     }
                 }
             }
@@ -1326,14 +1326,14 @@ namespace Dialogs
 
         private void ConnectToWifiAdapter()
         {
-            string lastSSID = AppBootstrap.Config.cZa.LastSSID;
-            string ssid = LocationCatalog.LT();
-            LocationKind networkProduct = AppBootstrap.Config.cZa.cZB;
+            string lastSSID = AppBootstrap.Config.GeneralSection.LastSSID;
+            string ssid = LocationCatalog.GetCurrentSsid();
+            LocationKind networkProduct = AppBootstrap.Config.GeneralSection.Location;
 
             // Already on the remembered network: connect directly without a search.
             if (!string.IsNullOrEmpty(lastSSID) && ssid == lastSSID)
             {
-                BackgroundRunner.LM(ConnectToKnownWifi);
+                BackgroundRunner.RunOnMainThread(ConnectToKnownWifi);
                 return;
             }
 
@@ -1362,10 +1362,10 @@ namespace Dialogs
 
         private void SearchBluetoothAdapter(BluetoothAdapter adapter)
         {
-            ConnectionTypes.ProfileSettings bluetoothSettings = AppBootstrap.Config.cZa.cZH;
+            ConnectionTypes.ProfileSettings bluetoothSettings = AppBootstrap.Config.GeneralSection.Profile;
             bluetoothSettings.SetAdapter(adapter);
 
-            if (bluetoothSearcher == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
+            if (bluetoothSearcher == null && !AppBootstrap.Database.GetConnection().IsConnectingOrConnected())
             {
                 try
                 {
@@ -1376,7 +1376,7 @@ namespace Dialogs
 
                     if (bluetoothSearcher.HasPairedAdapter(bluetoothSettings))
                     {
-                        BackgroundRunner.LM(ConnectToFoundBluetooth);
+                        BackgroundRunner.RunOnMainThread(ConnectToFoundBluetooth);
                     }
                 }
                 finally
@@ -1395,7 +1395,7 @@ namespace Dialogs
 
         private void StartBleSearch()
         {
-            if (bleSearcher == null && !AppBootstrap.Database.__n6d245736afaea20d5dc092b9().IsConnectingOrConnected())
+            if (bleSearcher == null && !AppBootstrap.Database.GetConnection().IsConnectingOrConnected())
             {
                 bleSearcher = new ConnectionTypes.BleAdapterSearch();
                 bleSearcher.StartSearch(OnBleSearchFinished);
@@ -1431,7 +1431,7 @@ namespace Dialogs
         {
             try
             {
-                if (StaticApplication.IsInForeground && AppBootstrap.Config.cZa.cZA == ConnectionTypes.ConnectionMode.Wifi)
+                if (StaticApplication.IsInForeground && AppBootstrap.Config.GeneralSection.Mode == ConnectionTypes.ConnectionMode.Wifi)
                 {
                     RescanIfPending();
                 }
@@ -1444,12 +1444,12 @@ namespace Dialogs
 
         private void ConnectToUsbAdapter()
         {
-            Connect(new ListenerState(AppBootstrap.Profile.cZb));
+            Connect(new ListenerState(AppBootstrap.Profile.Host));
         }
 
         private void ConnectToKnownWifi()
         {
-            Connect(new ListenerState(AppBootstrap.Profile.cZb));
+            Connect(new ListenerState(AppBootstrap.Profile.Host));
         }
 
         private void OnWifiSearchFinished(Task<AdapterProtocol.DiscoveredAdapter> task)
@@ -1466,7 +1466,7 @@ namespace Dialogs
                 // Connects only when the search finished normally with a result.
                 if (!task.IsCanceled && !task.IsFaulted && task.Result != null)
                 {
-                    BackgroundRunner.LM(ConnectToFoundWifi);
+                    BackgroundRunner.RunOnMainThread(ConnectToFoundWifi);
                 }
             }
             catch { }
@@ -1474,17 +1474,17 @@ namespace Dialogs
 
         private void ConnectToFoundWifi()
         {
-            Connect(new ListenerState(AppBootstrap.Profile.cZb));
+            Connect(new ListenerState(AppBootstrap.Profile.Host));
         }
 
         private void ConnectToFoundBluetooth()
         {
-            Connect(new ListenerState(AppBootstrap.Profile.cZb));
+            Connect(new ListenerState(AppBootstrap.Profile.Host));
         }
 
         private void OnBleSearchFinished()
         {
-            BackgroundRunner.LM(ConnectToFoundBleAdapter);
+            BackgroundRunner.RunOnMainThread(ConnectToFoundBleAdapter);
         }
 
         private void ConnectToFoundBleAdapter()
@@ -1496,7 +1496,7 @@ namespace Dialogs
                 {
                     if (search.HasFoundAdapter())
                     {
-                        Connect(new ListenerState(AppBootstrap.Profile.cZb));
+                        Connect(new ListenerState(AppBootstrap.Profile.Host));
                     }
                 }
                 finally

@@ -37,7 +37,7 @@ namespace Dialogs
         /// </summary>
         internal static void ShowUnsupportedScantoolDialog(Android.App.Activity activity, bool supportedOnly)
         {
-            if (AppBootstrap.Preferences2.cZA.cZJ || !supportedOnly)
+            if (AppBootstrap.Preferences2.ConnectionSection.cZJ || !supportedOnly)
             {
                 AlertDialog.Builder dialogBuilder = new AlertDialog.Builder(activity);
                 dialogBuilder.SetTitle(WelmeBex.Resources.IxtaVel.Strings.IxtaVelDevicesOnlyText);
@@ -74,7 +74,7 @@ namespace Dialogs
                         // Unchecked keeps the flag true, so the notice shows again; checking "do
                         // not display again" stores false and suppresses the supportedOnly path
                         // from then on.
-                        AppBootstrap.Preferences2.cZA.cZJ = !checkBox.Checked;
+                        AppBootstrap.Preferences2.ConnectionSection.cZJ = !checkBox.Checked;
                         AlertDialog di = (AlertDialog)s;
                         di.Dismiss();
                         di.Dispose();
@@ -227,7 +227,7 @@ namespace Dialogs
                         // Declining the firmware update clears this stored flag after the
                         // instructions are shown, so the prompt is not repeated while it stays
                         // false.
-                        AppBootstrap.Preferences2.cZA.cZk = false;
+                        AppBootstrap.Preferences2.ConnectionSection.cZk = false;
                     }
                     catch (Exception ex)
                     {
@@ -242,7 +242,7 @@ namespace Dialogs
         /// </summary>
         public void IxtaVelPromptUserToRegister(global::AdapterLicensing.AdapterRecord userRegistrationAdapter, global::AdapterLicensing.UserRecord userToPrefillFields)
         {
-            BackgroundRunner.LM(delegate
+            BackgroundRunner.RunOnMainThread(delegate
             {
                 global::IxtaVelAdapters.RegistrationDialog task = new global::IxtaVelAdapters.RegistrationDialog(userRegistrationAdapter, userToPrefillFields, false);
                 task.ShowRegistrationForm(this.activity);
@@ -255,7 +255,7 @@ namespace Dialogs
         /// </summary>
         public void Show(DialogId dialogId, System.Exception ex)
         {
-            BackgroundRunner.Lm(this.activity, delegate
+            BackgroundRunner.RunOnUiThread(this.activity, delegate
             {
                 try
                 {
@@ -264,8 +264,8 @@ namespace Dialogs
                     Dismiss(dialogId);
                     switch (dialogId)
                     {
-                        case DialogId.BZB:
-                            AppBootstrap.ErrorReporter.jO(this.activity, ex);
+                        case DialogId.Error:
+                            AppBootstrap.ErrorReporter.ShowMessage(this.activity, ex);
                             break;
                         case DialogId.ConnectionFailure:
                             String txt;
@@ -302,12 +302,12 @@ namespace Dialogs
                                         // listener; unlike Reconnect, IsActive is left at its
                                         // default.
                                         var ct = new ListenerState(this);
-                                        AppBootstrap.ConnectionService.KD(ct);
+                                        AppBootstrap.ConnectionService.Connect(ct);
                                         Dismiss(dialogId);
                                     }
                                     catch (Exception ex2)
                                     {
-                                        AppBootstrap.ErrorReporter.jO(this.activity, ex2);
+                                        AppBootstrap.ErrorReporter.ShowMessage(this.activity, ex2);
                                     }
                                 });
                             dialogBuilder.SetNegativeButton(WelmeBex.Resources.General.Strings.DismissText, delegate
@@ -359,12 +359,12 @@ namespace Dialogs
                                     // Reconnect marks the listener active, which distinguishes it
                                     // from the Try again path above.
                                     var comm = new ListenerState(this) { IsActive = true };
-                                    AppBootstrap.ConnectionService.KD(comm);
+                                    AppBootstrap.ConnectionService.Connect(comm);
                                     Dismiss(dialogId);
                                 }
                                 catch (Exception ex2)
                                 {
-                                    AppBootstrap.ErrorReporter.jO(this.activity, ex2);
+                                    AppBootstrap.ErrorReporter.ShowMessage(this.activity, ex2);
                                 }
                             });
                             dialogBuilder2.SetNegativeButton(WelmeBex.Resources.General.Strings.DismissText, delegate
@@ -439,7 +439,7 @@ namespace Dialogs
                                 }
                                 catch (Exception ex2)
                                 {
-                                    AppBootstrap.ErrorReporter.jO(this.activity, ex2);
+                                    AppBootstrap.ErrorReporter.ShowMessage(this.activity, ex2);
                                 }
                             });
                             dialogBuilder3.Show();
@@ -455,20 +455,20 @@ namespace Dialogs
 
         public void Show(DialogId dialogId, string message)
         {
-            BackgroundRunner.Lm(this.activity, delegate
+            BackgroundRunner.RunOnUiThread(this.activity, delegate
             {
                 try
                 {
                     Dismiss(dialogId);
                     switch (dialogId)
                     {
-                        case DialogId.BZa:
+                        case DialogId.ConnectingDialog:
                             // A null or empty message falls back to the default "connecting,
                             // please wait" text.
                             String msg = String.IsNullOrEmpty(message)
                                 ? WelmeBex.Resources.General.Strings.ConnectingToYourVehiclePleaseWaitText
                                 : message;
-                            padad _a = DialogHelper.ShowCancellableDialog(this.activity, msg, WelmeBex.Resources.General.Strings.ConnectingText, AppBootstrap.Platform2.__n96fb27a8eb88683d6ba04cd6().CancelConnecting, padad.ProgressStyle.Simple, null);
+                            padad _a = DialogHelper.ShowCancellableDialog(this.activity, msg, WelmeBex.Resources.General.Strings.ConnectingText, AppBootstrap.Platform2.GetConnection().CancelConnecting, padad.ProgressStyle.Simple, null);
                             // Stored so SetMessage can update the status line and Dismiss can
                             // close it when the connection finishes.
                             dialogs.Add(dialogId, _a);
@@ -509,7 +509,7 @@ namespace Dialogs
         {
             if (this.dialogs.TryGetValue(dialogId, out var alertDialog))
             {
-                BackgroundRunner.Lm(this.activity, delegate
+                BackgroundRunner.RunOnUiThread(this.activity, delegate
                 {
                     try
                     {
@@ -534,7 +534,7 @@ namespace Dialogs
 
         public void Dismiss(DialogId dialogId)
         {
-            BackgroundRunner.Lm(this.activity, delegate
+            BackgroundRunner.RunOnUiThread(this.activity, delegate
             {
                 if (this.dialogs.TryGetValue(dialogId, out var alertDialog))
                 {

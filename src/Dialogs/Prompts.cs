@@ -10,7 +10,7 @@ namespace Dialogs
         {
             BackgroundRunner.RunOnMainThread(() =>
             {
-                var activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+                var activity = WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity;
                 if (activity != null)
                     DialogHelper.ShowMessage(activity, text, title, closed);
             });
@@ -21,7 +21,7 @@ namespace Dialogs
         {
             BackgroundRunner.RunOnMainThread(() =>
             {
-                var activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+                var activity = WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity;
                 if (activity != null)
                     DialogHelper.ShowConfirmDialog(activity, text, title, WelmeBex.Resources.General.Strings.YesText, WelmeBex.Resources.General.Strings.NoText, yes, no);
             });

@@ -62,7 +62,7 @@ namespace Dialogs
         /// Resolves the folder of the current vehicle; this throws when no vehicle is current,
         /// because GetVehicleDirectory rejects null.
         /// </summary>
-        internal string CacheDirectory => GetVehicleDirectory(__nce7e445306329e40294bef5d());
+        internal string CacheDirectory => GetVehicleDirectory(GetCurrentVehicle());
         internal bool HasCacheDirectory => !string.IsNullOrEmpty(dropboxVehicleFolderPath);
         #endregion
 
@@ -103,7 +103,7 @@ namespace Dialogs
             // the folder is removed.
             __n4a64a107f0cb32536e5bce6c.DescriptorCatalog.RemoveVehicle(vehicle);
 
-            BackgroundRunner.Ll(() =>
+            BackgroundRunner.RunInBackground(() =>
             {
                 // This recreates the folder if it was missing, so the Exists check below is
                 // normally true and the folder is then deleted with all its contents.
@@ -119,7 +119,7 @@ namespace Dialogs
 
             // Runs right after queuing the deletion, not after it finishes, so the current vehicle
             // may be cleared while files are still being removed.
-            if (__nce7e445306329e40294bef5d() == vehicle)
+            if (GetCurrentVehicle() == vehicle)
             {
                 // clear the current vehicle if we deleted the current vehicle
                 SelectVehicle((__n4a64a107f0cb32536e5bce6c.Vehicle2)null, false);
@@ -137,10 +137,10 @@ namespace Dialogs
         /// </summary>
         internal void ShowRescanWarning(bool rescan, System.Action completedCallback = null)
         {
-            if (WelmeBex.Mobile.Applications.StaticApplication.cZc != null)
+            if (WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity != null)
             {
                 DialogHelper.ShowYesNoDialog(
-                    (Android.Content.Context)WelmeBex.Mobile.Applications.StaticApplication.cZc,
+                    (Android.Content.Context)WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity,
                     string.Format(WelmeBex.Resources.General.Strings.EnhancedPidScanWarningFormatString, AppBootstrap.AppDataFolderName),
                     WelmeBex.Resources.General.Strings.WarningCaption,
                     (o, p) =>
@@ -171,11 +171,11 @@ namespace Dialogs
             var cts = new CancellationTokenSource();
             // Captured once so the KeepScreenOn flag set here is cleared on the same window later,
             // even if the active activity changes meanwhile.
-            var activeActivity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+            var activeActivity = WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity;
 
             if (activeActivity != null)
             {
-                BackgroundRunner.LM(() =>
+                BackgroundRunner.RunOnMainThread(() =>
                 {
                     progressDialogScanningPids = DialogHelper.ShowCancellableDialog(
                         activeActivity,
@@ -197,7 +197,7 @@ namespace Dialogs
             }
             else
             {
-                BackgroundRunner.LM(() => Android.Widget.Toast.MakeText(Android.App.Application.Context, WelmeBex.Resources.General.Strings.ScanningSupportedPIDsEllipsesText, Android.Widget.ToastLength.Long).Show());
+                BackgroundRunner.RunOnMainThread(() => Android.Widget.Toast.MakeText(Android.App.Application.Context, WelmeBex.Resources.General.Strings.ScanningSupportedPIDsEllipsesText, Android.Widget.ToastLength.Long).Show());
             }
 
 
@@ -224,7 +224,7 @@ namespace Dialogs
                 {
                     // Cleanup is posted back through the runner so the dialog and window are
                     // touched from one place, whether the scan succeeds, fails or is cancelled.
-                    BackgroundRunner.Lm(() =>
+                    BackgroundRunner.RunOnMainThread(() =>
                     {
                         try
                         {
@@ -285,7 +285,7 @@ namespace Dialogs
         {
             if (progressDialogScanningPids != null)
             {
-                BackgroundRunner.LM(() =>
+                BackgroundRunner.RunOnMainThread(() =>
                 {
                     if (progressDialogScanningPids != null)
                     {
@@ -313,16 +313,16 @@ namespace Dialogs
             {
                 if (IsLoading())
                 {
-                    var activeActivity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+                    var activeActivity = WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity;
                     if (activeActivity != null)
                     {
-                        BackgroundRunner.LM(() =>
+                        BackgroundRunner.RunOnMainThread(() =>
                         {
                             string carInfo = string.Empty;
-                            var car = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
+                            var car = AppBootstrap.Engine.GetCurrentVehicle();
                             if (car != null)
                             {
-                                carInfo = car.__n676ed0bd9956ea0524d443d3();
+                                carInfo = car.GetDescriptor();
                             }
 
                             progressLoadingVehicleData = DialogHelper.ShowBusyDialog(activeActivity, carInfo, WelmeBex.Resources.General.Strings.LoadingVehicleDataText, padad.ProgressStyle.Simple, null);
@@ -331,12 +331,12 @@ namespace Dialogs
                     }
                     else
                     {
-                        BackgroundRunner.LM(() => Android.Widget.Toast.MakeText(Android.App.Application.Context, WelmeBex.Resources.General.Strings.LoadingVehicleDataText, Android.Widget.ToastLength.Long).Show());
+                        BackgroundRunner.RunOnMainThread(() => Android.Widget.Toast.MakeText(Android.App.Application.Context, WelmeBex.Resources.General.Strings.LoadingVehicleDataText, Android.Widget.ToastLength.Long).Show());
                     }
                 }
                 else
                 {
-                    BackgroundRunner.LM(CleanUpVehicleLoadingDialog);
+                    BackgroundRunner.RunOnMainThread(CleanUpVehicleLoadingDialog);
                 }
             }
             catch (Exception ex)
@@ -351,9 +351,9 @@ namespace Dialogs
             {
                 // Only prompts for an enhanced scan when that setting check passes; the prompt
                 // asks for a normal scan, not a rescan.
-                if (diagnosticContext.__n3b351a81777adbac4c79cca4().__n9beffef1cd88518b194d3dd0())
+                if (diagnosticContext.GetConnection().IsEnabled())
                 {
-                    BackgroundRunner.LM(PromptEnhancedPidScan);
+                    BackgroundRunner.RunOnMainThread(PromptEnhancedPidScan);
                 }
             }
             catch (Exception ex)
@@ -364,12 +364,12 @@ namespace Dialogs
 
         protected override void OnScanCompleted(__n4a64a107f0cb32536e5bce6c.ScanCompletedEventArgs args)
         {
-            BackgroundRunner.LM(() => DialogHelper.ShowMessage(args.GetMessage(), WelmeBex.Resources.General.Strings.WarningCaption));
+            BackgroundRunner.RunOnMainThread(() => DialogHelper.ShowMessage(args.GetMessage(), WelmeBex.Resources.General.Strings.WarningCaption));
         }
 
         protected override void OnActivityStopped(EventArgs args)
         {
-            BackgroundRunner.LM(() => DialogHelper.ShowMessage(string.Format(WelmeBex.Resources.General.Strings.UnableToReadVinDueToEngineRunningWarningFormatString, AppBootstrap.AppDataFolderName), WelmeBex.Resources.General.Strings.WarningCaption));
+            BackgroundRunner.RunOnMainThread(() => DialogHelper.ShowMessage(string.Format(WelmeBex.Resources.General.Strings.UnableToReadVinDueToEngineRunningWarningFormatString, AppBootstrap.AppDataFolderName), WelmeBex.Resources.General.Strings.WarningCaption));
         }
 
         /// <summary>

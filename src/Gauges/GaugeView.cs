@@ -282,7 +282,7 @@ namespace Gauges
 
 			this.model.Changed += OnModelChanged;
 
-			smoother = new GaugeAnimation.ValueSmoother(GetSmoothingShare(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+			smoother = new GaugeAnimation.ValueSmoother(GetSmoothingShare(global::Dialogs.AppBootstrap.Preferences2.ConnectionSection.DashboardGaugeSmoothing));
 		}
 
         /// <summary>

@@ -262,9 +262,9 @@ namespace Gauges
             model.Changed += new EventHandler(OnModelChanged);
 
             // Set up smoothing.
-            needleAnimator = new GaugeAnimation.ValueSmoother(GetSmoothingShare(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
-            minAnimator = new GaugeAnimation.ValueSmoother(GetSmoothingShare(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
-            maxAnimator = new GaugeAnimation.ValueSmoother(GetSmoothingShare(AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            needleAnimator = new GaugeAnimation.ValueSmoother(GetSmoothingShare(AppBootstrap.Preferences2.ConnectionSection.DashboardGaugeSmoothing));
+            minAnimator = new GaugeAnimation.ValueSmoother(GetSmoothingShare(AppBootstrap.Preferences2.ConnectionSection.DashboardGaugeSmoothing));
+            maxAnimator = new GaugeAnimation.ValueSmoother(GetSmoothingShare(AppBootstrap.Preferences2.ConnectionSection.DashboardGaugeSmoothing));
         }
         internal override void ReleaseNativeObjects()
         {

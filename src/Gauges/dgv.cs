@@ -162,7 +162,7 @@ namespace Gauges
             model.Changed += OnModelChanged;
             // The smoothing level is read once at construction, so a later preference change does
             // not affect gauges that already exist.
-            valueSmoother = new GaugeAnimation.ValueSmoother(GetValueAtLevel(global::Dialogs.AppBootstrap.Preferences2.cZA.DashboardGaugeSmoothing));
+            valueSmoother = new GaugeAnimation.ValueSmoother(GetValueAtLevel(global::Dialogs.AppBootstrap.Preferences2.ConnectionSection.DashboardGaugeSmoothing));
         }
 
         internal override DigitalGaugeStyle Style

@@ -48,7 +48,7 @@ namespace Physics
             this.calculators.Add(PidKind.DirectFuelRate, new DirectFuelRateCalc());
             // Mass air flow is the method selected at construction.
             this.SelectCalculation(PidKind.MassAirFlow);
-            this.obdContext.__n6d245736afaea20d5dc092b9().__ndf806bab47fc9862732070c5(new EventHandler<ConnectionChangedEventArgs>(this.OnConnectionChanged));
+            this.obdContext.GetConnection().AddConnectionChangedHandler(new EventHandler<ConnectionChangedEventArgs>(this.OnConnectionChanged));
             this.recorder.ValuesRecorded += new EventHandler<StatusEventArgs>(this.OnPassRecorded);
             // The tracker is given to the recorder after both subscriptions are in place.
             this.recorder.AddSource(this);

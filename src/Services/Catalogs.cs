@@ -392,7 +392,7 @@ namespace __n4a64a107f0cb32536e5bce6c
                 foreach (var v in vehicles)
                     document.Vehicles.Add(new Record
                     {
-                        Key = v.GetKey(), Name = v.__n676ed0bd9956ea0524d443d3(), Vin = v.Vin, Make = v.Make, Model = v.Model, Engine = v.Engine, Year = v.Year,
+                        Key = v.GetKey(), Name = v.GetDescriptor(), Vin = v.Vin, Make = v.Make, Model = v.Model, Engine = v.Engine, Year = v.Year,
                         Modules = modules.TryGetValue(v, out var found) ? found.Select(m => new KeyValuePair<int, string>(m.Address, m.Name)).ToList() : null
                     });
                 return Newtonsoft.Json.JsonConvert.SerializeObject(document);

@@ -65,7 +65,7 @@ namespace __nafd335e41d3bbca938bfd9e1
         internal NetworkScanResult ScanNetworks(ConnectionTypes.__n42628d1218bfd5b6c3630f97 context, bool rescan)
         {
             var found = new List<ConnectionTypes.ControlModule>();
-            return new NetworkScanResult(context.__n6d245736afaea20d5dc092b9().__n5925620626ac26f181b2470f(), found);
+            return new NetworkScanResult(context.GetConnection().IsConnected(), found);
         }
     }
 }
@@ -132,7 +132,7 @@ namespace Dialogs
         {
             BackgroundRunner.RunOnMainThread(() =>
             {
-                var activity = WelmeBex.Mobile.Applications.StaticApplication.cZc;
+                var activity = WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity;
                 if (activity != null)
                     DialogHelper.ShowConfirmDialog(activity, message, title, WelmeBex.Resources.General.Strings.YesText, WelmeBex.Resources.General.Strings.NoText, yes, no);
             });

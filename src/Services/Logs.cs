@@ -22,7 +22,7 @@ namespace Protocol
             this.settings = settings;
             this.session = session;
             this.reporter = reporter;
-            context.__n6d245736afaea20d5dc092b9().AddConnectionChangedHandler(OnConnectionChanged);
+            context.GetConnection().AddConnectionChangedHandler(OnConnectionChanged);
         }
 
         private readonly ErrorReporter reporter;

@@ -273,7 +273,7 @@ namespace TripTracking
             {
                 var speed = e.Values().FirstOrDefault(v => v.GetId().GetId() == 0x0D);
                 var air = e.Values().FirstOrDefault(v => v.GetId().GetId() == 0x10);
-                Vehicle2 vehicle = engine.__nce7e445306329e40294bef5d();
+                Vehicle2 vehicle = engine.GetCurrentVehicle();
                 if (speed == null || vehicle == null)
                     return;
                 // The session's values are in the parameters' own (metric) units, whatever units are shown.
@@ -508,7 +508,7 @@ namespace TripHistory
                 case Measure.Time: return new MeasureUnit(Resources2.StringResources.MinutesUnit());
                 case Measure.Fuel: return new MeasureUnit(ConnectionTypes.DistanceFormatter.GetFuelVolumeUnitName(units));
                 case Measure.FuelEconomy: return new MeasureUnit(ConnectionTypes.DistanceFormatter.GetFuelEconomyUnitName(units));
-                default: return new MeasureUnit(Dialogs.AppBootstrap.Preferences2.cZB.CurrencySymbol);
+                default: return new MeasureUnit(Dialogs.AppBootstrap.Preferences2.ConnectionSection.CurrencySymbol);
             }
         }
 
@@ -522,7 +522,7 @@ namespace TripHistory
                 case Measure.Fuel: return ConnectionTypes.DistanceFormatter.ConvertFuelVolume(record.Fuel, units);
                 case Measure.FuelEconomy:
                     return ConnectionTypes.DistanceFormatter.ConvertFuelEconomy(ConnectionTypes.DistanceFormatter.CalculateFuelEconomy(new ConnectionTypes.MetricSource(record.Distance, record.Fuel)), units);
-                default: return record.Fuel * Dialogs.AppBootstrap.Preferences2.cZB.FuelPrice;
+                default: return record.Fuel * Dialogs.AppBootstrap.Preferences2.ConnectionSection.FuelPrice;
             }
         }
     }

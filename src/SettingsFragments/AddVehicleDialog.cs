@@ -179,7 +179,7 @@ namespace SettingsFragments
                 {
                     // The message delegate is created on first use and cached on the shared
                     // AddVehicleContext, so later lookups from the same dialog reuse it.
-                    BackgroundRunner.Ln(this.addContext.activity, this.addContext.vehicleAlreadyExistsAction ?? (this.addContext.vehicleAlreadyExistsAction = new System.Action(this.addContext.ShowVinExistsMessage)));
+                    BackgroundRunner.RunOnUiThread(this.addContext.activity, this.addContext.vehicleAlreadyExistsAction ?? (this.addContext.vehicleAlreadyExistsAction = new System.Action(this.addContext.ShowVinExistsMessage)));
                 }
                 else
                 {
@@ -188,7 +188,7 @@ namespace SettingsFragments
                     // The engine fills both out values on the completion object before CompleteAdd
                     // is scheduled, so CompleteAdd reads a finished result.
                     completion.vehicle = AppBootstrap.Engine.AddVehicle(this.name, this.vin, VehicleIdSource.ByVin, out completion.vehicleHasMultipleVinMatches, out completion.possibleVehicles);
-                    BackgroundRunner.LM(this.addContext.activity, new System.Action(completion.CompleteAdd));
+                    BackgroundRunner.RunOnUiThread(this.addContext.activity, new System.Action(completion.CompleteAdd));
                 }
                 return;
             }

@@ -31,7 +31,7 @@ namespace App.Tests
 		{
 			var simulator = new Adapter.Simulator();
 			var context = new __n42628d1218bfd5b6c3630f97();
-			DeviceConnection connection = context.__n6d245736afaea20d5dc092b9();
+			DeviceConnection connection = context.GetConnection();
 			var recorder = new Recorder();
 			var tracker = new FuelRateTracker(recorder, context);
 			try

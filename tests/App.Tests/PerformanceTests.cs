@@ -66,7 +66,7 @@ namespace App.Tests
 				Speed(T0.AddMinutes(2), 120, shown);
 				var trips = vehicle.GetTrips();
 				// One minute at 60 km/h, then one minute from 60 to 120 km/h.
-				foreach (var meter in trips.__nb001b6942c406b45d05afd5c().GetMeters())
+				foreach (var meter in trips.Meters.GetMeters())
 					Assert.Equal(2.5, meter.GetDistance(), 6);
 				Assert.Equal(2.5, vehicle.GetTripTotals().GetDistance(), 6);
 				Assert.Equal(TimeSpan.FromMinutes(2), trips.Trips.Single().End - trips.Trips.Single().Start);
@@ -139,7 +139,7 @@ namespace App.Tests
 			driver.Run(() =>
 			{
 				AppBootstrap.Tracker.LocationChanged += collect;
-				StaticApplication.cZc.StartActivity(new Android.Content.Intent(StaticApplication.cZc, typeof(WelmeBex.Mobile.Applications.Maps.Google.MapPane)));
+				StaticApplication.CurrentActivity.StartActivity(new Android.Content.Intent(StaticApplication.CurrentActivity, typeof(WelmeBex.Mobile.Applications.Maps.Google.MapPane)));
 			});
 			driver.Wait(TimeSpan.FromSeconds(5));
 			driver.Run(() => AppBootstrap.Tracker.StopLocationUpdates());

@@ -40,11 +40,11 @@ namespace App.Tests
 		public void ConnectsOverWifiAndLearnsTheAdapterAndProtocol()
 		{
 			bool? changed = null;
-			connection.__ndf806bab47fc9862732070c5((s, e) => changed = e.IsConnected());
+			connection.AddConnectionChangedHandler((s, e) => changed = e.IsConnected());
 
 			Connect();
 
-			Assert.True(connection.__n5925620626ac26f181b2470f());
+			Assert.True(connection.IsConnected());
 			Assert.True(changed);
 			Assert.Equal(ObdProtocol.Iso15765Can11Bit500, connection.GetProtocol());
 			Assert.True(connection.Adapter.__n4db658b46c639b1b2d6aa675());
@@ -62,7 +62,7 @@ namespace App.Tests
 
 			connection.ConnectWithProtocol(settings, ObdProtocol.Auto, false, null, null, false, null);
 
-			Assert.True(connection.__n5925620626ac26f181b2470f());
+			Assert.True(connection.IsConnected());
 			Assert.Equal("00:1D:A5:00:00:01", connection.Adapter.__na81a694967021cea2c6cbfda());
 		}
 
@@ -94,7 +94,7 @@ namespace App.Tests
 				var error = Assert.Throws<ErrorCodedDeviceException>(() => connection.ConnectWithProtocol(UsbSettings(), ObdProtocol.Auto, false, null, null, false, null));
 
 				Assert.Equal(ConnectionError.UsbAdapterNotFoundAndroid, typeof(ErrorCodedDeviceException).GetField("error", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(error));
-				Assert.False(connection.__n5925620626ac26f181b2470f());
+				Assert.False(connection.IsConnected());
 			}
 			finally
 			{
@@ -165,7 +165,7 @@ namespace App.Tests
 
 			Assert.Equal("127.0.0.1:" + endpoint.GetPort(), error.GetAddress());
 			Assert.Equal(new[] { false }, results);
-			Assert.Equal(ConnectionState.Disconnected, connection.__nc25de0bd1e0bb96a2f10ad53());
+			Assert.Equal(ConnectionState.Disconnected, connection.GetState());
 		}
 
 		[Fact]
@@ -179,7 +179,7 @@ namespace App.Tests
 			simulator.DropConnections();
 
 			Assert.True(down.Wait(5000));
-			Assert.False(connection.__n5925620626ac26f181b2470f());
+			Assert.False(connection.IsConnected());
 			Assert.NotNull(error);
 		}
 

@@ -240,7 +240,7 @@ namespace App.Tests
 	{
 		static string Open(AppDriver driver, Type screen)
 		{
-			driver.Run(() => WelmeBex.Mobile.Applications.StaticApplication.cZc.StartActivity(new Android.Content.Intent(WelmeBex.Mobile.Applications.StaticApplication.cZc, screen)));
+			driver.Run(() => WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity.StartActivity(new Android.Content.Intent(WelmeBex.Mobile.Applications.StaticApplication.CurrentActivity, screen)));
 			return driver.Wait(TimeSpan.FromMilliseconds(100));
 		}
 

@@ -19,7 +19,7 @@ namespace App.Tests
 		/// <summary>Opens the activity as the settings and the home menu open theirs.</summary>
 		private static string Open(AppDriver driver, Type activity)
 		{
-			driver.Run(() => StaticApplication.cZc.StartActivity(new Intent(StaticApplication.cZc, activity)));
+			driver.Run(() => StaticApplication.CurrentActivity.StartActivity(new Intent(StaticApplication.CurrentActivity, activity)));
 			return driver.Screen();
 		}
 
@@ -65,14 +65,14 @@ namespace App.Tests
 
 			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))
 			{
-				Assert.True(Until(driver, () => AppBootstrap.Engine.__nce7e445306329e40294bef5d() != null));
-				driver.Run(() => vehicleFolder = AppBootstrap.Engine.GetVehicleDirectory(AppBootstrap.Engine.__nce7e445306329e40294bef5d()));
+				Assert.True(Until(driver, () => AppBootstrap.Engine.GetCurrentVehicle() != null));
+				driver.Run(() => vehicleFolder = AppBootstrap.Engine.GetVehicleDirectory(AppBootstrap.Engine.GetCurrentVehicle()));
 				Assert.Contains("(x) Test car", OpenEditor(driver));
 				driver.Tap(Strings.DeleteText);
 				string screen = driver.Tap(Strings.YesText);
 				Assert.DoesNotContain("Test car", screen);
 				Assert.True(Until(driver, () => !Directory.Exists(vehicleFolder)));
-				StartTests.Check(driver, () => Assert.Null(AppBootstrap.Engine.__nce7e445306329e40294bef5d()));
+				StartTests.Check(driver, () => Assert.Null(AppBootstrap.Engine.GetCurrentVehicle()));
 			}
 
 			using (var driver = AppDriver.Start(typeof(AppBootstrap).Assembly, folder))

@@ -76,7 +76,7 @@ namespace App.Location
             if (!PermissionChecker.HasLocationPermission)
             {
                 this.permissionRequester = new PermissionRequester(this, this);
-                this.permissionRequester.RequestPermission(PermissionKind.BZa, OnLocationPermissionGranted, ShowPermissionRationale, Strings.LocationPermissionRationaleMapsText, false);
+                this.permissionRequester.RequestPermission(PermissionKind.Location, OnLocationPermissionGranted, ShowPermissionRationale, Strings.LocationPermissionRationaleMapsText, false);
             }
         }
 
@@ -194,10 +194,10 @@ namespace App.Location
                 // The base call runs first; an exception from it is caught and reported here,
                 // unlike in OnResume, OnPause and OnStop, which call the base method in finally.
                 base.OnStart();
-                AppBootstrap.ErrorReporter.jR(locationListener);
+                AppBootstrap.ErrorReporter.AttachDialogManager(locationListener);
                 if (!mapPresenter.IsClosing)
                 {
-                    AppBootstrap.Notifier.MT(this);
+                    AppBootstrap.Notifier.ShowMapTip(this);
                     mapPresenter.Start();
                 }
                 global::Dialogs.ScreenAnalytics.LogScreen(global::Dialogs.ScreenAnalytics.ScreenEvents.ScreenKind.BZa);
@@ -212,7 +212,7 @@ namespace App.Location
         {
             try
             {
-                AppBootstrap.ErrorReporter.js(locationListener);
+                AppBootstrap.ErrorReporter.DetachDialogManager(locationListener);
             }
             catch (System.Exception ex)
             {
@@ -271,14 +271,14 @@ namespace App.Location
         {
             if (fna != null)
             {
-                var value = fna.GetUnitText(AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52());
+                var value = fna.GetUnitText(AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().GetUnitSystem());
                 // When the item has no unit text only its name is shown; otherwise name and unit
                 // are combined through the format string.
-                var bca = string.IsNullOrEmpty(value) ? fna.__nb5fdf3f56ae63088b9030ed7() : string.Format(StringTable.ReadText38940Len18(), fna.__nb5fdf3f56ae63088b9030ed7(), value);
+                var bca = string.IsNullOrEmpty(value) ? fna.GetDisplayName() : string.Format(StringTable.ReadText38940Len18(), fna.GetDisplayName(), value);
                 var width1 = Bounds.GetBounds((Logging.ListItem)fna, true);
                 // The bounds are narrowed to float for the colour bar; null input clears the text
                 // but leaves the bar's previous bounds as they were.
-                UpdateInfo(bca, (float)width1.__n3eb7e6d1676873c81d51aba1(), (float)width1.__n87e6a36a04ae664cd75cdf8f());
+                UpdateInfo(bca, (float)width1.Maximum(), (float)width1.Minimum());
             }
             else
             {
@@ -300,7 +300,7 @@ namespace App.Location
             mapProvider.CompassEnabled = true;
             mapProvider.ZoomControlsEnabled = true;
             EnableMyLocation();
-            SetMapDisplayMode(AppBootstrap.Preferences2.cZb.cZa);
+            SetMapDisplayMode(AppBootstrap.Preferences2.ProtocolSection.StoredValue);
             RefreshMapState();
         }
 
@@ -403,7 +403,7 @@ namespace App.Location
             {
                 // Unlike the other handlers, this reports through jO with the activity, and the
                 // item then counts as not handled.
-                AppBootstrap.ErrorReporter.jO(this, ex);
+                AppBootstrap.ErrorReporter.ShowMessage(this, ex);
             }
 
             return false;
@@ -415,7 +415,7 @@ namespace App.Location
             // values and the initial location.
             if (!mapPresenter.IsShowingLog)
             {
-                BackgroundRunner.Lm(this, () => { this.RefreshLocationInfo(); });
+                BackgroundRunner.RunOnUiThread(this, () => { this.RefreshLocationInfo(); });
             }
         }
 
@@ -435,9 +435,9 @@ namespace App.Location
                         var value = itemAndValue.Value;
                         // Example: a value of 12.345 is rounded to 12.3 before formatting with the
                         // item's unit text.
-                        var valueText = string.Format(StringTable.ReadText38422Len14(), System.Math.Round(value, 1), loggableItem.GetUnitText(AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52()));
+                        var valueText = string.Format(StringTable.ReadText38422Len14(), System.Math.Round(value, 1), loggableItem.GetUnitText(AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().GetUnitSystem()));
 
-                        BackgroundRunner.LM(this, () =>
+                        BackgroundRunner.RunOnUiThread(this, () =>
                         {
                             // The route state is checked again on the UI thread because a route
                             // may have started after this event was queued.

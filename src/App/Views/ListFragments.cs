@@ -48,7 +48,7 @@ namespace App.Views
                 View view = inflater.Inflate(Resource.Layout.fragment_trip_meters, container, false);
 
 
-                var vin = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
+                var vin = AppBootstrap.Engine.GetCurrentVehicle();
                 if (vin != null)
                 {
                         // If vin is null no adapter is set and the list shows empty.
@@ -57,9 +57,9 @@ namespace App.Views
                         // Each trip meter yields four rows in order: header with reset button,
                         // distance, fuel, economy. The adapter relies on this grouping, so trip
                         // i's header is at position i * 4.
-                        for (int i = 0; i < vin.GetTrips().__nb001b6942c406b45d05afd5c().GetMeters().Count; i++)
+                        for (int i = 0; i < vin.GetTrips().Meters.GetMeters().Count; i++)
                         {
-                        var meter = vin.GetTrips().__nb001b6942c406b45d05afd5c().GetMeters()[i];
+                        var meter = vin.GetTrips().Meters.GetMeters()[i];
 
                         // The index is zero-based here and shown one-based in the row title.
                         vTrips.Add(new TripMeterRowItem(con, this, meter, i));
@@ -88,7 +88,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.jO(con, ex);
+                AppBootstrap.ErrorReporter.ShowMessage(con, ex);
             }
 
             // Reached only after the error is reported; returning null leaves the fragment without
@@ -125,7 +125,7 @@ namespace App.Views
                 // fragment stops before a reset is confirmed, nothing is saved.
                 if (pendingReset)
                 {
-                    BackgroundRunner.Ll(() => DescriptorCatalog.SaveTrips(AppBootstrap.Engine.__nce7e445306329e40294bef5d().GetTrips()));
+                    BackgroundRunner.RunInBackground(() => DescriptorCatalog.SaveTrips(AppBootstrap.Engine.GetCurrentVehicle().GetTrips()));
                 }
             }
             catch (Exception ex)
@@ -144,7 +144,7 @@ namespace App.Views
         {
             // The notify runs through BackgroundRunner with the activity, since adapter changes
             // must happen on the UI thread and callers such as settings events may not be on it.
-            BackgroundRunner.LM(Activity, () => this.NotifyAdapterChanged());
+            BackgroundRunner.RunOnUiThread(Activity, () => this.NotifyAdapterChanged());
         }
 
         private void NotifyAdapterChanged()
@@ -168,7 +168,7 @@ namespace App.Views
             {
                 // Events rejected by the limiter are dropped, not queued, so the last change in a
                 // burst may not cause its own reload.
-                if (this.reloadLimiter.__n75d2f6c955c9cf70a02da88f())
+                if (this.reloadLimiter.IsElapsed())
                 {
                     this.ReloadData();
                 }
@@ -284,13 +284,13 @@ namespace App.Views
             {
                 // Reads the user's unit setting on every format, so a change of units appears
                 // after the next reload.
-                var nn = AppBootstrap.Database.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52();
+                var nn = AppBootstrap.Database.__n19e86678568f3fd946e3b0b9().GetUnitSystem();
                 var n = this.CalculateValue(this.kind);
 
                 switch (this.kind)
                 {
                     case MetricKind.Distance:
-                        return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.__nbf704d8e774ca565d28c1f57(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.__n692f4ac36a16d0e3305b2b42(nn));
+                        return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.Convert(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.GetUnitName(nn));
                     case MetricKind.Fuel:
                         return string.Format(StringTable.ReadText38422Len14(), DistanceFormatter.ConvertFuelVolume(n, nn).ToString(StringTable.ReadText2556Len8()), DistanceFormatter.GetFuelVolumeUnitName(nn));
                     case MetricKind.FuelEconomy:
@@ -413,7 +413,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.jO(con, ex);
+                AppBootstrap.ErrorReporter.ShowMessage(con, ex);
             }
 
             return null;
@@ -445,7 +445,7 @@ namespace App.Views
             _inflater.Inflate(Resource.Menu.message_log, _menu);
             // The menu item's visibility follows a configuration flag that is read each time the
             // menu is created.
-            _menu.FindItem(Resource.Id.message_log_send).SetVisible(AppBootstrap.Config.cZA.cZA);
+            _menu.FindItem(Resource.Id.message_log_send).SetVisible(AppBootstrap.Config.ConnectionSection.cZA);
         }
 
         private bool OnMenuItemSelected(int itemId)
@@ -457,7 +457,7 @@ namespace App.Views
                     case Resource.Id.message_log_refresh:
                         // The records are reloaded after this call so the list shows its effect
                         // immediately.
-                        AppBootstrap.ErrorReporter.jn();
+                        AppBootstrap.ErrorReporter.Refresh();
 
                         ReloadAdapter();
 
@@ -474,7 +474,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.jO(Activity, ex);
+                AppBootstrap.ErrorReporter.ShowMessage(Activity, ex);
             }
 
             // False lets other menu providers or the activity handle ids not listed here, and is

@@ -74,7 +74,7 @@ namespace App.Views
                 // Stats are loaded only when the engine reports a Vehicle2. Any other result,
                 // including null, yields null, and the chart then shows an empty series with an
                 // empty title.
-                if (AppBootstrap.Engine.__nce7e445306329e40294bef5d() is __n4a64a107f0cb32536e5bce6c.Vehicle2 o )
+                if (AppBootstrap.Engine.GetCurrentVehicle() is __n4a64a107f0cb32536e5bce6c.Vehicle2 o )
                     return TripHistory.TripStatistics.GetGroupedTrips(o, SelectedGroup, Quantity);
                 else return null ;
             }
@@ -271,7 +271,7 @@ namespace App.Views
                 var rootView = inflater.Inflate(Resource.Layout.tripStatsVw,container,attachToRoot:false) ;
 
                 //Settings action 
-                if (AppBootstrap.Engine.__nce7e445306329e40294bef5d() != null)
+                if (AppBootstrap.Engine.GetCurrentVehicle() != null)
                     RegisterMenuProvider(new MenuProviderAdapter(Resource.Menu.settingsVw,OnMenuItemSelected));
 
                 statsContainer = rootView.FindViewById<LinearLayout>(Resource.Id.statsContainer);
@@ -279,7 +279,7 @@ namespace App.Views
 
                 // With no vehicle selected, only the hint text is shown. The paging buttons stay
                 // unwired, and the settings menu is not registered.
-                if (AppBootstrap.Engine.__nce7e445306329e40294bef5d() == null)
+                if (AppBootstrap.Engine.GetCurrentVehicle() == null)
                 {
                     var tv = new TextView(activity)
                     {
@@ -345,7 +345,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.jO(Activity,ex) ;
+                AppBootstrap.ErrorReporter.ShowMessage(Activity,ex) ;
             }
 
         }
@@ -407,7 +407,7 @@ namespace App.Views
                 }
                 catch (Exception ex)
                 {
-                    AppBootstrap.ErrorReporter.jO(Activity,ex);
+                    AppBootstrap.ErrorReporter.ShowMessage(Activity,ex);
                 }
             }
 
@@ -447,7 +447,7 @@ namespace App.Views
                 }
                 catch (Exception ex)
                 {
-                    AppBootstrap.ErrorReporter.jO(Activity,ex);
+                    AppBootstrap.ErrorReporter.ShowMessage(Activity,ex);
                 }
             }
 
@@ -479,7 +479,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.jO(Activity,ex) ;
+                AppBootstrap.ErrorReporter.ShowMessage(Activity,ex) ;
             }
 
         }
@@ -498,7 +498,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.jO(Activity,ex) ;
+                AppBootstrap.ErrorReporter.ShowMessage(Activity,ex) ;
             }
         }
 
@@ -514,7 +514,7 @@ namespace App.Views
                     case Resource.Id.statsTypeSettingChanged: ShowMeasureDialog();  return true;
                     case Resource.Id.timePeriodSettingChanged: ShowGroupDialog() ;  return true;
                 }
-            }catch(Exception ex) { AppBootstrap.ErrorReporter.jO(Activity,ex); }
+            }catch(Exception ex) { AppBootstrap.ErrorReporter.ShowMessage(Activity,ex); }
             // Returning false lets other handlers process menu items that this fragment does not
             // handle.
             return false ;
@@ -613,9 +613,9 @@ namespace App.Views
                 var name = ConnectionTypes.UserText.GetMeasureName(measure);
                 string unit;
                 if (measure == TripHistory.TripMeasure.FuelCost)
-                    unit = AppBootstrap.Preferences2.cZB.CurrencySymbol;
+                    unit = AppBootstrap.Preferences2.ConnectionSection.CurrencySymbol;
                 else
-                    unit = TripHistory.TripStatistics.GetMeasureUnit(measure, AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52()).GetName();
+                    unit = TripHistory.TripStatistics.GetMeasureUnit(measure, AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().GetUnitSystem()).GetName();
 
                 // When there is no unit, the axis title is just the measure name with no empty
                 // unit placeholder.
@@ -671,19 +671,19 @@ namespace App.Views
                     switch (stats.GetGrouping())
                     {
                         case __n4d7b3ef7300acf70c892d832.TripGrouping.Trip:
-                            yield return record.__n9d859164afea7472b2602b32().ToShortTimeString();
+                            yield return record.Start.ToShortTimeString();
                             break;
                         case __n4d7b3ef7300acf70c892d832.TripGrouping.Hour:
-                            yield return record.__n9d859164afea7472b2602b32().ToString(StringTable.TextAt28502Len8());
+                            yield return record.Start.ToString(StringTable.TextAt28502Len8());
                             break;
                         case __n4d7b3ef7300acf70c892d832.TripGrouping.Week:
-                            yield return record.__n9d859164afea7472b2602b32().ToString(StringTable.TextAt33386Len8());
+                            yield return record.Start.ToString(StringTable.TextAt33386Len8());
                             break;
                         case __n4d7b3ef7300acf70c892d832.TripGrouping.Month:
-                            yield return record.__n9d859164afea7472b2602b32().ToString(StringTable.TextAt8394Len16());
+                            yield return record.Start.ToString(StringTable.TextAt8394Len16());
                             break;
                         default:
-                            yield return record.__n9d859164afea7472b2602b32().ToShortDateString();
+                            yield return record.Start.ToShortDateString();
                             break;
                     }
                 }
@@ -714,7 +714,7 @@ namespace App.Views
             {
                 // A null record is plotted as a zero-height bar rather than failing.
                 if (record == null) return 0d;
-                return TripHistory.TripStatistics.GetMeasureValue(vehicle, record, measure, AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().__n9d3546e5c294b580bbdcee52());
+                return TripHistory.TripStatistics.GetMeasureValue(vehicle, record, measure, AppBootstrap.Platform2.__n19e86678568f3fd946e3b0b9().GetUnitSystem());
             }
         }
 

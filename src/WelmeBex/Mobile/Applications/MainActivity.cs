@@ -31,9 +31,9 @@ namespace WelmeBex.Mobile.Applications
                 pager.Adapter = new MenuPagerAdapter(this);
                 new Google.Android.Material.Tabs.TabLayoutMediator(FindViewById<Google.Android.Material.Tabs.TabLayout>(Resource.Id.menuPages), pager, this).Attach();
                 dialogManager = new DialogManager(this);
-                var connection = AppBootstrap.Database.__n6d245736afaea20d5dc092b9();
-                DeviceConnected = connection.__n5925620626ac26f181b2470f();
-                connection.__ndf806bab47fc9862732070c5((sender, e) => RunOnUiThread(() => { DeviceConnected = e.IsConnected(); InvalidateOptionsMenu(); }));
+                var connection = AppBootstrap.Database.GetConnection();
+                DeviceConnected = connection.IsConnected();
+                connection.AddConnectionChangedHandler((sender, e) => RunOnUiThread(() => { DeviceConnected = e.IsConnected(); InvalidateOptionsMenu(); }));
             }
             catch (Exception e)
             {

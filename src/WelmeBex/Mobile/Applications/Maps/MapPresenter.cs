@@ -89,8 +89,8 @@ namespace WelmeBex.Mobile.Applications.Maps
                     pane.StartActivity(new Intent(pane, typeof(LoggableItemSelectionActivity)).PutExtra(LoggableItemSelectionActivity.OptionsKey, options));
                     return true;
                 case Resource.Id.map_type:
-                    var mode = AppBootstrap.Preferences2.cZb.cZa == MapDisplayMode.Satellite ? MapDisplayMode.Normal : MapDisplayMode.Satellite;
-                    AppBootstrap.Preferences2.cZb.cZa = mode;
+                    var mode = AppBootstrap.Preferences2.ProtocolSection.StoredValue == MapDisplayMode.Satellite ? MapDisplayMode.Normal : MapDisplayMode.Satellite;
+                    AppBootstrap.Preferences2.ProtocolSection.StoredValue = mode;
                     pane.SetMapDisplayMode(mode);
                     return true;
                 case Resource.Id.map_clear:

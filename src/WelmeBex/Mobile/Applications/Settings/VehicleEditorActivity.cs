@@ -66,7 +66,7 @@ public class VehicleEditorActivity : AppCompatActivity
 	{
 		vehicles = DescriptorCatalog.GetVehicles().ToList();
 		list.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItemSingleChoice, vehicles.Select(Protocol.VehicleFormatter.GetDescription).ToList());
-		int inUse = vehicles.IndexOf(AppBootstrap.Engine.__nce7e445306329e40294bef5d());
+		int inUse = vehicles.IndexOf(AppBootstrap.Engine.GetCurrentVehicle());
 		if (inUse >= 0)
 			list.SetItemChecked(inUse, true);
 		delete.Enabled = inUse >= 0;
@@ -80,7 +80,7 @@ public class VehicleEditorActivity : AppCompatActivity
 
 	private void ConfirmDelete()
 	{
-		Vehicle2 vehicle = AppBootstrap.Engine.__nce7e445306329e40294bef5d();
+		Vehicle2 vehicle = AppBootstrap.Engine.GetCurrentVehicle();
 		if (vehicle == null)
 			return;
 		DialogHelper.ShowYesNoDialog(this, string.Format(Strings.ConfirmDeleteItemFormatString, Protocol.VehicleFormatter.GetDescription(vehicle)), Strings.DeleteText, () => Guard(() => AppBootstrap.Engine.ClearVehicleData(vehicle)), null);
