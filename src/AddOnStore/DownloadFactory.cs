@@ -29,7 +29,7 @@ namespace AddOnStore
 			}
 			catch (Exception e)
 			{
-				AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(e);
+				AppBootstrap.ErrorReporter.LogException(e);
 				return null;
 			}
 		}

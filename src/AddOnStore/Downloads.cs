@@ -99,7 +99,7 @@ namespace AddOnStore
 				State = error == null ? OperationState.Completed : OperationState.Failed;
 				ErrorMessage = error?.Message ?? string.Empty;
 				if (error != null)
-					StatusLog.__n42dd5ec2e9d65c7d4827d498(error);
+					StatusLog.LogException(error);
 				else
 					BillingContext.Current.SetInstalled(ProductIdentifiers);
 			}

@@ -100,7 +100,7 @@ namespace AddOnStore
             }
             catch (System.Exception e)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(e);
+                AppBootstrap.ErrorReporter.LogException(e);
             }
 
             return null;
@@ -206,7 +206,7 @@ namespace AddOnStore
             CommerceStatus commerceStatus = ProductTextCache.GetCommerceStatus(productIdentifier);
             if (commerceStatus == null)
             {
-                AppBootstrap.ErrorReporter.__naad0f95b9227077d032836cc((string)App.StringTable.TextAt4926Len90() + productIdentifier + (string)App.StringTable.TextAt24466Len2());
+                AppBootstrap.ErrorReporter.LogInfo((string)App.StringTable.TextAt4926Len90() + productIdentifier + (string)App.StringTable.TextAt24466Len2());
             }
 
             // An unknown commerce status is treated as requiring an adapter license, after it is
@@ -280,7 +280,7 @@ namespace AddOnStore
             }
             catch (System.Exception e)
             {
-                billingService.__n42dd5ec2e9d65c7d4827d498(e);
+                billingService.LogException(e);
             }
         }
 
@@ -296,7 +296,7 @@ namespace AddOnStore
             }
             catch (System.Exception e)
             {
-                billingService.__n42dd5ec2e9d65c7d4827d498(e);
+                billingService.LogException(e);
             }
         }
         #endregion
@@ -356,7 +356,7 @@ namespace AddOnStore
             }
             catch (System.Exception e)
             {
-                billingService.__n42dd5ec2e9d65c7d4827d498(e);
+                billingService.LogException(e);
             }
         }
 
@@ -653,7 +653,7 @@ namespace AddOnStore
             }
             catch (InvalidOperationException e)
             {
-                billingService.__n42dd5ec2e9d65c7d4827d498(e);
+                billingService.LogException(e);
             }
         }
 
@@ -763,7 +763,7 @@ namespace AddOnStore
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1130,7 +1130,7 @@ namespace AddOnStore
                 }
                 catch (System.Exception e)
                 {
-                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(e);
+                    AppBootstrap.ErrorReporter.LogException(e);
                 }
 
                 if (DeviceDatabase.IsSynced)
@@ -1211,7 +1211,7 @@ namespace AddOnStore
 
                 failedPurchaseInformation.Add(failureInformation);
                 productGroups = failedPurchaseInformation;
-                billingService.__n42dd5ec2e9d65c7d4827d498(e);
+                billingService.LogException(e);
             }
 
             return productGroups;
@@ -1417,7 +1417,7 @@ namespace AddOnStore
                                     }
                                     catch (System.Exception ex)
                                     {
-                                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                                        AppBootstrap.ErrorReporter.LogException(ex);
                                     }
                                     finally
                                     {
@@ -1432,7 +1432,7 @@ namespace AddOnStore
                                 }
                                 catch (System.Exception ex)
                                 {
-                                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                                    AppBootstrap.ErrorReporter.LogException(ex);
                                 }
                             });
             }
@@ -1556,7 +1556,7 @@ namespace AddOnStore
                     {
                         if ((await billing.ConnectAsync(true).ConfigureAwait(false)) == false)
                         {
-                            AppBootstrap.ErrorReporter.__naad0f95b9227077d032836cc(BillingConnectionFailedMessage);
+                            AppBootstrap.ErrorReporter.LogInfo(BillingConnectionFailedMessage);
                             BackgroundRunner.RunOnMainThread(OnProductsQueryFailed);
                             return;
                         }
@@ -1597,13 +1597,13 @@ namespace AddOnStore
                     }
                     catch (InAppBillingPurchaseException e)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(e);
+                        AppBootstrap.ErrorReporter.LogException(e);
                         GetPurchaseErrorMessage(e.PurchaseError, out string failureMessage, out string suggestion);
                         BackgroundRunner.RunOnMainThread(OnPurchaseQueryFailed);
                     }
                     catch (System.Exception e)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(e);
+                        AppBootstrap.ErrorReporter.LogException(e);
                         BackgroundRunner.RunOnMainThread(OnProductQueryError);
                     }
                 }
@@ -1656,7 +1656,7 @@ namespace AddOnStore
                     {
                         if ((await billing.ConnectAsync(true).ConfigureAwait(false)) == false)
                         {
-                            AppBootstrap.ErrorReporter.__naad0f95b9227077d032836cc(BillingConnectionFailedMessage);
+                            AppBootstrap.ErrorReporter.LogInfo(BillingConnectionFailedMessage);
                             BackgroundRunner.RunOnMainThread(() => RaisePurchaseMessage(new ItemEventArgs(productIdentifier, null, null, false)));
                             return;
                         }
@@ -1696,17 +1696,17 @@ namespace AddOnStore
                             }
                             catch (System.Exception e)
                             {
-                                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(e);
+                                AppBootstrap.ErrorReporter.LogException(e);
                             }
                         }
                         else if (purchaseEx.PurchaseError != PurchaseError.UserCancelled)
                         {
-                            AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(purchaseEx);
+                            AppBootstrap.ErrorReporter.LogException(purchaseEx);
                         }
                     }
                     catch (System.Exception e)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(e);
+                        AppBootstrap.ErrorReporter.LogException(e);
                         BackgroundRunner.RunOnMainThread(() => RaisePurchaseMessage(new ItemEventArgs(productIdentifier, null, null, false)));
                     }
                 }
@@ -1743,7 +1743,7 @@ namespace AddOnStore
                     {
                         if ((await billing.ConnectAsync(true).ConfigureAwait(false)) == false)
                         {
-                            AppBootstrap.ErrorReporter.__naad0f95b9227077d032836cc(BillingConnectionFailedMessage);
+                            AppBootstrap.ErrorReporter.LogInfo(BillingConnectionFailedMessage);
                             return;
                         }
 
@@ -1753,7 +1753,7 @@ namespace AddOnStore
                     }
                     catch (System.Exception e)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(e);
+                        AppBootstrap.ErrorReporter.LogException(e);
                     }
                 }
                 finally

@@ -102,7 +102,7 @@ namespace Dialogs
                                     result.SetError(ex);
                                     onInterfaceConnectionResult(result);
                                 }
-                                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                                AppBootstrap.Profile.LogException(ex);
                             }
                         });
                     }
@@ -135,7 +135,7 @@ namespace Dialogs
                 }
                 catch (Core.ConnectingCanceledException ex)
                 {
-                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    AppBootstrap.Profile.LogException(ex);
                 }
                 finally
                 {
@@ -495,11 +495,11 @@ namespace Dialogs
                 catch (Core.ConnectingCanceledException ex)
                 {
                     localDialog?.Dismiss(DialogId.ConnectingDialog);
-                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    AppBootstrap.Profile.LogException(ex);
                 }
                 catch (ConnectionTypes.AdapterFirmwareException ex)
                 {
-                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    AppBootstrap.Profile.LogException(ex);
                     string serialNumber = ex.GetSerialNumber();
                     // The device record is updated only when the exception carries a serial number
                     // and a matching stored device exists.
@@ -521,7 +521,7 @@ namespace Dialogs
                 }
                 catch (Core.ErrorCodedDeviceException ex)
                 {
-                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    AppBootstrap.Profile.LogException(ex);
                     // When follow-up actions are pending, the error is deferred.
                     // TryRunConnectedActions shows it only if no action runs.
                     if (localDialog != null && connectOptions.Actions == null)
@@ -536,7 +536,7 @@ namespace Dialogs
                 }
                 catch (Core.BluetoothDeviceException ex)
                 {
-                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    AppBootstrap.Profile.LogException(ex);
                     BluetoothDevice btDevice = ex.GetDevice();
                     var pairingStatus = PairingEvents.BluetoothPairingHub.StartPairingStatus.InProgress;
                     if (btDevice != null)
@@ -566,7 +566,7 @@ namespace Dialogs
                 }
                 catch (ConnectionTypes.UnsupportedAdapterException ex)
                 {
-                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    AppBootstrap.Profile.LogException(ex);
                     if (activeDialog != null)
                     {
                         activeDialog.Show(DialogId.UnsupportedScanTool, string.Empty);
@@ -574,7 +574,7 @@ namespace Dialogs
                 }
                 catch (Exception ex)
                 {
-                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                    AppBootstrap.Profile.LogException(ex);
                     if (localDialog != null)
                     {
                         localDialog.Dismiss(DialogId.ConnectingDialog);
@@ -641,7 +641,7 @@ namespace Dialogs
             }
             catch (Exception ex)
             {
-                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.Profile.LogException(ex);
             }
             finally
             {
@@ -681,7 +681,7 @@ namespace Dialogs
             catch (Exception ex)
             {
                 cbMethodExecuted = false;
-                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.Profile.LogException(ex);
             }
             return cbMethodExecuted;
         }
@@ -692,7 +692,7 @@ namespace Dialogs
         private void HandleDiscoveryFailure(Exception ex, bool canceled = false)
         {
             isConnecting = false;
-            AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+            AppBootstrap.Profile.LogException(ex);
             IDialogHost localDialog = activeDialog;
             if (localDialog != null)
             {
@@ -720,7 +720,7 @@ namespace Dialogs
                 }
                 catch (Exception x)
                 {
-                    AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(x);
+                    AppBootstrap.Profile.LogException(x);
                 }
                 finally
                 {
@@ -1008,7 +1008,7 @@ namespace Dialogs
             }
             catch (Exception ex)
             {
-                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.Profile.LogException(ex);
             }
         }
 
@@ -1043,7 +1043,7 @@ namespace Dialogs
             }
             catch (Exception x)
             {
-                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(x);
+                AppBootstrap.Profile.LogException(x);
             }
         }
 
@@ -1059,7 +1059,7 @@ namespace Dialogs
             }
             catch (Exception x)
             {
-                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(x);
+                AppBootstrap.Profile.LogException(x);
             }
         }
 
@@ -1092,7 +1092,7 @@ namespace Dialogs
             }
             catch (Exception x)
             {
-                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(x);
+                AppBootstrap.Profile.LogException(x);
             }
         }
 
@@ -1282,7 +1282,7 @@ namespace Dialogs
             }
             catch (Exception ex)
             {
-                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.Profile.LogException(ex);
             }
         }
 
@@ -1438,7 +1438,7 @@ namespace Dialogs
             }
             catch (Exception x)
             {
-                AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(x);
+                AppBootstrap.Profile.LogException(x);
             }
         }
 

@@ -81,7 +81,7 @@ namespace Dialogs
                     }
                     catch (Exception ex)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                        AppBootstrap.ErrorReporter.LogException(ex);
                     }
                 });
 
@@ -112,7 +112,7 @@ namespace Dialogs
                     }
                     catch (Exception ex)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                        AppBootstrap.ErrorReporter.LogException(ex);
                     }
                 });
                 AlertDialog dialog = dialogBuilder.Show();
@@ -164,7 +164,7 @@ namespace Dialogs
                     }
                     catch (Exception ex)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                        AppBootstrap.ErrorReporter.LogException(ex);
                     }
                 });
 
@@ -180,7 +180,7 @@ namespace Dialogs
                     }
                     catch (Exception ex)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                        AppBootstrap.ErrorReporter.LogException(ex);
                     }
                 });
             }
@@ -211,7 +211,7 @@ namespace Dialogs
                     }
                     catch (Exception ex)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                        AppBootstrap.ErrorReporter.LogException(ex);
                     }
                 }).SetNegativeButton(WelmeBex.Resources.General.Strings.NoText, (s, ev) =>
                 {
@@ -231,7 +231,7 @@ namespace Dialogs
                     }
                     catch (Exception ex)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                        AppBootstrap.ErrorReporter.LogException(ex);
                     }
                 }).Show();
         }
@@ -318,7 +318,7 @@ namespace Dialogs
                                 }
                                 catch (Exception ex2)
                                 {
-                                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex2);
+                                    AppBootstrap.ErrorReporter.LogException(ex2);
                                 }
                             });
                             dialogBuilder.SetNeutralButton(WelmeBex.Resources.IxtaVel.Strings.ConnectionWizardCaption, delegate
@@ -333,7 +333,7 @@ namespace Dialogs
                                 }
                                 catch (Exception ex2)
                                 {
-                                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex2);
+                                    AppBootstrap.ErrorReporter.LogException(ex2);
                                 }
                             });
                             // This dialog is not stored in the dictionary, so Dismiss(dialogId) in
@@ -375,7 +375,7 @@ namespace Dialogs
                                 }
                                 catch (Exception ex2)
                                 {
-                                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex2);
+                                    AppBootstrap.ErrorReporter.LogException(ex2);
                                 }
                             });
                             AlertDialog alertDialog2 = dialogBuilder2.Show();
@@ -448,7 +448,7 @@ namespace Dialogs
                 }
                 catch (Exception ex2)
                 {
-                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex2);
+                    AppBootstrap.ErrorReporter.LogException(ex2);
                 }
             });
         }
@@ -496,7 +496,7 @@ namespace Dialogs
                 }
                 catch (Exception ex)
                 {
-                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                    AppBootstrap.ErrorReporter.LogException(ex);
                 }
             });
         }
@@ -526,7 +526,7 @@ namespace Dialogs
                     }
                     catch (Exception ex)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                        AppBootstrap.ErrorReporter.LogException(ex);
                     }
                 });
             }
@@ -559,7 +559,7 @@ namespace Dialogs
                     }
                     catch (Exception ex)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                        AppBootstrap.ErrorReporter.LogException(ex);
                     }
                     finally
                     {
@@ -586,7 +586,7 @@ namespace Dialogs
                 }
                 catch (Exception ex)
                 {
-                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                    AppBootstrap.ErrorReporter.LogException(ex);
                 }
             }
 

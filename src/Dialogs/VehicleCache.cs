@@ -51,7 +51,7 @@ namespace Dialogs
                 }
                 catch (Exception ex)
                 {
-                    errorLog.__n42dd5ec2e9d65c7d4827d498(ex);
+                    errorLog.LogException(ex);
                 }
             }
         }
@@ -128,7 +128,7 @@ namespace Dialogs
 
         protected override void HandleError(Exception exception)
         {
-            errorLog.__n42dd5ec2e9d65c7d4827d498(exception);
+            errorLog.LogException(exception);
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace Dialogs
                         }
                         catch (Exception ex)
                         {
-                            AppBootstrap.Profile.__n42dd5ec2e9d65c7d4827d498(ex);
+                            AppBootstrap.Profile.LogException(ex);
                         }
                     });
             }

@@ -61,7 +61,7 @@ namespace Dialogs
                     }
                     catch (System.Exception ex)
                     {
-                        AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                        AppBootstrap.ErrorReporter.LogException(ex);
                     }
                 };
             }

@@ -1492,7 +1492,7 @@ namespace Gauges
             }
             catch (Exception ex)
             {
-                global::Dialogs.AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                global::Dialogs.AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1519,7 +1519,7 @@ namespace Gauges
             }
             catch (Exception ex)
             {
-                global::Dialogs.AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                global::Dialogs.AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -1541,7 +1541,7 @@ namespace Gauges
             }
             catch (Exception ex)
             {
-                global::Dialogs.AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                global::Dialogs.AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 

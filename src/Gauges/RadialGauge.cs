@@ -842,7 +842,7 @@ namespace Gauges
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
     }

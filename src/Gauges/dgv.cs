@@ -354,7 +354,7 @@ namespace Gauges
             }
             catch (Exception ex)
             {
-                global::Dialogs.AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                global::Dialogs.AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
     }

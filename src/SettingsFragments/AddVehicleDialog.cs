@@ -93,7 +93,7 @@ namespace SettingsFragments
                 }
                 catch (System.Exception ex)
                 {
-                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                    AppBootstrap.ErrorReporter.LogException(ex);
                 }
                 return;
             }
@@ -151,7 +151,7 @@ namespace SettingsFragments
                 catch (System.Exception ex)
                 {
                     this.addInProgress = false;
-                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                    AppBootstrap.ErrorReporter.LogException(ex);
                 }
                 return;
             }

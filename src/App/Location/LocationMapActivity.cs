@@ -93,7 +93,7 @@ namespace App.Location
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -105,7 +105,7 @@ namespace App.Location
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -126,7 +126,7 @@ namespace App.Location
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -179,7 +179,7 @@ namespace App.Location
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -204,7 +204,7 @@ namespace App.Location
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -216,7 +216,7 @@ namespace App.Location
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -244,7 +244,7 @@ namespace App.Location
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -263,7 +263,7 @@ namespace App.Location
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -357,7 +357,7 @@ namespace App.Location
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -451,7 +451,7 @@ namespace App.Location
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -463,7 +463,7 @@ namespace App.Location
             }
             catch (System.Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
     }

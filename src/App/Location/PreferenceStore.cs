@@ -290,14 +290,14 @@ namespace App.Location
       }
     }
 
-    internal __n421dd6c30feb9149b349ae67.ObdProtocol Protocol
+    internal ConnectionTypes.ObdProtocol Protocol
     {
       get
       {
-        string text = this.jT(ProtocolKey, __n421dd6c30feb9149b349ae67.ObdProtocol.Auto.ToString());
+        string text = this.jT(ProtocolKey, ConnectionTypes.ObdProtocol.Auto.ToString());
         // Enum.Parse throws if the stored text is not a defined name, so this key must hold text
         // written by the setter.
-        return (__n421dd6c30feb9149b349ae67.ObdProtocol)Enum.Parse(typeof(__n421dd6c30feb9149b349ae67.ObdProtocol), text);
+        return (ConnectionTypes.ObdProtocol)Enum.Parse(typeof(ConnectionTypes.ObdProtocol), text);
       }
       set
       {
@@ -305,13 +305,13 @@ namespace App.Location
       }
     }
 
-    internal __n421dd6c30feb9149b349ae67.ObdProtocol ProxyType
+    internal ConnectionTypes.ObdProtocol ProxyType
     {
       get
       {
         // This is stored as an integer, unlike Protocol, which shares its enum type but is stored
         // as text. The default is the enum's zero value.
-        return (__n421dd6c30feb9149b349ae67.ObdProtocol)this.jU(PreferenceStore.ProxyTypeKey, 0);
+        return (ConnectionTypes.ObdProtocol)this.jU(PreferenceStore.ProxyTypeKey, 0);
       }
       set
       {
@@ -485,11 +485,11 @@ namespace App.Location
         {
           this.Location = value;
         }),
-        new EnumSetting<__n421dd6c30feb9149b349ae67.ObdProtocol>(ProtocolKey, () => this.Protocol, delegate(__n421dd6c30feb9149b349ae67.ObdProtocol value)
+        new EnumSetting<ConnectionTypes.ObdProtocol>(ProtocolKey, () => this.Protocol, delegate(ConnectionTypes.ObdProtocol value)
         {
           this.Protocol = value;
         }),
-        new EnumSetting<__n421dd6c30feb9149b349ae67.ObdProtocol>(PreferenceStore.ProxyTypeKey, () => this.ProxyType, delegate(__n421dd6c30feb9149b349ae67.ObdProtocol value)
+        new EnumSetting<ConnectionTypes.ObdProtocol>(PreferenceStore.ProxyTypeKey, () => this.ProxyType, delegate(ConnectionTypes.ObdProtocol value)
         {
           this.ProxyType = value;
         }),
@@ -572,7 +572,7 @@ namespace App.Location
       }
     }
 
-    internal __n421dd6c30feb9149b349ae67.UsbConnectionSettings Auth
+    internal ConnectionTypes.UsbConnectionSettings Auth
     {
       get
       {
@@ -585,7 +585,7 @@ namespace App.Location
         {
           authMode = parsedMode;
         }
-        return new __n421dd6c30feb9149b349ae67.UsbConnectionSettings(authMode, this.jT(AuthUserKey, ConnectionTypes.AuthDefaults.__n9011d0a95f31372a374d2349));
+        return new ConnectionTypes.UsbConnectionSettings(authMode, this.jT(AuthUserKey, ConnectionTypes.AuthDefaults.__n9011d0a95f31372a374d2349));
       }
     }
 

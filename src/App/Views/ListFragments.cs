@@ -108,7 +108,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -130,7 +130,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
             finally
             {
@@ -175,7 +175,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
         #endregion
@@ -230,7 +230,7 @@ namespace App.Views
                                 }
                                 catch (Exception ex)
                                 {
-                                    AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                                    AppBootstrap.ErrorReporter.LogException(ex);
                                 }
                             }
                     );
@@ -238,7 +238,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 

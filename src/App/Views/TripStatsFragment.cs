@@ -143,7 +143,7 @@ namespace App.Views
             {
                 // Errors are reported rather than rethrown, so a failing navigation step leaves
                 // the state as far as it got before the error.
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -167,7 +167,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
         }
 
@@ -322,7 +322,7 @@ namespace App.Views
             }
             catch (Exception ex)
             {
-                AppBootstrap.ErrorReporter.__n42dd5ec2e9d65c7d4827d498(ex);
+                AppBootstrap.ErrorReporter.LogException(ex);
             }
 
             // A null view is returned only after a failure has been reported.
