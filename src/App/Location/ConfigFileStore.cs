@@ -69,8 +69,7 @@ namespace App.Location
     {
       // File.Exists returns false for null, empty or inaccessible paths, so those paths take the
       // default branch instead of throwing.
-      bool flag = File.Exists(path);
-      if (flag)
+      if (File.Exists(path))
       {
         try
         {

@@ -183,8 +183,7 @@ namespace App.Location
         ConnectionTypes.ConnectionMode connectionMode;
         // Parsing ignores case, and text that fails to parse falls back to Bluetooth, so a damaged
         // value never throws here.
-        bool flag = !Enum.TryParse<ConnectionTypes.ConnectionMode>(this.jT(ModeKey, ConnectionTypes.ConnectionMode.Bluetooth.ToString()), true, out connectionMode);
-        if (flag)
+        if (!Enum.TryParse<ConnectionTypes.ConnectionMode>(this.jT(ModeKey, ConnectionTypes.ConnectionMode.Bluetooth.ToString()), true, out connectionMode))
         {
           connectionMode = ConnectionTypes.ConnectionMode.Bluetooth;
         }
@@ -195,8 +194,7 @@ namespace App.Location
         ConnectionTypes.ConnectionMode connectionMode;
         // Undefined numeric values, such as a cast integer, are ignored without writing anything
         // or raising the event.
-        bool flag = !Enum.IsDefined(typeof(ConnectionTypes.ConnectionMode), value);
-        if (!flag)
+        if (Enum.IsDefined(typeof(ConnectionTypes.ConnectionMode), value))
         {
           // The old mode is captured before the write so the comparison below sees the previous
           // stored value rather than the new one.
@@ -204,8 +202,7 @@ namespace App.Location
           this.ju(ModeKey, value.ToString());
           // The value is written even when it is unchanged, but ModeChanged fires only on a real
           // change.
-          bool flag2 = connectionMode != value;
-          if (flag2)
+          if (connectionMode != value)
           {
             this.OnModeChanged(new ConnectionModeChangedEventArgs(value));
           }
@@ -223,15 +220,13 @@ namespace App.Location
         string text = this.jT(AddressKey, defaultEndpoint.GetAddress().ToString());
         IPAddress ipaddress;
         // Text that is not a valid IP address falls back to the default address.
-        bool flag = !IPAddress.TryParse(text, out ipaddress);
-        if (flag)
+        if (!IPAddress.TryParse(text, out ipaddress))
         {
           ipaddress = defaultEndpoint.GetAddress();
         }
         string text2 = this.jT(PortKey, defaultEndpoint.GetPort().ToString());
         int num;
-        bool flag2 = !int.TryParse(text2, out num);
-        if (flag2)
+        if (!int.TryParse(text2, out num))
         {
           num = defaultEndpoint.GetPort();
         }
@@ -239,8 +234,7 @@ namespace App.Location
         {
           // Ports outside 1..65535 fall back to the default. For example, "0" and "70000" both
           // parse as integers but are replaced.
-          bool flag3 = num <= 0 || num > 65535;
-          if (flag3)
+          if (num <= 0 || num > 65535)
           {
             num = defaultEndpoint.GetPort();
           }
@@ -269,8 +263,7 @@ namespace App.Location
       set
       {
         // Only values contained in LS() are stored, and any other value is dropped without notice.
-        bool flag = global::Dialogs.LocationCatalog.GetKinds().Contains(value);
-        if (flag)
+        if (global::Dialogs.LocationCatalog.GetKinds().Contains(value))
         {
           this.ju(LocationKey, value.ToString());
         }
@@ -372,8 +365,7 @@ namespace App.Location
       {
         // The getter runs first, so an unparseable stored value throws here before anything is
         // written.
-        bool flag = this.ModeValue != value;
-        if (flag)
+        if (this.ModeValue != value)
         {
           this.ju(ModeTypeKey, value.ToString());
           this.OnTypeChanged(new AdapterConnectModeChangedEventArgs(value));
@@ -580,8 +572,7 @@ namespace App.Location
         ConnectionTypes.AuthMode authMode = ConnectionTypes.AuthMode.__n9e52cd92026db42f1deabe7f();
         string text = this.jT(AuthModeKey, authMode.ToString());
         ConnectionTypes.AuthMode parsedMode = null;
-        bool flag = ConnectionTypes.AuthMode.TryParse(text, ref parsedMode);
-        if (flag)
+        if (ConnectionTypes.AuthMode.TryParse(text, ref parsedMode))
         {
           authMode = parsedMode;
         }
