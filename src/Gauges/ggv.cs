@@ -262,7 +262,7 @@ namespace Gauges
                     dataPath.MoveTo(xDataPoint, yDataPoint);
                     if ((graphModel.DrawMode == GraphDrawMode.Bars))
                     {
-                        dataPath.AddRect((float)(xDataPoint - 0.5 * xDataDisplayWidth), System.Math.Min(yDataPoint, (float)yLowLineValue), (float)(xDataPoint + 0.5 * xDataDisplayWidth), System.Math.Max(yDataPoint, (float)yLowLineValue), Path.Direction.Ccw);
+                        AddBar(xDataPoint, yDataPoint, xDataDisplayWidth, yLowLineValue);
                     }
                 }
 
@@ -298,17 +298,7 @@ namespace Gauges
                         {
                             if ((graphModel.DrawMode == GraphDrawMode.Bars))
                             {
-                                float left = (float)(xDataPoint - 0.5 * xDataDisplayWidth);
-                                float right = (float)(xDataPoint + 0.5 * xDataDisplayWidth);
-                                float pdy = yDataPoint;
-                                float low = (float)yLowLineValue;
-                                // The top and bottom are swapped when needed, because AddRect
-                                // expects top to be at or above bottom.
-                                if (low < pdy)
-                                {
-                                    __n4d7b3ef7300acf70c892d832.SwapHelper.Swap(ref pdy, ref low);
-                                }
-                                dataPath.AddRect(left, pdy, right, low, Path.Direction.Ccw);
+                                AddBar(xDataPoint, yDataPoint, xDataDisplayWidth, yLowLineValue);
                             }
                             else
                             {
@@ -350,6 +340,24 @@ namespace Gauges
             // rather than the labels.
             LabelOffset = yAxisX - textArea.Left;
             DrawTexts(canvas, textArea);
+        }
+
+        /// <summary>
+        /// Adds one bar, as wide as given, from the low line to the sample.
+        /// </summary>
+        private void AddBar(float xDataPoint, float yDataPoint, double xDataDisplayWidth, double yLowLineValue)
+        {
+            float left = (float)(xDataPoint - 0.5 * xDataDisplayWidth);
+            float right = (float)(xDataPoint + 0.5 * xDataDisplayWidth);
+            float pdy = yDataPoint;
+            float low = (float)yLowLineValue;
+            // The top and bottom are swapped when needed, because AddRect
+            // expects top to be at or above bottom.
+            if (low < pdy)
+            {
+                __n4d7b3ef7300acf70c892d832.SwapHelper.Swap(ref pdy, ref low);
+            }
+            dataPath.AddRect(left, pdy, right, low, Path.Direction.Ccw);
         }
 
         private void DisposePaths()
