@@ -1132,10 +1132,7 @@ namespace App.Views
     {
       try
       {
-        AppBootstrap.Session.RemovePidRequester(this);
-        AppBootstrap.Session.LoggingStatusChanged -= Session_LoggingStatusChanged;
-        AppBootstrap.Session.ValuesChanged -= Session_ValuesChanged;
-        SensorHub.Instance.UnRegisterSensorReader(this);
+        StopReading();
         _graphViews.ForEach(graphView => RemoveGraphView(graphView, true));
         _graphViews.Clear();
       }
@@ -1237,10 +1234,7 @@ namespace App.Views
       {
         if (_graphCollection.State() == GraphState.Stopped)
         {
-          AppBootstrap.Session.RemovePidRequester(this);
-          AppBootstrap.Session.LoggingStatusChanged -= Session_LoggingStatusChanged;
-          AppBootstrap.Session.ValuesChanged -= Session_ValuesChanged;
-          SensorHub.Instance.UnRegisterSensorReader(this);
+          StopReading();
         }
         else
         {
@@ -1267,6 +1261,18 @@ namespace App.Views
       {
         AppBootstrap.ErrorReporter.Log(ex);
       }
+    }
+
+    /// <summary>
+    /// Leaves the session's readings and the phone's sensors, so nothing is read for this
+    /// fragment any more.
+    /// </summary>
+    private void StopReading()
+    {
+      AppBootstrap.Session.RemovePidRequester(this);
+      AppBootstrap.Session.LoggingStatusChanged -= Session_LoggingStatusChanged;
+      AppBootstrap.Session.ValuesChanged -= Session_ValuesChanged;
+      SensorHub.Instance.UnRegisterSensorReader(this);
     }
 
     private void Connection_ConnectionChanged(Object sender, ConnectionTypes.ConnectionChangedEventArgs e)
