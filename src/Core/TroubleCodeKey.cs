@@ -75,11 +75,7 @@ namespace Core
         {
             // Keys can be equal by name or by pattern, so every key that has a name or a pattern
             // shares one hash code to stay consistent with Equals.
-            if (!string.IsNullOrEmpty(Name))
-            {
-                return 0;
-            }
-            if (Format != null && !string.IsNullOrEmpty(Format.Pattern))
+            if (!string.IsNullOrEmpty(Name) || (Format != null && !string.IsNullOrEmpty(Format.Pattern)))
             {
                 return 0;
             }
