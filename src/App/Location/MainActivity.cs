@@ -198,7 +198,9 @@ namespace App.Location
 
             internal Fragment GetFragment(int position)
             {
-                return m_fragments[position];
+                // A fragment restored from saved state was not made by CreateFragment; the pager
+                // tags each page's fragment "f" and its item id.
+                return m_fragments[position] ?? m_fragmentActivity.SupportFragmentManager.FindFragmentByTag("f" + GetItemId(position));
             }
         }
 

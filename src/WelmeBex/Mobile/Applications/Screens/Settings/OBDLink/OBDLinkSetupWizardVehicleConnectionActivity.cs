@@ -34,8 +34,6 @@ namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
                 SetContentView(Resource.Layout.activity_obdlink_setup_wizard_vehicle_connection);
 
                 InitializeControls();
-
-                ExitWizard();
             }
             catch (Exception ex)
             {
@@ -190,7 +188,7 @@ namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
                     case VehicleConnectionStep.KeyInIgnition:
                         AppBootstrap.Platform2.GetConnection().TearDownOBDDataCollectionDevice();
                         ReturnToMain(false);
-                        break;
+                        return;
                     case VehicleConnectionStep.TestConnectionFailed:
                     case VehicleConnectionStep.TestConnectionPassed:
                         // Try Again resets to Start. The ExitWizard call below then starts a fresh
@@ -201,7 +199,7 @@ namespace WelmeBex.Mobile.Applications.Screens.Settings.OBDLink
                         ReturnToMain(true);
                         break;
                 }
-                // This runs after every case, including the ones that call ReturnToMain.
+                // This runs after Try Again and Done; Cancel returns above, so no test starts again.
                 ExitWizard();
             }
             catch (Exception ex)
